@@ -1,0 +1,22 @@
+using UnityEngine;
+using com.torvinex.panda.proto;
+using com.torvinex.torvinex;
+
+using TNodeTemplate = com.torvinex.panda.proto.NodeTemplate;
+
+/// <summary>
+/// Node view whose SetNode leaves the view unchanged.
+/// </summary>
+public class AllianceGateNodeInfoView : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+	}
+
+	public void SetNode (AllianceGateNode node)
+	{
+
+	}
+}

@@ -1,0 +1,12 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// This class has no members and no behaviour.
+	/// </summary>
+	public class Placeholder
+	{
+		public Placeholder ()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Overloads share one name and differ only in arity, from zero to three arguments.
+/// </summary>
+public delegate void Callback();
+
+public delegate void Callback<T>(T arg1);
+
+public delegate void Callback<T, U>(T arg1, U arg2);
+
+public delegate void Callback<T, U, V>(T arg1, U arg2, V arg3);

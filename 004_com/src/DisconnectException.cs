@@ -1,0 +1,8 @@
+using System;
+
+public class DisconnectException : Exception
+{
+	public DisconnectException()
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using GooglePlayGames.OurUtils;
+
+namespace GooglePlayGames.BasicApi
+{
+	/// <summary>
+	/// Cache first, or always ask the network.
+	/// </summary>
+	public enum DataSource
+	{
+		ReadCacheOrNetwork,
+		ReadNetworkOnly
+	}
+}

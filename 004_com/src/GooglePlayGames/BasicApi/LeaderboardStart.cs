@@ -1,0 +1,13 @@
+using GooglePlayGames.OurUtils;
+
+namespace GooglePlayGames.BasicApi
+{
+	/// <summary>
+	/// Numbering starts at 1.
+	/// </summary>
+	public enum LeaderboardStart
+	{
+		TopScores = 1,
+		PlayerCentered
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Returns true when the inactivity condition holds.
+/// </summary>
+public delegate bool InactivityCondition();

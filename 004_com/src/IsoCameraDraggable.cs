@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Returns whether the camera may be dragged now.
+/// </summary>
+public delegate bool IsoCameraDraggable();

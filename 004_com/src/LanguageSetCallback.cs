@@ -1,0 +1,4 @@
+/// <summary>
+/// The flag reports whether setting the language succeeded.
+/// </summary>
+public delegate void LanguageSetCallback(bool success);

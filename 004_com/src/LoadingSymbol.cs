@@ -1,0 +1,6 @@
+/// <summary>
+/// A marker type with no behaviour of its own.
+/// </summary>
+public class LoadingSymbol : SymbolDefinition
+{
+}

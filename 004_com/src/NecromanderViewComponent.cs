@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class NecromanderViewComponent : BaseWorldComponent
+{
+    public GameObject AmbientEffect;
+
+	void Start()
+	{
+		if (AmbientEffect != null)
+		{
+			// The ambient effect shows only in Battle or Replay mode.
+			AmbientEffect.SetActive(ShouldShowAmbientEffect());
+		}
+
+		if (TileEntity != null)
+		{
+			TileEntity.OnStateChanged += OnStateChanged;
+		}
+	}
+
+	void Update()
+	{
+	}
+
+	/// <summary>
+	/// Named Destroy rather than OnDestroy, so Unity never calls it and the handler stays
+	/// subscribed unless something calls it directly.
+	/// </summary>
+	void Destroy()
+	{
+		if (TileEntity != null)
+		{
+			TileEntity.OnStateChanged -= OnStateChanged;
+		}
+	}
+
+	bool ShouldShowAmbientEffect()
+	{
+		TileWorldMode mode = WorldView.current.world.mode;
+		return (mode == TileWorldMode.Battle || mode == TileWorldMode.Replay);
+	}
+
+	void OnStateChanged(TileEntity entity, TileEntityStateType oldState, TileEntityStateType newState)
+	{
+		// Only the dying state hides the effect; nothing here shows it again.
+		if (newState == TileEntityStateType.TileEntityState_Dying)
+		{
+			if (AmbientEffect != null)
+			{
+				AmbientEffect.SetActive(false);
+			}
+		}
+	}
+}

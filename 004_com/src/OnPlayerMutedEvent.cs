@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised after a player is muted.
+/// </summary>
+public delegate void OnPlayerMutedEvent();

@@ -1,0 +1,317 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// A guard that follows its script until an opponent comes within range, then switches for good to
+/// defensive attack components.
+/// </summary>
+public class PatrollerEntityComponent : TileEntityComponent
+{
+	private float speed;
+
+	private PatrolInstruction currentInstruction;
+
+	private List<PatrolInstruction> patrolInstructions;
+
+	private float range;
+
+	private int currentInstructionIndex;
+
+	private float waitTimer;
+
+	private bool donePatrolling;
+
+	private bool battleStarted;
+
+	public PatrollerEntityComponent(string patrolScript, float attackRadius)
+	{
+		patrolInstructions = ParseScript(patrolScript);
+		range = attackRadius;
+	}
+
+	public override void StartBattle()
+	{
+		base.StartBattle();
+		battleStarted = true;
+	}
+
+	/// <summary>
+	/// The script is a pipe-separated list of colon-separated instructions. Example:
+	/// "walk:3,4|wait:2|waitforbattle:0".
+	/// </summary>
+	private List<PatrolInstruction> ParseScript(string script)
+	{
+		List<PatrolInstruction> list = new List<PatrolInstruction>();
+		string[] array = StringUtils.SplitByPipe(script);
+		for (int i = 0; i < array.Length; i++)
+		{
+			PatrolInstruction item = ParseInstruction(array[i]);
+			list.Add(item);
+		}
+		return list;
+	}
+
+	private PatrolInstruction ParseInstruction(string instruction)
+	{
+		PatrolInstruction result = default(PatrolInstruction);
+		// Any malformed entry stays invalid and is still added to the list, so indices line up
+		// with the script. The update loop does nothing for it.
+		result.type = PatrolType.invalid;
+		string[] array = StringUtils.SplitByColon(instruction);
+		if (array.Length == 2)
+		{
+			string text = array[0];
+			if (text.ToLower() == "walk")
+			{
+				List<int> list = StringUtils.SplitToIntByComma(array[1]);
+				if (list.Count == 2)
+				{
+					result.type = PatrolType.walk;
+					result.target = new TilePosition(list[0], list[1]);
+				}
+			}
+			else if (text.ToLower() == "wait")
+			{
+				List<float> list2 = StringUtils.SplitToFloatByComma(array[1]);
+				if (list2.Count == 1)
+				{
+					result.type = PatrolType.wait;
+					result.time = list2[0];
+				}
+			}
+			else if (text.ToLower() == "win")
+			{
+				List<float> list3 = StringUtils.SplitToFloatByComma(array[1]);
+				if (list3.Count == 1)
+				{
+					result.type = PatrolType.win;
+					result.time = list3[0];
+				}
+			}
+			else if (text.ToLower() == "waitforbattle")
+			{
+				// waitForBattle still needs a value after the colon to pass the two-part check,
+				// but that value is not read.
+				result.type = PatrolType.waitForBattle;
+			}
+		}
+		if (result.type == PatrolType.invalid)
+		{
+			Logger.ErrorCh("battle", ErrorCode.GAMELOGIC_ERROR, "Failed to parse patrol instruction " + instruction);
+		}
+		return result;
+	}
+
+	public override void Init()
+	{
+		speed = parent.Parameters.moveTilePerSec;
+		GoToNextInstruction(false);
+	}
+
+	private void GoToNextInstruction(bool increment = true)
+	{
+		if (increment)
+		{
+			currentInstructionIndex++;
+		}
+		if (patrolInstructions.Count > 0)
+		{
+			// The index wraps to 0, so the patrol loops for as long as no opponent appears.
+			if (currentInstructionIndex >= patrolInstructions.Count)
+			{
+				currentInstructionIndex = 0;
+			}
+			currentInstruction = patrolInstructions[currentInstructionIndex];
+			ProcessStartOfNewInstruction();
+		}
+		else
+		{
+			// An empty script sends the guard straight into attack mode.
+			GoToAttackMode();
+		}
+	}
+
+	private void ProcessStartOfNewInstruction()
+	{
+		switch (currentInstruction.type)
+		{
+		case PatrolType.walk:
+			parent.SetState(TileEntityStateType.TileEntityState_Walking);
+			SetVelocity();
+			break;
+		case PatrolType.wait:
+			parent.SetState(TileEntityStateType.TileEntityState_Idle);
+			waitTimer = currentInstruction.time;
+			parent.velocity = Vector2.zero;
+			break;
+		case PatrolType.win:
+			parent.SetState(TileEntityStateType.TileEntityState_Celebrate);
+			waitTimer = currentInstruction.time;
+			parent.velocity = Vector2.zero;
+			break;
+		case PatrolType.waitForBattle:
+			parent.SetState(TileEntityStateType.TileEntityState_Idle);
+			waitTimer = currentInstruction.time;
+			parent.velocity = Vector2.zero;
+			break;
+		}
+	}
+
+	private void ConsiderGoingToAttackMode()
+	{
+		List<TileEntity> allOpponentsForEntityWithinExactRange = parent.parentTileMap.GetAllOpponentsForEntityWithinExactRange(parent, range, parent.GetTilePos(), parent.GetFullTilePositionForCentre());
+		if (allOpponentsForEntityWithinExactRange.Count > 0)
+		{
+			GoToAttackMode();
+		}
+	}
+
+	private void GoToAttackMode()
+	{
+		parent.SetState(TileEntityStateType.TileEntityState_Idle);
+		// The new components are added and initialised here, and donePatrolling stops all further
+		// patrol updates and messages.
+		DefensiveUnitEntityComponent component = new DefensiveUnitEntityComponent();
+		parent.AddComponent(component);
+		component.Init();
+		AttackTileEntityComponent component2 = new AttackTileEntityComponent();
+		parent.AddComponent(component2);
+		component2.Init();
+		donePatrolling = true;
+	}
+
+	public override void PreBattleUpdate(float timeDelta)
+	{
+		// Patrolling also runs before the battle starts, and battleStarted is what releases
+		// waitForBattle.
+		DoUpdate(timeDelta);
+	}
+
+	public override void Update(float timeDelta)
+	{
+		DoUpdate(timeDelta);
+	}
+
+	private void DoUpdate(float timeDelta)
+	{
+		if (!donePatrolling && parent.IsAlive())
+		{
+			switch (currentInstruction.type)
+			{
+			case PatrolType.wait:
+			case PatrolType.win:
+				waitTimer -= timeDelta;
+				if (waitTimer <= 0f)
+				{
+					GoToNextInstruction();
+				}
+				break;
+			case PatrolType.waitForBattle:
+				if (battleStarted)
+				{
+					GoToNextInstruction();
+				}
+				break;
+			}
+			// Opponents are checked every frame while patrolling, whatever the current instruction
+			// is.
+			ConsiderGoingToAttackMode();
+		}
+	}
+
+	public override void Destroy()
+	{
+	}
+
+	public override void HandleMessage(TileEntityMessageType msg, object payload)
+	{
+		if (parent.IsAlive() && !donePatrolling && msg == TileEntityMessageType.ArrivedAtTile && payload != null && payload is TileEntityMoveResult)
+		{
+			SetVelocity();
+		}
+	}
+
+	private bool IsPositionValid(TilePosition tilePos)
+	{
+		bool result = true;
+		// A tile is refused only when it is blocked, inside the map, and holds an entity. Tiles
+		// outside the map pass here and are clamped further down.
+		if (parent.parentTileMap.IsPositionBlocked(tilePos) && parent.parentTileMap.IsTileWithinBounds(tilePos.x, tilePos.y))
+		{
+			TileEntity containedEntity = parent.parentTileMap.GetNodeAtPosition(tilePos).containedEntity;
+			if (containedEntity != null)
+			{
+				result = false;
+			}
+		}
+		return result;
+	}
+
+	public void SetVelocity()
+	{
+		if (currentInstruction.type != PatrolType.walk)
+		{
+			return;
+		}
+		TilePosition target = currentInstruction.target;
+		TilePosition tilePos = parent.GetTilePos();
+		if (tilePos == target)
+		{
+			GoToNextInstruction();
+			return;
+		}
+		TilePosition value = tilePos;
+		bool flag = false;
+		float num = 0f;
+		// The guard takes one greedy step: of its 8 neighbours, the free one closest to the target
+		// wins. No path search is done, so obstacles can trap it.
+		for (int i = -1; i <= 1; i++)
+		{
+			for (int j = -1; j <= 1; j++)
+			{
+				if (j != 0 || i != 0)
+				{
+					TilePosition tilePos2 = new TilePosition(i, j);
+					tilePos2 += tilePos;
+					bool flag2 = IsPositionValid(tilePos2);
+					if (flag2)
+					{
+						Vector2 vector = target.ToVector2() - tilePos2.ToVector2();
+						float sqrMagnitude = vector.sqrMagnitude;
+						if (!flag || sqrMagnitude < num)
+						{
+							num = sqrMagnitude;
+							flag = true;
+							value = tilePos2;
+						}
+					}
+				}
+			}
+		}
+		Vector2 vector2 = target.ToVector2() - parent.GetFullTilePositionForCentre();
+		if (flag)
+		{
+			// Clamping keeps the neighbour inside the map before its node is looked up.
+			if (value.x < 0)
+			{
+				value.x = 0;
+			}
+			if (value.y < 0)
+			{
+				value.y = 0;
+			}
+			if (value.x >= parent.parentTileMap.size.x)
+			{
+				value.x = parent.parentTileMap.size.x - 1;
+			}
+			if (value.y >= parent.parentTileMap.size.y)
+			{
+				value.y = parent.parentTileMap.size.y - 1;
+			}
+			WalkCostNode nodeAtPosition = parent.parentTileMap.GetNodeAtPosition(value);
+			vector2 = nodeAtPosition.tilePos.ToVector2() + nodeAtPosition.tileOffset - parent.GetFullTilePositionForCentre();
+		}
+		Vector2 vector3 = vector2.normalized;
+		parent.velocity = vector3 * speed;
+	}
+}

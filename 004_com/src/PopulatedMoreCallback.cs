@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the page of panel contents that was loaded.
+/// </summary>
+public delegate void PopulatedMoreCallback(System.Collections.Generic.List<PagedDragPanelContents> objects);

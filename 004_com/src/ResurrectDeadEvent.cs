@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised when the dead are resurrected.
+/// </summary>
+public delegate void ResurrectDeadEvent();

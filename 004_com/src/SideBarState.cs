@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Closed is the default value.
+/// </summary>
+public enum SideBarState
+{
+	Closed,
+	Alliance,
+	GlobalChat
+}

@@ -1,0 +1,51 @@
+using com.torvinex.panda.proto;
+using System.Collections.Generic;
+
+public class StartUpgradingHeroCommand : AuditChangeCommand
+{
+    private OwnedHero hero;
+    private Cost cost;
+
+    public StartUpgradingHeroCommand(OwnedHero hero, Cost costToUpgrade)
+    {
+        this.hero = hero;
+        this.cost = costToUpgrade;
+    }
+
+    public override void executeAndPopulateAuditForRemote(BaseAuditChange baseAuditChange)
+    {
+        if(hero != null && cost != null)
+        {
+            // Execute change locally
+            GameManager.instance.profile.SpendResource(cost.resource, cost.amount, false);
+
+            // Create audit change object for remote
+            StartUpgradingHeroAuditChange startUpgradingHero = new StartUpgradingHeroAuditChange();
+            baseAuditChange.type = AuditChangeType.START_UPGRADING_HERO;
+            startUpgradingHero.heroType = hero.GetHeroType();
+            startUpgradingHero.costToUpgrade = cost.ToResourceTransferObject();
+            baseAuditChange.startUpgradingHero = startUpgradingHero;
+
+            // Analytics: Compute analytics event for hero upgrade
+            SendHeroUpgradeAnalytics();
+        }
+        else
+        {
+            Logger.ErrorCh(LogChannels.AUDIT, ErrorCode.HERO_ERROR, "Error starting to upgrade hero - hero: " + hero + " and cost: " + cost);
+        }
+    }
+
+    private void SendHeroUpgradeAnalytics()
+    {
+        if(cost != null && hero != null)
+        {
+            Dictionary<string, object> eventArgs = new Dictionary<string, object>();
+            eventArgs.Add(Analytics.PURCHASE_CATEGORY, Analytics.PURCHASE_CATEGORY_UPGRADE_HERO);
+            eventArgs.Add(Analytics.COST, cost.amount);
+            eventArgs.Add(Analytics.CURRENCY, cost.resource);
+            eventArgs.Add(Analytics.ITEM_ID, hero.GetHeroId());
+
+            Analytics.TrackEvent(Analytics.HERO_UPGRADE_EVENT, eventArgs);
+        }
+    }
+}

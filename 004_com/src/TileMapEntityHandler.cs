@@ -1,0 +1,4 @@
+/// <summary>
+/// Handler that receives a tile map entity.
+/// </summary>
+public delegate void TileMapEntityHandler(TileEntity entity);

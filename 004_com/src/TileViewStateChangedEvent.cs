@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Passes only the new state.
+/// </summary>
+public delegate void TileViewStateChangedEvent(TileEntityStateType state);

@@ -1,0 +1,3 @@
+using com.torvinex.panda.proto;
+
+public delegate void TriggerHandler(TriggerTemplate trigger);

@@ -1,0 +1,9 @@
+/// <summary>
+/// Three-valued flag; the default, Unknown, is neither false nor true.
+/// </summary>
+public enum Trigit
+{
+	Unknown,
+	False,
+	True
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Layer used for the visualisation.
+/// </summary>
+public enum VisualisationLayer
+{
+	Default,
+	Levels,
+	None
+}

@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Troop AI that targets the nearest opponent of a preferred type and steps one neighbouring tile
+/// at a time, treating a single wall tile as passable when the tile beyond it is free.
+/// </summary>
+public class WallJumperTroopComponent : TileEntityComponent
+{
+	private TileEntity currentTarget;
+
+	private TilePosition prevTile;
+
+	private EntityType targetEntityType;
+
+	public override void Init()
+	{
+		this.targetEntityType = this.parent.targetType;
+	}
+
+	private bool ShouldUpdateAI()
+	{
+		// AI is frozen while dead, falling, stunned or being knocked back; HandleMessage restarts
+		// movement on StunEnd and DoneKnockedBack.
+		return this.parent.IsAlive() && !this.parent.IsFallingOver() && !this.parent.HasStatus(BuffStatusFlags.stun) && this.parent.State != TileEntityStateType.TileEntityState_BeingKnockedBack;
+	}
+
+	public override void Update(float timeDelta)
+	{
+		if (this.ShouldUpdateAI())
+		{
+			if (!this.parent.IsAttackingOrCoolingDown())
+			{
+				// A new target triggers an immediate steering update, so the troop does not keep
+				// its old velocity for a frame.
+				if (this.currentTarget == null || !this.currentTarget.IsValidTarget())
+				{
+					this.currentTarget = this.GetNewTarget();
+					this.SetVelocity();
+				}
+				else if (!this.parent.IsMidJump())
+				{
+					Vector2 a = this.currentTarget.GetFullTilePositionForCentre() - this.parent.GetFullTilePosition();
+					// Range is padded by one tile and compared squared to avoid a square root;
+					// with range 2 the check is distance squared <= 9.
+					float num = this.parent.TroopParameters.attackRangeTiles + 1f;
+					num *= num;
+					if (a.sqrMagnitude <= num)
+					{
+						this.DoAttack();
+					}
+				}
+			}
+			else
+			{
+				this.parent.velocity = Vector2.zero;
+			}
+		}
+	}
+
+	private void DoAttack()
+	{
+		if (this.currentTarget != null)
+		{
+			this.parent.HandleMessage(TileEntityMessageType.Attack, this.currentTarget);
+			// Clearing the target makes the next Update pick again once the attack and cooldown
+			// finish.
+			this.currentTarget = null;
+		}
+	}
+
+	private TileEntity GetNewTarget()
+	{
+		// The search radius is a random square, 0..19 squared (0..361); a roll of 0 or 1 gives
+		// less than 4, and then nothing is chosen.
+		int num = BattleRandomGenerator.GetInstance().Range(0, 20);
+		int num2 = num * num;
+		TileEntity result = null;
+		float num3 = (float)num2;
+		List<TileEntity> allOpponentsToEntity = this.parent.parentTileMap.GetAllOpponentsToEntity(this.parent);
+		if (allOpponentsToEntity != null)
+		{
+			foreach (TileEntity tileEntity in allOpponentsToEntity)
+			{
+				// Once the best distance drops below 4, later opponents are skipped, so any target
+				// that close ends the search early.
+				bool flag = num3 < 4f;
+				if (!flag && tileEntity.IsTargetableEntityType() && tileEntity.entityType == this.targetEntityType)
+				{
+					float roughDistance = TileMap.GetRoughDistance(this.parent, tileEntity);
+					if (roughDistance < num3)
+					{
+						result = tileEntity;
+						num3 = roughDistance;
+					}
+				}
+			}
+			// Fallback pass: any targetable non-wall opponent, keeping the radius already narrowed
+			// by the first pass.
+			if (result == null)
+			{
+				foreach (TileEntity tileEntity2 in allOpponentsToEntity)
+				{
+					bool flag2 = num3 < 4f;
+					if (!flag2 && tileEntity2.IsTargetableEntityType() && tileEntity2.entityType != EntityType.EntityType_Wall)
+					{
+						float roughDistance2 = TileMap.GetRoughDistance(this.parent, tileEntity2);
+						if (roughDistance2 < num3)
+						{
+							result = tileEntity2;
+							num3 = roughDistance2;
+						}
+					}
+				}
+			}
+		}
+		return result;
+	}
+
+	public override void Destroy()
+	{
+	}
+
+	public override void HandleMessage(TileEntityMessageType msg, object payload)
+	{
+		if (this.ShouldUpdateAI())
+		{
+			if (msg == TileEntityMessageType.DoneAttacking)
+			{
+				this.parent.SetState(TileEntityStateType.TileEntityState_Idle);
+			}
+			else if (msg == TileEntityMessageType.ArrivedAtTile)
+			{
+				// A failed move does not re-steer; the troop keeps its current velocity.
+				if (payload != null && payload is TileEntityMoveResult && ((TileEntityMoveResult)payload).success)
+				{
+					this.SetVelocity();
+				}
+			}
+			else if (msg == TileEntityMessageType.RanOutOfBounds)
+			{
+				this.SetVelocity();
+			}
+		}
+		if ((msg == TileEntityMessageType.StunEnd || msg == TileEntityMessageType.DoneKnockedBack) && !this.parent.HasStatus(BuffStatusFlags.stun))
+		{
+			this.SetVelocity();
+		}
+	}
+
+	public void SetVelocity()
+	{
+		if (this.currentTarget != null)
+		{
+			Vector2 positionForTargetting = this.currentTarget.GetPositionForTargetting();
+			TilePosition tilePos = this.parent.GetTilePos();
+			TilePosition tilePosition = tilePos;
+			bool flag = false;
+			float x = 0f;
+			// Scans the 8 neighbours and keeps the one closest to the target, excluding the tile
+			// it just came from so it does not step back and forth.
+			for (int i = -1; i <= 1; i++)
+			{
+				for (int j = -1; j <= 1; j++)
+				{
+					if (j != 0 || i != 0)
+					{
+						TilePosition tilePosition2 = new TilePosition(i, j);
+						tilePosition2 += tilePos;
+						bool flag2 = true;
+						BlockType blockType = this.IsTileValid(tilePosition2);
+						if (blockType == BlockType.blocked)
+						{
+							flag2 = false;
+						}
+						else if (blockType == BlockType.wall)
+						{
+							// The landing tile is computed from the absolute neighbour
+							// coordinates, not the offset, so it depends on the troop's map
+							// position.
+							TilePosition tilePosition3 = new TilePosition(tilePosition2.x * 2, tilePosition2.y * 2);
+							TilePosition tilePosition4 = tilePosition2 + tilePosition3;
+							BlockType blockType2 = this.IsTileValid(tilePosition4);
+							// A wall counts as passable only when the landing tile is fully
+							// unblocked; a blocked or wall landing rejects it.
+							if (blockType2 != BlockType.not_blocked)
+							{
+								flag2 = false;
+							}
+						}
+						if (flag2)
+						{
+							Vector2 vector = positionForTargetting - tilePosition2.ToVector2();
+							float sqrMagnitude = vector.sqrMagnitude;
+							if (!flag || sqrMagnitude < x)
+							{
+								if (tilePosition2 != this.prevTile)
+								{
+									x = sqrMagnitude;
+									flag = true;
+									tilePosition = tilePosition2;
+								}
+							}
+						}
+					}
+				}
+			}
+			// Used as-is when no neighbour qualifies: the troop heads straight at the target.
+			Vector2 vector2 = positionForTargetting - this.parent.GetFullTilePositionForCentre();
+			if (flag)
+			{
+				this.prevTile = tilePos;
+				// Clamp to the map so GetNodeAtPosition gets an in-bounds tile.
+				if (tilePosition.x < 0)
+				{
+					tilePosition.x = 0;
+				}
+				if (tilePosition.y < 0)
+				{
+					tilePosition.y = 0;
+				}
+				if (tilePosition.x >= this.parent.parentTileMap.size.x)
+				{
+					tilePosition.x = this.parent.parentTileMap.size.x - 1;
+				}
+				if (tilePosition.y >= this.parent.parentTileMap.size.y)
+				{
+					tilePosition.y = this.parent.parentTileMap.size.y - 1;
+				}
+				WalkCostNode nodeAtPosition = this.parent.parentTileMap.GetNodeAtPosition(tilePosition);
+				// Steers toward the node's offset point within the tile rather than its corner.
+				vector2 = nodeAtPosition.tilePos.ToVector2() + nodeAtPosition.tileOffset - this.parent.GetFullTilePositionForCentre();
+			}
+			Vector2 vector3 = vector2.normalized;
+			this.parent.velocity = vector3 * this.parent.TroopParameters.moveTilePerSec;
+			this.parent.SetState(TileEntityStateType.TileEntityState_Walking);
+		}
+		else
+		{
+			this.parent.velocity = Vector2.zero;
+			this.parent.SetState(TileEntityStateType.TileEntityState_Idle);
+		}
+	}
+
+	private BlockType IsTileValid(TilePosition tilePos)
+	{
+		if (this.parent.parentTileMap.IsPositionBlocked(tilePos))
+		{
+			// Only in-bounds blocked tiles are checked for a wall; out-of-bounds positions are
+			// always plain blocked.
+			if (this.parent.parentTileMap.IsTileWithinBounds(tilePos.x, tilePos.y))
+			{
+				TileEntity containedEntity = this.parent.parentTileMap.GetNodeAtPosition(tilePos).containedEntity;
+				if (containedEntity != null && containedEntity.entityType == EntityType.EntityType_Wall)
+				{
+					return BlockType.wall;
+				}
+			}
+			return BlockType.blocked;
+		}
+		return BlockType.not_blocked;
+	}
+
+	/// <summary>
+	/// Drops the current target so the next Update searches with the new preferred type.
+	/// </summary>
+	public void SetNewPreferredTarget(EntityType targetType)
+	{
+		this.targetEntityType = targetType;
+		this.currentTarget = null;
+	}
+}

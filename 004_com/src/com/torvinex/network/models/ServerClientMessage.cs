@@ -1,0 +1,13 @@
+namespace com.torvinex.network.models
+{
+    /// <summary>
+    /// One response as received: the header plus the payload bytes still to be parsed with an
+    /// Externalizer.
+    /// </summary>
+    public class ServerClientMessage
+    {
+        public com.torvinex.panda.proto.ServerClientMessageHeader header;
+        public byte[] payload;
+
+    }
+}
