@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine (UnityEngine.Debug): log lines go to the console.
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+	}
+}
