@@ -1,0 +1,124 @@
+// Stand-in for the Unity engine (UnityEngine.Resources, TextAsset, AssetBundle, Caching): Resources.Load reads
+// the folder UnityEngine.StandIn.Engine.ResourcesPath. "<path>.prefab.json" is a view (a GameObject tree, see
+// StandIn/ViewLoader.cs); any other file "<path>.<ext>" is a TextAsset; null when there is none, as in Unity.
+// There are no asset bundles.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			string full = Path.Combine(Engine.ResourcesPath, path.Replace('\\', '/'));
+			string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
+			if (!Directory.Exists(dir) || file.Length == 0) return null;
+			bool wantsView = systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject) || typeof(Component).IsAssignableFrom(systemTypeInstance);
+			if (wantsView && File.Exists(full + ".prefab.json"))
+			{
+				GameObject view = (GameObject)Cached(full + ".prefab.json", f => ViewLoader.Load(f, file));
+				if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject)) return view;
+				return view.GetComponent(systemTypeInstance);
+			}
+			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+			foreach (string f in Directory.GetFiles(dir, file + ".*"))
+			{
+				if (Path.GetFileNameWithoutExtension(f) != file || f.EndsWith(".prefab.json") || f.EndsWith(".meta")) continue;
+				return Cached(f, x => new TextAsset(File.ReadAllBytes(x)) { name = file });
+			}
+			return null;
+		}
+
+		static Object Cached(string file, Func<string, Object> load)
+		{
+			Object o;
+			if (!loaded.TryGetValue(file, out o) || !o) loaded[file] = o = load(file);
+			return o;
+		}
+
+		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+
+		public static Object[] LoadAll(string path, Type systemTypeInstance)
+		{
+			List<Object> found = new List<Object>();
+			string dir = Path.Combine(Engine.ResourcesPath, path);
+			if (!Directory.Exists(dir)) return found.ToArray();
+			HashSet<string> names = new HashSet<string>();
+			foreach (string f in Directory.GetFiles(dir))
+			{
+				string name = Path.GetFileName(f);
+				name = name.EndsWith(".prefab.json") ? name.Substring(0, name.Length - ".prefab.json".Length) : Path.GetFileNameWithoutExtension(name);
+				if (f.EndsWith(".meta") || !names.Add(name)) continue;
+				Object o = Load(Path.Combine(path, name), systemTypeInstance);
+				if (o != null) found.Add(o);
+			}
+			return found.ToArray();
+		}
+
+		public static T[] LoadAll<T>(string path) where T : Object { return Array.ConvertAll(LoadAll(path, typeof(T)), o => (T)o); }
+
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDoneValue = true }; }
+
+		public static void UnloadAsset(Object assetToUnload)
+		{
+			foreach (KeyValuePair<string, Object> p in new List<KeyValuePair<string, Object>>(loaded))
+				if (p.Value == assetToUnload) loaded.Remove(p.Key);
+		}
+	}
+
+	public class TextAsset : Object
+	{
+		readonly byte[] data;
+
+		public TextAsset() : this(new byte[0]) { }
+		public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text)) { }
+		internal TextAsset(byte[] data) { this.data = data; }
+
+		public byte[] bytes { get { return data; } }
+
+		public string text
+		{
+			get
+			{
+				string s = Encoding.UTF8.GetString(data);
+				return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
+			}
+		}
+
+		public override string ToString() { return text; }
+	}
+
+	public class AssetBundle : Object
+	{
+		public Object mainAsset { get { return null; } }
+		public bool Contains(string name) { return false; }
+		public Object Load(string name) { return null; }
+		public Object Load(string name, Type type) { return null; }
+		public Object LoadAsset(string name) { return null; }
+		public Object LoadAsset(string name, Type type) { return null; }
+		public T LoadAsset<T>(string name) where T : Object { return null; }
+		public Object[] LoadAll() { return new Object[0]; }
+		public Object[] LoadAllAssets() { return new Object[0]; }
+		public void Unload(bool unloadAllLoadedObjects) { Object.Destroy(this); }
+		public static AssetBundle LoadFromFile(string path) { return null; }
+		public static AssetBundle LoadFromMemory(byte[] binary) { return null; }
+	}
+
+	public static class Caching
+	{
+		public static bool ready { get { return true; } }
+		public static bool enabled { get { return true; } set { } }
+		public static bool IsVersionCached(string url, int version) { return false; }
+		public static bool ClearCache() { return true; }
+		public static bool CleanCache() { return true; }
+	}
+}
