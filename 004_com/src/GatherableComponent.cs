@@ -153,7 +153,7 @@ public class GatherableComponent : BaseWorldComponent
     {
         // Only local worlds move the show time; elsewhere it keeps its last value. Example: a last
         // gather at 12:00:00 with a 60 second delay shows the icon at 12:01:00.
-        if ((this.getWorld().mode == WorldMode.Local))
+        if ((this.getWorld().mode == TileWorldMode.Canvas))
         {
             this.iconShowTime = this.owner.lastGatherTime.AddSeconds(iconShowTimeDelay);
         }

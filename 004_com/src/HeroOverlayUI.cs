@@ -66,7 +66,7 @@ public class HeroOverlayUI : MonoBehaviour
 		// attacking.
 		if(heroEntity.parentTileMap.ownerWorld.IsPlayerDefending())
 		{
-			if(heroEntity.owner == Owner.Player)
+			if(heroEntity.owner == OwnerType.Owner_Defence)
 			{
 				activeHealthBar = HealthBarForeground;
 			}
@@ -77,7 +77,7 @@ public class HeroOverlayUI : MonoBehaviour
 		}
 		else
 		{
-			if(heroEntity.owner == Owner.Player)
+			if(heroEntity.owner == OwnerType.Owner_Defence)
 			{
 				activeHealthBar = HealthBarBadForeground;
 			}
@@ -94,7 +94,7 @@ public class HeroOverlayUI : MonoBehaviour
 	{
 		if(ownedHero != null)
 		{
-			if(world.mode == WorldMode.PlayerBase && !ownedHero.IsAvailableForBattle())
+			if(world.mode == TileWorldMode.Canvas && !ownedHero.IsAvailableForBattle())
 			{
 				TimeSpan timeLeft = ownedHero.GetTimeUntilRecharge();
 				// The recharge bar is shown only while recharging and not upgrading; otherwise the

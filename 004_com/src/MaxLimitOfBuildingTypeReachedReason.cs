@@ -71,7 +71,7 @@ internal class MaxLimitOfBuildingTypeReachedReason : RequirementFailedReason
 	public override EntityTemplate GetPortraitTemplate()
 	{
 		string type = this.castle.template.type;
-		BuildingTemplate buildingTemplate = GameManager.instance.gameConfig.FindBuildingTemplateByTypeAndLevelAndMode(type, this.reqLevel, BuildingMode.Normal);
+		BuildingTemplate buildingTemplate = GameManager.instance.gameConfig.FindBuildingTemplateByTypeAndLevelAndMode(type, this.reqLevel, 0);
 		if (buildingTemplate != null)
 		{
 			return buildingTemplate;

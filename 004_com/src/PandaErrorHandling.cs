@@ -12,7 +12,7 @@ public class PandaErrorHandling
         EnvConfig env = GameManager.instance.envConfig;
         // A forbidden reply counts as a bad access code only when the environment requires one.
         // The saved validation code is deleted before the code entry UI is added.
-        if (env.codeRequired && response != null && response.status == RpcStatus.FORBIDDEN) {
+        if (env.codeRequired && response != null && response.status == ReqRepStatus.FORBIDDEN) {
             Logger.WarnCh("comms", "Login - Bad Access Code. Forbidden");
             PlayerPrefs.DeleteKey("pref.validationCode");
             RootUI.AddGameObjectToRoot("UI/AuthCodeLogin");

@@ -149,9 +149,9 @@ public abstract class RpcCommand : ServerCommand
 			else
 			{
 				string message = "Unhandled RPC Command: "+this+" error: "+response.status+", code: "+response.errorCode;
-				if (response.errorCode != ErrorCode.OK)
+				if (response.errorCode != (int)ErrorCode.OK)
 				{
-					Logger.ErrorCh(LogChannel.Comms, response.status, message,
+					Logger.ErrorCh(LogChannel.Comms, (ErrorCode)response.status, message,
 						new NamedErrorParameter
 					{
 						name = "serverErrorCode",
@@ -160,13 +160,13 @@ public abstract class RpcCommand : ServerCommand
 				}
 				else
 				{
-					Logger.ErrorCh(LogChannel.Comms, response.status, message);
+					Logger.ErrorCh(LogChannel.Comms, (ErrorCode)response.status, message);
 				}
 			}
 		}
 		catch(Exception e)
 		{
-			Logger.ErrorCh(LogChannel.Comms, response.status, new string[]{"Error Calling Fail Callback For "+this+" : "+e});
+			Logger.ErrorCh(LogChannel.Comms, (ErrorCode)response.status, new string[]{"Error Calling Fail Callback For "+this+" : "+e});
 		}
 	}
 	

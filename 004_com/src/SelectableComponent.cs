@@ -216,7 +216,7 @@ public class SelectableComponent : BaseWorldComponent
                 show = structureComponent.CanShowVisitingInfo();
 
             // We allow them to see the radius when they are at home
-            if(!show && TileEntity.parentTileMap != null && TileEntity.parentTileMap.ownerWorld != null && TileEntity.parentTileMap.ownerWorld.mode == WorldMode.Edit)
+            if(!show && TileEntity.parentTileMap != null && TileEntity.parentTileMap.ownerWorld != null && TileEntity.parentTileMap.ownerWorld.mode == TileWorldMode.Canvas)
                 show = true;
         }
 

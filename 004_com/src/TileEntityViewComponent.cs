@@ -382,7 +382,7 @@ public class TileEntityViewComponent : BaseWorldComponent
 		// the player is defending. The mapping is reversed between the two modes.
 		if (this.TileEntity.parentTileMap.ownerWorld.IsPlayerDefending())
 		{
-			if (this.TileEntity.owner == Owner.Player)
+			if (this.TileEntity.owner == OwnerType.Owner_Defence)
 			{
 				healthbar.SetSprite(SpritesLibrary.spritesCollection, SpritesLibrary.spritesCollection.GetSpriteIdByName("healthbar"));
 			}
@@ -391,7 +391,7 @@ public class TileEntityViewComponent : BaseWorldComponent
 				healthbar.SetSprite(SpritesLibrary.spritesCollection, SpritesLibrary.spritesCollection.GetSpriteIdByName("healthbar_def"));
 			}
 		}
-		else if (this.TileEntity.owner == Owner.Player)
+		else if (this.TileEntity.owner == OwnerType.Owner_Defence)
 		{
 			healthbar.SetSprite(SpritesLibrary.spritesCollection, SpritesLibrary.spritesCollection.GetSpriteIdByName("healthbar_def"));
 		}

@@ -257,7 +257,7 @@ public class TroopViewComponent : BaseWorldComponent
 	
 	private bool ShouldShowCanvasDonatedIcon()
 	{	
-		if (entity.parentTileMap.ownerWorld.mode == WorldMode.Base)
+		if (entity.parentTileMap.ownerWorld.mode == TileWorldMode.Canvas)
 		{
 			ICanvasTroop canvasTroop = entity.FindComponentType<ICanvasTroop>();
 	
@@ -273,7 +273,7 @@ public class TroopViewComponent : BaseWorldComponent
 	private bool ShouldShowDefenseIcon()
 	{
 		return
-			entity.owner == Owner.Player &&
+			entity.owner == OwnerType.Owner_Defence &&
 			entity.parentTileMap.ownerWorld.IsFriendlyMode == false &&
 			entity.parentTileMap.ownerWorld.battleNode == null &&
 			entity.template.type != "villager";

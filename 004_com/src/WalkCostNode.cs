@@ -12,7 +12,7 @@ public class WalkCostNode {
 	/// This is the length of distances and directDistances. Entity types are cast straight to
 	/// indices, so every target type used must be below this count.
 	/// </summary>
-	public static int numDistances = 6;
+	public static int numDistances = (int)EntityType.EntityType_AnyBuilding + 1;
 	private const double diagonalDist = 1.4149999618530273;
 	private List<WalkCostNode> straightNodes;
 	private List<WalkCostNode> diagonalNodes;
@@ -322,9 +322,9 @@ public class WalkCostNode {
 
 			if(this.containedEntity != null)
 			{
-				// For index 5 and the wall index, any occupant whose type value is at or below the
-				// index counts as a target. The other indices need an exact type match.
-				if(i == 5 || i == (int)EntityType.EntityType_Wall)
+				// For index 5, the wall index and the any-building index, any occupant whose type value is
+				// at or below the index counts as a target. The other indices need an exact type match.
+				if(i == 5 || i == (int)EntityType.EntityType_Wall || i == (int)EntityType.EntityType_AnyBuilding)
 				{
 					// long range distance when you are sitting on a building is still zero
 					if(this.containedEntity.entityType <= (EntityType)i)

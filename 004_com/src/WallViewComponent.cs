@@ -28,7 +28,7 @@ public class WallViewComponent : BaseWorldComponent
 			// Zero runs UpdateWallDirection on the first LateUpdate; -1 disables updates for a
 			// view without an entity.
 			updateDelay = 0;
-			if (entity.parentTileMap.ownerWorld.mode == GameMode.Hub)
+			if (entity.parentTileMap.ownerWorld.mode == TileWorldMode.Canvas)
 			{
 				entity.parentTileMap.OnChangedLayout += ParentTileMapOnOnChangedLayout;
 			}

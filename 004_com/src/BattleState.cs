@@ -1,0 +1,6 @@
+public enum BattleState
+{
+	BattleState_PreBattle,
+	BattleState_Battle,
+	BattleState_PostBattle
+}

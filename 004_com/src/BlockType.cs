@@ -1,0 +1,6 @@
+public enum BlockType
+{
+	blocked,
+	not_blocked,
+	wall
+}

@@ -1,0 +1,9 @@
+public enum LeaderboardSelection
+{
+	None,
+	Players,
+	Clans,
+	Contest,
+	ClanTournament,
+	Conquest
+}

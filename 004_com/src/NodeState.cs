@@ -1,0 +1,7 @@
+public enum NodeState
+{
+	Locked,
+	Available,
+	Completed,
+	Unrevealed
+}

@@ -1,0 +1,6 @@
+public enum OwnerType
+{
+	Owner_Defence,
+	Owner_Offence,
+	Owner_Count
+}

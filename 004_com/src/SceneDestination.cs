@@ -1,0 +1,12 @@
+public enum SceneDestination
+{
+	TileWorld,
+	Login,
+	Quit,
+	Map,
+	TerritoryMap,
+	TileWorldToMap,
+	MapToTileWorld,
+	TileWorldToTerritoryMap,
+	TerritoryMapToTileWorld
+}

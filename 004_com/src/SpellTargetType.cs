@@ -1,0 +1,6 @@
+public enum SpellTargetType
+{
+	Self,
+	Allies,
+	Enemies
+}
