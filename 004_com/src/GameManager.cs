@@ -78,9 +78,18 @@ public class GameManager
 
     public VersionInfo versionInfo;
 
-    public VersionInfoTO remoteVersionInfo = null;
+    public com.torvinex.network.proto.VersionInfoTO remoteVersionInfo = null;
 
     public NodeTemplate worldMapNode = null;
+
+    /// <summary>
+    /// Values of LastNetworkType: the connection RequestManager chose (-1 before any).
+    /// </summary>
+    public static class NetworkType
+    {
+        public const int Old = 0;
+        public const int ThreadedSync = 1;
+    }
 
     public int LastNetworkType = -1;
     public string LastIpAddress = string.Empty;

@@ -1,6 +1,6 @@
 using System;
 using com.torvinex.network.models;
-using ServerClientMessageHeader = com.torvinex.panda.proto.ServerClientMessageHeader;
+using ServerClientMessageHeader = com.torvinex.network.proto.ServerClientMessageHeader;
 
 namespace com.torvinex.network
 {

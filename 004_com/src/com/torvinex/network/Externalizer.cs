@@ -5,24 +5,29 @@ namespace com.torvinex.network {
     
     public abstract class Externalizer {
         
-        public abstract byte[] getBytes<T>(T obj);
+        public abstract byte[] GetBytes<T>(T obj);
         
-        public abstract T parse<T>(byte[] data);
+        public abstract T Parse<T>(byte[] data);
     }
     
     public class ProtobufExternalizer : Externalizer{
         
-        protected PersistenceSerializer serializer = new PersistenceSerializer();
+        protected ProtoBuf.Meta.TypeModel serializer = new PersistenceSerializer();
         
         public ProtobufExternalizer()
         {
+        }
+
+        public ProtobufExternalizer(ProtoBuf.Meta.TypeModel serializer)
+        {
+            this.serializer = serializer;
         }
 
         /// <summary>
         /// A null object gives an empty array; a serialization failure is logged and gives null, so
         /// callers must handle both.
         /// </summary>
-        public override byte[] getBytes<T>(T obj)
+        public override byte[] GetBytes<T>(T obj)
         {
             if (obj == null)
             {
@@ -51,7 +56,7 @@ namespace com.torvinex.network {
         /// Exceptions are not caught here; a null data array makes the MemoryStream constructor
         /// throw.
         /// </summary>
-        public override T parse<T>(byte[] data)
+        public override T Parse<T>(byte[] data)
         {
             T result;
 

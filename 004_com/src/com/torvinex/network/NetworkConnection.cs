@@ -299,7 +299,7 @@ namespace com.torvinex.network
 		/// <param name="header">Header.</param>
 		/// <param name="payload">Payload.</param>
 		/// <param name="messageListener">Message listener.</param>
-		public INetworkCall Send(com.torvinex.network.proto.ClientServerMessageHeader header, object payload, INetworkResponseListener messageListener)
+		public INetworkCall Send(com.torvinex.network.proto.ClientServerMessageHeader header, byte[] payload, INetworkResponseListener messageListener)
 		{
 			if (this.state != NetworkConnectionState.Started)
 			{
@@ -457,7 +457,7 @@ namespace com.torvinex.network
 		{
 			try {
 
-				this.sendMsg(currentCall.header, this.externalizer.GetBytes<object>(currentCall.payload));
+				this.sendMsg(currentCall.header, currentCall.payload);
 				NetworkResponse response = recMsg();
 				if (response.header.tokenid != currentCall.header.tokenid)
 				{

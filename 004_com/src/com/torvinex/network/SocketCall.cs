@@ -1,7 +1,7 @@
 using System;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Net.Sockets;
 using System.Net.Security;

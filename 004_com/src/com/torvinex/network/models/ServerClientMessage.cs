@@ -6,7 +6,7 @@ namespace com.torvinex.network.models
     /// </summary>
     public class ServerClientMessage
     {
-        public com.torvinex.panda.proto.ServerClientMessageHeader header;
+        public com.torvinex.network.proto.ServerClientMessageHeader header;
         public byte[] payload;
 
     }

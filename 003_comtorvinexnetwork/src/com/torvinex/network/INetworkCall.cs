@@ -1,0 +1,10 @@
+namespace com.torvinex.network
+{
+    /// <summary>
+    /// Handle to one request handed to an INetwork.
+    /// </summary>
+    public interface INetworkCall
+    {
+        void Cancel();
+    }
+}

@@ -1,0 +1,9 @@
+namespace com.torvinex.network
+{
+    /// <summary>
+    /// Observer of a connection; OldNetworkConnection only stores it.
+    /// </summary>
+    public interface NetworkListener
+    {
+    }
+}
