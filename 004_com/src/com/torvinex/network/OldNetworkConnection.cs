@@ -300,7 +300,8 @@ namespace com.torvinex.network
 								attemptThread.Start();
 								if (!attemptThread.Join(config.rpcTimeout + latency))
 								{
-									attemptThread.Abort();
+									// .NET has no Thread.Abort; the disconnect() below ends the attempt's blocked read instead.
+									try { attemptThread.Abort(); } catch (PlatformNotSupportedException) { }
 									timedout = true;
 								}
 								
