@@ -1,0 +1,749 @@
+// Stands in for the game's server: answers each request the client's commands send, from what it holds
+// in memory for its run (the players and clans made by earlier requests). It keeps no game rules beyond
+// what answering takes. One table entry per request field of BaseReq; each answer logs its request type.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using com.torvinex.network.proto;
+using com.torvinex.panda.proto;
+
+namespace Server
+{
+	public class Answers
+	{
+		private class Player
+		{
+			public string ticket;
+			public PlayerStateTO state;
+			public readonly Dictionary<string, string> ids = new Dictionary<string, string>();
+
+			public ProfileTO profile
+			{
+				get { return state.profile; }
+			}
+		}
+
+		private class Call
+		{
+			public Player player;
+			public BaseReq req;
+			public BaseResp resp;
+		}
+
+		private class Entry
+		{
+			public string name;
+			public Func<BaseReq, object> pick;
+			public Action<Call, object> answer;
+		}
+
+		private readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
+		private readonly Dictionary<string, ClanTO> clans = new Dictionary<string, ClanTO>();
+		private readonly Dictionary<string, BattleReplayTO> replays = new Dictionary<string, BattleReplayTO>();
+		private readonly Dictionary<string, List<ChatTO>> clanChats = new Dictionary<string, List<ChatTO>>();
+		private readonly List<GlobalChatTO> globalChat = new List<GlobalChatTO>();
+		private readonly Dictionary<string, List<PlayerTournamentTO>> tournamentRooms = new Dictionary<string, List<PlayerTournamentTO>>();
+		private readonly Dictionary<string, HashSet<string>> contestClans = new Dictionary<string, HashSet<string>>();
+		private readonly GameConfigTo config = GameData.Config();
+		private readonly string rawGameConfig;
+		private long clockOffset;
+		private int nextId = 1;
+		private readonly List<Entry> table = new List<Entry>();
+
+		public Answers()
+		{
+			rawGameConfig = Convert.ToBase64String(Assets.Scripts.Utils.Compression.Compress(GameData.ConfigBytes()));
+
+			On(r => r.reqAllInOneLogin, (c, q) =>
+			{
+				Player p = Identify("device", q.deviceId, q.name);
+				c.resp.respAllInOneLogin = new RespAllInOneLogin { clide = p.profile.clide, authenticationTicket = p.ticket };
+			});
+			On(r => r.reqLogin, (c, q) =>
+			{
+				Player p = FindBy(q.type.ToString(), q.key);
+				if (p == null && !q.createIfNotExist)
+				{
+					c.resp.status = ReqRepStatus.NOT_FOUND;
+					return;
+				}
+				p = p ?? Identify(q.type.ToString(), q.key, q.name);
+				c.resp.respLogin = new RespLogin { clide = p.profile.clide, authenticationTicket = p.ticket };
+			});
+			On(r => r.reqSyncProfile, (c, q) =>
+			{
+				if (!string.IsNullOrEmpty(q.localeKey))
+				{
+					c.player.profile.localeKey = q.localeKey;
+				}
+				c.player.profile.lastLoginTime = Now();
+				c.resp.respSyncProfile = new RespSyncProfile
+				{
+					playerState = StateOf(c.player),
+					serverTime = Now(),
+					gameContent = new GameContentTO { rawGameConfig = rawGameConfig }
+				};
+			});
+			On(r => r.reqGetProfile, (c, q) =>
+			{
+				Player p = Find(q.clide);
+				c.resp.respGetProfile = new RespGetProfile { playerState = p == null ? null : StateOf(p) };
+			});
+			On(r => r.reqAuditChange, (c, q) =>
+			{
+				foreach (BaseAuditChange change in q.auditChanges)
+				{
+					Apply(c.player, change);
+				}
+				c.resp.respAuditChange = new RespAuditChange();
+			});
+			On(r => r.reqSaveFullName, (c, q) =>
+			{
+				c.player.profile.username = q.name;
+				c.resp.respSaveFullName = new RespSaveFullName();
+			});
+			On(r => r.reqSetLocaleConfig, (c, q) =>
+			{
+				c.player.profile.localeKey = q.localeKey;
+				LocaleTO locale = config.defaultLocale ?? new LocaleTO { name = q.localeKey, version = "0" };
+				locale.localeKey = q.localeKey;
+				c.resp.respSetLocaleConfig = new RespSetLocaleConfig { localeConfig = locale };
+			});
+			On(r => r.reqPlayersToAttack, (c, q) =>
+			{
+				RespPlayersToAttack resp = new RespPlayersToAttack();
+				foreach (Player p in players.Values.Where(p => p != c.player))
+				{
+					resp.otherPlayers.Add(new PlayerRivalTO { playerState = StateOf(p) });
+				}
+				c.resp.respPlayersToAttack = resp;
+			});
+			On(r => r.reqAttackPlayer, (c, q) =>
+			{
+				Player p = Find(q.clide);
+				c.resp.respAttackPlayer = new RespAttackPlayer
+				{
+					canBeAttacked = p != null && p != c.player && p.profile.shieldExpiry <= Now(),
+					sheildExpiry = p == null ? 0 : p.profile.shieldExpiry,
+					playerRival = p == null ? null : new PlayerRivalTO { playerState = StateOf(p) }
+				};
+			});
+			On(r => r.reqGetBattleReplay, (c, q) =>
+			{
+				BattleReplayTO replay;
+				replays.TryGetValue(q.replayID ?? "", out replay);
+				c.resp.respGetBattleReplay = new RespGetBattleReplay { replay = replay };
+			});
+			On(r => r.reqGetLeaderboard, (c, q) =>
+			{
+				RespGetLeaderboard resp = new RespGetLeaderboard();
+				resp.topPlayers.AddRange(Page(players.Values.Select(p => p.profile).OrderByDescending(p => p.trophy), q.startIndex, q.numOfPlayers));
+				c.resp.respGetLeaderboard = resp;
+			});
+			On(r => r.reqGetClanLeaderboard, (c, q) =>
+			{
+				RespGetClanLeaderboard resp = new RespGetClanLeaderboard();
+				resp.topClans.AddRange(Page(RankedClans(clans.Values), q.startIndex, q.numOfClans));
+				c.resp.respGetClanLeaderboard = resp;
+			});
+			On(r => r.reqGetTerritoryWarLeaderboard, (c, q) =>
+			{
+				RespGetTerritoryWarLeaderboard resp = new RespGetTerritoryWarLeaderboard();
+				resp.topClans.AddRange(Page(RankedClans(clans.Values), q.startIndex, q.numOfClans));
+				c.resp.respGetTerritoryWarLeaderboard = resp;
+			});
+			On(r => r.reqGetContestLeaderboard, (c, q) =>
+			{
+				HashSet<string> enrolled;
+				contestClans.TryGetValue(q.contestId ?? "", out enrolled);
+				RespGetContestLeaderboard resp = new RespGetContestLeaderboard();
+				resp.topClans.AddRange(Page(RankedClans(clans.Values.Where(k => enrolled != null && enrolled.Contains(k.id))), q.startIndex, q.numOfClans));
+				c.resp.respGetContestLeaderboard = resp;
+			});
+			On(r => r.reqGetClanTournamentLeaderboard, (c, q) =>
+			{
+				List<ClanLeaderboardTO> ranked = RankedClans(clans.Values).ToList();
+				RespGetClanTournamentLeaderboard resp = new RespGetClanTournamentLeaderboard { clanTournamentId = q.clanTournamentId };
+				resp.topClans.AddRange(Page(ranked, q.startIndex, q.numOfClans));
+				FillClanPosition(c.player, ranked, (id, score, position) =>
+				{
+					resp.currentPlayerClanId = id;
+					resp.currentPlayerClanScore = score;
+					resp.currentPlayerClanPosition = position;
+				});
+				c.resp.respGetClanTournamentLeaderboard = resp;
+			});
+			On(r => r.reqGetClanTournamentLeaderBoardPosition, (c, q) =>
+			{
+				RespGetClanTournamentLeaderBoardPosition resp = new RespGetClanTournamentLeaderBoardPosition { clanTournamentId = q.clanTournamentId };
+				FillClanPosition(c.player, RankedClans(clans.Values).ToList(), (id, score, position) =>
+				{
+					resp.currentPlayerClanId = id;
+					resp.currentPlayerClanScore = score;
+					resp.currentPlayerClanPosition = position;
+				});
+				c.resp.respGetClanTournamentLeaderBoardPosition = resp;
+			});
+			On(r => r.reqGetFriends, (c, q) =>
+			{
+				RespGetFriends resp = new RespGetFriends();
+				foreach (Player p in q.clides.Select(Find).Where(p => p != null))
+				{
+					resp.friends.Add(new FriendProfileTO { clide = p.profile.clide, trophy = p.profile.trophy, level = p.profile.level, clanName = p.profile.clanName, lastActiveNodeId = p.profile.lastActiveNodeId });
+				}
+				c.resp.respGetFriends = resp;
+			});
+			On(r => r.reqGetClidesByFacebook, (c, q) =>
+			{
+				RespGetClidesByFacebook resp = new RespGetClidesByFacebook();
+				foreach (string facebookId in q.facebookIds)
+				{
+					Player p = FindBy(LookupKeyType.Facebook.ToString(), facebookId);
+					if (p != null)
+					{
+						resp.clides.Add(new FacebookClideTO { facebookId = facebookId, clide = p.profile.clide });
+					}
+				}
+				c.resp.respGetClidesByFacebook = resp;
+			});
+			On(r => r.reqGetFriendClans, (c, q) =>
+			{
+				RespGetFriendClans resp = new RespGetFriendClans();
+				foreach (IGrouping<string, Player> group in q.clides.Select(Find).Where(p => p != null && ClanOf(p) != null).GroupBy(p => p.profile.clanId))
+				{
+					FriendClanTO friendClan = new FriendClanTO { clan = clans[group.Key] };
+					friendClan.friendClides.AddRange(group.Select(p => p.profile.clide));
+					resp.clans.Add(friendClan);
+				}
+				c.resp.respGetFriendClans = resp;
+			});
+			On(r => r.reqEnrollContest, (c, q) =>
+			{
+				ClanTO clan = ClanOf(c.player);
+				if (clan != null)
+				{
+					if (!contestClans.ContainsKey(q.contestId))
+					{
+						contestClans[q.contestId] = new HashSet<string>();
+					}
+					contestClans[q.contestId].Add(clan.id);
+				}
+				c.resp.respEnrollContest = new RespEnrollContest();
+			});
+			On(r => r.reqEnrollTournament, (c, q) =>
+			{
+				string roomId = q.contestId + "-room";
+				if (!tournamentRooms.ContainsKey(roomId))
+				{
+					tournamentRooms[roomId] = new List<PlayerTournamentTO>();
+				}
+				List<PlayerTournamentTO> room = tournamentRooms[roomId];
+				if (!room.Any(t => t.clide == c.player.profile.clide))
+				{
+					ProfileTO profile = c.player.profile;
+					room.Add(new PlayerTournamentTO { clide = profile.clide, username = profile.username, level = profile.level, clanId = profile.clanId, clanName = profile.clanName, contestId = q.contestId, tournamentRoomId = roomId });
+				}
+				c.resp.respEnrollTournament = new RespEnrollTournament { tournamentRoomId = roomId };
+			});
+			On(r => r.reqGetTournamentRoom, (c, q) =>
+			{
+				RespGetTournamentRoom resp = new RespGetTournamentRoom();
+				List<PlayerTournamentTO> room;
+				if (tournamentRooms.TryGetValue(q.roomId ?? "", out room))
+				{
+					resp.players.AddRange(room);
+				}
+				c.resp.respGetTournamentRoom = resp;
+			});
+			On(r => r.reqGetTournamentLeaderboard, (c, q) =>
+			{
+				RespGetTournamentLeaderboard resp = new RespGetTournamentLeaderboard();
+				resp.players.AddRange(Page(tournamentRooms.Values.SelectMany(room => room).Where(t => t.contestId == q.contestId).OrderByDescending(t => t.score), q.startIndex, q.numOfPlayers));
+				c.resp.respGetTournamentLeaderboard = resp;
+			});
+			On(r => r.reqGetLeagueRoom, (c, q) =>
+			{
+				ProfileTO me = c.player.profile;
+				RespGetLeagueRoom resp = new RespGetLeagueRoom { leagueTemplateId = me.currentLeagueId, streakScore = me.currentLeagueStreakScore, maxStreakScore = me.maxLeagueStreakScore };
+				foreach (ProfileTO p in players.Values.Select(p => p.profile).Where(p => p.enrolledInLeague && p.leagueRoomId == me.leagueRoomId))
+				{
+					resp.players.Add(new PlayerTournamentTO { clide = p.clide, username = p.username, level = p.level, clanId = p.clanId, clanName = p.clanName, score = p.totalLeaguePoints, tournamentRoomId = p.leagueRoomId });
+				}
+				c.resp.respGetLeagueRoom = resp;
+			});
+			On(r => r.reqClaimGacha, (c, q) =>
+			{
+				GachaRewardTemplate reward = config.gachaRewards.FirstOrDefault(g => g.gachaId == q.gachaId);
+				c.resp.respClaimGacha = new RespClaimGacha { gachaRewardTemplateId = reward == null ? null : reward.id };
+			});
+			On(r => r.reqClaimVideoAdReward, (c, q) =>
+			{
+				GachaRewardTemplate reward = config.videoGacha == null ? null : config.gachaRewards.FirstOrDefault(g => g.gachaId == config.videoGacha.gachaRewardGroupId);
+				c.resp.respClaimVideoAdReward = new RespClaimVideoAdReward();
+				c.resp.respClaimGacha = new RespClaimGacha { gachaRewardTemplateId = reward == null ? null : reward.id };
+			});
+			On(r => r.reqClearPersonalPerks, (c, q) =>
+			{
+				c.player.state.personalPerks.Clear();
+				c.resp.respClearPersonalPerks = new RespClearPersonalPerks();
+			});
+			On(r => r.reqGetClan, (c, q) =>
+			{
+				ClanTO clan;
+				clans.TryGetValue(q.clanId ?? "", out clan);
+				c.resp.respGetClan = new RespGetClan { clan = clan };
+			});
+			On(r => r.reqCreateClan, (c, q) =>
+			{
+				Leave(c.player);
+				ClanTO clan = new ClanTO { id = "clan-" + nextId++, name = q.name, level = 1, clanSettings = q.clanSettings };
+				clans[clan.id] = clan;
+				Join(c.player, clan, ClanRoleTO.Leader);
+				c.resp.respCreateClan = new RespCreateClan { clan = clan };
+			});
+			On(r => r.reqLeaveClan, (c, q) =>
+			{
+				Leave(c.player);
+				c.resp.respLeaveClan = new RespLeaveClan();
+			});
+			On(r => r.reqSearchClan, (c, q) =>
+			{
+				RespSearchClan resp = new RespSearchClan();
+				resp.clans.AddRange(clans.Values.Where(k => k.name != null && k.name.IndexOf(q.clanname ?? "", StringComparison.OrdinalIgnoreCase) >= 0));
+				c.resp.respSearchClan = resp;
+			});
+			On(r => r.reqRecommendClan, (c, q) =>
+			{
+				RespRecommendClan resp = new RespRecommendClan();
+				resp.clans.AddRange(clans.Values.Where(k => k.id != c.player.profile.clanId));
+				c.resp.respRecommendClan = resp;
+			});
+			On(r => r.reqDonateTroop, (c, q) =>
+			{
+				Player requester = Find(q.requesterClide);
+				TroopDonationStatus status = requester == null ? TroopDonationStatus.RequesterNotFound
+					: ClanOf(requester) == null ? TroopDonationStatus.RequesterNotInClan
+					: requester.profile.clanId != c.player.profile.clanId ? TroopDonationStatus.RequesterInDiffClan
+					: TroopDonationStatus.RequestAccepted;
+				c.resp.respDonateTroop = new RespDonateTroop { acceptStatus = status };
+			});
+			On(r => r.reqDonateWarChest, (c, q) =>
+			{
+				ClanTO clan = ClanOf(c.player);
+				RespDonateWarChest resp = new RespDonateWarChest { result = clan == null ? WarChestDonationResult.donateNotInClan : WarChestDonationResult.donateSuccess };
+				if (clan != null && q.resourceToDonate != null)
+				{
+					clan.warChest = clan.warChest ?? new WarChestTO();
+					ResourceChestTO chest = clan.warChest.resources.FirstOrDefault(r => r.resourceType == q.resourceToDonate.resourceType);
+					if (chest == null)
+					{
+						chest = new ResourceChestTO { resourceType = q.resourceToDonate.resourceType };
+						clan.warChest.resources.Add(chest);
+					}
+					chest.amount += q.resourceToDonate.amount;
+					resp.resourceTaken = q.resourceToDonate;
+					resp.latestWarChest = clan.warChest;
+				}
+				c.resp.respDonateWarChest = resp;
+			});
+			On(r => r.reqPlaceWarWeapon, (c, q) =>
+			{
+				ClanTO clan = ClanOf(c.player);
+				RespPlaceWarWeapon resp = new RespPlaceWarWeapon { placementResult = clan == null ? WarWeaponPlaceResult.notInClan : WarWeaponPlaceResult.success };
+				if (clan != null)
+				{
+					resp.activeWarWeapons.Add(new ActiveWarWeaponTO { weaponId = q.weaponId, nodeId = q.territoryNodeId, ownerClanId = clan.id });
+				}
+				c.resp.respPlaceWarWeapon = resp;
+			});
+			On(r => r.reqGetNodeProgress, (c, q) =>
+			{
+				RespGetNodeProgress resp = new RespGetNodeProgress();
+				resp.nodeProgress.AddRange(c.player.state.nodeProgress);
+				c.resp.respGetNodeProgress = resp;
+			});
+			On(r => r.reqGetNodeWorld, (c, q) =>
+			{
+				c.resp.respGetNodeWorld = new RespGetNodeWorld { village = GameData.Villages().FirstOrDefault(v => v.name == q.nodeName) };
+			});
+			On(r => r.reqValidateReceipt, (c, q) =>
+			{
+				// It can check no receipt, so every receipt is refused.
+				c.resp.respValidateReceipt = new RespValidateReceipt { result = ValidationResultType.Rejected };
+			});
+			On(r => r.reqGetNewsFeed, (c, q) =>
+			{
+				c.resp.respGetNewsFeed = new RespGetNewsFeed { newNewsFeedExists = false };
+			});
+			On(r => r.reqGetNotifications, (c, q) =>
+			{
+				NotificationsTO notifications = new NotificationsTO();
+				List<ChatTO> chats;
+				if (c.player.profile.clanId != null && clanChats.TryGetValue(c.player.profile.clanId, out chats))
+				{
+					notifications.notifications.AddRange(chats.Select(chat => new NotificationTO { notificationType = NotificationType.ClanChat, timestamp = chat.timestamp, sequencedTimestamp = chat.timestamp.ToString(), chat = chat }));
+				}
+				notifications.notifications.AddRange(globalChat.Select(chat => new NotificationTO { notificationType = NotificationType.GlobalChat, globalChat = chat }));
+				c.resp.respGetNotifications = new RespGetNotifications { startTime = 0, historicNotifications = notifications };
+			});
+			On(r => r.reqAttachFacebook, (c, q) =>
+			{
+				c.player.ids[LookupKeyType.Facebook.ToString()] = q.facebookId;
+				c.resp.respAttachFacebook = new RespAttachFacebook();
+			});
+			On(r => r.reqAttachGameCenter, (c, q) =>
+			{
+				c.player.ids[LookupKeyType.GameCenter.ToString()] = q.gcid;
+				c.resp.respAttachGameCenter = new RespAttachGameCenter { attachedName = c.player.profile.username };
+			});
+			On(r => r.reqAttachGooglePlay, (c, q) =>
+			{
+				c.player.ids[LookupKeyType.GooglePlay.ToString()] = q.googlePlayUserId;
+				c.resp.respAttachGooglePlay = new RespAttachGooglePlay { attachedName = c.player.profile.username };
+			});
+			On(r => r.reqAttachDeviceCintaToken, (c, q) =>
+			{
+				c.player.ids[LookupKeyType.DeviceCintaToken.ToString()] = q.deviceCintaToken;
+				c.resp.respAttachDeviceCintaToken = new RespAttachDeviceCintaToken();
+			});
+			On(r => r.reqGetIdentity, (c, q) =>
+			{
+				Player p = FindBy(q.type.ToString(), q.key);
+				c.resp.respGetIdentity = new RespGetIdentity { uid = p == null ? null : new IdentityTO { clide = p.profile.clide } };
+			});
+			On(r => r.reqDebugAddCloak, (c, q) =>
+			{
+				Player p = Find(q.clide);
+				if (p != null)
+				{
+					p.profile.cloakExpiry = q.expiry;
+					p.profile.cloakedBy = q.cloakByClide;
+				}
+			});
+			On(r => r.reqDebugRemoveCloak, (c, q) =>
+			{
+				Player p = Find(q.clide);
+				if (p != null)
+				{
+					p.profile.cloakExpiry = 0;
+				}
+			});
+			On(r => r.reqDebugGameClock, (c, q) =>
+			{
+				clockOffset = q.offset != 0 ? q.offset : clockOffset + q.incrementalTime;
+			});
+			On(r => r.reqDebugDeletePlayer, (c, q) =>
+			{
+				Player p = Find(q.clide);
+				if (p != null)
+				{
+					Leave(p);
+					players.Remove(q.clide);
+				}
+			});
+			On(r => r.reqDebugAddNotification, (c, q) =>
+			{
+				c.resp.respDebugAddNotification = new RespDebugAddNotification { timestamp = Now().ToString() };
+				c.resp.notifications = new NotificationsTO();
+				c.resp.notifications.notifications.Add(q.notification);
+			});
+		}
+
+		private void On<T>(Func<BaseReq, T> pick, Action<Call, T> answer) where T : class
+		{
+			table.Add(new Entry { name = typeof(T).Name, pick = pick, answer = (c, q) => answer(c, (T)q) });
+		}
+
+		public BaseResp Answer(ClientServerMessageHeader header, BaseReq req)
+		{
+			BaseResp resp = new BaseResp { id = req.id, type = req.type, status = ReqRepStatus.OK };
+			Call call = new Call { req = req, resp = resp, player = Authenticated(header.authentication ?? req.authenticationTicket) };
+			foreach (Entry entry in table)
+			{
+				object q = entry.pick(req);
+				if (q == null)
+				{
+					continue;
+				}
+				Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " " + header.service + " " + entry.name + " from " + (call.player == null ? "-" : call.player.profile.clide));
+				if (call.player == null && header.service != "userservice")
+				{
+					resp.status = ReqRepStatus.FORBIDDEN;
+				}
+				else
+				{
+					entry.answer(call, q);
+				}
+				return resp;
+			}
+			Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " unanswered request type " + req.type);
+			resp.status = ReqRepStatus.ERROR;
+			return resp;
+		}
+
+		private Player Authenticated(string ticket)
+		{
+			return string.IsNullOrEmpty(ticket) ? null : players.Values.FirstOrDefault(p => p.ticket == ticket);
+		}
+
+		private Player Find(string clide)
+		{
+			Player p;
+			players.TryGetValue(clide ?? "", out p);
+			return p;
+		}
+
+		private Player FindBy(string kind, string key)
+		{
+			return string.IsNullOrEmpty(key) ? null : players.Values.FirstOrDefault(p => p.ids.ContainsKey(kind) && p.ids[kind] == key);
+		}
+
+		/// <summary>The player known by this id, or a new player with a new starting village.</summary>
+		private Player Identify(string kind, string key, string name)
+		{
+			Player p = FindBy(kind, key);
+			if (p != null)
+			{
+				return p;
+			}
+			p = new Player { ticket = Guid.NewGuid().ToString("N"), state = GameData.StartState() };
+			p.ids[kind] = key;
+			string clide = "player-" + nextId++;
+			p.profile.clide = clide;
+			p.profile.username = string.IsNullOrEmpty(name) ? clide : name;
+			p.profile.createdTime = Now();
+			players[clide] = p;
+			Console.WriteLine("new player " + clide + " for " + kind + " " + key);
+			return p;
+		}
+
+		private PlayerStateTO StateOf(Player p)
+		{
+			p.state.clan = ClanOf(p);
+			return p.state;
+		}
+
+		private ClanTO ClanOf(Player p)
+		{
+			ClanTO clan;
+			clans.TryGetValue(p.profile.clanId ?? "", out clan);
+			return clan;
+		}
+
+		private void Join(Player p, ClanTO clan, ClanRoleTO role)
+		{
+			Leave(p);
+			p.profile.clanId = clan.id;
+			p.profile.clanName = clan.name;
+			p.profile.clanRole = role;
+			p.profile.clanJoinTime = Now();
+			clan.members.Add(new ClanMemberTO { clide = p.profile.clide, name = p.profile.username, trophies = p.profile.trophy, level = p.profile.level, role = role });
+			clan.trophies = clan.members.Sum(m => m.trophies);
+		}
+
+		private void Leave(Player p)
+		{
+			ClanTO clan = ClanOf(p);
+			if (clan != null)
+			{
+				clan.members.RemoveAll(m => m.clide == p.profile.clide);
+				clan.trophies = clan.members.Sum(m => m.trophies);
+			}
+			p.profile.clanId = null;
+			p.profile.clanName = null;
+			p.state.clan = null;
+		}
+
+		private static IEnumerable<ClanLeaderboardTO> RankedClans(IEnumerable<ClanTO> list)
+		{
+			return list.OrderByDescending(k => k.trophies).Select(k => new ClanLeaderboardTO { id = k.id, name = k.name, xp = k.xp, level = k.level, score = k.trophies, memberCount = k.members.Count, clanSettings = k.clanSettings, warsFought = k.warsFought, warsWon = k.warsWon });
+		}
+
+		private void FillClanPosition(Player p, List<ClanLeaderboardTO> ranked, Action<string, int, int> fill)
+		{
+			int index = ranked.FindIndex(k => k.id == p.profile.clanId);
+			if (index >= 0)
+			{
+				fill(ranked[index].id, ranked[index].score, index + 1);
+			}
+		}
+
+		private static IEnumerable<T> Page<T>(IEnumerable<T> list, int startIndex, int count)
+		{
+			return list.Skip(Math.Max(startIndex, 0)).Take(count > 0 ? count : 50);
+		}
+
+		private long Now()
+		{
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + clockOffset;
+		}
+
+		/// <summary>Keeps what later answers need: resources, xp, troops, buildings, clan changes, chats, replays.</summary>
+		private void Apply(Player p, BaseAuditChange change)
+		{
+			ProfileTO profile = p.profile;
+			List<BuildingTO> buildings = p.state.world.buildings;
+			profile.lastActiveTime = Now();
+			if (change.resourcesAfter.Count > 0)
+			{
+				profile.resources.Clear();
+				profile.resources.AddRange(change.resourcesAfter);
+			}
+			if (change.levelAfter > 0)
+			{
+				profile.level = change.levelAfter;
+				profile.xp = change.xpAfter;
+			}
+			if (change.troopsAfter.Count > 0)
+			{
+				p.state.troops.Clear();
+				p.state.troops.AddRange(change.troopsAfter);
+			}
+			if (change.saveProgress != null && change.saveProgress.playerState != null)
+			{
+				p.state = change.saveProgress.playerState;
+				p.state.profile.clide = profile.clide;
+			}
+			if (change.buyBuilding != null)
+			{
+				buildings.Add(change.buyBuilding.building);
+				p.state.world.nextItemId = Math.Max(p.state.world.nextItemId, change.buyBuilding.building.id + 1);
+			}
+			if (change.moveBuilding != null)
+			{
+				BuildingTO b = buildings.Find(x => x.id == change.moveBuilding.buildingId);
+				if (b != null)
+				{
+					b.x = change.moveBuilding.targetX;
+					b.y = change.moveBuilding.targetY;
+				}
+			}
+			if (change.upgradeBuilding != null)
+			{
+				BuildingTO b = buildings.Find(x => x.id == change.upgradeBuilding.buildingId);
+				if (b != null)
+				{
+					b.upgradeId = change.upgradeBuilding.targetRefId;
+					b.buildFinishTime = change.upgradeBuilding.finishTime;
+					b.isBeingBuilt = true;
+				}
+			}
+			if (change.finishUpgradeBuilding != null)
+			{
+				Replace(buildings, change.finishUpgradeBuilding.buildingAfter);
+			}
+			if (change.payToSkipBuilding != null)
+			{
+				Replace(buildings, change.payToSkipBuilding.buildingAfterPay);
+			}
+			if (change.sellBuilding != null)
+			{
+				buildings.RemoveAll(x => x.id == change.sellBuilding.buildingID);
+			}
+			if (change.destroyBuilding != null && change.destroyBuilding.buildingToDestroy != null)
+			{
+				buildings.RemoveAll(x => x.id == change.destroyBuilding.buildingToDestroy.id);
+			}
+			if (change.removeObstacle != null)
+			{
+				buildings.RemoveAll(x => x.id == change.removeObstacle.buildingId);
+			}
+			if (change.SaveOnboardingFlags != null)
+			{
+				profile.onboardingFlags.Clear();
+				profile.onboardingFlags.AddRange(change.SaveOnboardingFlags.flags);
+			}
+			if (change.completeNode != null && change.completeNode.nodeProgress != null)
+			{
+				p.state.nodeProgress.RemoveAll(n => n.nodeId == change.completeNode.nodeProgress.nodeId);
+				p.state.nodeProgress.Add(change.completeNode.nodeProgress);
+			}
+			if (change.changeHomeland != null)
+			{
+				profile.homeland = change.changeHomeland.homeland;
+			}
+			if (change.saveBattle != null)
+			{
+				BattleReplayTO replay = change.saveBattle.battleReplay;
+				if (replay != null && !string.IsNullOrEmpty(replay.replayId))
+				{
+					replays[replay.replayId] = replay;
+				}
+				BattleResultTO result = change.saveBattle.battleResult;
+				Player defender = result == null ? null : Find(result.defenderClide);
+				if (defender != null)
+				{
+					defender.state.battleResults.Add(result);
+				}
+			}
+			if (change.requestJoinClan != null)
+			{
+				ClanTO clan;
+				if (clans.TryGetValue(change.requestJoinClan.clanId ?? "", out clan))
+				{
+					Join(p, clan, ClanRoleTO.None);
+				}
+			}
+			if (change.kickFronmClan != null)
+			{
+				Player target = Find(change.kickFronmClan.targetClide);
+				if (target != null && target.profile.clanId == profile.clanId)
+				{
+					Leave(target);
+				}
+			}
+			if (change.changeRole != null)
+			{
+				SetRole(profile, change.changeRole.targetClide, change.changeRole.role);
+			}
+			if (change.promoteToElder != null)
+			{
+				SetRole(profile, change.promoteToElder.targetClide, ClanRoleTO.Elder);
+			}
+			if (change.demoteFromElder != null)
+			{
+				SetRole(profile, change.demoteFromElder.targetClide, ClanRoleTO.None);
+			}
+			if (change.updateClanSettings != null && ClanOf(p) != null)
+			{
+				ClanOf(p).clanSettings = change.updateClanSettings.clanSettings;
+			}
+			if (change.sendChat != null && profile.clanId != null)
+			{
+				if (!clanChats.ContainsKey(profile.clanId))
+				{
+					clanChats[profile.clanId] = new List<ChatTO>();
+				}
+				clanChats[profile.clanId].Add(new ChatTO { timestamp = Now(), message = change.sendChat.message, senderClide = profile.clide, senderName = profile.username });
+			}
+			if (change.sendGlobalChat != null)
+			{
+				globalChat.Add(new GlobalChatTO { id = (nextId++).ToString(), message = change.sendGlobalChat.message, senderClide = profile.clide, senderName = profile.username, timestamp = Now() });
+			}
+		}
+
+		private void SetRole(ProfileTO actor, string targetClide, ClanRoleTO role)
+		{
+			Player target = Find(targetClide);
+			ClanTO clan;
+			if (target == null || target.profile.clanId != actor.clanId || !clans.TryGetValue(actor.clanId ?? "", out clan))
+			{
+				return;
+			}
+			target.profile.clanRole = role;
+			foreach (ClanMemberTO member in clan.members.Where(m => m.clide == targetClide))
+			{
+				member.role = role;
+			}
+		}
+
+		private static void Replace(List<BuildingTO> buildings, BuildingTO after)
+		{
+			if (after != null)
+			{
+				buildings.RemoveAll(x => x.id == after.id);
+				buildings.Add(after);
+			}
+		}
+	}
+}

@@ -1,0 +1,173 @@
+// Stands in for the game's server: accepts the client's socket on 127.0.0.1 and speaks its frames.
+// A frame is [N: 4 bytes big-endian][H: 4 bytes big-endian][header, H bytes][payload], N = 4 + H + payload length.
+// The client opens with a "ping" frame and reads one frame back; every other frame carries a BaseReq
+// and is answered with a BaseResp, both through the project's PersistenceSerializer.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using com.torvinex.network.proto;
+using com.torvinex.panda.proto;
+
+namespace Server
+{
+	public class GameServer : IDisposable
+	{
+		private readonly PersistenceSerializer serializer = new PersistenceSerializer();
+		private readonly Answers answers = new Answers();
+		private TcpListener listener;
+		private int port;
+
+		public GameServer(int port)
+		{
+			this.port = port;
+		}
+
+		public int Port
+		{
+			get { return port; }
+		}
+
+		public void Start()
+		{
+			listener = new TcpListener(IPAddress.Loopback, port);
+			listener.Start();
+			port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			new Thread(AcceptLoop) { IsBackground = true }.Start();
+		}
+
+		public void Dispose()
+		{
+			listener.Stop();
+		}
+
+		private void AcceptLoop()
+		{
+			while (true)
+			{
+				TcpClient client;
+				try
+				{
+					client = listener.AcceptTcpClient();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				new Thread(() => Serve(client)) { IsBackground = true }.Start();
+			}
+		}
+
+		private void Serve(TcpClient client)
+		{
+			using (client)
+			{
+				try
+				{
+					NetworkStream stream = client.GetStream();
+					byte[] frame;
+					while ((frame = ReadFrame(stream)) != null)
+					{
+						int headerLength = ReadInt(frame, 0);
+						ClientServerMessageHeader header;
+						using (MemoryStream ms = new MemoryStream(frame, 4, headerLength))
+						{
+							header = ProtoBuf.Serializer.Deserialize<ClientServerMessageHeader>(ms);
+						}
+						ServerClientMessageHeader reply = new ServerClientMessageHeader();
+						reply.tokenid = header.tokenid;
+						reply.status = GatewayStatus.OK;
+						byte[] payload = new byte[0];
+						if (header.service != "ping")
+						{
+							BaseReq request;
+							using (MemoryStream ms = new MemoryStream(frame, 4 + headerLength, frame.Length - 4 - headerLength))
+							{
+								request = (BaseReq)serializer.Deserialize(ms, null, typeof(BaseReq));
+							}
+							BaseResp response;
+							lock (answers)
+							{
+								response = answers.Answer(header, request);
+							}
+							using (MemoryStream ms = new MemoryStream())
+							{
+								serializer.Serialize(ms, response);
+								payload = ms.ToArray();
+							}
+							if (header.supportsCompression)
+							{
+								payload = Assets.Scripts.Utils.Compression.Compress(payload);
+								reply.compressed = true;
+							}
+						}
+						WriteFrame(stream, reply, payload);
+					}
+				}
+				catch (IOException)
+				{
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine("connection dropped: " + e);
+				}
+			}
+		}
+
+		private static byte[] ReadFrame(Stream stream)
+		{
+			byte[] length = ReadExactly(stream, 4);
+			return length == null ? null : ReadExactly(stream, ReadInt(length, 0));
+		}
+
+		private static byte[] ReadExactly(Stream stream, int count)
+		{
+			byte[] data = new byte[count];
+			int read = 0;
+			while (read < count)
+			{
+				int n = stream.Read(data, read, count - read);
+				if (n == 0)
+				{
+					return null;
+				}
+				read += n;
+			}
+			return data;
+		}
+
+		private static void WriteFrame(Stream stream, ServerClientMessageHeader header, byte[] payload)
+		{
+			byte[] headerBytes;
+			using (MemoryStream ms = new MemoryStream())
+			{
+				ProtoBuf.Serializer.Serialize(ms, header);
+				headerBytes = ms.ToArray();
+			}
+			using (MemoryStream frame = new MemoryStream())
+			{
+				WriteInt(frame, 4 + headerBytes.Length + payload.Length);
+				WriteInt(frame, headerBytes.Length);
+				frame.Write(headerBytes, 0, headerBytes.Length);
+				frame.Write(payload, 0, payload.Length);
+				byte[] bytes = frame.ToArray();
+				stream.Write(bytes, 0, bytes.Length);
+			}
+			stream.Flush();
+		}
+
+		private static int ReadInt(byte[] data, int offset)
+		{
+			return (data[offset] << 24) | (data[offset + 1] << 16) | (data[offset + 2] << 8) | data[offset + 3];
+		}
+
+		private static void WriteInt(Stream stream, int value)
+		{
+			stream.WriteByte((byte)(value >> 24));
+			stream.WriteByte((byte)(value >> 16));
+			stream.WriteByte((byte)(value >> 8));
+			stream.WriteByte((byte)value);
+		}
+	}
+}
