@@ -35,6 +35,7 @@ namespace Server
 			public string name;
 			public Func<BaseReq, object> pick;
 			public Action<Call, object> answer;
+			public bool open;
 		}
 
 		private readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
@@ -58,7 +59,7 @@ namespace Server
 			{
 				Player p = Identify("device", q.deviceId, q.name);
 				c.resp.respAllInOneLogin = new RespAllInOneLogin { clide = p.profile.clide, authenticationTicket = p.ticket };
-			});
+			}, true);
 			On(r => r.reqLogin, (c, q) =>
 			{
 				Player p = FindBy(q.type.ToString(), q.key);
@@ -69,7 +70,7 @@ namespace Server
 				}
 				p = p ?? Identify(q.type.ToString(), q.key, q.name);
 				c.resp.respLogin = new RespLogin { clide = p.profile.clide, authenticationTicket = p.ticket };
-			});
+			}, true);
 			On(r => r.reqSyncProfile, (c, q) =>
 			{
 				if (!string.IsNullOrEmpty(q.localeKey))
@@ -205,7 +206,7 @@ namespace Server
 					}
 				}
 				c.resp.respGetClidesByFacebook = resp;
-			});
+			}, true);
 			On(r => r.reqGetFriendClans, (c, q) =>
 			{
 				RespGetFriendClans resp = new RespGetFriendClans();
@@ -410,7 +411,7 @@ namespace Server
 			{
 				Player p = FindBy(q.type.ToString(), q.key);
 				c.resp.respGetIdentity = new RespGetIdentity { uid = p == null ? null : new IdentityTO { clide = p.profile.clide } };
-			});
+			}, true);
 			On(r => r.reqDebugAddCloak, (c, q) =>
 			{
 				Player p = Find(q.clide);
@@ -449,9 +450,10 @@ namespace Server
 			});
 		}
 
-		private void On<T>(Func<BaseReq, T> pick, Action<Call, T> answer) where T : class
+		/// <summary>An open entry answers without a signed-in player (logins and look-ups); the others need the ticket.</summary>
+		private void On<T>(Func<BaseReq, T> pick, Action<Call, T> answer, bool open = false) where T : class
 		{
-			table.Add(new Entry { name = typeof(T).Name, pick = pick, answer = (c, q) => answer(c, (T)q) });
+			table.Add(new Entry { name = typeof(T).Name, pick = pick, answer = (c, q) => answer(c, (T)q), open = open });
 		}
 
 		public BaseResp Answer(ClientServerMessageHeader header, BaseReq req)
@@ -466,13 +468,19 @@ namespace Server
 					continue;
 				}
 				Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " " + header.service + " " + entry.name + " from " + (call.player == null ? "-" : call.player.profile.clide));
-				if (call.player == null && header.service != "userservice")
+				if (call.player == null && !entry.open)
 				{
 					resp.status = ReqRepStatus.FORBIDDEN;
+					return resp;
 				}
-				else
+				try
 				{
 					entry.answer(call, q);
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine("error answering " + entry.name + ": " + e);
+					resp.status = ReqRepStatus.ERROR;
 				}
 				return resp;
 			}

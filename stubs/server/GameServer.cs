@@ -15,6 +15,7 @@ namespace Server
 	public class GameServer : IDisposable
 	{
 		private readonly PersistenceSerializer serializer = new PersistenceSerializer();
+		private static readonly com.torvinex.network.SANetworkSerializer headerSerializer = new com.torvinex.network.SANetworkSerializer();
 		private readonly Answers answers = new Answers();
 		private TcpListener listener;
 		private int port;
@@ -73,11 +74,12 @@ namespace Server
 						ClientServerMessageHeader header;
 						using (MemoryStream ms = new MemoryStream(frame, 4, headerLength))
 						{
-							header = ProtoBuf.Serializer.Deserialize<ClientServerMessageHeader>(ms);
+							header = (ClientServerMessageHeader)headerSerializer.Deserialize(ms, null, typeof(ClientServerMessageHeader));
 						}
 						ServerClientMessageHeader reply = new ServerClientMessageHeader();
 						reply.tokenid = header.tokenid;
 						reply.status = GatewayStatus.OK;
+						reply.timestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 						byte[] payload = new byte[0];
 						if (header.service != "ping")
 						{
@@ -142,7 +144,7 @@ namespace Server
 			byte[] headerBytes;
 			using (MemoryStream ms = new MemoryStream())
 			{
-				ProtoBuf.Serializer.Serialize(ms, header);
+				headerSerializer.Serialize(ms, header);
 				headerBytes = ms.ToArray();
 			}
 			using (MemoryStream frame = new MemoryStream())
