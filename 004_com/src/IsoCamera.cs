@@ -1,6 +1,7 @@
 using UnityEngine;
 using Holoville.HOTween;
 using System;
+using UnityStandardAssets.ImageEffects;
 
 public class IsoCamera : MonoBehaviour
 {

@@ -32,6 +32,7 @@ namespace UnityEngine
 		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
 		public static void Label(string text, params GUILayoutOption[] options) { }
 		public static string TextField(string text, params GUILayoutOption[] options) { return text; }
+		public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return text; }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
 		public static void BeginVertical(params GUILayoutOption[] options) { }

@@ -29,6 +29,7 @@ namespace UnityEngine
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh { get; set; }
+		public bool convex { get; set; }
 	}
 
 	public class Rigidbody : Component
@@ -36,6 +37,7 @@ namespace UnityEngine
 		public bool isKinematic { get; set; }
 		public bool useGravity { get; set; } = true;
 		public Vector3 velocity { get; set; }
+		public Vector3 centerOfMass { get; set; }
 		public float mass { get; set; } = 1f;
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.Resources, TextAsset, AssetBundle, Caching): Resources.Load reads
-// the folder UnityEngine.StandIn.Engine.ResourcesPath. "<path>.prefab.json" is a view (a GameObject tree, see
-// StandIn/ViewLoader.cs); any other file "<path>.<ext>" is a TextAsset; null when there is none, as in Unity.
+// the folder UnityEngine.StandIn.Engine.ResourcesPath. "<path>.prefab.json" is a view (a GameObject tree) and
+// "<path>.asset.json" a ScriptableObject (see StandIn/ViewLoader.cs); any other file "<path>.<ext>" is a TextAsset;
+// null when there is none, as in Unity.
 // There are no asset bundles.
 using System;
 using System.Collections.Generic;
@@ -29,10 +30,15 @@ namespace UnityEngine
 				if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject)) return view;
 				return view.GetComponent(systemTypeInstance);
 			}
+			if ((systemTypeInstance == typeof(Object) || typeof(ScriptableObject).IsAssignableFrom(systemTypeInstance)) && File.Exists(full + ".asset.json"))
+			{
+				Object asset = Cached(full + ".asset.json", f => ViewLoader.LoadAsset(f, file));
+				return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
+			}
 			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
 			foreach (string f in Directory.GetFiles(dir, file + ".*"))
 			{
-				if (Path.GetFileNameWithoutExtension(f) != file || f.EndsWith(".prefab.json") || f.EndsWith(".meta")) continue;
+				if (Path.GetFileNameWithoutExtension(f) != file || f.EndsWith(".prefab.json") || f.EndsWith(".asset.json") || f.EndsWith(".meta")) continue;
 				return Cached(f, x => new TextAsset(File.ReadAllBytes(x)) { name = file });
 			}
 			return null;
@@ -57,6 +63,7 @@ namespace UnityEngine
 			{
 				string name = Path.GetFileName(f);
 				name = name.EndsWith(".prefab.json") ? name.Substring(0, name.Length - ".prefab.json".Length) : Path.GetFileNameWithoutExtension(name);
+				if (name.EndsWith(".asset.json")) name = name.Substring(0, name.Length - ".asset.json".Length);
 				if (f.EndsWith(".meta") || !names.Add(name)) continue;
 				Object o = Load(Path.Combine(path, name), systemTypeInstance);
 				if (o != null) found.Add(o);

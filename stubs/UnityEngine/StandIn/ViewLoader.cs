@@ -20,6 +20,8 @@
 //         } } ],
 //     "children": [ { ... } ]
 //   }
+// A ScriptableObject asset (Resources/<path>.asset.json) is one object: {"type": "UILayeringLaw", "fields": {...}}
+// with "fields" as above ("ref" has no tree to point into there).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -47,6 +49,20 @@ namespace UnityEngine.StandIn
 			}
 			finally { Engine.HoldLifecycle(false); }
 			return root;
+		}
+
+		/// <summary>Reads a ScriptableObject asset file.</summary>
+		public static Object LoadAsset(string file, string defaultName)
+		{
+			JObject json = JObject.Parse(File.ReadAllText(file));
+			string typeName = (string)json["type"];
+			Type type = FindType(typeName);
+			if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type)) { Debug.LogError("Asset " + defaultName + ": no ScriptableObject type " + typeName); return null; }
+			ScriptableObject asset = ScriptableObject.CreateInstance(type);
+			asset.name = defaultName;
+			JObject fields = json["fields"] as JObject;
+			if (fields != null) SetMembers(asset, fields, () => null);
+			return asset;
 		}
 
 		static GameObject Build(JObject json, Transform parent, string defaultName, Func<GameObject> root, List<Action> links)
@@ -87,7 +103,7 @@ namespace UnityEngine.StandIn
 				Type[] types;
 				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
 				foreach (Type t in types)
-					if (t != null && t.Name == name && typeof(Component).IsAssignableFrom(t)) return t;
+					if (t != null && t.Name == name && (typeof(Component).IsAssignableFrom(t) || typeof(ScriptableObject).IsAssignableFrom(t))) return t;
 			}
 			return null;
 		}
@@ -141,6 +157,7 @@ namespace UnityEngine.StandIn
 			if (json == null) return null;
 			if (json["resource"] != null) return Resources.Load((string)json["resource"], type);
 			string path = (string)json["ref"] ?? "";
+			if (root() == null) return null;
 			Transform t = path.Length == 0 ? root().transform : root().transform.Find(path);
 			if (t == null) { Debug.LogError("View " + root().name + ": no object " + path); return null; }
 			if (type.IsAssignableFrom(typeof(GameObject))) return t.gameObject;
