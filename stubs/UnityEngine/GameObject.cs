@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 
-		public GameObject(string name) : this(name, Engine.CreatingAsset == 0) { }
+		public GameObject(string name) : this(name, true) { }
 
 		public GameObject(string name, params Type[] components) : this(name)
 		{

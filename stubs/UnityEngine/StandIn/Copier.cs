@@ -62,7 +62,7 @@ namespace UnityEngine.StandIn
 				foreach (FieldInfo f in t.GetFields(Fields))
 				{
 					if (f.IsInitOnly || f.IsLiteral) continue;
-					if (!all && !Serialized(f)) continue;
+					if (!all && !Serialized(f) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 					f.SetValue(to, CopyValue(f.GetValue(from), map, all, 0));
 				}
 			}

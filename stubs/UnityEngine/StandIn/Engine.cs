@@ -19,7 +19,6 @@ namespace UnityEngine.StandIn
 		internal static readonly Stopwatch Clock = Stopwatch.StartNew();
 		static string pendingLevel;
 		static List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
-		internal static int CreatingAsset;
 		static int building;
 		internal static bool quitRequested;
 
@@ -94,7 +93,7 @@ namespace UnityEngine.StandIn
 				Step();
 				if (frameMilliseconds > 0) System.Threading.Thread.Sleep(frameMilliseconds);
 			}
-			if (quitRequested) Quit();
+			if (quitRequested) Shutdown();
 		}
 
 		/// <summary>Presses (true) or releases (false) a key or mouse button (KeyCode.Mouse0..) from the next frame on.</summary>
@@ -112,7 +111,8 @@ namespace UnityEngine.StandIn
 				if (b.live) Messages.Call(b, "OnApplicationFocus", !paused, false);
 		}
 
-		internal static void Quit()
+		/// <summary>Ends the game as Unity does on quitting: OnApplicationQuit, PlayerPrefs saved, every object destroyed.</summary>
+		public static void Shutdown()
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live) Messages.Call(b, "OnApplicationQuit", null, false);
@@ -152,7 +152,7 @@ namespace UnityEngine.StandIn
 				if (go.destroyed || !go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.components)
-					if (!c.destroyed && type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabledValue)) found.Add(c);
+					if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
 			}
 			return found;
 		}
