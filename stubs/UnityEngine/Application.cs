@@ -164,6 +164,13 @@ namespace UnityEngine
 		}
 	}
 
+	// No on-screen keyboard opens here; NGUI's UIInput keeps one (mKeyboard).
+	public class TouchScreenKeyboard
+	{
+		public bool active { get; set; }
+		public string text { get; set; } = "";
+	}
+
 	public struct Touch
 	{
 		public int fingerId { get; set; }

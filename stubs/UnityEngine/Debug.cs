@@ -47,3 +47,13 @@ namespace UnityEngine
 
 	public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
 }
+
+namespace UnityEngine.Profiling
+{
+	// Stand-in for the Unity engine's profiler: samples are not recorded.
+	public static class Profiler
+	{
+		public static void BeginSample(string name) { }
+		public static void EndSample() { }
+	}
+}
