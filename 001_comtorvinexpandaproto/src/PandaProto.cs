@@ -40,7 +40,15 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     INTERVAL_INPUT = 7,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"ADD_HERO", Value = 8)]
-    ADD_HERO = 8
+    ADD_HERO = 8,
+    // Other names the serializer and the game use for the same wire values.
+    ADD_UNIT = ADD_UNITS,
+    ADD_UNIT_FROM_DRAG = ADD_UNITS_WITH_DIRECTION,
+    AddBonusUnits = ADD_BONUS_UNITS,
+    AddDonatedUnits = ADD_DONATED_UNITS,
+    AddHero = ADD_HERO,
+    ENTER_BATTLE = UNKNOWN_INPUT,
+    EndBattle = END_BATTLE,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ChatChannelType")]
@@ -52,7 +60,10 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
             /// no channel here.
             /// </summary>
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"ClanChannel", Value = 1)]
-    ClanChannel = 1
+    ClanChannel = 1,
+    // Other names the serializer and the game use for the same wire values.
+    GLOBAL = ClanChannel,
+    GLOBAL_CHAT = ClanChannel,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanPerkType")]
@@ -91,7 +102,18 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     SpellSpace = 8,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"WarPointMultiplier", Value = 9)]
-    WarPointMultiplier = 9
+    WarPointMultiplier = 9,
+    // Other names the serializer and the game use for the same wire values.
+    CLAN_PERK_FORTRESS_HP = AttackArmour,
+    CLAN_PERK_INCOME_BOOST = WarPointMultiplier,
+    CLAN_PERK_PVP_BATTLES = TroopSpace,
+    CLAN_PERK_RAID_GATHER_SPEED = SpellSpace,
+    CLAN_PERK_REINFORCEMENT_COST_REDUCTION = DefenceDamageMultiplier,
+    CLAN_PERK_REINFORCEMENT_SPEED_MULTIPLIER = SolidCollectionRateMultiplier,
+    CLAN_PERK_TRONPHY_MULTIPLIER = AttackDamageMultiplier,
+    CLAN_PERK_XP_MULTIPLIER = LiquidCollectionRateMultiplier,
+    CLAN_PERK_XP_PER_LEVEL = DefenceArmour,
+    UNKNOWN = NoPerk,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanRoleTO")]
@@ -109,7 +131,19 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Leader = 2,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Elder", Value = 3)]
-    Elder = 3
+    Elder = 3,
+    // Other names the serializer and the game use for the same wire values.
+    CLAN_ELDER = Leader,
+    CLAN_LEADER = Elder,
+    CLAN_MEMBER = None,
+    CLAN_ROLE_ELDER = Elder,
+    CLAN_ROLE_LEADER = Leader,
+    ELDER = Elder,
+    LEADER = Leader,
+    MEMBER = None,
+    Member = Elder,
+    OFFICER = Leader,
+    VISITOR = Elder,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanTypeTO")]
@@ -123,7 +157,11 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     OpenClan = 2,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"NoRequestClan", Value = 3)]
-    NoRequestClan = 3
+    NoRequestClan = 3,
+    // Other names the serializer and the game use for the same wire values.
+    Closed = OpenClan,
+    Invite = NoRequestClan,
+    Open = ApprovalOnlyClan,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanWarStatusTO")]
@@ -140,7 +178,17 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     InProgress = 2,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Finished", Value = 3)]
-    Finished = 3
+    Finished = 3,
+    // Other names the serializer and the game use for the same wire values.
+    ACTIVE = WaitingForRivals,
+    END = Finished,
+    FINISHED = Finished,
+    Finalize = InProgress,
+    IN_PROGRESS = InProgress,
+    Ongoing = WaitingForRivals,
+    POST = InProgress,
+    PRE = NotInWar,
+    Preparation = NotInWar,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ContestStatusTO")]
@@ -154,7 +202,14 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     CSInProgress = 1,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"CSFinished", Value = 2)]
-    CSFinished = 2
+    CSFinished = 2,
+    // Other names the serializer and the game use for the same wire values.
+    ENDED = CSFinished,
+    IN_PROGRESS = CSInProgress,
+    InProgress = CSInProgress,
+    PostContest = CSFinished,
+    PreContest = CSNotStarted,
+    REGISTRATION_STARTED = CSNotStarted,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"DeclareTypeTO")]
@@ -209,7 +264,20 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Android_Etest_Panda_Production = 11,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Android_Etest_Panda_Sandbox", Value = 12)]
-    Android_Etest_Panda_Sandbox = 12
+    Android_Etest_Panda_Sandbox = 12,
+    // Other names the serializer and the game use for the same wire values.
+    ANDROID = Apple_Standard_Panda_Sandbox,
+    BROWSER = Android_Standard_Panda_Production,
+    IOS_APNS = Apple_Etest_Panda_Production,
+    IOS_VOIP = Apple_Etest_Panda_Sandbox,
+    OSX = Apple_Standard_Panda_Production,
+    REMOTE_MANAGED = Android_Etest_Panda_Sandbox,
+    RESERVED_10 = Android_Standard_Panda_Sandbox,
+    TVOS = Android_Enterprise_Panda_Sandbox,
+    UWP_WINDOWS = Apple_Enterprise_Panda_Production,
+    WATCH_OS = Android_Etest_Panda_Production,
+    WINDOWS = Apple_Enterprise_Panda_Sandbox,
+    WINPHONE = Android_Enterprise_Panda_Production,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"Features")]
@@ -262,7 +330,24 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     LEAGUES = 14,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN", Value = 15)]
-    SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN = 15
+    SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN = 15,
+    // Other names the serializer and the game use for the same wire values.
+    Arena = HALL_OF_FAME,
+    BattleChallenge = CLAN_SEARCH,
+    Chest = CLAN_LEADERBOARD,
+    ClanTournament = LEADERBOARD,
+    ClanUpdatePerksAndLeagueTrophies = TAPJOY,
+    ClanWar = CLAN_WAR,
+    EmptyFeatures = UNKNOWN_FEATURE,
+    Facebook = CLAN_WAR_CONTRIBUTION,
+    League = TOURNAMENT_ENROLL,
+    Mall = CONTEST_LEADERBOARD,
+    MoreGemPacks = CLAN_RECOMMENDATION,
+    PersonalPerks = LEAGUES,
+    TerritoryWar = TOURNAMENT_REWARD,
+    Tournament = VIRAL_OFFERS,
+    TrophyChange = PVP,
+    VideoAdReward = SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"LoginBy")]
@@ -279,7 +364,17 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     GAME_CENTER = 3,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"GOOGLE_PLAY", Value = 4)]
-    GOOGLE_PLAY = 4
+    GOOGLE_PLAY = 4,
+    // Other names the serializer and the game use for the same wire values.
+    BY_CINTA = CINTA,
+    BY_GAMECENTER = GAME_CENTER,
+    BY_GOOGLE = GOOGLE_PLAY,
+    CLIDE = GOOGLE_PLAY,
+    EMAIL = GAME_CENTER,
+    GooglePlay = GOOGLE_PLAY,
+    LOGIN = UNKNOWN,
+    NICK = CINTA,
+    USER_ID = UNKNOWN,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"LookupKeyType")]
@@ -305,7 +400,25 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     DeviceCintaToken = 5,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"GooglePlay", Value = 6)]
-    GooglePlay = 6
+    GooglePlay = 6,
+    // Other names the serializer and the game use for the same wire values.
+    CLIDE = Username,
+    DEFAULT = UnknownLookupKey,
+    DEVICE_TOKEN = DeviceToken,
+    FACEBOOK_ID = UnknownLookupKey,
+    GAMECENTER = GameCenter,
+    GAMECENTER_TOKEN = GooglePlay,
+    GOOGLEPLAY = GooglePlay,
+    GOOGLE_ID = Facebook,
+    GOOGLE_PLAY = GooglePlay,
+    KEYLOCK = DeviceToken,
+    KIK = DeviceCintaToken,
+    LOCALE_KEY = Facebook,
+    NICK = DeviceToken,
+    PRODUCT1_INSIDER = DeviceCintaToken,
+    PRODUCT2_INSIDER = GooglePlay,
+    USERNAME = Username,
+    USER_ID = GameCenter,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"MembershipStatus")]
@@ -325,7 +438,24 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Declined = 4,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Kicked", Value = 5)]
-    Kicked = 5
+    Kicked = 5,
+    // Other names the serializer and the game use for the same wire values.
+    ACTIVE = Approved,
+    APPROVED = Approved,
+    BANNED = Declined,
+    CHALLENGED = Cancelled,
+    CLAN_NOT_FOUND = Kicked,
+    INACTIVE = Cancelled,
+    Leader = Kicked,
+    MEMBER = Approved,
+    Membership = Approved,
+    NEW = Requested,
+    None = Requested,
+    PendingRequest = Cancelled,
+    PendingVerification = Declined,
+    REMOVED = Declined,
+    REQUESTED = Requested,
+    RESULT = Kicked,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"MessageTypeTO")]
@@ -357,7 +487,17 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     MsgTwitter = 7,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"MsgRallyClan", Value = 8)]
-    MsgRallyClan = 8
+    MsgRallyClan = 8,
+    // Other names the serializer and the game use for the same wire values.
+    MT_ANCML = MsgJoinClan,
+    MT_APPML = MsgLeaveClan,
+    MT_BUTTONML = MsgKickedFromClan,
+    MT_CHAT = MsgUnknown,
+    MT_COMNML = MsgPromotion,
+    MT_ITEMML = MsgDemotion,
+    MT_LOOTML = MsgRecruitmentStart,
+    MT_PROGRESSBARML = MsgRallyClan,
+    MT_VIDEOML = MsgTwitter,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"NewsFeedStoryStatus")]
@@ -377,7 +517,18 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Stopped = 4,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Trashed", Value = 5)]
-    Trashed = 5
+    Trashed = 5,
+    // Other names the serializer and the game use for the same wire values.
+    DISPLAYED = Live,
+    IGNORED = Trashed,
+    NEW = Preview,
+    NewsFeedStoryStatus_ACTIVE = Stopped,
+    NewsFeedStoryStatus_CREATED = Draft,
+    NewsFeedStoryStatus_DELETED = Trashed,
+    NewsFeedStoryStatus_PUBLISHED = Live,
+    NewsFeedStoryStatus_UPDATED = Preview,
+    READ = Stopped,
+    UNDEFINED = Draft,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"NotificationType")]
@@ -562,7 +713,130 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
             /// without colliding with it.
             /// </summary>
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Deprecated", Value = 10000)]
-    Deprecated = 10000
+    Deprecated = 10000,
+    // Other names the serializer and the game use for the same wire values.
+    ADMIN_FORCED_UPDATE = AvEContestReward,
+    ADMIN_RESPEC = AdminRespec,
+    ADMIN_SKILL_POINTS_ADJUST = AdminSkillPointsAdjust,
+    ADMIN_TROPHY_ADJUST = AdminTrophyAdjust,
+    AdminNotification = AdminRespec,
+    AdminRespecPlayer = AdminSkillPointsAdjust,
+    AdminSkillPointsAdjustPlayer = AdminTrophyAdjust,
+    AdminTrophyAdjustPlayer = AdminTopup,
+    BATTLE_NOTIFICATION_CLAN_TROOPS_WITHDRAW = PersonalTournamentReward,
+    BATTLE_NOTIFICATION_DEFEAT = ResourceReward,
+    BATTLE_NOTIFICATION_NEMESIS_REMAINDER = BonusBundleReward,
+    BATTLE_NOTIFICATION_TRAP = AvEContestReward,
+    BATTLE_NOTIFICATION_VICTORY = UnknownNotificationType,
+    BUILDING_REWARD = BuildingReward,
+    BUILDING_REWARD_NOTIFICATION = BuildingReward,
+    BUILDING_UPGRADE_REWARD = BuildingUpgradeReward,
+    BuildingUpgrade = PersonalTournamentEnd,
+    CHAT = ClanChat,
+    CLAN_CONTEST_CHANGE = ClanContestChange,
+    CLAN_LEVEL_UP = ClanLevelUp,
+    CLAN_NOTIFICATION_PLAYER_TALK_TO_CLAN_LEADER = ClanTournamentEnd,
+    CLAN_NOTIFICATION_SERVER_MAINTENANCE = GlobalChat,
+    CLAN_NOTIFICATION_SERVER_MAINTENANCE_LONG_TIME = BuildingUpgradeReward,
+    CLAN_NOTIFICATION_SERVER_MAINTENANCE_SHORT_TIME = XpReward,
+    CLAN_NOTIFICATION_SERVER_MAINTENANCE_WARNING = ForcedRespecDueToPerksVersionMismatch,
+    CLAN_PERFORMANCE_BUILDINGS_UNDER_CONSTRUCTION = AdminTrophyAdjust,
+    CLAN_PERFORMANCE_BUILD_DEFENSES = AdminRespec,
+    CLAN_PERFORMANCE_PUT_OWN_TROOPS = AdminSkillPointsAdjust,
+    CLAN_PERFORMANCE_SUBSCRIBERS = AdminTopup,
+    CLAN_ROLE_CHANGE = ClanRolesChanged,
+    CLAN_SETTINGS_UPDATED = ClanSettingsUpdated,
+    CLAN_TOTAL_CASTLE_LEVEL_CHANGE = ClanTotalCastleLevelChange,
+    CLAN_TOURNAMENT_END = ClanTournamentEnd,
+    CLAN_TROPHY_CHANGE = ClanTrophyChange,
+    CLAN_WAR = WarStarted,
+    CLAN_WAR_DECLARED = WarDeclared,
+    CLAN_WAR_FINISHED = WarFinished,
+    CLAN_WAR_FLAG_CHANGE = ClanWarFlagChange,
+    CLAN_WAR_REMOVED = ClanSettingsUpdated,
+    CLAN_XP_CHANGE = ClanXpChange,
+    CONTEST_FINISHED = ContestFinished,
+    CONTEST_RESULT = ContestResult,
+    CONTEST_STARTED = ContestStarted,
+    ChatFinishedNotification = ClanChat,
+    ClanContestStatusChange = ClanContestChange,
+    ClanMemberBoot = MembershipChange,
+    ClanMembershipRequest = MembershipRequest,
+    ClanRolesChange = ClanRolesChanged,
+    ClanSettingsChange = ClanSettingsUpdated,
+    ClanWarDeclared = WarDeclared,
+    ClanWarFinish = WarFinished,
+    ClanWarStart = WarStarted,
+    ClanWarchestUpdate = WarChestUpdate,
+    FORCED_RESPEC_DUE_TO_PERKS_VERSION_MISMATCH = ForcedRespecDueToPerksVersionMismatch,
+    GLOBAL_CHAT = GlobalChat,
+    LEADERBOARD_NOT_LOGGED_IN = VideoReward,
+    LEAGUE_END = LeagueEnd,
+    MAP_EDITOR_ATTACK_PLAYER = MembershipChange,
+    MAP_EDITOR_CLAN_WALL = PersonalTournamentEnd,
+    MATCHING_NO_OPPONENTS = ClanContestChange,
+    MATCHMAKING_CAMPAIGN_FIP = ClanWarFlagChange,
+    MATCHMAKING_CLAN_DOES_NOT_EXIST = TroopDonation,
+    MATCHMAKING_CLAN_HAS_NO_TROOPS = ProcessedMembershipRequests,
+    MATCHMAKING_CW_FIP = Recruitment,
+    MATCHMAKING_FAILED_RETRY = ClanTrophyChange,
+    MATCHMAKING_PLAYER_DOES_NOT_EXIST = PlayerOnlineStatus,
+    MEMBERSHIP = MembershipRequest,
+    MEMBERSHIP_CHANGE = MembershipChange,
+    MESSAGE_TO = Message,
+    NOTIFICATIONTYPE_WAR_FINISHED = WarFinished,
+    NOTIFICATION_ABOUT_TO_BREAK_SHIELD = ContestStarted,
+    NOTIFICATION_CLOUD_SAVE_EXISTING = ContestResult,
+    NOTIFICATION_CLOUD_SAVE_NEW = ContestFinished,
+    NOTIFICATION_CLOUD_SAVE_RESTORED = TerritoryWarFinished,
+    NOTIFICATION_CLOUD_SAVE_RESTORE_OPTION = TerritoryWarStarted,
+    NOTIFICATION_LEADERBOARD_ABOUT_TO_ATTACK = MembershipRequest,
+    NOTIFICATION_LEADERBOARD_BATTLE = WarFinished,
+    NOTIFICATION_LEADERBOARD_FIRST_ATTACK = WarDeclared,
+    NOTIFICATION_LEADERBOARD_IS_VALUABLE_TARGET = ClanChat,
+    NOTIFICATION_LEADERBOARD_MID_BATTLE = SharedBattle,
+    NOTIFICATION_LEADERBOARD_NEW = WarStarted,
+    NOTIFICATION_LICENSE_EXPIRATION = TroopRequest,
+    NOTIFICATION_PREMIUM_STATUS_EXPIRATION = ClanLevelUp,
+    NOTIFICATION_UPDATE_APP = Message,
+    None = Deprecated,
+    OTHER = Deprecated,
+    OUTGOING_CONNECTION_LOST = ClanRolesChanged,
+    PAY_FOR_BATTLE_FAILED = TerritoryNodeClanChange,
+    PERSONAL_TOURNAMENT_END = PersonalTournamentEnd,
+    PLAYER_NOTIFICATION_INVALID_APP_STORE_IDENTIFIER = QueuedPersonalTournamentEnd,
+    PLAYER_ONLINE_STATUS = PlayerOnlineStatus,
+    PROCESSED_MEMBERSHIP_REQUEST = ProcessedMembershipRequests,
+    ProcessedMembershipRequest = ProcessedMembershipRequests,
+    RECRUITMENT = Recruitment,
+    RESOURCE_NOTIFICATION_BUILDINGS_UNDER_CONSTRUCTION = LeagueEnd,
+    RESOURCE_NOTIFICATION_DEFENDER_EXIT = BuildingReward,
+    RESOURCE_NOTIFICATION_DEFENDER_TROOP_ANNOUNCEMENT = LeagueStart,
+    RESOURCE_NOTIFICATION_ON_THEFT = TapjoyTopup,
+    RESOURCE_NOTIFICATION_STORAGE_FULL = QueuedMembershipChange,
+    RESOURCE_REWARD = ResourceReward,
+    RecruitmentSet = Recruitment,
+    SERVER_MAINTENANCE_MID_BATTLE = TerritoryNodeWeaponChange,
+    SHARED_BATTLE = SharedBattle,
+    SIMPLE = UnknownNotificationType,
+    SIMPLE_MODEL_DIALOG = ResourceReward,
+    SharedBattleAttack = SharedBattle,
+    TERRITORY_NODE_CLAN_CHANGE = TerritoryNodeClanChange,
+    TERRITORY_NODE_WEAPON_CHANGE = TerritoryNodeWeaponChange,
+    TERRITORY_WAR_FINISHED = TerritoryWarFinished,
+    TERRITORY_WAR_STARTED = TerritoryWarStarted,
+    TRAINING_CAMPAIGN_FIP = WarChestUpdate,
+    TRAINING_FIELD_REMOVED = ClanTotalCastleLevelChange,
+    TRIGGER_TEST = Deprecated,
+    TROOP_DONATION = TroopDonation,
+    TROOP_REQUEST = TroopRequest,
+    TerritoryWarFinish = TerritoryWarFinished,
+    TerritoryWarStart = TerritoryWarStarted,
+    VICTORY_DIAMONDS = ClanXpChange,
+    VIDEO_REWARD = VideoReward,
+    VideoRewardEarned = VideoReward,
+    WARCHEST_UPDATE = WarChestUpdate,
+    XP_REWARD = XpReward,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ReceiptType")]
@@ -582,7 +856,18 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     TapjoyPurchase = 3,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"DebugPurchase", Value = 4)]
-    DebugPurchase = 4
+    DebugPurchase = 4,
+    // Other names the serializer and the game use for the same wire values.
+    APPLE_STORE = UnknownPurchaseType,
+    APVC = UnknownPurchaseType,
+    CLEARED = DebugPurchase,
+    DISPLAYED = ApplePurchase,
+    FACEBOOK_PAY = GooglePurchase,
+    GOOGLE_PLAY = ApplePurchase,
+    NOT_RECORDED = GooglePurchase,
+    OFFLINE_DEAL_STORE = DebugPurchase,
+    RECORDED = TapjoyPurchase,
+    STEAM_STORE = TapjoyPurchase,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ReportType")]
@@ -608,7 +893,14 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     OffensiveBehaviour = 5,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"OffensiveGlobalChat", Value = 6)]
-    OffensiveGlobalChat = 6
+    OffensiveGlobalChat = 6,
+    // Other names the serializer and the game use for the same wire values.
+    Cheat = UnknownReportType,
+    ObsceneClanName = OffensivePlayerName,
+    ObsceneClanTag = OffensiveClanDescription,
+    ObsceneName = OffensiveClanName,
+    OffensiveClanChat = OffensiveGlobalChat,
+    Spam = OffensiveClanChatMessage,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ReqRepStatus")]
@@ -667,7 +959,29 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     OUT_OF_SYNC = 501,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"FEATURE_UNAVAILABLE", Value = 503)]
-    FEATURE_UNAVAILABLE = 503
+    FEATURE_UNAVAILABLE = 503,
+    // Other names the serializer and the game use for the same wire values.
+    BadRequest = FORBIDDEN,
+    Conflict = RELOAD,
+    Gone = CONTENT_VERSION_RELOAD,
+    InternalError = ERROR,
+    LengthRequired = UNDER_ATTACK,
+    MethodNotAllowed = TIMEOUT,
+    NA = UnknownReqRepStatus,
+    NotAcceptable = WRONG_LOGIN_VERSION,
+    NotFound = NOT_FOUND,
+    NotImplemented = OUT_OF_SYNC,
+    ServiceUnavailable = FEATURE_UNAVAILABLE,
+    bad_request = FORBIDDEN,
+    cannot_change_props = CONTENT_VERSION_RELOAD,
+    cannot_request_one = UNDER_ATTACK,
+    error = ERROR,
+    future_version = UnknownReqRepStatus,
+    not_found = NOT_FOUND,
+    not_implemented = OUT_OF_SYNC,
+    other_is_busy = RELOAD,
+    requested_by_other = WRONG_LOGIN_VERSION,
+    server_is_busy = FEATURE_UNAVAILABLE,
   }
   
 #endregion Enums

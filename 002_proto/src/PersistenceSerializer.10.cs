@@ -15,7 +15,7 @@ public sealed partial class PersistenceSerializer:TypeModel{
   com.torvinex.panda.proto.BattleInputTypeTO value=instance.type;
   // The header for field 2 as a varint is the byte 16, so ADD_UNIT goes out as the two bytes 16,
   // 1.
-  ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Varint,protoWriter);
+  ProtoBuf.ProtoWriter.WriteFieldHeader(2,ProtoBuf.WireType.Variant,protoWriter);
   // Wire numbers are tied to member names, not to the enum's underlying values. Reordering or
   // renumbering the C# enum keeps stored replays readable; changing a number in this table does
   // not.
@@ -301,7 +301,7 @@ public sealed partial class PersistenceSerializer:TypeModel{
  /// input. Both tables, and the two read tables, must change together.
  /// </summary>
  static void Write(com.torvinex.panda.proto.BattleInputTypeTO value,ProtoBuf.ProtoWriter protoWriter){
-  ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,protoWriter);
+  ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,protoWriter);
   switch(value){
    case com.torvinex.panda.proto.BattleInputTypeTO.ENTER_BATTLE:{ProtoBuf.ProtoWriter.WriteInt32((int)0,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT:{ProtoBuf.ProtoWriter.WriteInt32((int)1,protoWriter);break;}
@@ -336,7 +336,7 @@ public sealed partial class PersistenceSerializer:TypeModel{
    TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.BattleIntervalInputTO),instance.GetType());}
   // status is written even when false, so the field is present in every interval input.
   bool value=instance.status;
-  ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Varint,protoWriter);
+  ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,protoWriter);
   ProtoBuf.ProtoWriter.WriteBoolean(value,protoWriter);
   ProtoBuf.ProtoWriter.AppendExtensionData(instance,protoWriter);
  }

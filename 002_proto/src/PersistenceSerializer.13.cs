@@ -157,7 +157,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         // varint. For example, timeDays = -1 takes 10 bytes after the header, while 30 takes 1.
         if (timeDays != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(timeDays, writer);
         }
         string resourceType = obj.resourceType;
@@ -172,7 +172,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int resourceAmount = obj.resourceAmount;
         if (resourceAmount != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(resourceAmount, writer);
         }
         string upgradeBuildingType = obj.upgradeBuildingType;
@@ -187,7 +187,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int claimTimeExpiryDays = obj.claimTimeExpiryDays;
         if (claimTimeExpiryDays != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(claimTimeExpiryDays, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
@@ -327,7 +327,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         }
         int buildingId = obj.buildingId;
         // There is no default check, unlike the int fields of the other types.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(buildingId, writer);
         ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
     }
@@ -535,7 +535,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int doesNotStack = obj.doesNotStack;
         if (doesNotStack != 0)
         {
-            ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
             ProtoWriter.WriteInt32(doesNotStack, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible)obj, writer);

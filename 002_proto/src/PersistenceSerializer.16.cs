@@ -25,14 +25,14 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             // therefore always sees them on anything this method wrote.
             int __fld = __value.x;
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
             int __fld = __value.y;
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
@@ -43,7 +43,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             // value back.
             if (__fld != default(long))
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(__fld, writer);
             }
         }
@@ -51,7 +51,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             bool __fld = __value.isBeingBuilt;
             if (__fld != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
@@ -80,7 +80,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         {
             int __fld = __value.id;
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
@@ -96,7 +96,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             long __fld = __value.buildingDestroyTime;
             if (__fld != default(long))
             {
-                ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(__fld, writer);
             }
         }
@@ -104,7 +104,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             bool __fld = __value.hasDestroyTimer;
             if (__fld != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
@@ -120,7 +120,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             int __fld = __value.trapChargesRemaining;
             if (__fld != default(int))
             {
-                ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
@@ -135,7 +135,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             bool __fld = __value.missingTemplate;
             if (__fld != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
@@ -164,7 +164,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             // unreachable from here, so a saved NONE and a missing field read back the same.
             if (__fld != global::com.torvinex.panda.proto.UpgradeType.NONE)
             {
-                ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
                 // The wire numbers 1 to 3 are fixed by the message contract, not by the C# enum's
                 // own values, so reordering or renumbering enum members does not change the bytes.
                 // Any member outside these three makes the write throw instead of emitting an
@@ -190,7 +190,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             long __fld = __value.boostFinishTime;
             if (__fld != default(long))
             {
-                ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(__fld, writer);
             }
         }
@@ -198,7 +198,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             bool __fld = __value.battleBoostActive;
             if (__fld != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
@@ -214,7 +214,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             bool __fld = __value.heroDefenceEnabled;
             if (__fld != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
@@ -222,7 +222,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             long __fld = __value.conversionFinishTime;
             if (__fld != default(long))
             {
-                ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(__fld, writer);
             }
         }
@@ -230,7 +230,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             long __fld = __value.cooldownFinishTime;
             if (__fld != default(long))
             {
-                ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt64(__fld, writer);
             }
         }
@@ -493,14 +493,14 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             // explicitly rather than read back from a default.
             int __fld = __value.buildingId;
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
             int __fld = __value.trapCharges;
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
@@ -533,7 +533,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         {
             int __fld = __value.id;
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }

@@ -6,7 +6,7 @@ using System;
 /// codes in each pair must match each other and any other peer that reads these records, or data is
 /// silently routed into the wrong member or into extension data.
 /// </summary>
-public sealed class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
+public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
 {
 	/// <summary>
 	/// Reads a ButtonFlag, merging into value when one is passed. Field 1 is id, 2 is requiredFlags
@@ -685,9 +685,6 @@ public sealed class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
 		switch (role)
 		{
 			case global::com.torvinex.panda.proto.ClanRoleTO.LEADER:
-			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
-			break;
-			case global::com.torvinex.panda.proto.ClanRoleTO.OFFICER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
 			case global::com.torvinex.panda.proto.ClanRoleTO.VISITOR:
@@ -731,11 +728,8 @@ public sealed class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
 					// This switch must stay in step with the codes in Write for ClanRoleTO.
 					switch (num)
 					{
-						case 1:
-						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.LEADER;
-						break;
 						case 2:
-						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.OFFICER;
+						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.LEADER;
 						break;
 						case 3:
 						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.VISITOR;

@@ -93,7 +93,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         // writer knows no subtype fields and would silently drop them.
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClaimCollectionRewardAuditChange))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimCollectionRewardAuditChange), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimCollectionRewardAuditChange), value.GetType());
         }
         string collectionId = value.collectionId;
         if (collectionId != default(string))
@@ -172,7 +172,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClaimConversionAuditChange))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimConversionAuditChange), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimConversionAuditChange), value.GetType());
         }
         int buildingId = value.buildingId;
         // A zero buildingId is not written; on read an absent field 1 leaves buildingId at the
@@ -220,7 +220,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClaimedGachaRewardIdsListTO))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimedGachaRewardIdsListTO), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimedGachaRewardIdsListTO), value.GetType());
         }
         System.Collections.Generic.List<string> claimedGachaRewardTemplateIds = value.claimedGachaRewardTemplateIds;
         // A null list writes nothing, and so does an empty list; both decode the same way, leaving
@@ -290,7 +290,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClaimViralAuditChange))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimViralAuditChange), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClaimViralAuditChange), value.GetType());
         }
         string viralId = value.viralId;
         if (viralId != default(string))
@@ -340,7 +340,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClanContestChangeNotificationTO))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanContestChangeNotificationTO), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanContestChangeNotificationTO), value.GetType());
         }
         string clanId = value.clanId;
         if (clanId != default(string))
@@ -476,7 +476,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClanFlagColor))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanFlagColor), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanFlagColor), value.GetType());
         }
         string id = value.id;
         if (id != default(string))
@@ -546,7 +546,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClanFlagSettingTO))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanFlagSettingTO), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanFlagSettingTO), value.GetType());
         }
         string flagIcon = value.flagIcon;
         // Each flag setting string is omitted when null or empty, so an empty string and null
@@ -658,7 +658,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     {
         if ((object)(value.GetType()) != typeof(com.torvinex.panda.proto.ClanFlagSprite))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanFlagSprite), (object)(value.GetType()));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanFlagSprite), value.GetType());
         }
         string id = value.id;
         if (id != default(string))

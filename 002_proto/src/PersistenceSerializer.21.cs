@@ -152,9 +152,6 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		// 2 or 3.
 		switch (clanRole) {
 		case com.torvinex.panda.proto.ClanRoleTO.Leader:
-			ProtoWriter.WriteInt32(1, writer);
-			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Officer:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
 		case com.torvinex.panda.proto.ClanRoleTO.Member:
@@ -189,11 +186,8 @@ public sealed partial class PersistenceSerializer : TypeModel {
 				// changing this switch and both writer switches together.
 				int value = reader.ReadInt32();
 				switch (value) {
-				case 1:
-					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Leader;
-					break;
 				case 2:
-					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Officer;
+					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Leader;
 					break;
 				case 3:
 					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Member;
@@ -229,9 +223,6 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (role) {
 		case com.torvinex.panda.proto.ClanRoleTO.Leader:
-			ProtoWriter.WriteInt32(1, writer);
-			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Officer:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
 		case com.torvinex.panda.proto.ClanRoleTO.Member:
@@ -250,11 +241,8 @@ public sealed partial class PersistenceSerializer : TypeModel {
 	private static com.torvinex.panda.proto.ClanRoleTO Read(com.torvinex.panda.proto.ClanRoleTO role, ProtoReader reader) {
 		int value = reader.ReadInt32();
 		switch (value) {
-		case 1:
-			role = com.torvinex.panda.proto.ClanRoleTO.Leader;
-			break;
 		case 2:
-			role = com.torvinex.panda.proto.ClanRoleTO.Officer;
+			role = com.torvinex.panda.proto.ClanRoleTO.Leader;
 			break;
 		case 3:
 			role = com.torvinex.panda.proto.ClanRoleTO.Member;

@@ -1,4 +1,4 @@
-public sealed class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
+public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads one notification message, merging into the given instance or creating one. The object

@@ -193,7 +193,7 @@ public sealed partial class PersistenceSerializer : TypeModel
     {
         // The header is written before the value is checked, so an unknown member fails with a
         // partial field already in the output.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         if(obj == global::com.torvinex.panda.proto.ContestStatusTO.REGISTRATION_STARTED) {
             ProtoWriter.WriteInt32(0, writer);
         } else if(obj == global::com.torvinex.panda.proto.ContestStatusTO.IN_PROGRESS) {
@@ -254,20 +254,20 @@ public sealed partial class PersistenceSerializer : TypeModel
         // Fields 2 to 6 are written even when zero, unlike field 52, so a reader always sees them
         // on the wire.
         long valueA1 = obj.registrationStart;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         // Timestamps go out as plain varints; a negative value takes ten bytes.
         ProtoWriter.WriteInt64(valueA1, writer);
         long valueA2 = obj.registrationEnd;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt64(valueA2, writer);
         int valueA3 = obj.durationMinutes;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(valueA3, writer);
         int valueA4 = obj.preContestMinutes;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(valueA4, writer);
         int valueA5 = obj.postContestMinutes;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(valueA5, writer);
         string valueA6 = obj.contestType;
         if(valueA6 != null) {
@@ -509,7 +509,7 @@ public sealed partial class PersistenceSerializer : TypeModel
         // the header (52 << 3) | 0 = 416 takes two bytes.
         int valueA49 = obj.rewardDurationMinutes;
         if(valueA49 != 0) {
-            ProtoWriter.WriteFieldHeader(52, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(52, WireType.Variant, writer);
             ProtoWriter.WriteInt32(valueA49, writer);
         }
         string valueA50 = obj.enrollContestHudCountdownText;

@@ -684,7 +684,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         // claimed flag of false round-trips through its absence.
         if (tmp20)
         {
-            ProtoWriter.WriteFieldHeader(20, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(20, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(tmp20, dest);
         }
         // Writes back any unknown fields kept by the last Read, so data this code does not
@@ -763,24 +763,24 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         // enrollTime and endTime go out as plain Int64 varints. For example, 0 takes one byte and
         // 300 takes two.
         var tmp2 = (System.Int64)value.enrollTime;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt64(tmp2, dest);
         // maxScore and score are Int32 varints. A negative score sign-extends to ten bytes instead
         // of the four a positive value of similar size would need.
         var tmp3 = (System.Int32)value.maxScore;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp3, dest);
         var tmp4 = (System.Int32)value.score;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(tmp4, dest);
         var tmp5 = (System.Int64)value.endTime;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt64(tmp5, dest);
         var tmp6 = (com.torvinex.panda.proto.ContestStatusTO)value.status;
         // The header for field 6 is written before the status value is checked. If the status is
         // invalid, the exception below is raised after the header is already in dest, so a partly
         // written message is left behind.
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         {
             var tmp0 = tmp6;
             // Only the three named statuses are accepted. Each is written as its underlying Int32,

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using com.torvinex.panda.proto;
-public sealed class PersistenceSerializer : TypeModel {
+public sealed partial class PersistenceSerializer : TypeModel {
     /// <summary>
     /// Fills a GlobalSettings from the reader field by field and returns it. A null obj is allowed:
     /// an instance is created on the first field, or at the end if the stream holds no fields at

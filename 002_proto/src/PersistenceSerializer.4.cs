@@ -25,7 +25,7 @@ public sealed partial class PersistenceSerializer : TypeModel
         {
             // The header goes out before the switch. Any value that reaches the default branch
             // throws right after it, which leaves a dangling header in the stream.
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             // Each enum member maps to a fixed wire number that does not depend on the member's
             // position in the C# enum. Adding a member means adding a case here with its own wire
             // number. Without that case, writing the new member throws.
@@ -42,261 +42,199 @@ public sealed partial class PersistenceSerializer : TypeModel
                     ProtoWriter.WriteInt32(11, b);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DESTROY_BUILDING:
-                    ProtoWriter.WriteInt32(12, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_COLLECTION_REWARD:
-                    ProtoWriter.WriteInt32(14, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PAY_FOR_BATTLE:
-                    ProtoWriter.WriteInt32(15, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UNQUEUE_NEXT_PRODUCTION_ITEM:
-                    ProtoWriter.WriteInt32(16, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.COMPLETE_NODE:
-                    ProtoWriter.WriteInt32(17, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REFILL_TRAP:
-                    ProtoWriter.WriteInt32(18, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BUY_RESOURCE:
-                    ProtoWriter.WriteInt32(19, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DECLARE_WAR:
-                    ProtoWriter.WriteInt32(20, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PROCESS_QUEUED_NOTIFICATION:
-                    ProtoWriter.WriteInt32(21, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SEND_CHAT:
-                    ProtoWriter.WriteInt32(22, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REGISTER_FOR_PUSH:
-                    ProtoWriter.WriteInt32(23, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DONATE_TROOP:
-                    ProtoWriter.WriteInt32(24, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REMOVE_ITEM_FROM_PRODUCTION_QUEUE:
-                    ProtoWriter.WriteInt32(25, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SAVE_ONBOARDING_FLAGS:
-                    ProtoWriter.WriteInt32(26, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PROMOTE_TO_ELDER:
-                    ProtoWriter.WriteInt32(27, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DEMOTE_FROM_ELDER:
-                    ProtoWriter.WriteInt32(28, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPDATE_CLAN_SETTINGS:
-                    ProtoWriter.WriteInt32(29, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REMOVE_OBSTACLE:
-                    ProtoWriter.WriteInt32(30, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_REMOVING_OBSTACLE:
-                    ProtoWriter.WriteInt32(31, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REFRESH_NODE_REWARD:
-                    ProtoWriter.WriteInt32(32, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REPORT_TO_CS_AGENT:
                     ProtoWriter.WriteInt32(33, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BATTLE_START:
+                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_COLLECTION_REWARD:
                     ProtoWriter.WriteInt32(35, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BATTLE_UPDATE:
+                case global::com.torvinex.panda.proto.AuditChangeType.PAY_FOR_BATTLE:
                     ProtoWriter.WriteInt32(36, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.GIVE_UP_PICKED_DEFENDER:
+                case global::com.torvinex.panda.proto.AuditChangeType.UNQUEUE_NEXT_PRODUCTION_ITEM:
                     ProtoWriter.WriteInt32(37, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.TOP_UP_TROOPS:
+                case global::com.torvinex.panda.proto.AuditChangeType.COMPLETE_NODE:
                     ProtoWriter.WriteInt32(39, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_RECRUITMENT:
+                case global::com.torvinex.panda.proto.AuditChangeType.REFILL_TRAP:
                     ProtoWriter.WriteInt32(40, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SHARE_LAST_BATTLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.BUY_RESOURCE:
                     ProtoWriter.WriteInt32(41, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CHANGE_ROLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.DECLARE_WAR:
                     ProtoWriter.WriteInt32(42, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SELL_BUILDING:
+                case global::com.torvinex.panda.proto.AuditChangeType.PROCESS_QUEUED_NOTIFICATION:
+                    ProtoWriter.WriteInt32(401, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.SEND_CHAT:
                     ProtoWriter.WriteInt32(44, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_WAR:
+                case global::com.torvinex.panda.proto.AuditChangeType.REGISTER_FOR_PUSH:
                     ProtoWriter.WriteInt32(45, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_TROOP_REQUEST:
+                case global::com.torvinex.panda.proto.AuditChangeType.DONATE_TROOP:
                     ProtoWriter.WriteInt32(46, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BUY_SHIELD:
+                case global::com.torvinex.panda.proto.AuditChangeType.REMOVE_ITEM_FROM_PRODUCTION_QUEUE:
                     ProtoWriter.WriteInt32(47, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_CONTEST:
+                case global::com.torvinex.panda.proto.AuditChangeType.SAVE_ONBOARDING_FLAGS:
                     ProtoWriter.WriteInt32(48, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SWITCH_BUILDING_VARIANT:
+                case global::com.torvinex.panda.proto.AuditChangeType.PROMOTE_TO_ELDER:
                     ProtoWriter.WriteInt32(49, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPDATE_PROFILE_SETTING:
+                case global::com.torvinex.panda.proto.AuditChangeType.DEMOTE_FROM_ELDER:
                     ProtoWriter.WriteInt32(50, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SWITCH_TROOP_VARIANT:
+                case global::com.torvinex.panda.proto.AuditChangeType.UPDATE_CLAN_SETTINGS:
                     ProtoWriter.WriteInt32(51, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UNLOCK_STARTER_PACK:
+                case global::com.torvinex.panda.proto.AuditChangeType.REMOVE_OBSTACLE:
                     ProtoWriter.WriteInt32(52, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_VIRAL:
+                case global::com.torvinex.panda.proto.AuditChangeType.START_REMOVING_OBSTACLE:
                     ProtoWriter.WriteInt32(53, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_TOURNAMENT:
+                case global::com.torvinex.panda.proto.AuditChangeType.REFRESH_NODE_REWARD:
                     ProtoWriter.WriteInt32(54, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CHANGE_HOMELAND:
+                case global::com.torvinex.panda.proto.AuditChangeType.REPORT_TO_CS_AGENT:
                     ProtoWriter.WriteInt32(55, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PAY_TO_SKIP_SHARED_PRODUCTION_QUEUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.BATTLE_START:
                     ProtoWriter.WriteInt32(56, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RALLY_THE_ALLIANCE:
+                case global::com.torvinex.panda.proto.AuditChangeType.BATTLE_UPDATE:
                     ProtoWriter.WriteInt32(57, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.FINALISE_TERRITORY_NODE:
+                case global::com.torvinex.panda.proto.AuditChangeType.GIVE_UP_PICKED_DEFENDER:
                     ProtoWriter.WriteInt32(58, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BOOST_BUILDING:
+                case global::com.torvinex.panda.proto.AuditChangeType.TOP_UP_TROOPS:
                     ProtoWriter.WriteInt32(59, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RECHARGE_ENERGY:
+                case global::com.torvinex.panda.proto.AuditChangeType.START_RECRUITMENT:
                     ProtoWriter.WriteInt32(60, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BUY_REWARD_TOKEN:
+                case global::com.torvinex.panda.proto.AuditChangeType.SHARE_LAST_BATTLE:
                     ProtoWriter.WriteInt32(61, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ENROLL_LEAGUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.CHANGE_ROLE:
                     ProtoWriter.WriteInt32(62, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UNLOCK_BADGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.SELL_BUILDING:
                     ProtoWriter.WriteInt32(63, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SELECT_BADGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_WAR:
                     ProtoWriter.WriteInt32(64, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_LEAGUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_TROOP_REQUEST:
                     ProtoWriter.WriteInt32(65, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SELECT_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.BUY_SHIELD:
                     ProtoWriter.WriteInt32(66, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_HERO_RECHARGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_CONTEST:
                     ProtoWriter.WriteInt32(67, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_UPGRADING_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.SWITCH_BUILDING_VARIANT:
                     ProtoWriter.WriteInt32(68, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_UPGRADING_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.UPDATE_PROFILE_SETTING:
                     ProtoWriter.WriteInt32(69, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.FINISH_UPGRADING_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.SWITCH_TROOP_VARIANT:
                     ProtoWriter.WriteInt32(70, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SET_HERO_DEFENCE_ENABLED:
+                case global::com.torvinex.panda.proto.AuditChangeType.UNLOCK_STARTER_PACK:
                     ProtoWriter.WriteInt32(71, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_CONVERSION:
+                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_VIRAL:
                     ProtoWriter.WriteInt32(72, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_CONVERSION:
+                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_TOURNAMENT:
                     ProtoWriter.WriteInt32(73, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_CONVERSION:
+                case global::com.torvinex.panda.proto.AuditChangeType.CHANGE_HOMELAND:
                     ProtoWriter.WriteInt32(74, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SEND_GLOBAL_CHAT:
+                case global::com.torvinex.panda.proto.AuditChangeType.PAY_TO_SKIP_SHARED_PRODUCTION_QUEUE:
                     ProtoWriter.WriteInt32(75, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SET_PACK_LAST_POP_UP_TIME:
+                case global::com.torvinex.panda.proto.AuditChangeType.RALLY_THE_ALLIANCE:
                     ProtoWriter.WriteInt32(76, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_CAMP_COOLDOWN:
+                case global::com.torvinex.panda.proto.AuditChangeType.FINALISE_TERRITORY_NODE:
                     ProtoWriter.WriteInt32(77, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REPORT_OFFENSIVE_GLOBALCHAT:
+                case global::com.torvinex.panda.proto.AuditChangeType.BOOST_BUILDING:
                     ProtoWriter.WriteInt32(78, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.GAIN_PERK:
+                case global::com.torvinex.panda.proto.AuditChangeType.RECHARGE_ENERGY:
                     ProtoWriter.WriteInt32(79, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPGRADE_CANVAS_SIZE:
+                case global::com.torvinex.panda.proto.AuditChangeType.BUY_REWARD_TOKEN:
                     ProtoWriter.WriteInt32(80, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_PERK_RECHARGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.ENROLL_LEAGUE:
                     ProtoWriter.WriteInt32(81, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_SELECT:
+                case global::com.torvinex.panda.proto.AuditChangeType.UNLOCK_BADGE:
                     ProtoWriter.WriteInt32(82, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_UNSELECT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SELECT_BADGE:
                     ProtoWriter.WriteInt32(83, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_PERMANENT_SELECT:
+                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_LEAGUE:
                     ProtoWriter.WriteInt32(84, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ADD_XP:
+                case global::com.torvinex.panda.proto.AuditChangeType.SELECT_HERO:
                     ProtoWriter.WriteInt32(85, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAN_WAR_PIONEER_BATCH_ADD:
+                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_HERO_RECHARGE:
                     ProtoWriter.WriteInt32(86, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAN_WAR_POST_DRAFT_BATCH_ADD:
+                case global::com.torvinex.panda.proto.AuditChangeType.START_UPGRADING_HERO:
                     ProtoWriter.WriteInt32(87, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ATTACK_CWMAYOR:
+                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_UPGRADING_HERO:
                     ProtoWriter.WriteInt32(88, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ATTACK_CWMAYOR_RESULT:
+                case global::com.torvinex.panda.proto.AuditChangeType.FINISH_UPGRADING_HERO:
                     ProtoWriter.WriteInt32(89, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SIGN_CONTRACT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SET_HERO_DEFENCE_ENABLED:
                     ProtoWriter.WriteInt32(90, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.LEVEL_CONTRACT:
+                case global::com.torvinex.panda.proto.AuditChangeType.START_CONVERSION:
                     ProtoWriter.WriteInt32(91, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RECEIVE_FRENZY:
+                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_CONVERSION:
                     ProtoWriter.WriteInt32(92, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.OPEN_FRENZY:
+                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_CONVERSION:
                     ProtoWriter.WriteInt32(93, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.EXPIRE_FRENZY:
+                case global::com.torvinex.panda.proto.AuditChangeType.SEND_GLOBAL_CHAT:
                     ProtoWriter.WriteInt32(94, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.EXPIRE_CONTRACT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SET_PACK_LAST_POP_UP_TIME:
                     ProtoWriter.WriteInt32(95, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DEPLOYED_TROOP_TO_CONTRACT_ACADEMY:
+                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_CAMP_COOLDOWN:
                     ProtoWriter.WriteInt32(96, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RETRIEVED_TROOP_FROM_CONTRACT_ACADEMY:
+                case global::com.torvinex.panda.proto.AuditChangeType.REPORT_OFFENSIVE_GLOBALCHAT:
                     ProtoWriter.WriteInt32(97, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPGRADED_TROOP_AT_CONTRACT_ACADEMY:
+                case global::com.torvinex.panda.proto.AuditChangeType.GAIN_PERK:
                     ProtoWriter.WriteInt32(98, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.TERMINATE_CONTRACT_WITH_PEANI:
+                case global::com.torvinex.panda.proto.AuditChangeType.UPGRADE_CANVAS_SIZE:
                     ProtoWriter.WriteInt32(99, b);
-                    break;
-                case global::com.torvinex.panda.proto.AuditChangeType.GAINED_RESOURCES:
-                    // The two resource-change types sit at 401 and 402, far above the rest. A
-                    // varint needs 2 bytes here rather than 1.
-                    ProtoWriter.WriteInt32(401, b);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.LOST_RESOURCES:
                     ProtoWriter.WriteInt32(402, b);
@@ -311,32 +249,32 @@ public sealed partial class PersistenceSerializer : TypeModel
         // The time is written even when it is zero, unlike the counters below. That keeps field 3
         // present on every record.
         long auditChangeTime = a.auditChangeTime;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
         ProtoWriter.WriteInt64(auditChangeTime, b);
         // Zero counters are skipped to save space. A reader cannot tell "zero" from "not
         // recorded". WriteInt32 encodes negative values as 10 bytes.
         if (a.xpBefore != 0)
         {
             var xpBefore = a.xpBefore;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(xpBefore, b);
         }
         if (a.xpAfter != 0)
         {
             var xpAfter = a.xpAfter;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(xpAfter, b);
         }
         if (a.levelBefore != 0)
         {
             var levelBefore = a.levelBefore;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             ProtoWriter.WriteInt32(levelBefore, b);
         }
         if (a.levelAfter != 0)
         {
             var levelAfter = a.levelAfter;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
             ProtoWriter.WriteInt32(levelAfter, b);
         }
         // A null list and an empty list both produce nothing on the wire. After a round trip they

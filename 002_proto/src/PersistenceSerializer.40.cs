@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// any order. Enum values are mapped one by one to fixed wire numbers, and any value outside the
 /// map throws instead of passing through.
 /// </summary>
-public sealed class PersistenceSerializer : TypeModel
+public sealed partial class PersistenceSerializer : TypeModel
 {
 	private static com.torvinex.panda.proto.LocaleInfoTO Read(com.torvinex.panda.proto.LocaleInfoTO obj, ProtoBuf.ProtoReader source)
 	{

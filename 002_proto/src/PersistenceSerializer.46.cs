@@ -90,48 +90,39 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             case 2:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_FORCED_UPDATE;
                                 break;
-                            case 3:
+                            case 15:
                                 notificationType = com.torvinex.panda.proto.NotificationType.FORCED_RESPEC_DUE_TO_PERKS_VERSION_MISMATCH;
                                 break;
-                            case 4:
-                                notificationType = com.torvinex.panda.proto.NotificationType.RESOURCE_REWARD;
-                                break;
-                            case 5:
+                            case 7:
                                 notificationType = com.torvinex.panda.proto.NotificationType.LEAGUE_END;
                                 break;
-                            case 6:
+                            case 11:
                                 notificationType = com.torvinex.panda.proto.NotificationType.CLAN_TOURNAMENT_END;
                                 break;
-                            case 7:
+                            case 12:
                                 notificationType = com.torvinex.panda.proto.NotificationType.GLOBAL_CHAT;
                                 break;
-                            case 8:
+                            case 13:
                                 notificationType = com.torvinex.panda.proto.NotificationType.BUILDING_UPGRADE_REWARD;
                                 break;
-                            case 9:
+                            case 14:
                                 notificationType = com.torvinex.panda.proto.NotificationType.XP_REWARD;
                                 break;
-                            case 10:
+                            case 501:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_TROPHY_ADJUST;
                                 break;
-                            case 11:
+                            case 502:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_SKILL_POINTS_ADJUST;
                                 break;
-                            case 12:
+                            case 503:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESPEC;
                                 break;
-                            case 13:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CONTEST_THRESHOLD_REWARD;
-                                break;
-                            case 14:
-                                notificationType = com.torvinex.panda.proto.NotificationType.GENERIC_BUILDING_BONUS_REWARD;
-                                break;
-                            case 15:
+                            case 6:
                                 notificationType = com.torvinex.panda.proto.NotificationType.BUILDING_REWARD_NOTIFICATION;
                                 break;
                             // 1003 and 2001 sit out of numeric order among the small values. Only
                             // the value-to-name pairing matters.
-                            case 1003:
+                            case 1008:
                                 notificationType = com.torvinex.panda.proto.NotificationType.MEMBERSHIP;
                                 break;
                             case 2001:
@@ -139,18 +130,6 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                                 break;
                             // 500 to 503 are enum values only. They have no tie to detail fields
                             // 500 to 502 read further down.
-                            case 500:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_TROPHY_ADJUST_NOTIFICATION;
-                                break;
-                            case 501:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_SKILL_POINTS_ADJUST_NOTIFICATION;
-                                break;
-                            case 502:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESPEC_NOTIFICATION;
-                                break;
-                            case 503:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESOURCE_ADJUST_NOTIFICATION;
-                                break;
                             case 1000:
                                 notificationType = com.torvinex.panda.proto.NotificationType.MESSAGE_TO;
                                 break;
@@ -171,9 +150,6 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                                 break;
                             case 1007:
                                 notificationType = com.torvinex.panda.proto.NotificationType.CHAT;
-                                break;
-                            case 1008:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_MEMBERSHIP_REQUEST;
                                 break;
                             case 1009:
                                 notificationType = com.torvinex.panda.proto.NotificationType.SHARED_BATTLE;

@@ -275,7 +275,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 					{
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						// HasSubValue reports false once the packed block's length is used up.
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 						{
 							list2.Add(reader.ReadInt32());
 						}

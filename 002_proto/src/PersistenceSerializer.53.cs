@@ -226,7 +226,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
                 // yields 0 whether it was written or not.
                 if(__pbn__expiry != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                     // The value is a varint Int64. A negative expiry is sign-extended and takes
                     // the full 10 bytes.
                     global::ProtoBuf.ProtoWriter.WriteInt64(__pbn__expiry, writer);
@@ -307,7 +307,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
         /// </summary>
         private static void Write(global::com.torvinex.panda.proto.ReceiptType obj, ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (obj)
             {
             case global::com.torvinex.panda.proto.ReceiptType.APVC:
@@ -456,7 +456,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
                 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.RefillTrapAuditChange), obj.GetType());
             {
                 int __pbn__trapId = obj.trapId;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(__pbn__trapId, writer);
             }
             {
@@ -471,12 +471,12 @@ public sealed partial class PersistenceSerializer : TypeModel {
                 // Charge counts are varints. A negative count is sign-extended to 10 bytes, and 0
                 // still takes two bytes including the header.
                 int __pbn__trapChargesRemainingBefore = obj.trapChargesRemainingBefore;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(__pbn__trapChargesRemainingBefore, writer);
             }
             {
                 int __pbn__trapChargesRemainingAfter = obj.trapChargesRemainingAfter;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(__pbn__trapChargesRemainingAfter, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -588,7 +588,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
                 global::com.torvinex.panda.proto.DeviceType __pbn__deviceType = obj.deviceType;
                     // The header is emitted before the value is checked. Only the twelve listed
                     // members, numbered 1–12, have wire numbers.
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                 switch (__pbn__deviceType)
                 {
                 case global::com.torvinex.panda.proto.DeviceType.UWP_WINDOWS:

@@ -83,7 +83,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		int gen_12 = value.productionBuildingId;
 		// productionBuildingId is always written, even when zero. The string fields of
 		// ReportToCSAgentAuditChange and ReqAllInOneLogin, by contrast, are skipped when empty.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(gen_12, dest);
 		var gen_13 = value.troopType;
 		// Only a null troopType is skipped. An empty troopType is still sent as a zero-length
@@ -153,7 +153,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// buildingId is always written, zero included, so a reader always sees field 1 from this
 		// writer.
 		int gen_27 = value.buildingId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(gen_27, dest);
 		ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -263,7 +263,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// reportType its instance starts with.
 		if (gen_41 == 0) {
 		} else {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// These wire numbers 0 to 6 must match the underlying values of ReportType. Read maps
 			// an incoming number back by casting each member to int, so renumbering or reordering
 			// the enum breaks round trips.
@@ -278,7 +278,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.Spam) {
 				ProtoWriter.WriteInt32(4, dest);
 			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
-				ProtoWriter.WriteInt32(5, dest);
+				ProtoWriter.WriteInt32(6, dest);
 			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
 				ProtoWriter.WriteInt32(6, dest);
 			} else {
@@ -311,7 +311,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		long gen_44 = value.offensiveClanChatMessageTimestamp;
 		if (gen_44 == 0) {
 		} else {
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(gen_44, dest);
 		}
 		ProtoWriter.AppendExtensionData(value, dest);
@@ -418,7 +418,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::com.torvinex.panda.proto.ReportType value, ProtoBuf.ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		if (value == global::com.torvinex.panda.proto.ReportType.Cheat) {
 			ProtoWriter.WriteInt32(0, dest);
 		} else if (value == global::com.torvinex.panda.proto.ReportType.ObsceneName) {
@@ -430,7 +430,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		} else if (value == global::com.torvinex.panda.proto.ReportType.Spam) {
 			ProtoWriter.WriteInt32(4, dest);
 		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
-			ProtoWriter.WriteInt32(5, dest);
+			ProtoWriter.WriteInt32(6, dest);
 		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
 			ProtoWriter.WriteInt32(6, dest);
 		} else {
@@ -473,7 +473,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// loginBy at whatever value its instance was constructed with.
 		if (gen_76 == global::com.torvinex.panda.proto.LoginBy.LOGIN) {
 		} else {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// The wire numbers 1 to 4 must match the underlying values of LoginBy. Read maps them
 			// back by casting each member to int.
 			if (gen_76 == global::com.torvinex.panda.proto.LoginBy.LOGIN) {

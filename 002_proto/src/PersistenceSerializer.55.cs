@@ -580,7 +580,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		long claimTime = __pbn__obj.claimTime;
 		// claimTime is written even when zero, unlike the strings: 0 gives the bytes 0x08 0x00. A
 		// negative value is sign-extended to 64 bits and takes 10 bytes as a varint.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt64(claimTime, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__pbn__obj, dest);
 	}

@@ -227,7 +227,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             {
                 // The tag byte is (field << 3) | wire type. Field 1 as a varint gives 0x08, field
                 // 2 gives 0x10, and field 3 as a string gives 0x1A.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -237,7 +237,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             // at all.
             if(val != default(global::System.Int32))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -452,7 +452,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             // The type header is written every time, so FACEBOOK_ID (wire value 0) is always sent
             // as the bytes 0x08 0x00. The zero-skipping int fields of the leaderboard requests
             // behave differently.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Each member is mapped to a fixed wire number by name, not by its underlying value. A
             // member added to LookupKeyType without a case here reaches the default branch, and
             // writing it throws.
@@ -460,8 +460,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             {
                 case global::com.torvinex.panda.proto.LookupKeyType.FACEBOOK_ID: ProtoWriter.WriteInt32(0, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.GOOGLE_ID: ProtoWriter.WriteInt32(1, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.CLIDE: ProtoWriter.WriteInt32(2, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.NAME: ProtoWriter.WriteInt32(3, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.CLIDE: ProtoWriter.WriteInt32(3, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.KEYLOCK: ProtoWriter.WriteInt32(4, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.KIK: ProtoWriter.WriteInt32(5, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.GAMECENTER_TOKEN: ProtoWriter.WriteInt32(6, dest); break;
@@ -512,8 +511,7 @@ public sealed partial class PersistenceSerializer : TypeModel
                     {
                         case 0: valDefault = global::com.torvinex.panda.proto.LookupKeyType.FACEBOOK_ID; break;
                         case 1: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GOOGLE_ID; break;
-                        case 2: valDefault = global::com.torvinex.panda.proto.LookupKeyType.CLIDE; break;
-                        case 3: valDefault = global::com.torvinex.panda.proto.LookupKeyType.NAME; break;
+                        case 3: valDefault = global::com.torvinex.panda.proto.LookupKeyType.CLIDE; break;
                         case 4: valDefault = global::com.torvinex.panda.proto.LookupKeyType.KEYLOCK; break;
                         case 5: valDefault = global::com.torvinex.panda.proto.LookupKeyType.KIK; break;
                         case 6: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GAMECENTER_TOKEN; break;
@@ -586,7 +584,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             // Zero is skipped here as well, so a request for 0 players sends no field 1.
             if(val != default(global::System.Int32))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -594,7 +592,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             global::System.Int32 val = instance.startIndex;
             if(val != default(global::System.Int32))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -695,7 +693,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             global::System.Int32 val = instance.currentVersion;
             // currentVersion is written even when it is 0, so the receiver always sees an explicit
             // version. A value of 0 encodes as the two bytes 0x08 0x00.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val, dest);
         }
         ProtoWriter.AppendExtensionData(instance, dest);
@@ -845,7 +843,7 @@ public sealed partial class PersistenceSerializer : TypeModel
             {
                 // endTime is written under field number 2, and this writer emits nothing under
                 // field 1.
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(val, dest);
             }
         }

@@ -19,7 +19,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// id is always written, even when it is 0, unlike every other field here. The reader
 		// always receives field 1.
 		int id = request.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// The value is written as a varint. A negative id still encodes, but as the full 10-byte
 		// form, because int32 is sign-extended to 64 bits on the wire.
 		ProtoWriter.WriteInt32(id, writer);
@@ -27,13 +27,13 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// UNKNOWN_REQ is treated as the default and omitted, so a reader sees "no type" rather
 		// than an explicit zero. The switch below therefore only sees non-default values.
 		if (type != global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ) {
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			// Enum members are mapped to wire numbers by explicit cases, not by casting the enum.
 			// So the bytes sent depend only on these literals, and reordering or renumbering the
 			// C# enum does not change them. The numbers are not contiguous: RES_GET_FRIENDS is 7
 			// and the next is 31, so a new member needs its own case with its agreed number.
 			switch (type) {
-				case global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ: ProtoWriter.WriteInt32(0, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ: ProtoWriter.WriteInt32(10100, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_ERROR: ProtoWriter.WriteInt32(1, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_AUDIT_CHANGES: ProtoWriter.WriteInt32(2, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_LOGIN: ProtoWriter.WriteInt32(3, writer); break;
@@ -92,7 +92,6 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_ATTACK_PLAYER: ProtoWriter.WriteInt32(10010, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_GIVE_BONUS_BUNDLE: ProtoWriter.WriteInt32(10011, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_START_CLAN_WAR: ProtoWriter.WriteInt32(10012, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_LOAD_PLAYER: ProtoWriter.WriteInt32(10100, writer); break;
 				// Any ReqRepType value with no case above, such as a newly added member or a value
 				// cast from an out-of-range integer, throws here. By then the field 2 header has
 				// already been written, so the writer is left mid-field and should not be reused
@@ -116,13 +115,13 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// Zero is the default and is omitted, so a real time value of 0 cannot be sent. Negative
 		// values are written as 10-byte varints.
 		if (lastLoginTime != 0) {
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(lastLoginTime, writer);
 		}
 		bool simulateProductionMode = request.simulateProductionMode;
 		// Only true is written. False is the default and is omitted.
 		if (simulateProductionMode) {
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(simulateProductionMode, writer);
 		}
 		string appVersion = request.appVersion;
@@ -136,7 +135,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		if (timestamp != 0) {
 			// The header is a varint of (field << 3) | wire type. For field 11 with Varint (0)
 			// that is 88, one byte.
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(timestamp, writer);
 		}
 		string deviceUUID = request.deviceUUID;
@@ -146,7 +145,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		long contentTimestamp = request.contentTimestamp;
 		if (contentTimestamp != 0) {
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(contentTimestamp, writer);
 		}
 		string lastGlobalChatId = request.lastGlobalChatId;

@@ -134,7 +134,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepStatus.error: {
-					ProtoWriter.WriteInt32(405, dest);
+					ProtoWriter.WriteInt32(500, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepStatus.requested_by_other: {
@@ -151,10 +151,6 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				case com.torvinex.panda.proto.ReqRepStatus.cannot_request_one: {
 					ProtoWriter.WriteInt32(411, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepStatus.internal_error: {
-					ProtoWriter.WriteInt32(500, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepStatus.not_implemented: {
@@ -197,7 +193,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepStatus.not_found;
 					break;
 				}
-				case 405: {
+				case 500: {
 					newValue = com.torvinex.panda.proto.ReqRepStatus.error;
 					break;
 				}
@@ -215,10 +211,6 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				case 411: {
 					newValue = com.torvinex.panda.proto.ReqRepStatus.cannot_request_one;
-					break;
-				}
-				case 500: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.internal_error;
 					break;
 				}
 				case 501: {
@@ -274,17 +266,13 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqGetLeaderBoard: {
-					ProtoWriter.WriteInt32(7, dest);
+					ProtoWriter.WriteInt32(32, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqGetNearbyPlayers: {
 					// Varint size grows with the number. Values up to 127 take one byte, 200 takes
 					// two, and 10001 still fits in two because it is below 16384.
 					ProtoWriter.WriteInt32(31, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetNearbyTerritories: {
-					ProtoWriter.WriteInt32(32, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack: {
@@ -308,7 +296,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqLeaveClan: {
-					ProtoWriter.WriteInt32(38, dest);
+					ProtoWriter.WriteInt32(43, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqMoveTroops: {
@@ -325,20 +313,12 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				// ReqPlayersToAttack (43) and ReqGetPlayersToAttack (33) are separate members with
 				// separate wire numbers.
-				case com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack: {
-					ProtoWriter.WriteInt32(43, dest);
-					break;
-				}
 				case com.torvinex.panda.proto.ReqRepType.ReqRecommendClan: {
-					ProtoWriter.WriteInt32(46, dest);
+					ProtoWriter.WriteInt32(49, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqRepairDamage: {
 					ProtoWriter.WriteInt32(48, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRequestClanMembership: {
-					ProtoWriter.WriteInt32(49, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite: {
@@ -357,20 +337,8 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					ProtoWriter.WriteInt32(53, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSaveFullName: {
-					ProtoWriter.WriteInt32(54, dest);
-					break;
-				}
 				case com.torvinex.panda.proto.ReqRepType.ReqSaveIcon: {
 					ProtoWriter.WriteInt32(55, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSearchClan: {
-					ProtoWriter.WriteInt32(56, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSetLocaleConfig: {
-					ProtoWriter.WriteInt32(57, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqSetShieldConfig: {
@@ -431,10 +399,6 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				case com.torvinex.panda.proto.ReqRepType.RepGetUserInfo: {
 					ProtoWriter.WriteInt32(205, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.RepRecommendClan: {
-					ProtoWriter.WriteInt32(210, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.UpdServerQueue: {
@@ -536,16 +500,12 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetClanMessages;
 					break;
 				}
-				case 7: {
+				case 32: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetLeaderBoard;
 					break;
 				}
 				case 31: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetNearbyPlayers;
-					break;
-				}
-				case 32: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetNearbyTerritories;
 					break;
 				}
 				case 33: {
@@ -568,7 +528,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqLandTroops;
 					break;
 				}
-				case 38: {
+				case 43: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqLeaveClan;
 					break;
 				}
@@ -584,20 +544,12 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlayerChangeDetails;
 					break;
 				}
-				case 43: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack;
-					break;
-				}
-				case 46: {
+				case 49: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqRecommendClan;
 					break;
 				}
 				case 48: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqRepairDamage;
-					break;
-				}
-				case 49: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRequestClanMembership;
 					break;
 				}
 				case 50: {
@@ -616,20 +568,8 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings;
 					break;
 				}
-				case 54: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveFullName;
-					break;
-				}
 				case 55: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveIcon;
-					break;
-				}
-				case 56: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSearchClan;
-					break;
-				}
-				case 57: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSetLocaleConfig;
 					break;
 				}
 				case 58: {
@@ -690,10 +630,6 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				case 205: {
 					newValue = com.torvinex.panda.proto.ReqRepType.RepGetUserInfo;
-					break;
-				}
-				case 210: {
-					newValue = com.torvinex.panda.proto.ReqRepType.RepRecommendClan;
 					break;
 				}
 				case 10001: {

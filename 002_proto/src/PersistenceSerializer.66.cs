@@ -86,7 +86,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 					List<PlayerTournamentTO> targetList = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Passing null makes the nested reader build a fresh item for every entry.
-					PlayerTournamentTO item = PersistenceSerializer.Read(null, reader);
+					PlayerTournamentTO item = PersistenceSerializer.Read((PlayerTournamentTO)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					targetList.Add(item);
 				}
@@ -163,7 +163,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 				{
 					List<PlayerTournamentTO> targetList = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					PlayerTournamentTO item = PersistenceSerializer.Read(null, reader);
+					PlayerTournamentTO item = PersistenceSerializer.Read((PlayerTournamentTO)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					targetList.Add(item);
 				}
@@ -464,7 +464,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 					{
 						List<ActiveWarWeaponTO> targetList = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						ActiveWarWeaponTO item = PersistenceSerializer.Read(null, reader);
+						ActiveWarWeaponTO item = PersistenceSerializer.Read((ActiveWarWeaponTO)null, reader);
 						ProtoReader.EndSubItem(token, reader);
 						targetList.Add(item);
 					}
@@ -594,7 +594,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 				{
 					List<PlayerRivalTO> targetList = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					PlayerRivalTO item = PersistenceSerializer.Read(null, reader);
+					PlayerRivalTO item = PersistenceSerializer.Read((PlayerRivalTO)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					targetList.Add(item);
 				}
@@ -695,7 +695,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 					{
 						List<ClanTO> targetList = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						ClanTO item = PersistenceSerializer.Read(null, reader);
+						ClanTO item = PersistenceSerializer.Read((ClanTO)null, reader);
 						ProtoReader.EndSubItem(token, reader);
 						targetList.Add(item);
 					}
@@ -720,7 +720,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 				{
 					List<ClanTO> targetList = list2;
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
-					ClanTO item = PersistenceSerializer.Read(null, reader);
+					ClanTO item = PersistenceSerializer.Read((ClanTO)null, reader);
 					ProtoReader.EndSubItem(token2, reader);
 					targetList.Add(item);
 				}

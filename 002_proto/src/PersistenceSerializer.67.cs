@@ -4,7 +4,7 @@
 /// default values. It then appends any unknown fields kept from an earlier Read, so those fields
 /// survive a round trip.
 /// </summary>
-public sealed class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
+public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Reads a RespSearchClan. When a value is passed in, fields are merged into it; a null value
     /// is replaced by a new instance, at the latest by the end.

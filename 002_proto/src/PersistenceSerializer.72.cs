@@ -33,7 +33,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			case 6:
 				obj = com.torvinex.panda.proto.StateContext.CONFIRM;
 				break;
-			case 7:
+			case 19:
 				obj = com.torvinex.panda.proto.StateContext.UPGRADE;
 				break;
 			case 8:
@@ -42,7 +42,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			case 9:
 				obj = com.torvinex.panda.proto.StateContext.CLAN;
 				break;
-			case 10:
+			case 17:
 				obj = com.torvinex.panda.proto.StateContext.RESEARCH;
 				break;
 			case 11:
@@ -63,14 +63,8 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			case 16:
 				obj = com.torvinex.panda.proto.StateContext.LOSS;
 				break;
-			case 17:
-				obj = com.torvinex.panda.proto.StateContext.BUYRSS;
-				break;
 			case 18:
 				obj = com.torvinex.panda.proto.StateContext.MISSION;
-				break;
-			case 19:
-				obj = com.torvinex.panda.proto.StateContext.MOVE;
 				break;
 			case 20:
 				obj = com.torvinex.panda.proto.StateContext.SCOUT;

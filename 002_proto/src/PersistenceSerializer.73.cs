@@ -1,4 +1,4 @@
-public sealed class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel {
+public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel {
 	private static global::com.torvinex.panda.proto.TerritoryNodeClanTO Read(global::com.torvinex.panda.proto.TerritoryNodeClanTO obj, global::ProtoBuf.ProtoReader reader) {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) {

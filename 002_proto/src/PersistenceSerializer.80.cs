@@ -14,7 +14,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	{
 		// Only the exact type is accepted. A subclass throws, because this writer knows only these
 		// fields and would silently drop any added by a derived type.
-		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopTO)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopTO), ((object)(((global::ProtoBuf.IExtensible)obj).GetType())));
+		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopTO)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopTO), ((global::ProtoBuf.IExtensible)obj).GetType());
 		string type = obj.type;
 		if (type != null)
 		{
@@ -157,7 +157,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	/// </summary>
 	private static void Write(com.torvinex.panda.proto.TroopTOList obj, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopTOList)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopTOList), ((object)(((global::ProtoBuf.IExtensible)obj).GetType())));
+		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopTOList)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopTOList), ((global::ProtoBuf.IExtensible)obj).GetType());
 		List<global::com.torvinex.panda.proto.TroopTO> troops = obj.troops;
 		if (troops != null)
 		{
@@ -276,7 +276,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	/// </summary>
 	private static void Write(com.torvinex.panda.proto.TroopUnitTO obj, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopUnitTO)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopUnitTO), ((object)(((global::ProtoBuf.IExtensible)obj).GetType())));
+		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopUnitTO)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopUnitTO), ((global::ProtoBuf.IExtensible)obj).GetType());
 		string troopRefID = obj.troopRefID;
 		if (troopRefID != null)
 		{
@@ -339,7 +339,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::com.torvinex.panda.proto.TroopWithVariationTO obj, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopWithVariationTO)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopWithVariationTO), ((object)(((global::ProtoBuf.IExtensible)obj).GetType())));
+		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.TroopWithVariationTO)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.TroopWithVariationTO), ((global::ProtoBuf.IExtensible)obj).GetType());
 		string unitId = obj.unitId;
 		if (unitId != null)
 		{
@@ -408,7 +408,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::com.torvinex.panda.proto.UnlockBadgeAuditChange obj, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.UnlockBadgeAuditChange)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.UnlockBadgeAuditChange), ((object)(((global::ProtoBuf.IExtensible)obj).GetType())));
+		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.UnlockBadgeAuditChange)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.UnlockBadgeAuditChange), ((global::ProtoBuf.IExtensible)obj).GetType());
 		string badgeId = obj.badgeId;
 		if (badgeId != null)
 		{
@@ -455,7 +455,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::com.torvinex.panda.proto.UnlockStarterPackAuditChange obj, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.UnlockStarterPackAuditChange)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.UnlockStarterPackAuditChange), ((object)(((global::ProtoBuf.IExtensible)obj).GetType())));
+		if (((object)(((global::ProtoBuf.IExtensible)obj).GetType())) != ((object)(typeof(global::com.torvinex.panda.proto.UnlockStarterPackAuditChange)))) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.UnlockStarterPackAuditChange), ((global::ProtoBuf.IExtensible)obj).GetType());
 		string starterPackId = obj.starterPackId;
 		if (starterPackId != null)
 		{

@@ -12,7 +12,7 @@ public sealed partial class PersistenceSerializer : TypeModel
     /// caller passes the number that this table pairs with the object's type. Nothing here checks
     /// the object first. The only check is the cast in the chosen case.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoWriter dest)
     {
         // The switch has no default branch. A key outside 0 to 448 falls through and writes
         // nothing to dest, with no exception. A caller that sends an unknown key gets an empty

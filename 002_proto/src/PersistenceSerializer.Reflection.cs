@@ -59,14 +59,14 @@ public sealed partial class PersistenceSerializer : TypeModel {
     }
     // newLevel and productionBuildingId are written even when 0. A negative int32 is sign-extended
     // and takes 10 bytes as a varint.
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32(obj.newLevel, dest);
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest); ProtoWriter.WriteInt32(obj.productionBuildingId, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32(obj.newLevel, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest); ProtoWriter.WriteInt32(obj.productionBuildingId, dest);
     // Upgrade is never written. A reader that finds no field 4 keeps the value the new object
     // starts with, so Upgrade round-trips only if that starting value is Upgrade.
     switch (obj.upgradeType) {
       case global::com.torvinex.panda.proto.UpgradeType.Upgrade: break;
       default: {
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         // The wire numbers are fixed at Upgrade=1, Unlock=2 and ProductionRatio=3, independent of
         // the C# enum's underlying values. Any other enum value throws before a payload is
         // written, leaving a dangling field header.
@@ -134,8 +134,8 @@ public sealed partial class PersistenceSerializer : TypeModel {
   private static void Write(global::com.torvinex.panda.proto.ForcedRespecDueToPerksVersionMismatchNotificationTO obj, ProtoWriter dest) { if (global::System.Object.ReferenceEquals(obj.GetType(), typeof(global::com.torvinex.panda.proto.ForcedRespecDueToPerksVersionMismatchNotificationTO))) { } else { ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.ForcedRespecDueToPerksVersionMismatchNotificationTO), obj.GetType()); }
     // Both versions are always written, including 0. A payload with oldVersion 0 and newVersion 0
     // is therefore four bytes: 08 00 10 00.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(obj.oldVersion, dest);
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32(obj.newVersion, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(obj.oldVersion, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32(obj.newVersion, dest);
     ProtoWriter.AppendExtensionData(obj, dest);
   }
   private static global::com.torvinex.panda.proto.ForcedRespecDueToPerksVersionMismatchNotificationTO Read(global::com.torvinex.panda.proto.ForcedRespecDueToPerksVersionMismatchNotificationTO? obj, ProtoReader source) {
@@ -226,7 +226,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
       default: ProtoWriter.WriteFieldHeader(1, WireType.String, dest); ProtoWriter.WriteString(obj.clide, dest); break;
     }
     // trophy is always written, even when 0, while level below is written only when non-zero.
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32(obj.trophy, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32(obj.trophy, dest);
     switch (obj.lastActiveNodeId) {
       case null: break;
       // An empty lastActiveNodeId is omitted. On read it stays at the new object's starting value
@@ -235,7 +235,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
       default: ProtoWriter.WriteFieldHeader(3, WireType.String, dest); ProtoWriter.WriteString(obj.lastActiveNodeId, dest); break;
     }
     if (obj.level != default) {
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest); ProtoWriter.WriteInt32(obj.level, dest);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest); ProtoWriter.WriteInt32(obj.level, dest);
     }
     switch (obj.clanName) {
       case null: break;
@@ -404,7 +404,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
     // A lastClaimedTime of 0 is omitted. A value of 300 is written as header 16 followed by the
     // varint bytes AC 02.
     if (obj.lastClaimedTime != default) {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt64(obj.lastClaimedTime, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt64(obj.lastClaimedTime, dest);
     }
     ProtoWriter.AppendExtensionData(obj, dest);
   }

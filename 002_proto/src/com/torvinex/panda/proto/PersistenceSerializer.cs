@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic; using System.Diagnostics; using System.Text; using ProtoBuf; using ProtoBuf.Meta;
-namespace com.torvinex.panda.proto {
+using com.torvinex.panda.proto;
   public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel {
     private static void Write(com.torvinex.panda.proto.BuildingBoostTemplate obj, global::ProtoBuf.ProtoWriter writer) {
     // An exact type match is required. A subclass instance throws here instead of being written
@@ -323,4 +323,3 @@ namespace com.torvinex.panda.proto {
     }
     return obj; }
   }
-}
