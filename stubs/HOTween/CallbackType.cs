@@ -1,0 +1,9 @@
+// Stand-in for HOTween (Holoville.HOTween.CallbackType): which callback ApplyCallback sets.
+namespace Holoville.HOTween
+{
+	public enum CallbackType
+	{
+		OnUpdate,
+		OnComplete
+	}
+}

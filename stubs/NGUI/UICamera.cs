@@ -1,0 +1,59 @@
+// Stand-in for NGUI 2.x (UICamera): the UI's event camera. It keeps the UI cameras, the selected, hovered
+// object and current touch. Nothing is drawn and no touch is read from the screen, so a raycast hits no
+// widget; a click reaches the game as the OnClick message sent to the object (SendMessage).
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	public class MouseOrTouch
+	{
+		public Vector2 pos;
+		public Vector2 delta;
+		public Vector2 totalDelta;
+		public GameObject current;
+		public GameObject pressed;
+	}
+
+	static readonly List<UICamera> mList = new List<UICamera>();
+	static GameObject mSel;
+
+	public static Camera currentCamera;
+	public static MouseOrTouch currentTouch;
+	public static GameObject hoveredObject;
+
+	// The camera of the first UI camera.
+	public static Camera mainCamera
+	{
+		get { return mList.Count > 0 ? mList[0].GetComponent<Camera>() : null; }
+	}
+
+	// The selected object; it gets OnSelect(false) when left and the new one OnSelect(true).
+	public static GameObject selectedObject
+	{
+		get { return mSel; }
+		set
+		{
+			if (mSel == value) return;
+			if (mSel != null) mSel.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+			mSel = value;
+			if (mSel != null) mSel.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	public static bool Raycast(Vector3 inPos, out RaycastHit hit)
+	{
+		hit = new RaycastHit();
+		return false;
+	}
+
+	void Awake()
+	{
+		mList.Add(this);
+	}
+
+	void OnDestroy()
+	{
+		mList.Remove(this);
+	}
+}
