@@ -5,7 +5,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Cone.Sprites;
 using Cone.Tween;
-using Spine;
 
 
 public class AssetBundleByLanguageLoader: AssetBundleLoader

@@ -7,7 +7,6 @@ using Pandaland.Battle;
 using UnityEngine;
 using Pandaland.FrameFramework;
 using com.torvinex.panda.proto;
-using SA.ExpandedGameLogic.Towns.Perks;
 
 public class CanvasHUD : BaseWorldComponent
 {

@@ -6,7 +6,6 @@ using com.torvinex.panda.proto;
 using com.torvinex;
 using com.torvinex.logging;
 using com.torvinex.network.proto;
-using SimpleJSON;
 using UnityEngine;
 
 /// <summary>

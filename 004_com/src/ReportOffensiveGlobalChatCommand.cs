@@ -1,4 +1,3 @@
-using System.Runtime.Remoting.Contexts;
 using com.torvinex.panda.proto;
 using Pathfinding.Serialization.JsonFx;
 using ICSharpCode.SharpZipLib.Zip;

@@ -1,5 +1,3 @@
-using GooglePlayGames.OurUtils;
-
 namespace GooglePlayGames.BasicApi
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Net.Sockets;
 using System.Net.Security;
