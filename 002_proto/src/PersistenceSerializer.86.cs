@@ -2,7 +2,6 @@ using ProtoBuf;
 using ProtoBuf.Serializers;
 using ProtoBuf.Meta;
 using com.torvinex.panda.proto;
-using com.torvinex.panda.proto.persistence;
 public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>

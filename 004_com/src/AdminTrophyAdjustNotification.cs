@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
 using UnityEngine;
-using Starlink.Common;
 
 /// <summary>
 /// Honour is the old name for honor, but some code still uses it.

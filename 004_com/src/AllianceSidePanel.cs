@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.kings.spaceshell;
 using com.torvinex.panda.proto;
 
 /// <summary>

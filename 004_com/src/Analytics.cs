@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SimpleJSON;
-using DataSerialization;
 
 /// <summary>
 /// Static facade over one shared instance. It keeps the session state, gates events on that state,

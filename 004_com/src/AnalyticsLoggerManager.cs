@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Cone;
 
 /// <summary>
 /// Fans queued gameplay events out to every registered logger. Events are queued by LogEvent and

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Cone;
 using com.torvinex.logging;
 
 public class AppInitializer : MonoBehaviour, CoroutineHelper {

@@ -1,10 +1,7 @@
-using Cone;
 
 
 using UnityEngine;
 using System.Collections.Generic;
-using Cone.Sprites;
-using Cone.Tween;
 using Spine;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TorviNex.CommunityEngagement;
 using com.torvinex.panda.proto;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.torvinex.panda.proto;
-using com.torvinex.torvinex;
 
 using TNodeTemplate = com.torvinex.panda.proto.NodeTemplate;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using com.torvinex.panda;
 using com.torvinex.panda.proto;
-using com.torvinex.persistencemodel;
 using Pathfinding.Serialization.JsonFx;
 
 class BattleRecorder {

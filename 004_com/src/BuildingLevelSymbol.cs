@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.torvinex.panda.proto;
-using com.velnetra.sniper;
 
 /// <summary>
 /// Shows a building's name, level and portrait by config id. All three are hidden when the id is

@@ -3,14 +3,12 @@ using System;
 using UnityEngine;
 
 using com.torvinex.panda.proto;
-using com.torvinex.resources.api;
 
 using Date   = System.DateTime;
 using Array  = System.Array;
 using Object = UnityEngine.Object;
 using GameObject = UnityEngine.GameObject;
 using Random = UnityEngine.Random;
-using UnityUtils = com.torvinex.utils.UnityUtils;
 
 /// <summary>
 /// Read-only view over a protobuf BuildingTemplateTo plus lazily built costs, boost template and

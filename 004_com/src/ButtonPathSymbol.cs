@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 using com.torvinex.panda.proto;
-using com.velnetra.sniper;
 
 /// <summary>
 /// Button tied to a tutorial highlight key. It shows or hides itself on trigger flags, with Negate

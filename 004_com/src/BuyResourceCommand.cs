@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
-using SA.Foundation.Patterns;
 using com.torvinex.panda.proto;
 
 public class BuyResourceCommand : AuditChangeCommand

@@ -1,4 +1,3 @@
-using Pandaroad;
 
 /// <summary>
 /// Works out how much of a resource to buy, then opens the purchase dialog if the player can afford

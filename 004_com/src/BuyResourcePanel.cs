@@ -1,4 +1,3 @@
-using Pandaroad;
 using System;
 using System.Collections.Generic;
 using System.Text;

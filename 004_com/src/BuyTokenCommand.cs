@@ -1,6 +1,4 @@
 using com.torvinex.panda.proto;
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
 
 public class BuyTokenCommand : AuditChangeCommand
 {

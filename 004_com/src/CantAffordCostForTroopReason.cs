@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.torvinex.panda.unity.analytics;
 
 /// <summary>
 /// Dialog for a troop whose cost can't be met. It offers top-ups of 1, 10 or 50 troops' worth of

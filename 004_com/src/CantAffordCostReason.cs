@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.torvinex.panda.unity.analytics;
 
 /// <summary>
 /// Dialog for a cost that can't be met, offering 1, 5 or 10 multiples of the cost paid in premium

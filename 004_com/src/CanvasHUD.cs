@@ -1,13 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ConditionCode;
 using Holoville.HOTween;
-using Pandaland.Battle;
 using UnityEngine;
-using Pandaland.FrameFramework;
 using com.torvinex.panda.proto;
-using SA.ExpandedGameLogic.Towns.Perks;
 
 public class CanvasHUD : BaseWorldComponent
 {

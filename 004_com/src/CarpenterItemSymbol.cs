@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.velnetra.sniper;
 using com.torvinex.panda.proto;
 using UnityEngine;
 

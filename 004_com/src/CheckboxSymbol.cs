@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.velnetra.sniper;
 
 /// <summary>
 /// Called with the symbol itself, so one handler can serve several checkboxes.

@@ -1,5 +1,3 @@
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
 
 using com.torvinex.panda.proto;
 using com.torvinex.network;

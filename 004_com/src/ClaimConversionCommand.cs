@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
 
 using com.torvinex.panda.proto;
 

@@ -1,8 +1,6 @@
 using System.Collections;
 using com.torvinex.panda.proto;
 using com.torvinex.network;
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
 using UnityEngine;
 
 public class ClaimVideoAdRewardCommand : RpcCommand

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Panda;
 
 /// <summary>
 /// Popup for a clan with view, join and report actions; only one is open at a time through the

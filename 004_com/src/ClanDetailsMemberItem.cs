@@ -1,5 +1,4 @@
 using UnityEngine;
-using Panda;
 
 /// <summary>
 /// One member row of the clan details list.

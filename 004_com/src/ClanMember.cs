@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using com.torvinex.panda.proto;
-using com.torvinex.pandacore.proto;
 
 public class ClanMember
 {

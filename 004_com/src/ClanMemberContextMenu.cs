@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Panda;
 
 /// <summary>
 /// Popup for actions on one clan member; the buttons enabled depend on the member's state and the

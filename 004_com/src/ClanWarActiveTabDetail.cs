@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
 using UnityEngine;
-using Panda;
 
 /// <summary>
 /// Active war tab showing the time left and the war score element.

@@ -1,7 +1,5 @@
 using com.torvinex.panda.proto;
 using com.torvinex.network;
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
 using UnityEngine;
 
 public class ClearPersonalPerksCommand : RpcCommand

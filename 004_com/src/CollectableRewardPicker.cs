@@ -4,7 +4,6 @@ using UnityEngine;
 
 using com.torvinex.panda.proto;
 
-using UnityUtils = com.torvinex.utils.UnityUtils;
 
 /// <summary>
 /// Picks the collectable offered before a battle and decides which one is awarded after it.

@@ -1,6 +1,4 @@
 using System;
-using SA.Common.Data;
-using SA.Common.Models;
 using UnityEngine;
 
 public class Constants : MonoBehaviour 

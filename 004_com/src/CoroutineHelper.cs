@@ -1,6 +1,14 @@
 using UnityEngine;
 using System.Collections;
 
+/// <summary>
+/// Runs coroutines for code that is not a MonoBehaviour itself.
+/// </summary>
+public interface CoroutineHelper {
+	void StopAllCoroutines ();
+	Coroutine StartCoroutine (IEnumerator routine);
+}
+
 public class CoroutineHelperBehaviour : MonoBehaviour, CoroutineHelper {
 	void CoroutineHelper.StopAllCoroutines () {
 		StopAllCoroutines ();

@@ -1,7 +1,4 @@
 using com.torvinex.panda.proto;
-using TorviNex.CommandService;
-using TorviNex.NetworkClientModel;
-using TorviNex.NetworkClientRocketV2;
 
 /// <summary>
 /// Creates a command to create a clan and then join the clan for the player.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Text;
 using System.Collections.Generic;
-using TorviNex;
 using com.torvinex.panda.proto;
 using com.torvinex.network;
 using System;

@@ -1,5 +1,4 @@
 using com.torvinex.panda.proto;
-using PandaPersistenceModel;
 
 /// <summary>
 /// Logs in using a device token as the lookup key; the base class carries the device details.

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using com.torvinex.audits;
-using com.torvinex.gameapi;
 using com.torvinex.network;
 using com.torvinex.panda.proto;
-using com.torvinex.spacecore;
-using PandaTD.UI;
 using ProtoBuf;
 using UnityEngine;
 

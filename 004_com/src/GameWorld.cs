@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
-using com.torvinex.panda.serializer;
 
 
 

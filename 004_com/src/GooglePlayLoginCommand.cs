@@ -1,5 +1,4 @@
 using com.torvinex.panda.proto;
-using PandaPersistenceModel;
 
 /// <summary>
 /// Logs in with a Google Play user id as the lookup key and sends the player's full name along.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Torvinex;
 /// <summary>
 /// Releases the hall's defensive units one at a time once an enemy comes within the building's
 /// attack range during a battle.

@@ -76,11 +76,11 @@ public class HallOfFamePanel : GameUiPanel
                 {
                     CreateContestResultRow(contestResult);
                 }
-                else if (selectedTab == HallOfFameSelection.Clans && helperTemplate.template.contestType != com.torvinex.panda.proto.ContestType.PERSONAL_TOURNAMENT)
+                else if (selectedTab == HallOfFameSelection.Clans && helperTemplate.template.contestType != ContestType.PERSONAL_TOURNAMENT)
                 {
                     CreateContestResultRow(contestResult);
                 }
-                else if (selectedTab == HallOfFameSelection.Individual && helperTemplate.template.contestType == com.torvinex.panda.proto.ContestType.PERSONAL_TOURNAMENT)
+                else if (selectedTab == HallOfFameSelection.Individual && helperTemplate.template.contestType == ContestType.PERSONAL_TOURNAMENT)
                 {
                     CreateContestResultRow(contestResult);
                 }

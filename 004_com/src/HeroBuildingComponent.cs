@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using com.torvinex.panda.proto;
 using com.torvinex.panda;
-using Torvinex;
 /// <summary>
 /// Keeps the selected hero and its defence flag for a building, shows the hero on the canvas, and
 /// sends it out to patrol the building's edges in battle and replay.

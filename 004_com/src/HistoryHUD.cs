@@ -1,4 +1,3 @@
-using CommandMessages;
 using UnityEngine;
 
 public class HistoryHUD : GameUiPanel

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
-using com.torvinex.panda.serializer;
-using SA.Common.Pattern;
 using UnityEngine;
 
 /// <summary>

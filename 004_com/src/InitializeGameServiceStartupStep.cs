@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Starlink.Common;
 
 /*
  * StartupStep that initializes the GameServiceManager and RegisterServices.

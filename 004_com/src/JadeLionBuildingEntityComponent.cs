@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Torvinex;
 /// <summary>
 /// Sometimes spawns the building's transported units once on the canvas, after a random delay.
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Torvinex.Climb;
 using System;
 using com.torvinex.panda.proto;
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Assets.Scripts.Fabric;
 using Assets.Scripts.Utils;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using com.renlelor.tapjoy.core;
 using com.torvinex.panda.proto;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.bua;
 using com.torvinex.panda.proto;
 using com.torvinex;
 using com.torvinex.logging;

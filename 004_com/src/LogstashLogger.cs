@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Text;
 using com.torvinex.logging;
-using TorviNex;
 
 /// <summary>
 /// Sends log events as JSON over a TCP connection, one write at a time. Events arriving during a

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
-using Torvinex.Sound;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Torvinex;
 /// <summary>
 /// Sets walking velocity towards path nodes. Each unit has its own random offset inside a node,
 /// which spreads units over separate paths.

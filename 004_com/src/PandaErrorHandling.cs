@@ -1,6 +1,4 @@
-using TorviNex;
 using UnityEngine;
-using Torvinex.Climb;
 using System;
 using System.Text;
 using com.torvinex.panda.proto;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using System.Text;
-using Mol.Lib;
 using com.torvinex.panda.proto;
 
 public class PerksTab : MonoBehaviour, ISideBarTabContents {

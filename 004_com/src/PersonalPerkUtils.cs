@@ -1,6 +1,5 @@
 using System.Text;
 using com.torvinex.panda.proto;
-using SA.Foundation.Templates;
 using System.Collections.Generic;
 
 public static class PersonalPerkUtils

@@ -1,5 +1,4 @@
 using com.torvinex.panda.proto;
-using PandaPersistenceModel;
 
 public class ProcessQueuedNotificationCommand : AuditChangeCommand
 {

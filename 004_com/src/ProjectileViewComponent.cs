@@ -44,7 +44,7 @@ public class ProjectileViewComponent : BaseWorldComponent
 			{
 				rotationPerSec = rotationPerSec * -1;
 			}
-			var rvc = gameObject.GetComponentInChildren<RotatingViewComponent>();
+			var rvc = gameObject.GetComponentInChildren<RotatingViewComponentAxis>();
 			if (rvc != null)
 			{
 				var comps = gameObject.GetComponentsInChildren<tk2dSprite>();

@@ -1,6 +1,5 @@
 using System;
 using com.torvinex.panda.proto;
-using Starlink.Common;
 using UnityEngine;
 
 /// <summary>

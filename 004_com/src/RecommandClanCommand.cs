@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using com.torvinex.panda.proto;
-using PandaPersistenceModel;
 
 public class RecommandClanCommand : RpcCommand
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
-using Pan;
 
 /// <summary>
 /// Settings screen for sound, power saving, camp splitting, video ads, chat notification, advanced

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.torvinex.panda.proto;
 
 //Helps to link from different locations in the game to a place in the shop.
 public abstract class ShopLocation

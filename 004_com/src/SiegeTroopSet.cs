@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using com.torvinex.panda.proto;
-using TorviNex.ULogger;
 
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.torvinex.panda.proto;
 
 /// <summary>
 /// Panel of the upgrade building listing troops it can upgrade and the running upgrade; smithEntity

@@ -51,14 +51,14 @@ public class StarterPackPanel : GameUiPanel
     /// </summary>
     public void OnOKClicked()
     {
-        string eventName = com.velnetra.sniper.Analytics.STARTER_PACK_PURCHASE_CLICK;
-        Dictionary<string, object> ps = new Dictionary<string, object>{ { com.velnetra.sniper.Analytics.STARTER_PACK_ID, template.id } };
-        com.velnetra.sniper.Analytics.TrackEvent(eventName, ps);
+        string eventName = Analytics.STARTER_PACK_PURCHASE_CLICK;
+        Dictionary<string, object> ps = new Dictionary<string, object>{ { Analytics.STARTER_PACK_ID, template.id } };
+        Analytics.TrackEvent(eventName, ps);
         if (!String.IsNullOrEmpty(template.lotteryPackAbGroups))
         {
-            string evt = com.velnetra.sniper.Analytics.LOTTERY_PACK_PURCHASE_CLICK;
-            ps = new Dictionary<string, object>{ { com.velnetra.sniper.Analytics.STARTER_PACK_ID, template.id } };
-            com.velnetra.sniper.Analytics.TrackEvent(evt, ps);
+            string evt = Analytics.LOTTERY_PACK_PURCHASE_CLICK;
+            ps = new Dictionary<string, object>{ { Analytics.STARTER_PACK_ID, template.id } };
+            Analytics.TrackEvent(evt, ps);
         }
 
         BuyPremiumCurrencyHelper.GetInstance().BuyCurrency(template.id, BuySuccess, BuyFail);
@@ -70,14 +70,14 @@ public class StarterPackPanel : GameUiPanel
     /// </summary>
     private void BuyFail()
     {
-        string eventName = com.velnetra.sniper.Analytics.STARTER_PACK_PURCHASE_CANCEL;
-        Dictionary<string, object> ps = new Dictionary<string, object>{ { com.velnetra.sniper.Analytics.STARTER_PACK_ID, template.id } };
-        com.velnetra.sniper.Analytics.TrackEvent(eventName, ps);
+        string eventName = Analytics.STARTER_PACK_PURCHASE_CANCEL;
+        Dictionary<string, object> ps = new Dictionary<string, object>{ { Analytics.STARTER_PACK_ID, template.id } };
+        Analytics.TrackEvent(eventName, ps);
         if (!String.IsNullOrEmpty(template.lotteryPackAbGroups))
         {
-            string evt = com.velnetra.sniper.Analytics.LOTTERY_PACK_PURCHASE_CANCEL;
-            ps = new Dictionary<string, object>{ { com.velnetra.sniper.Analytics.STARTER_PACK_ID, template.id } };
-            com.velnetra.sniper.Analytics.TrackEvent(evt, ps);
+            string evt = Analytics.LOTTERY_PACK_PURCHASE_CANCEL;
+            ps = new Dictionary<string, object>{ { Analytics.STARTER_PACK_ID, template.id } };
+            Analytics.TrackEvent(evt, ps);
         }
     }
 
@@ -86,14 +86,14 @@ public class StarterPackPanel : GameUiPanel
     /// </summary>
     private void BuySuccess()
     {
-        string eventName = com.velnetra.sniper.Analytics.STARTER_PACK_PURCHASE_COMPLETE;
-        Dictionary<string, object> ps = new Dictionary<string, object>{ { com.velnetra.sniper.Analytics.STARTER_PACK_ID, template.id } };
-        com.velnetra.sniper.Analytics.TrackEvent(eventName, ps);
+        string eventName = Analytics.STARTER_PACK_PURCHASE_COMPLETE;
+        Dictionary<string, object> ps = new Dictionary<string, object>{ { Analytics.STARTER_PACK_ID, template.id } };
+        Analytics.TrackEvent(eventName, ps);
         if (!String.IsNullOrEmpty(template.lotteryPackAbGroups))
         {
-            string evt = com.velnetra.sniper.Analytics.LOTTERY_PACK_PURCHASE_COMPLETE;
-            ps = new Dictionary<string, object>{ { com.velnetra.sniper.Analytics.STARTER_PACK_ID, template.id } };
-            com.velnetra.sniper.Analytics.TrackEvent(evt, ps);
+            string evt = Analytics.LOTTERY_PACK_PURCHASE_COMPLETE;
+            ps = new Dictionary<string, object>{ { Analytics.STARTER_PACK_ID, template.id } };
+            Analytics.TrackEvent(evt, ps);
         }
         Close();
     }

@@ -180,11 +180,11 @@ public class StarterPackUIManager : MonoBehaviour
                     SpecialOfferButton.gameObject.SetActive(true);
                     SpecialOfferButton.AddShine();
 
-                    string evt = com.velnetra.sniper.Analytics.STARTER_PACK_SHOWN;
-                    Dictionary<string, object> ps = new Dictionary<string, object> { { com.velnetra.sniper.Analytics.STARTER_PACK_ID, specialOfferTemplate.id }, { "local_currency", specialOfferTemplate.USDAmount } };
+                    string evt = Analytics.STARTER_PACK_SHOWN;
+                    Dictionary<string, object> ps = new Dictionary<string, object> { { Analytics.STARTER_PACK_ID, specialOfferTemplate.id }, { "local_currency", specialOfferTemplate.USDAmount } };
                     // The shown event is tracked every time this runs, including after SKU updates
                     // and pack unlocks.
-                    com.velnetra.sniper.Analytics.TrackEvent(evt, ps);
+                    Analytics.TrackEvent(evt, ps);
 
                     // For prompting specific users to buy a specified special offer.
                     //   -PackWasUnlockedThisSession enables this functionality
@@ -337,15 +337,15 @@ public class StarterPackUIManager : MonoBehaviour
 
         if (!userDriven)
         {
-            string evt = com.velnetra.sniper.Analytics.STARTER_PACK_TRIGGERED;
+            string evt = Analytics.STARTER_PACK_TRIGGERED;
             Dictionary<string, object> ps = new Dictionary<string, object> { { "purchase_id", offerTemplate.id }, { "local_currency", offerTemplate.USDAmount } };
-            com.velnetra.sniper.Analytics.TrackEvent(evt, ps);
+            Analytics.TrackEvent(evt, ps);
         }
         else
         {
-            string evt = com.velnetra.sniper.Analytics.STARTER_PACK_CLICKED;
-            Dictionary<string, object> ps = new Dictionary<string, object> { { com.velnetra.sniper.Analytics.STARTER_PACK_ID, offerTemplate.id }, { "local_currency", offerTemplate.USDAmount } };
-            com.velnetra.sniper.Analytics.TrackEvent(evt, ps);
+            string evt = Analytics.STARTER_PACK_CLICKED;
+            Dictionary<string, object> ps = new Dictionary<string, object> { { Analytics.STARTER_PACK_ID, offerTemplate.id }, { "local_currency", offerTemplate.USDAmount } };
+            Analytics.TrackEvent(evt, ps);
         }
 
         // Show the special offer purchase panel.

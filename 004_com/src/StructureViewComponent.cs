@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using Cytopia;
 using Random = UnityEngine.Random;
 
 public class StructureViewComponent : BaseWorldComponent
@@ -108,7 +107,7 @@ public class StructureViewComponent : BaseWorldComponent
                     {
                         WorldView.current.CreateTrackingUI<CarpenterStatusUI>("entities/ui/CarpenterStatusUI", transform, template.tileWidth, VisualisationLayer.Default);
                     }
-                    else if (template.campSpaceGiven>0 && !template.HasTag(Cytopia.EntityTemplateTags.xmastree))
+                    else if (template.campSpaceGiven>0 && !template.HasTag(EntityTemplateTags.xmastree))
                     {
                         // The text-only label is made two tiles narrower than the footprint.
                         IconWithTextUI ui = IconWithTextUI.CreateTextOnly(null, transform, template.tileWidth-2);

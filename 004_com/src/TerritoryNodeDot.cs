@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using cc.dot.util;
 using Holoville.HOTween;
 
 public class TerritoryNodeDot : MonoBehaviour

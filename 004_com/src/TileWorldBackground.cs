@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 
 using com.torvinex.panda.proto;
-using BranchViral;
 
 public class TileWorldBackground : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Panda;
 
 /// <summary>
 /// Forwards mouse down and up on this collider to target as messages; an empty message name turns

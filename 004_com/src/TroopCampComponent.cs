@@ -1,7 +1,6 @@
 using System;
 using com.torvinex.panda.proto;
 using UnityEngine;
-using ClientAPI;
 using System.Linq;
 
 /// <summary>

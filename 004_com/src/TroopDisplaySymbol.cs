@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.torvinex.helpers;
 using com.torvinex.panda.proto;
 using UnityEngine;
 

@@ -226,7 +226,7 @@ public class TroopInfoPanel : EntityInfoPanel
                 return null;
             }
             
-            AbstractProductionComponent productionComponent = smith.GetProductionComponent();
+            ProductionComponent productionComponent = smith.GetProductionComponent();
             return productionComponent as TroopUpgradeComponent;
         }
     }

@@ -46,7 +46,7 @@ public class UserPerks : Perks
     /// <summary>
     /// defaultValue is returned for perk types no reached level grants.
     /// </summary>
-    public float GetPerkValue(ClanPerkType type, float defaultValue)
+    public override float GetPerkValue(ClanPerkType type, float defaultValue)
     {
         if (perks.ContainsKey(type))
         {

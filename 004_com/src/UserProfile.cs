@@ -1,12 +1,5 @@
-using com.taldavan.torvinex.util;
-using com.torvinex.panda.rpc;
 using com.torvinex.panda.proto;
-using com.torvinex.panda.trigger;
 using Pathfinding.Serialization.JsonFx;
-using TorviNex.Exceptions;
-using TorviNex.GeneratedProto;
-using TorviNex.Main.Shared.Logging;
-using TorviNex.Main.Shared.RPC.Responses;
 using System;
 using System.Collections.Generic;
 using System.Linq;

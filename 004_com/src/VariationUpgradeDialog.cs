@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Pandaroad;
 using com.torvinex.panda.proto;
 using System.Linq;
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using PandaSoundModel;
 
 /// <summary>
 /// Shows a fire overlay on a villager while its entity component reports it is burning.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Panda;
 
 /// <summary>
 /// Builds a leaderboard of war contribution for every clan member, highest first, with a leader

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
-using Services;
 
 /// <summary>
 /// A helper class with utilities to create placing info for clan wars.

@@ -1,4 +1,3 @@
-using Services;
 using com.torvinex.panda.proto;
 
 public class WorldSetup

@@ -1,0 +1,7 @@
+/// <summary>
+/// A component that aims at a target.
+/// </summary>
+public interface ITargetingEntity
+{
+	ITileEntityTarget CurrentTarget { get; }
+}
