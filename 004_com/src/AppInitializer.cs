@@ -168,7 +168,7 @@ public class AppInitializer : MonoBehaviour, CoroutineHelper {
         {
             if (GameManager.instance.IsDebugUser())
             {
-                FeedbackScreen.SendReport(FeedbackComponent.FeedbackType.Undefined);
+                FeedbackScreen.SendReport((int)FeedbackType.Undefined);
             }
             else
             {

@@ -358,7 +358,7 @@ public class LoginSequence : MonoBehaviour, CoroutineHelper
     {
         if ( clickedOk )
         {
-            FeedbackScreen.SendReport(FeedbackType.ERROR);
+            FeedbackScreen.SendReport((int)FeedbackType.ERROR);
         }
 
         OnTryAgainClicked( true );

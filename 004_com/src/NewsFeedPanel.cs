@@ -21,7 +21,7 @@ public class NewsFeedPanel : GameUiPanel
 	
 	public static NewsFeedPanel Show() {
 		string path= "UI/NewsFeedPanel";
-		NestedPanel panel = RootUI.AddPanelToTopOfRoot(path, null);
+		GameUiPanel panel = RootUI.AddPanelToTopOfRoot(path, null);
 		GameObject res = panel.gameObject;
 		NewsFeedPanel nfp = res.GetComponent<NewsFeedPanel>();
 		return nfp;

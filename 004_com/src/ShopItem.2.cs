@@ -7,66 +7,14 @@ using com.torvinex.panda.proto;
 //============================================================//
 //-- Shop Item Base Classes
 //============================================================//
-public abstract class ShopItem : ScrollListerItem
+public abstract partial class ShopItem : ScrollListerItem
 {
-	public UILabel descLabel;
-	public UILabel RequirementTopLabel;
-	public UILabel RequirementBottomLabel;
-	public SimpleButtonSymbol buyButton;
+	// The labels, buy button, banner and click handling are in ShopItem.cs, whose versions the
+	// subclasses below are written against (CurrencyButtonSymbol buyButton, label, ClosePanel,
+	// RefreshPanel, SetCrossBannerTexts(text, level, isCastleLevel)).
 	public SimpleSpriteSymbol CheckmarkSymbol;
-	public GameObject CrosBannerHolder;
 	public UILabel CrossBannerTxt;
 	public UILabel SoldOutText;
-	
-	//Functions
-
-	//New click callback.
-	public virtual void OnClick() {}
-	
-	/// <summary>
-	/// Shared cross-banner setter. A null text blanks the label but still shows the banner; a
-	/// positive reqLevel is substituted as "level" into the text, so the text is used as a lookup
-	/// key there. Nothing happens when the banner holder is unassigned.
-	/// </summary>
-	protected void SetCrossBannerTexts(string text, int reqLevel, bool showCrossBanner)
-	{
-		if(CrosBannerHolder == null)
-		{
-			return;
-		}
-		
-		if(showCrossBanner)
-		{
-			if(CrossBannerTxt!=null)
-			{
-				if(text==null)
-				{
-					CrossBannerTxt.text = string.Empty;
-				}
-				else if(reqLevel>0)
-				{
-					Dictionary<string,string> subs = new Dictionary<string, string>();
-					subs["level"]=""+reqLevel;
-					CrossBannerTxt.text = Lang.GetString(text, subs);
-				}
-				else
-				{
-					CrossBannerTxt.text = text;
-				}
-				CrossBannerTxt.gameObject.SetActive(true);
-			}
-			CrosBannerHolder.SetActive(true);
-		}
-		else
-		{
-			CrosBannerHolder.SetActive(false);
-		}
-	}
-	
-	public virtual void ToggleEnabled(bool enabled)
-	{
-		buyButton.SetEnabled(enabled);
-	}
 }
 
 /**

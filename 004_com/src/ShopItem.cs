@@ -6,7 +6,7 @@ using UnityEngine;
 /// Base shop entry that holds close and refresh callbacks from the shop panel. Subclasses override
 /// Refresh and OnClick.
 /// </summary>
-public class ShopItem : MonoBehaviour
+public partial class ShopItem
 {
     public UILabel label;
     public CurrencyButtonSymbol buyButton;

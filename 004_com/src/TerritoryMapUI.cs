@@ -56,7 +56,7 @@ public class TerritoryMapUI : MonoBehaviour
 
     private TerritoryNodeUI selectedUI;
 
-    private SideBar sideBar;
+    private SideBarBase sideBar;
 
     public GameObject BottomSlider;
     public GameObject ContextSlider;

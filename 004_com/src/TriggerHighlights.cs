@@ -226,7 +226,7 @@ public class TriggerHighlights
                 if (pointingWorld)
                 {
                     pointingWorld = false;                    
-                    UIWorldPointer ptr = WorldView.current.GetOrCreateUIPointer();
+                    WorldUIPointer ptr = WorldView.current.GetOrCreateUIPointer();
                     ptr.Remove();
                 }
             }
@@ -238,7 +238,7 @@ public class TriggerHighlights
                 float x = items.Count > 0 ? items[0] : 0;
                 float y = items.Count > 1 ? items[1] : 0;
 
-                UIWorldPointer ptr = WorldView.current.GetOrCreateUIPointer();
+                WorldUIPointer ptr = WorldView.current.GetOrCreateUIPointer();
                 ptr.PointToTile(x, y);
             }
         }
@@ -257,14 +257,14 @@ public class TriggerHighlights
                 if (pointingWorld)
                 {
                     pointingWorld = false;
-                    UIWorldPointer ptr = WorldView.current.GetOrCreateUIPointer();
+                    WorldUIPointer ptr = WorldView.current.GetOrCreateUIPointer();
                     ptr.Remove();
                 }
             }
             else
             {
                 pointingWorld = true;
-                UIWorldPointer ptr = WorldView.current.GetOrCreateUIPointer();
+                WorldUIPointer ptr = WorldView.current.GetOrCreateUIPointer();
                 ptr.PointToItemType(value, minLevel, seconds);
             }
         }

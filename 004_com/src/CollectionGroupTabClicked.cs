@@ -1,0 +1,4 @@
+/// <summary>
+/// A collection group tab was clicked.
+/// </summary>
+public delegate void CollectionGroupTabClicked(CollectionGroupTab tab);

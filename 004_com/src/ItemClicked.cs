@@ -1,0 +1,4 @@
+/// <summary>
+/// A troop upgrade item was clicked.
+/// </summary>
+public delegate void ItemClicked(UpgradeTroopItem item);

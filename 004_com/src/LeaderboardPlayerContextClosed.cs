@@ -1,0 +1,4 @@
+/// <summary>
+/// The flag tells the listener whether the context view should close.
+/// </summary>
+public delegate void LeaderboardPlayerContextClosed(bool shouldClose);

@@ -1,0 +1,4 @@
+/// <summary>
+/// The player confirmed breaking the shield.
+/// </summary>
+public delegate void ShieldSureClicked();

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a component whose GameObject UILayeringLaw leaves alone.
+/// </summary>
+public interface UILayeringImmune
+{
+}
