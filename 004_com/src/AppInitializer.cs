@@ -167,7 +167,7 @@ public class AppInitializer : MonoBehaviour, CoroutineHelper {
         {
             if (GameManager.instance.IsDebugUser())
             {
-                FeedbackScreen.SendReport(FeedbackComponent.FeedbackType.Undefined);
+                FeedbackScreen.SendReport((int)FeedbackType.Undefined);
             }
             else
             {
