@@ -1,5 +1,5 @@
 // Stands in for the game's server: the data it serves, read from plain files.
-// config/gameConfig.json (Resources/config/gameConfig.json) is the readable source of the game config
+// config/gameConfig.source.json (Resources/config/gameConfig.source.json) is the readable source of the game config
 // (GameConfigTo); serverData.json beside the server holds a new player's starting state and the
 // campaign villages.
 using System;
@@ -26,7 +26,7 @@ namespace Server
 
 		public static GameConfigTo Config()
 		{
-			return JObject.Parse(File.ReadAllText(PathOf("config/gameConfig.json"))).ToObject<GameConfigTo>(json);
+			return JObject.Parse(File.ReadAllText(PathOf("config/gameConfig.source.json"))).ToObject<GameConfigTo>(json);
 		}
 
 		/// <summary>The protobuf bytes of the game config, as the client reads them from Resources/config/gameConfig.</summary>
