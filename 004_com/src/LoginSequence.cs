@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.bua;
 using com.torvinex.panda.proto;
 using com.torvinex;
 using com.torvinex.logging;
 using com.torvinex.network.proto;
-using SimpleJSON;
 using UnityEngine;
 
 /// <summary>
@@ -358,7 +356,7 @@ public class LoginSequence : MonoBehaviour, CoroutineHelper
     {
         if ( clickedOk )
         {
-            FeedbackScreen.SendReport(FeedbackType.ERROR);
+            FeedbackScreen.SendReport((int)FeedbackType.ERROR);
         }
 
         OnTryAgainClicked( true );
