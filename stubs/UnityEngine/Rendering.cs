@@ -449,6 +449,9 @@ namespace UnityEngine
 
 	public class Font : Object
 	{
+		public delegate void FontTextureRebuildCallback();
+
+		public FontTextureRebuildCallback textureRebuildCallback;
 		public Material material { get; set; }
 		public bool dynamic { get { return true; } }
 		public void RequestCharactersInTexture(string characters) { }

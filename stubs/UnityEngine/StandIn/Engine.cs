@@ -42,8 +42,10 @@ namespace UnityEngine.StandIn
 			scenes[name] = components;
 		}
 
-		/// <summary>Opens a scene now (as Application.LoadLevel does at the end of a frame).</summary>
-		public static GameObject OpenScene(string name)
+		/// <summary>Opens the first scene: objects not kept by DontDestroyOnLoad go, the scene's GameObject is made.</summary>
+		public static GameObject OpenScene(string name) { return OpenScene(name, false); }
+
+		static GameObject OpenScene(string name, bool levelWasLoaded)
 		{
 			int index = sceneOrder.IndexOf(name);
 			if (index < 0) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings."); return null; }
@@ -53,8 +55,9 @@ namespace UnityEngine.StandIn
 			Application.loadedLevelNameValue = name;
 			Time.levelLoadTime = Time.time;
 			GameObject scene = new GameObject(name, scenes[name]);
-			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (b.live) Messages.Call(b, "OnLevelWasLoaded", index, false);
+			if (levelWasLoaded)
+				foreach (MonoBehaviour b in behaviours.ToArray())
+					if (b.live) Messages.Call(b, "OnLevelWasLoaded", index, false);
 			return scene;
 		}
 
@@ -79,7 +82,7 @@ namespace UnityEngine.StandIn
 			{
 				string level = pendingLevel;
 				pendingLevel = null;
-				OpenScene(level);
+				OpenScene(level, true);
 				foreach (AsyncOperation op in pendingLoads) op.isDoneValue = true;
 				pendingLoads.Clear();
 			}
