@@ -105,9 +105,10 @@ namespace UnityEngine.StandIn
 		/// <summary>Sets Input.mousePosition.</summary>
 		public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
 
-		/// <summary>Sends OnApplicationPause / OnApplicationFocus to every live behaviour.</summary>
+		/// <summary>Sends OnApplicationPause / OnApplicationFocus to every live behaviour; pausing saves PlayerPrefs.</summary>
 		public static void Pause(bool paused)
 		{
+			if (paused) PlayerPrefs.Save();
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live) Messages.Call(b, "OnApplicationPause", paused, false);
 			foreach (MonoBehaviour b in behaviours.ToArray())

@@ -186,7 +186,8 @@ namespace UnityEngine.StandIn
 				if (e.owner.destroyed) { entries.Remove(e); continue; }
 				if (e.repeat > 0f) e.due += e.repeat;
 				else entries.Remove(e);
-				Messages.Call(e.owner, e.methodName, null, false);
+				if (Messages.Has(e.owner, e.methodName)) Messages.Call(e.owner, e.methodName, null, false);
+				else Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.methodName + " couldn't be called.");
 			}
 		}
 	}
