@@ -18,20 +18,17 @@ namespace UnityEngine
 		public string name { get; internal set; }
 		public bool enabled { get; set; }
 		public float time { get; set; }
-		public float normalizedTime { get; set; }
 		public float speed { get; set; } = 1f;
-		public float weight { get; set; }
 		public float length { get { return clip != null ? clip.length : 0f; } }
 		public WrapMode wrapMode { get; set; }
 		internal float startedAt;
 	}
 
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
 
 		public AnimationClip clip { get; set; }
-		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
@@ -42,9 +39,7 @@ namespace UnityEngine
 			states.Add(new AnimationState { clip = clip, name = newName, wrapMode = clip != null ? clip.wrapMode : WrapMode.Default });
 		}
 
-		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
 		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s != null ? s.clip : null; }
-		public int GetClipCount() { return states.Count; }
 
 		bool Running(AnimationState s)
 		{
@@ -55,10 +50,8 @@ namespace UnityEngine
 		}
 
 		public bool isPlaying { get { return states.Exists(Running); } }
-		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && Running(s); }
 
 		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
 
 		public bool Play(string animation, PlayMode mode)
@@ -73,17 +66,11 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers); }
 		public AnimationState PlayQueued(string animation, QueueMode queue) { Play(animation); return this[animation]; }
 		public void Stop() { foreach (AnimationState s in states) s.enabled = false; }
-		public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.enabled = false; }
 		public void Rewind() { foreach (AnimationState s in states) { s.time = 0f; s.startedAt = Time.time; } }
-		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) { s.time = 0f; s.startedAt = Time.time; } }
-		public void Sample() { }
 
-		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
 	}
 
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }

@@ -19,14 +19,10 @@ namespace UnityEngine
 
 		public static string persistentDataPath { get { return persistentDataPathValue; } }
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
-		public static string temporaryCachePath { get { return Path.GetTempPath().TrimEnd('/', '\\'); } }
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 
 		public static bool isPlaying { get { return true; } }
 		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 
 		public static RuntimePlatform platform
 		{
@@ -50,7 +46,6 @@ namespace UnityEngine
 
 		public static int loadedLevel { get { return loadedLevelValue; } }
 		public static string loadedLevelName { get { return loadedLevelNameValue; } }
-		public static bool isLoadingLevel { get { return Engine.IsLoadingLevel; } }
 
 		public static void LoadLevel(string name) { Engine.LoadLevel(name, null); }
 		public static void LoadLevel(int index) { Engine.LoadLevel(Engine.SceneName(index), null); }
@@ -78,7 +73,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float unscaledTime { get; private set; }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static int frameCount { get; private set; }
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
@@ -113,13 +107,6 @@ namespace UnityEngine
 		public static bool autorotateToLandscapeLeft { get; set; } = true;
 		public static bool autorotateToLandscapeRight { get; set; } = true;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			Screen.width = width;
-			Screen.height = height;
-			fullScreen = fullscreen;
-		}
 	}
 
 	public static class SleepTimeout
@@ -136,9 +123,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; internal set; }
 		public static Touch[] touches { get { return new Touch[0]; } }
 		public static int touchCount { get { return 0; } }
-		public static bool multiTouchEnabled { get; set; } = true;
 		public static bool anyKey { get { return held.Count > 0; } }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
@@ -177,7 +162,6 @@ namespace UnityEngine
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -198,7 +182,6 @@ namespace UnityEngine
 		public static string deviceName { get { return Environment.MachineName; } }
 		public static string operatingSystem { get { return RuntimeInformation.OSDescription; } }
 		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static int graphicsMemorySize { get { return 0; } }
 		public static string graphicsDeviceName { get { return "Null Device"; } }
 		public static string graphicsDeviceVendor { get { return ""; } }
@@ -253,25 +236,15 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Remove(key); Prefs.ints[key] = value; }
-		public static void SetFloat(string key, float value) { Remove(key); Prefs.floats[key] = value; }
 		public static void SetString(string key, string value) { Remove(key); Prefs.strings[key] = value; }
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return Prefs.ints.TryGetValue(key, out v) ? v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { float v; return Prefs.floats.TryGetValue(key, out v) ? v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Prefs.strings.TryGetValue(key, out v) ? v : defaultValue; }
 
-		public static bool HasKey(string key) { return Prefs.ints.ContainsKey(key) || Prefs.floats.ContainsKey(key) || Prefs.strings.ContainsKey(key); }
 		public static void DeleteKey(string key) { Remove(key); }
-
-		public static void DeleteAll()
-		{
-			Prefs.ints.Clear();
-			Prefs.floats.Clear();
-			Prefs.strings.Clear();
-		}
 
 		public static void Save()
 		{

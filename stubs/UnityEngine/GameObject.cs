@@ -65,11 +65,6 @@ namespace UnityEngine
 			Engine.ActiveChanged(this);
 		}
 
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in transform.SelfAndDescendants()) t.gameObject.SetActive(state);
-		}
-
 		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType); }

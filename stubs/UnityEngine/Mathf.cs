@@ -93,30 +93,6 @@ namespace UnityEngine
 			return current + Sign(target - current) * maxDelta;
 		}
 
-		public static float MoveTowardsAngle(float current, float target, float maxDelta)
-		{
-			float delta = DeltaAngle(current, target);
-			if (-maxDelta < delta && delta < maxDelta) return target;
-			return MoveTowards(current, current + delta, maxDelta);
-		}
-
-		public static float SmoothStep(float from, float to, float t)
-		{
-			t = Clamp01(t);
-			t = -2f * t * t * t + 3f * t * t;
-			return to * t + from * (1f - t);
-		}
-
-		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
-		{
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, Infinity, Time.deltaTime);
-		}
-
-		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed)
-		{
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
-		}
-
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
 		{
 			smoothTime = Max(0.0001f, smoothTime);
@@ -146,12 +122,6 @@ namespace UnityEngine
 
 		public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
 
-		public static float PingPong(float t, float length)
-		{
-			t = Repeat(t, length * 2f);
-			return length - Abs(t - length);
-		}
-
 		public static float InverseLerp(float a, float b, float value) { return a != b ? Clamp01((value - a) / (b - a)) : 0f; }
 
 		public static float DeltaAngle(float current, float target)
@@ -161,19 +131,12 @@ namespace UnityEngine
 			return delta;
 		}
 
-		public static bool IsPowerOfTwo(int value) { return value > 0 && (value & (value - 1)) == 0; }
 
 		public static int NextPowerOfTwo(int value)
 		{
 			int p = 1;
 			while (p < value) p <<= 1;
 			return p;
-		}
-
-		public static int ClosestPowerOfTwo(int value)
-		{
-			int next = NextPowerOfTwo(value), prev = next >> 1;
-			return value - prev < next - value ? prev : next;
 		}
 	}
 
@@ -188,7 +151,6 @@ namespace UnityEngine
 			set { seedValue = value; random = new System.Random(value); }
 		}
 
-		public static void InitState(int seed) { Random.seed = seed; }
 
 		public static float value { get { return (float)random.NextDouble(); } }
 
@@ -200,15 +162,6 @@ namespace UnityEngine
 			return random.Next(min, max);
 		}
 
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				float angle = value * Mathf.PI * 2f, r = Mathf.Sqrt(value);
-				return new Vector2(Mathf.Cos(angle) * r, Mathf.Sin(angle) * r);
-			}
-		}
-
 		public static Vector3 onUnitSphere
 		{
 			get
@@ -218,8 +171,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static Vector3 insideUnitSphere { get { return onUnitSphere * (float)Math.Pow(value, 1.0 / 3.0); } }
 
-		public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
 	}
 }

@@ -19,13 +19,11 @@ namespace UnityEngine
 		public T Get<T>(string fieldName) { object v; return fields.TryGetValue(fieldName, out v) ? (T)v : default(T); }
 		public void Set<T>(string fieldName, T val) { fields[fieldName] = val; }
 		public T GetStatic<T>(string fieldName) { return Get<T>(fieldName); }
-		public void SetStatic<T>(string fieldName, T val) { Set(fieldName, val); }
 		public void Call(string methodName, params object[] args) { }
 		public T Call<T>(string methodName, params object[] args) { return default(T); }
 		public void CallStatic(string methodName, params object[] args) { }
 		public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
 		public IntPtr GetRawObject() { return IntPtr.Zero; }
-		public IntPtr GetRawClass() { return IntPtr.Zero; }
 		public void Dispose() { }
 	}
 
@@ -36,13 +34,11 @@ namespace UnityEngine
 
 	public sealed class AndroidJavaException : Exception
 	{
-		public AndroidJavaException(string message) : base(message) { }
 	}
 
 	public static class AndroidJNI
 	{
 		public static int AttachCurrentThread() { return 0; }
-		public static int DetachCurrentThread() { return 0; }
 		public static IntPtr ExceptionOccurred() { return IntPtr.Zero; }
 		public static void ExceptionDescribe() { }
 		public static void ExceptionClear() { }
@@ -108,7 +104,6 @@ namespace UnityEngine.Advertisements
 	public class ShowOptions
 	{
 		public Action<ShowResult> resultCallback { get; set; }
-		public string gamerSid { get; set; }
 	}
 
 	public enum ShowResult { Failed, Skipped, Finished }
@@ -159,5 +154,4 @@ public static class LocalNotification
 	}
 
 	public static void CancelNotification(int id) { }
-	public static void ClearNotifications() { }
 }

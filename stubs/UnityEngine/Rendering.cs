@@ -22,26 +22,14 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera current { get { return main; } }
-
-		public static Camera[] allCameras
-		{
-			get
-			{
-				cameras.RemoveAll(c => !c);
-				return cameras.FindAll(c => c.gameObject != null && c.gameObject.inScene && c.isActiveAndEnabled).ToArray();
-			}
-		}
 
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public Color backgroundColor { get; set; } = new Color(0.19215687f, 0.3019608f, 0.4745098f, 0f);
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public RenderTexture targetTexture { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
@@ -111,12 +99,6 @@ namespace UnityEngine
 			return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
 		}
 
-		public Vector3 ViewportToScreenPoint(Vector3 position)
-		{
-			Rect r = pixelRect;
-			return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
-		}
-
 		public Ray ViewportPointToRay(Vector3 position)
 		{
 			Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
@@ -129,15 +111,12 @@ namespace UnityEngine
 		public void Render() { }
 	}
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	public class Texture : Object
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
 		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; } = 1;
 	}
 
 	public class Texture2D : Texture
@@ -211,22 +190,18 @@ namespace UnityEngine
 			if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color;
 		}
 
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 
 		public void SetPixels(Color[] colors)
 		{
 			Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length));
 		}
 
-		public Color32[] GetPixels32() { return Array.ConvertAll(pixels, c => (Color32)c); }
 		public void SetPixels32(Color32[] colors) { SetPixels(Array.ConvertAll(colors, c => (Color)c)); }
 
 		public void ReadPixels(Rect source, int destX, int destY) { }
-		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 		public void Apply() { }
 		public void Apply(bool updateMipmaps) { }
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 
 	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, RGBA4444 = 13 }
@@ -252,7 +227,6 @@ namespace UnityEngine
 		public RenderTextureFormat format { get; set; }
 		public static RenderTexture active { get; set; }
 
-		public bool Create() { return true; }
 		public void Release() { }
 		public bool IsCreated() { return true; }
 		public void DiscardContents() { }
@@ -280,7 +254,6 @@ namespace UnityEngine
 			return s;
 		}
 
-		public static int PropertyToID(string name) { return name.GetHashCode(); }
 	}
 
 	public class Material : Object
@@ -297,25 +270,18 @@ namespace UnityEngine
 		}
 
 		public Shader shader { get; set; }
-		public int renderQueue { get; set; } = 2000;
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
 		T Get<T>(string key, T defaultValue) { object v; return properties.TryGetValue(key, out v) && v is T ? (T)v : defaultValue; }
 
-		public bool HasProperty(string propertyName) { return properties.ContainsKey(propertyName); }
 		public void SetColor(string propertyName, Color color) { properties[propertyName] = color; }
 		public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
 		public void SetTexture(string propertyName, Texture texture) { properties[propertyName] = texture; }
 		public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
 		public void SetFloat(string propertyName, float value) { properties[propertyName] = value; }
-		public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-		public void SetInt(string propertyName, int value) { properties[propertyName] = (float)value; }
 		public void SetVector(string propertyName, Vector4 vector) { properties[propertyName] = vector; }
-		public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { properties[propertyName + "_ST_offset"] = offset; }
 		public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "_ST_offset", Vector2.zero); }
 		public void SetTextureScale(string propertyName, Vector2 scale) { properties[propertyName + "_ST_scale"] = scale; }
@@ -327,12 +293,6 @@ namespace UnityEngine
 		Material[] materials = new Material[0];
 
 		public bool enabled { get; set; } = true;
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
-		public bool castShadows { get; set; }
-		public bool receiveShadows { get; set; }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public Material sharedMaterial
 		{
@@ -340,7 +300,6 @@ namespace UnityEngine
 			set { materials = value == null ? new Material[0] : new[] { value }; }
 		}
 
-		public Material[] sharedMaterials { get { return (Material[])materials.Clone(); } set { materials = (Material[])value.Clone(); } }
 
 		public Material material
 		{
@@ -361,9 +320,6 @@ namespace UnityEngine
 
 	public class TrailRenderer : Renderer
 	{
-		public float time { get; set; } = 5f;
-		public float startWidth { get; set; } = 1f;
-		public float endWidth { get; set; } = 1f;
 		public bool autodestruct { get; set; }
 		public void Clear() { }
 	}
@@ -374,30 +330,24 @@ namespace UnityEngine
 		public int[] triangles { get; set; } = new int[0];
 		public Vector2[] uv { get; set; } = new Vector2[0];
 		public Color[] colors { get; set; } = new Color[0];
-		public Bounds bounds { get; set; }
 		public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; uv = new Vector2[0]; colors = new Color[0]; }
-		public void RecalculateBounds() { }
-		public void RecalculateNormals() { }
 	}
 
 	public class MeshFilter : Component
 	{
 		public Mesh mesh { get; set; }
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
 	}
 
 	public class Light : Behaviour
 	{
 		public Color color { get; set; } = Color.white;
 		public float intensity { get; set; } = 1f;
-		public float range { get; set; } = 10f;
 	}
 
 	public static class Graphics
 	{
 		public static void Blit(Texture source, RenderTexture dest) { }
 		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
 		public static void SetRenderTarget(RenderTexture rt) { RenderTexture.active = rt; }
 	}
 
@@ -405,39 +355,17 @@ namespace UnityEngine
 	{
 		bool playing = true;
 
-		public bool isPlaying { get { return playing; } }
-		public bool isStopped { get { return !playing; } }
-		public bool loop { get; set; } = true;
-		public float duration { get; set; } = 5f;
-		public float startLifetime { get; set; } = 5f;
-		public float emissionRate { get; set; } = 10f;
 		public bool enableEmission { get; set; } = true;
-		public int particleCount { get { return 0; } }
 
-		public void Play() { playing = true; }
-		public void Play(bool withChildren) { playing = true; }
-		public void Stop() { playing = false; }
-		public void Stop(bool withChildren) { playing = false; }
-		public void Pause() { playing = false; }
-		public void Clear() { }
-		public void Simulate(float t) { }
 		public bool IsAlive() { return playing; }
-		public bool IsAlive(bool withChildren) { return playing; }
 	}
 
 	public class ParticleEmitter : Component
 	{
 		public bool emit { get; set; } = true;
-		public bool enabled { get; set; } = true;
 		public float minEmission { get; set; }
 		public float maxEmission { get; set; }
-		public float minSize { get; set; }
-		public float maxSize { get; set; }
-		public float minEnergy { get; set; }
 		public float maxEnergy { get; set; }
-		public int particleCount { get { return 0; } }
-		public void Emit() { }
-		public void Emit(int count) { }
 		public void ClearParticles() { }
 	}
 
@@ -452,12 +380,6 @@ namespace UnityEngine
 		public delegate void FontTextureRebuildCallback();
 
 		public FontTextureRebuildCallback textureRebuildCallback;
-		public Material material { get; set; }
-		public bool dynamic { get { return true; } }
-		public void RequestCharactersInTexture(string characters) { }
-		public void RequestCharactersInTexture(string characters, int size) { }
-		public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
 	}
 
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 }

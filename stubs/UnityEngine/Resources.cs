@@ -108,24 +108,15 @@ namespace UnityEngine
 	{
 		public Object mainAsset { get { return null; } }
 		public bool Contains(string name) { return false; }
-		public Object Load(string name) { return null; }
-		public Object Load(string name, Type type) { return null; }
 		public Object LoadAsset(string name) { return null; }
-		public Object LoadAsset(string name, Type type) { return null; }
 		public T LoadAsset<T>(string name) where T : Object { return null; }
-		public Object[] LoadAll() { return new Object[0]; }
 		public Object[] LoadAllAssets() { return new Object[0]; }
-		public void Unload(bool unloadAllLoadedObjects) { Object.Destroy(this); }
-		public static AssetBundle LoadFromFile(string path) { return null; }
-		public static AssetBundle LoadFromMemory(byte[] binary) { return null; }
 	}
 
 	public static class Caching
 	{
 		public static bool ready { get { return true; } }
-		public static bool enabled { get { return true; } set { } }
 		public static bool IsVersionCached(string url, int version) { return false; }
 		public static bool ClearCache() { return true; }
-		public static bool CleanCache() { return true; }
 	}
 }
