@@ -24,7 +24,7 @@ namespace com.torvinex.panda.proto
     private long _auditEndTime = 0L;
     private readonly global::System.Collections.Generic.List<string> _collectableItemIDs = new global::System.Collections.Generic.List<string>();
     private long _clanJoinTime = 0L;
-    private ClanRoleTO _clanRole;
+    private ClanRoleTO _clanRole = ClanRoleTO.None;
     private readonly global::System.Collections.Generic.List<int> _onboardingFlags = new global::System.Collections.Generic.List<int>();
     private int _tutorialABGroup = 0;
     private int _permissions = 0;
@@ -192,6 +192,7 @@ namespace com.torvinex.panda.proto
       set { _clanJoinTime = value; }
     }
     [global::ProtoBuf.ProtoMemberAttribute(33, IsRequired = false, Name=@"clanRole", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(ClanRoleTO.None)]
     public ClanRoleTO clanRole
     {
       get { return _clanRole; }

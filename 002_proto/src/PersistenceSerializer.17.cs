@@ -687,8 +687,11 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 			case global::com.torvinex.panda.proto.ClanRoleTO.LEADER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-			case global::com.torvinex.panda.proto.ClanRoleTO.VISITOR:
+			case global::com.torvinex.panda.proto.ClanRoleTO.OFFICER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
+			break;
+			case global::com.torvinex.panda.proto.ClanRoleTO.VISITOR:
+			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
 			default:
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, role);
@@ -732,6 +735,9 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.LEADER;
 						break;
 						case 3:
+						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.OFFICER;
+						break;
+						case 1:
 						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.VISITOR;
 						break;
 						default:

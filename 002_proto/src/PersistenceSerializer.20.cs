@@ -90,10 +90,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                             case 3:
                                 status = com.torvinex.panda.proto.MembershipStatus.CHALLENGED;
                                 break;
-                            case 4:
+                            case 5:
                                 status = com.torvinex.panda.proto.MembershipStatus.BANNED;
                                 break;
-                            case 5:
+                            case 4:
                                 status = com.torvinex.panda.proto.MembershipStatus.RESULT;
                                 break;
                             default:
@@ -233,10 +233,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
                 case com.torvinex.panda.proto.MembershipStatus.BANNED:
-                    ProtoBuf.ProtoWriter.WriteInt32(4, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
                 case com.torvinex.panda.proto.MembershipStatus.RESULT:
-                    ProtoBuf.ProtoWriter.WriteInt32(5, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(dest, num);
@@ -345,10 +345,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                             case 3:
                                 status = com.torvinex.panda.proto.MembershipStatus.CHALLENGED;
                                 break;
-                            case 4:
+                            case 5:
                                 status = com.torvinex.panda.proto.MembershipStatus.BANNED;
                                 break;
-                            case 5:
+                            case 4:
                                 status = com.torvinex.panda.proto.MembershipStatus.RESULT;
                                 break;
                             default:
@@ -434,10 +434,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
                 case com.torvinex.panda.proto.ClanRoleTO.CLAN_ELDER:
-                    ProtoBuf.ProtoWriter.WriteInt32(2, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
                 case com.torvinex.panda.proto.ClanRoleTO.CLAN_LEADER:
-                    ProtoBuf.ProtoWriter.WriteInt32(3, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(dest, num);
@@ -558,10 +558,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                             case 1:
                                 role = com.torvinex.panda.proto.ClanRoleTO.CLAN_MEMBER;
                                 break;
-                            case 2:
+                            case 3:
                                 role = com.torvinex.panda.proto.ClanRoleTO.CLAN_ELDER;
                                 break;
-                            case 3:
+                            case 2:
                                 role = com.torvinex.panda.proto.ClanRoleTO.CLAN_LEADER;
                                 break;
                             default:

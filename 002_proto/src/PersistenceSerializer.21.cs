@@ -154,8 +154,11 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		case com.torvinex.panda.proto.ClanRoleTO.Leader:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Member:
+		case com.torvinex.panda.proto.ClanRoleTO.Officer:
 			ProtoWriter.WriteInt32(3, writer);
+			break;
+		case com.torvinex.panda.proto.ClanRoleTO.Member:
+			ProtoWriter.WriteInt32(1, writer);
 			break;
 		default:
 			ProtoWriter.ThrowEnumException(writer, clanRole);
@@ -190,6 +193,9 @@ public sealed partial class PersistenceSerializer : TypeModel {
 					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Leader;
 					break;
 				case 3:
+					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Officer;
+					break;
+				case 1:
 					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Member;
 					break;
 				default:
@@ -225,8 +231,11 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		case com.torvinex.panda.proto.ClanRoleTO.Leader:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Member:
+		case com.torvinex.panda.proto.ClanRoleTO.Officer:
 			ProtoWriter.WriteInt32(3, writer);
+			break;
+		case com.torvinex.panda.proto.ClanRoleTO.Member:
+			ProtoWriter.WriteInt32(1, writer);
 			break;
 		default:
 			ProtoWriter.ThrowEnumException(writer, role);
@@ -245,6 +254,9 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			role = com.torvinex.panda.proto.ClanRoleTO.Leader;
 			break;
 		case 3:
+			role = com.torvinex.panda.proto.ClanRoleTO.Officer;
+			break;
+		case 1:
 			role = com.torvinex.panda.proto.ClanRoleTO.Member;
 			break;
 		default:

@@ -81,10 +81,10 @@ public sealed partial class PersistenceSerializer : TypeModel
 						case 0:
 							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.PRE;
 							break;
-						case 1:
+						case 2:
 							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.ACTIVE;
 							break;
-						case 2:
+						case 1:
 							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.POST;
 							break;
 						case 3:

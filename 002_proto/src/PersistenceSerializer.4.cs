@@ -39,7 +39,7 @@ public sealed partial class PersistenceSerializer : TypeModel
                 case global::com.torvinex.panda.proto.AuditChangeType.LEVEL_UP:
                     // From here on, each case writes a literal wire number. Reordering the C# enum
                     // leaves the stored numbers unchanged.
-                    ProtoWriter.WriteInt32(11, b);
+                    ProtoWriter.WriteInt32(32, b);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DESTROY_BUILDING:
                     ProtoWriter.WriteInt32(33, b);
@@ -235,6 +235,68 @@ public sealed partial class PersistenceSerializer : TypeModel
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UPGRADE_CANVAS_SIZE:
                     ProtoWriter.WriteInt32(99, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_PERK_RECHARGE:
+                    ProtoWriter.WriteInt32(0, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_SELECT:
+                    ProtoWriter.WriteInt32(11, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_UNSELECT:
+                    ProtoWriter.WriteInt32(12, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_PERMANENT_SELECT:
+                    ProtoWriter.WriteInt32(14, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.ADD_XP:
+                    ProtoWriter.WriteInt32(16, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.CLAN_WAR_PIONEER_BATCH_ADD:
+                    ProtoWriter.WriteInt32(17, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.CLAN_WAR_POST_DRAFT_BATCH_ADD:
+                    ProtoWriter.WriteInt32(18, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.ATTACK_CWMAYOR:
+                    ProtoWriter.WriteInt32(19, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.ATTACK_CWMAYOR_RESULT:
+                    ProtoWriter.WriteInt32(20, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.SIGN_CONTRACT:
+                    ProtoWriter.WriteInt32(21, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.LEVEL_CONTRACT:
+                    ProtoWriter.WriteInt32(22, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.RECEIVE_FRENZY:
+                    ProtoWriter.WriteInt32(23, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.OPEN_FRENZY:
+                    ProtoWriter.WriteInt32(24, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.EXPIRE_FRENZY:
+                    ProtoWriter.WriteInt32(25, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.EXPIRE_CONTRACT:
+                    ProtoWriter.WriteInt32(26, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.DEPLOYED_TROOP_TO_CONTRACT_ACADEMY:
+                    ProtoWriter.WriteInt32(27, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.RETRIEVED_TROOP_FROM_CONTRACT_ACADEMY:
+                    ProtoWriter.WriteInt32(28, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.UPGRADED_TROOP_AT_CONTRACT_ACADEMY:
+                    ProtoWriter.WriteInt32(29, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.TERMINATE_CONTRACT_WITH_PEANI:
+                    ProtoWriter.WriteInt32(30, b);
+                    break;
+                case global::com.torvinex.panda.proto.AuditChangeType.GAINED_RESOURCES:
+                    // The two resource-change types sit at 401 and 402, far above the rest. A
+                    // varint needs 2 bytes here rather than 1.
+                    ProtoWriter.WriteInt32(31, b);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.LOST_RESOURCES:
                     ProtoWriter.WriteInt32(402, b);

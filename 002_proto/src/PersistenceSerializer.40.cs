@@ -442,9 +442,9 @@ public sealed partial class PersistenceSerializer : TypeModel
 		else if (obj == com.torvinex.panda.proto.MembershipStatus.INACTIVE)
 			ProtoWriter.WriteInt32(3, dest);
 		else if (obj == com.torvinex.panda.proto.MembershipStatus.REMOVED)
-			ProtoWriter.WriteInt32(4, dest);
-		else if (obj == com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND)
 			ProtoWriter.WriteInt32(5, dest);
+		else if (obj == com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND)
+			ProtoWriter.WriteInt32(4, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, obj);
 	}
@@ -459,9 +459,9 @@ public sealed partial class PersistenceSerializer : TypeModel
 			result = com.torvinex.panda.proto.MembershipStatus.ACTIVE;
 		else if (num == 3)
 			result = com.torvinex.panda.proto.MembershipStatus.INACTIVE;
-		else if (num == 4)
-			result = com.torvinex.panda.proto.MembershipStatus.REMOVED;
 		else if (num == 5)
+			result = com.torvinex.panda.proto.MembershipStatus.REMOVED;
+		else if (num == 4)
 			result = com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND;
 		else
 			dest.ThrowEnumException(typeof(com.torvinex.panda.proto.MembershipStatus), num);
@@ -508,9 +508,9 @@ public sealed partial class PersistenceSerializer : TypeModel
 		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.INACTIVE)
 			ProtoWriter.WriteInt32(3, dest);
 		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.REMOVED)
-			ProtoWriter.WriteInt32(4, dest);
-		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND)
 			ProtoWriter.WriteInt32(5, dest);
+		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND)
+			ProtoWriter.WriteInt32(4, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, tmp25);
 		var clanName = obj.clanName;
@@ -570,9 +570,9 @@ public sealed partial class PersistenceSerializer : TypeModel
 									statustmp = com.torvinex.panda.proto.MembershipStatus.ACTIVE;
 								else if (statussrc == 3)
 									statustmp = com.torvinex.panda.proto.MembershipStatus.INACTIVE;
-								else if (statussrc == 4)
-									statustmp = com.torvinex.panda.proto.MembershipStatus.REMOVED;
 								else if (statussrc == 5)
+									statustmp = com.torvinex.panda.proto.MembershipStatus.REMOVED;
+								else if (statussrc == 4)
 									statustmp = com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND;
 								else
 									source.ThrowEnumException(typeof(com.torvinex.panda.proto.MembershipStatus), statussrc);

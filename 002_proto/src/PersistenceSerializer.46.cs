@@ -84,14 +84,17 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             case 0:
                                 notificationType = com.torvinex.panda.proto.NotificationType.SIMPLE;
                                 break;
-                            case 1:
+                            case 2:
                                 notificationType = com.torvinex.panda.proto.NotificationType.SIMPLE_MODEL_DIALOG;
                                 break;
-                            case 2:
+                            case 3:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_FORCED_UPDATE;
                                 break;
                             case 15:
                                 notificationType = com.torvinex.panda.proto.NotificationType.FORCED_RESPEC_DUE_TO_PERKS_VERSION_MISMATCH;
+                                break;
+                            case 1:
+                                notificationType = com.torvinex.panda.proto.NotificationType.RESOURCE_REWARD;
                                 break;
                             case 7:
                                 notificationType = com.torvinex.panda.proto.NotificationType.LEAGUE_END;
@@ -117,6 +120,12 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             case 503:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESPEC;
                                 break;
+                            case 4:
+                                notificationType = com.torvinex.panda.proto.NotificationType.CONTEST_THRESHOLD_REWARD;
+                                break;
+                            case 5:
+                                notificationType = com.torvinex.panda.proto.NotificationType.GENERIC_BUILDING_BONUS_REWARD;
+                                break;
                             case 6:
                                 notificationType = com.torvinex.panda.proto.NotificationType.BUILDING_REWARD_NOTIFICATION;
                                 break;
@@ -130,6 +139,9 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                                 break;
                             // 500 to 503 are enum values only. They have no tie to detail fields
                             // 500 to 502 read further down.
+                            case 8:
+                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESOURCE_ADJUST_NOTIFICATION;
+                                break;
                             case 1000:
                                 notificationType = com.torvinex.panda.proto.NotificationType.MESSAGE_TO;
                                 break;
@@ -150,6 +162,9 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                                 break;
                             case 1007:
                                 notificationType = com.torvinex.panda.proto.NotificationType.CHAT;
+                                break;
+                            case 9:
+                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_MEMBERSHIP_REQUEST;
                                 break;
                             case 1009:
                                 notificationType = com.torvinex.panda.proto.NotificationType.SHARED_BATTLE;

@@ -239,7 +239,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 					{
 						clanRole = com.torvinex.panda.proto.ClanRoleTO.MEMBER;
 					}
-					else if (num2 == 2)
+					else if (num2 == 3)
 					{
 						clanRole = com.torvinex.panda.proto.ClanRoleTO.OFFICER;
 					}

@@ -280,7 +280,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
 				ProtoWriter.WriteInt32(6, dest);
 			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
-				ProtoWriter.WriteInt32(6, dest);
+				ProtoWriter.WriteInt32(5, dest);
 			} else {
 				ProtoWriter.ThrowEnumException(dest, gen_41);
 			}
@@ -432,7 +432,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
 			ProtoWriter.WriteInt32(6, dest);
 		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
-			ProtoWriter.WriteInt32(6, dest);
+			ProtoWriter.WriteInt32(5, dest);
 		} else {
 			ProtoWriter.ThrowEnumException(dest, value);
 		}

@@ -461,6 +461,7 @@ public sealed partial class PersistenceSerializer : TypeModel
                 case global::com.torvinex.panda.proto.LookupKeyType.FACEBOOK_ID: ProtoWriter.WriteInt32(0, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.GOOGLE_ID: ProtoWriter.WriteInt32(1, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.CLIDE: ProtoWriter.WriteInt32(3, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.NAME: ProtoWriter.WriteInt32(2, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.KEYLOCK: ProtoWriter.WriteInt32(4, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.KIK: ProtoWriter.WriteInt32(5, dest); break;
                 case global::com.torvinex.panda.proto.LookupKeyType.GAMECENTER_TOKEN: ProtoWriter.WriteInt32(6, dest); break;
@@ -512,6 +513,7 @@ public sealed partial class PersistenceSerializer : TypeModel
                         case 0: valDefault = global::com.torvinex.panda.proto.LookupKeyType.FACEBOOK_ID; break;
                         case 1: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GOOGLE_ID; break;
                         case 3: valDefault = global::com.torvinex.panda.proto.LookupKeyType.CLIDE; break;
+                        case 2: valDefault = global::com.torvinex.panda.proto.LookupKeyType.NAME; break;
                         case 4: valDefault = global::com.torvinex.panda.proto.LookupKeyType.KEYLOCK; break;
                         case 5: valDefault = global::com.torvinex.panda.proto.LookupKeyType.KIK; break;
                         case 6: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GAMECENTER_TOKEN; break;

@@ -33,7 +33,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			// C# enum does not change them. The numbers are not contiguous: RES_GET_FRIENDS is 7
 			// and the next is 31, so a new member needs its own case with its agreed number.
 			switch (type) {
-				case global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ: ProtoWriter.WriteInt32(10100, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ: ProtoWriter.WriteInt32(0, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_ERROR: ProtoWriter.WriteInt32(1, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_AUDIT_CHANGES: ProtoWriter.WriteInt32(2, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_LOGIN: ProtoWriter.WriteInt32(3, writer); break;
@@ -92,6 +92,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_ATTACK_PLAYER: ProtoWriter.WriteInt32(10010, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_GIVE_BONUS_BUNDLE: ProtoWriter.WriteInt32(10011, writer); break;
 				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_START_CLAN_WAR: ProtoWriter.WriteInt32(10012, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_LOAD_PLAYER: ProtoWriter.WriteInt32(10100, writer); break;
 				// Any ReqRepType value with no case above, such as a newly added member or a value
 				// cast from an out-of-range integer, throws here. By then the field 2 header has
 				// already been written, so the writer is left mid-field and should not be reused

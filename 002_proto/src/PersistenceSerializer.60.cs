@@ -153,6 +153,10 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					ProtoWriter.WriteInt32(411, dest);
 					break;
 				}
+				case com.torvinex.panda.proto.ReqRepStatus.internal_error: {
+					ProtoWriter.WriteInt32(405, dest);
+					break;
+				}
 				case com.torvinex.panda.proto.ReqRepStatus.not_implemented: {
 					ProtoWriter.WriteInt32(501, dest);
 					break;
@@ -213,6 +217,10 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepStatus.cannot_request_one;
 					break;
 				}
+				case 405: {
+					newValue = com.torvinex.panda.proto.ReqRepStatus.internal_error;
+					break;
+				}
 				case 501: {
 					newValue = com.torvinex.panda.proto.ReqRepStatus.not_implemented;
 					break;
@@ -258,11 +266,11 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqDonateTroops: {
-					ProtoWriter.WriteInt32(5, dest);
+					ProtoWriter.WriteInt32(7, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqGetClanMessages: {
-					ProtoWriter.WriteInt32(6, dest);
+					ProtoWriter.WriteInt32(33, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqGetLeaderBoard: {
@@ -272,27 +280,31 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				case com.torvinex.panda.proto.ReqRepType.ReqGetNearbyPlayers: {
 					// Varint size grows with the number. Values up to 127 take one byte, 200 takes
 					// two, and 10001 still fits in two because it is below 16384.
-					ProtoWriter.WriteInt32(31, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack: {
-					ProtoWriter.WriteInt32(33, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetTerritoryNeighbors: {
 					ProtoWriter.WriteInt32(34, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetUserInfo: {
+				case com.torvinex.panda.proto.ReqRepType.ReqGetNearbyTerritories: {
 					ProtoWriter.WriteInt32(35, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqIntroPlayers: {
+				case com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack: {
 					ProtoWriter.WriteInt32(36, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqLandTroops: {
+				case com.torvinex.panda.proto.ReqRepType.ReqGetTerritoryNeighbors: {
 					ProtoWriter.WriteInt32(37, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqGetUserInfo: {
+					ProtoWriter.WriteInt32(38, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqIntroPlayers: {
+					ProtoWriter.WriteInt32(39, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqLandTroops: {
+					ProtoWriter.WriteInt32(40, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqLeaveClan: {
@@ -300,45 +312,65 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqMoveTroops: {
-					ProtoWriter.WriteInt32(39, dest);
+					ProtoWriter.WriteInt32(41, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqPlaceAttackers: {
-					ProtoWriter.WriteInt32(40, dest);
+					ProtoWriter.WriteInt32(46, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqPlayerChangeDetails: {
-					ProtoWriter.WriteInt32(41, dest);
+					ProtoWriter.WriteInt32(50, dest);
 					break;
 				}
 				// ReqPlayersToAttack (43) and ReqGetPlayersToAttack (33) are separate members with
 				// separate wire numbers.
+				case com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack: {
+					ProtoWriter.WriteInt32(31, dest);
+					break;
+				}
 				case com.torvinex.panda.proto.ReqRepType.ReqRecommendClan: {
 					ProtoWriter.WriteInt32(49, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqRepairDamage: {
-					ProtoWriter.WriteInt32(48, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite: {
-					ProtoWriter.WriteInt32(50, dest);
-					break;
-				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanRequest: {
 					ProtoWriter.WriteInt32(51, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqReturnTroops: {
+				case com.torvinex.panda.proto.ReqRepType.ReqRequestClanMembership: {
 					ProtoWriter.WriteInt32(52, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings: {
+				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite: {
 					ProtoWriter.WriteInt32(53, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSaveIcon: {
+				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanRequest: {
+					ProtoWriter.WriteInt32(54, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqReturnTroops: {
 					ProtoWriter.WriteInt32(55, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings: {
+					ProtoWriter.WriteInt32(56, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqSaveFullName: {
+					ProtoWriter.WriteInt32(5, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqSaveIcon: {
+					ProtoWriter.WriteInt32(57, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqSearchClan: {
+					ProtoWriter.WriteInt32(48, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.ReqSetLocaleConfig: {
+					ProtoWriter.WriteInt32(6, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.ReqSetShieldConfig: {
@@ -399,6 +431,10 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				case com.torvinex.panda.proto.ReqRepType.RepGetUserInfo: {
 					ProtoWriter.WriteInt32(205, dest);
+					break;
+				}
+				case com.torvinex.panda.proto.ReqRepType.RepRecommendClan: {
+					ProtoWriter.WriteInt32(210, dest);
 					break;
 				}
 				case com.torvinex.panda.proto.ReqRepType.UpdServerQueue: {
@@ -492,11 +528,11 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqClearHomeLocation;
 					break;
 				}
-				case 5: {
+				case 7: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqDonateTroops;
 					break;
 				}
-				case 6: {
+				case 33: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetClanMessages;
 					break;
 				}
@@ -504,27 +540,31 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetLeaderBoard;
 					break;
 				}
-				case 31: {
+				case 34: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetNearbyPlayers;
 					break;
 				}
-				case 33: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack;
-					break;
-				}
-				case 34: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetTerritoryNeighbors;
-					break;
-				}
 				case 35: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetUserInfo;
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetNearbyTerritories;
 					break;
 				}
 				case 36: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqIntroPlayers;
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack;
 					break;
 				}
 				case 37: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetTerritoryNeighbors;
+					break;
+				}
+				case 38: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetUserInfo;
+					break;
+				}
+				case 39: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqIntroPlayers;
+					break;
+				}
+				case 40: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqLandTroops;
 					break;
 				}
@@ -532,44 +572,64 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqLeaveClan;
 					break;
 				}
-				case 39: {
+				case 41: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqMoveTroops;
 					break;
 				}
-				case 40: {
+				case 46: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlaceAttackers;
 					break;
 				}
-				case 41: {
+				case 50: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlayerChangeDetails;
+					break;
+				}
+				case 31: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack;
 					break;
 				}
 				case 49: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqRecommendClan;
 					break;
 				}
-				case 48: {
+				case 51: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqRepairDamage;
 					break;
 				}
-				case 50: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite;
-					break;
-				}
-				case 51: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRespondClanRequest;
-					break;
-				}
 				case 52: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqReturnTroops;
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqRequestClanMembership;
 					break;
 				}
 				case 53: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings;
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite;
+					break;
+				}
+				case 54: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqRespondClanRequest;
 					break;
 				}
 				case 55: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqReturnTroops;
+					break;
+				}
+				case 56: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings;
+					break;
+				}
+				case 5: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveFullName;
+					break;
+				}
+				case 57: {
 					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveIcon;
+					break;
+				}
+				case 48: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqSearchClan;
+					break;
+				}
+				case 6: {
+					newValue = com.torvinex.panda.proto.ReqRepType.ReqSetLocaleConfig;
 					break;
 				}
 				case 58: {
@@ -630,6 +690,10 @@ public sealed partial class PersistenceSerializer:TypeModel {
 				}
 				case 205: {
 					newValue = com.torvinex.panda.proto.ReqRepType.RepGetUserInfo;
+					break;
+				}
+				case 210: {
+					newValue = com.torvinex.panda.proto.ReqRepType.RepRecommendClan;
 					break;
 				}
 				case 10001: {

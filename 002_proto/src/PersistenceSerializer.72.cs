@@ -63,8 +63,14 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			case 16:
 				obj = com.torvinex.panda.proto.StateContext.LOSS;
 				break;
+			case 7:
+				obj = com.torvinex.panda.proto.StateContext.BUYRSS;
+				break;
 			case 18:
 				obj = com.torvinex.panda.proto.StateContext.MISSION;
+				break;
+			case 10:
+				obj = com.torvinex.panda.proto.StateContext.MOVE;
 				break;
 			case 20:
 				obj = com.torvinex.panda.proto.StateContext.SCOUT;

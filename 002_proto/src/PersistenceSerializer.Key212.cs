@@ -129,8 +129,11 @@ public sealed partial class PersistenceSerializer : TypeModel
 			ProtoWriter.WriteInt64(clanJoinTimeValue, writer);
 		}
 		com.torvinex.panda.proto.ClanRoleTO clanRoleValue = instance.clanRole;
-		ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
-		ProtoWriter.WriteInt32((int)clanRoleValue, writer);
+		if (clanRoleValue != com.torvinex.panda.proto.ClanRoleTO.None)
+		{
+			ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
+			ProtoWriter.WriteInt32((int)clanRoleValue, writer);
+		}
 		foreach (int item in instance.onboardingFlags)
 		{
 			ProtoWriter.WriteFieldHeader(40, WireType.Variant, writer);
