@@ -463,6 +463,10 @@ namespace com.torvinex.panda.proto {
             get { return _reqSearchClan; }
             set { _reqSearchClan = value; }
         }
+        /// <summary>
+        /// Not a protobuf member: the serializer has no key for ReqGetAllClans, so this never goes on the wire.
+        /// </summary>
+        public com.torvinex.panda.proto.ReqGetAllClans reqGetAllClans { get; set; }
         private com.torvinex.panda.proto.ReqGetFriendClans _reqGetFriendClans = default(com.torvinex.panda.proto.ReqGetFriendClans);
         [global::ProtoBuf.ProtoMemberAttribute(409, IsRequired = false, Name=@"reqGetFriendClans", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]

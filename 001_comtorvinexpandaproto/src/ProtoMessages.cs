@@ -458,6 +458,10 @@ namespace com.torvinex.panda.proto {
       get { return _respSearchClan; }
       set { _respSearchClan = value; }
     }
+    /// <summary>
+    /// Not a protobuf member: the serializer has no key for RespGetAllClans, so this is never read from the wire.
+    /// </summary>
+    public RespGetAllClans respGetAllClans { get; set; }
     [global::ProtoBuf.ProtoMember(409, IsRequired = false, Name=@"respGetFriendClans", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public RespGetFriendClans respGetFriendClans

@@ -256,6 +256,10 @@ namespace com.torvinex.panda.proto {
       get { return _upgradeType; }
       set { _upgradeType = value; }
     }
+    /// <summary>
+    /// Not a protobuf member: the serializer writes tags 1, 2, 3 and 5 only, so this stays local.
+    /// </summary>
+    public bool isNextLevel { get; set; }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
