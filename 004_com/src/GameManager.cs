@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using com.torvinex.audits;
-using com.torvinex.gameapi;
 using com.torvinex.network;
 using com.torvinex.panda.proto;
-using com.torvinex.spacecore;
-using PandaTD.UI;
 using ProtoBuf;
 using UnityEngine;
 
@@ -78,9 +75,18 @@ public class GameManager
 
     public VersionInfo versionInfo;
 
-    public VersionInfoTO remoteVersionInfo = null;
+    public com.torvinex.network.proto.VersionInfoTO remoteVersionInfo = null;
 
     public NodeTemplate worldMapNode = null;
+
+    /// <summary>
+    /// Values of LastNetworkType: the connection RequestManager chose (-1 before any).
+    /// </summary>
+    public static class NetworkType
+    {
+        public const int Old = 0;
+        public const int ThreadedSync = 1;
+    }
 
     public int LastNetworkType = -1;
     public string LastIpAddress = string.Empty;
