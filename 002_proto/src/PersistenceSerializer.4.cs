@@ -294,8 +294,6 @@ public sealed partial class PersistenceSerializer : TypeModel
                     ProtoWriter.WriteInt32(30, b);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.GAINED_RESOURCES:
-                    // The two resource-change types sit at 401 and 402, far above the rest. A
-                    // varint needs 2 bytes here rather than 1.
                     ProtoWriter.WriteInt32(31, b);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.LOST_RESOURCES:

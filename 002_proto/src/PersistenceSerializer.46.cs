@@ -129,7 +129,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             case 6:
                                 notificationType = com.torvinex.panda.proto.NotificationType.BUILDING_REWARD_NOTIFICATION;
                                 break;
-                            // 1003 and 2001 sit out of numeric order among the small values. Only
+                            // 1008 and 2001 sit out of numeric order among the small values. Only
                             // the value-to-name pairing matters.
                             case 1008:
                                 notificationType = com.torvinex.panda.proto.NotificationType.MEMBERSHIP;
@@ -137,8 +137,6 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             case 2001:
                                 notificationType = com.torvinex.panda.proto.NotificationType.PERSONAL_TOURNAMENT_END;
                                 break;
-                            // 500 to 503 are enum values only. They have no tie to detail fields
-                            // 500 to 502 read further down.
                             case 8:
                                 notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESOURCE_ADJUST_NOTIFICATION;
                                 break;

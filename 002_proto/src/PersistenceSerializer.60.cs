@@ -323,7 +323,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					ProtoWriter.WriteInt32(50, dest);
 					break;
 				}
-				// ReqPlayersToAttack (43) and ReqGetPlayersToAttack (33) are separate members with
+				// ReqPlayersToAttack (31) and ReqGetPlayersToAttack (36) are separate members with
 				// separate wire numbers.
 				case com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack: {
 					ProtoWriter.WriteInt32(31, dest);

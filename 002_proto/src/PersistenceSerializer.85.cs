@@ -124,7 +124,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 98: return Read((global::com.torvinex.panda.proto.ContestResultTO) value, source);
             case 99: return Read((global::com.torvinex.panda.proto.ContestRewardTemplate) value, source);
             // Unlike its neighbours, this case does not cast value. The uncast object goes to
-            // ReadKey100, so any type check is left to that method. That is one of ten such keys:
+            // _100, so any type check is left to that method. That is one of the 28 enum keys, such as
             // 100, 125, 168, 180, 188, 219, 296, 411, 427 and 437.
             case 100: return _100(value, source);
             case 101: return Read((global::com.torvinex.panda.proto.ContestTemplate) value, source);
@@ -151,7 +151,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 122: return Read((global::com.torvinex.panda.proto.EventRewardTO) value, source);
             case 123: return Read((global::com.torvinex.panda.proto.FacebookClideTO) value, source);
             case 124: return Read((global::com.torvinex.panda.proto.FeatureFlagTemplate) value, source);
-            // Key 125 is sent to ReadKey125 with value left as object, in the same way as key 100.
+            // Key 125 is sent to _125 with value left as object, in the same way as key 100.
             // No cast happens in this switch for it.
             case 125: return _125(value, source);
             case 126: return Read((global::com.torvinex.panda.proto.FinaliseTerritoryNodeAuditChange) value, source);
@@ -196,7 +196,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 165: return Read((global::com.torvinex.panda.proto.LevelUpAuditChange) value, source);
             case 166: return Read((global::com.torvinex.panda.proto.LocaleInfoTO) value, source);
             case 167: return Read((global::com.torvinex.panda.proto.LocaleTO) value, source);
-            // Key 168 goes to ReadKey168 uncast. Whatever that method returns, including null, is
+            // Key 168 goes to _168 uncast. Whatever that method returns, including null, is
             // passed straight back to the caller.
             case 168: return _168(value, source);
             case 169: return Read((global::com.torvinex.panda.proto.LoginConflict) value, source);
@@ -211,7 +211,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 178: return Read((global::com.torvinex.panda.proto.MoveBuildingsAuditChange) value, source);
             case 179: return Read((global::com.torvinex.panda.proto.NewsFeedStoryItemTO) value, source);
             // Key 180 sits between NewsFeedStoryItemTO at key 179 and NewsFeedStoryTO at key 181.
-            // It is still handled by its own method, ReadKey180, which receives value uncast.
+            // It is still handled by its own method, _180, which receives value uncast.
             case 180: return _180(value, source);
             case 181: return Read((global::com.torvinex.panda.proto.NewsFeedStoryTO) value, source);
             case 182: return Read((global::com.torvinex.panda.proto.NewsFeedTO) value, source);
@@ -220,7 +220,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 185: return Read((global::com.torvinex.panda.proto.NotificationsTO) value, source);
             case 186: return Read((global::com.torvinex.panda.proto.NotificationTemplate) value, source);
             case 187: return Read((global::com.torvinex.panda.proto.NotificationTO) value, source);
-            // Key 188 is read by ReadKey188 rather than by a cast Read overload, so this switch
+            // Key 188 is read by _188 rather than by a cast Read overload, so this switch
             // applies no type check for it.
             case 188: return _188(value, source);
             case 189: return Read((global::com.torvinex.panda.proto.ObstacleReward) value, source);
@@ -253,7 +253,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 216: return Read((global::com.torvinex.panda.proto.PromptTemplate) value, source);
             case 217: return Read((global::com.torvinex.panda.proto.QueuedNotificationTO) value, source);
             case 218: return Read((global::com.torvinex.panda.proto.RallyTheAllianceAuditChange) value, source);
-            // Key 219 is sent to ReadKey219 with the original object, with no cast done here.
+            // Key 219 is sent to _219 with the original object, with no cast done here.
             case 219: return _219(value, source);
             case 220: return Read((global::com.torvinex.panda.proto.RechargeEnergyAuditChange) value, source);
             case 221: return Read((global::com.torvinex.panda.proto.RefillTrapAuditChange) value, source);
@@ -339,7 +339,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 293: return Read((global::com.torvinex.panda.proto.ResourceCollectAuditChange) value, source);
             case 294: return Read((global::com.torvinex.panda.proto.ResourceRewardNotificationTO) value, source);
             case 295: return Read((global::com.torvinex.panda.proto.ResourceTO) value, source);
-            // Key 296 goes to ReadKey296 uncast. It lies between ResourceTO at key 295 and the
+            // Key 296 goes to _296 uncast. It lies between ResourceTO at key 295 and the
             // Resp records that start at key 297.
             case 296: return _296(value, source);
             case 297: return Read((global::com.torvinex.panda.proto.RespAllInOneLogin) value, source);
@@ -456,7 +456,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 408: return Read((global::com.torvinex.panda.proto.TrapRemainingListTO) value, source);
             case 409: return Read((global::com.torvinex.panda.proto.TriggerTemplate) value, source);
             case 410: return Read((global::com.torvinex.panda.proto.TroopDonationNotificationTO) value, source);
-            // Key 411 is handled by ReadKey411, which gets value as object. Nothing is checked
+            // Key 411 is handled by _411, which gets value as object. Nothing is checked
             // before the call.
             case 411: return _411(value, source);
             case 412: return Read((global::com.torvinex.panda.proto.TroopDonationTO) value, source);
@@ -474,7 +474,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 424: return Read((global::com.torvinex.panda.proto.UpdateProfileSettingAuditChange) value, source);
             case 425: return Read((global::com.torvinex.panda.proto.UpgradeBuildingAuditChange) value, source);
             case 426: return Read((global::com.torvinex.panda.proto.UpgradeCanvasSizeAuditChange) value, source);
-            // Key 427 is passed to ReadKey427 uncast, in the same way as the other ReadKey cases.
+            // Key 427 is passed to _427 uncast, in the same way as the other enum keys.
             case 427: return _427(value, source);
             case 428: return Read((global::com.torvinex.panda.proto.ValidateEndOfContestAuditChange) value, source);
             case 429: return Read((global::com.torvinex.panda.proto.ValidateEndOfLeagueAuditChange) value, source);
@@ -485,7 +485,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 434: return Read((global::com.torvinex.panda.proto.VideoRewardNotificationTO) value, source);
             case 435: return Read((global::com.torvinex.panda.proto.VillageTO) value, source);
             case 436: return Read((global::com.torvinex.panda.proto.ViralTemplate) value, source);
-            // Key 437 is read through ReadKey437 with the uncast object.
+            // Key 437 is read through _437 with the uncast object.
             case 437: return _437(value, source);
             case 438: return Read((global::com.torvinex.panda.proto.WarchestOptionTemplate) value, source);
             case 439: return Read((global::com.torvinex.panda.proto.WarChestTO) value, source);
