@@ -29,7 +29,7 @@ public class UIAtlas : MonoBehaviour
 		set { sprites = value; }
 	}
 
-	public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
+	public Texture2D texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture as Texture2D : null; } }
 
 	public UIAtlas replacement { get { return mReplacement; } set { mReplacement = value != this ? value : null; } }
 

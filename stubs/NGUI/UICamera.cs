@@ -19,7 +19,8 @@ public class UICamera : MonoBehaviour
 	static GameObject mSel;
 
 	public static Camera currentCamera;
-	public static MouseOrTouch currentTouch;
+	// The touch being handled: here always the mouse at rest, so a click sent as a message has not moved.
+	public static MouseOrTouch currentTouch = new MouseOrTouch();
 	public static GameObject hoveredObject;
 
 	// The camera of the first UI camera.

@@ -23,16 +23,17 @@ public class UIPanel : MonoBehaviour
 		return Find(trans, true);
 	}
 
-	// The nearest panel at or above trans; with none, one is added to trans's object if asked.
+	// The nearest panel at or above trans; with none, one is added to the top of trans's tree if asked.
 	public static UIPanel Find(Transform trans, bool createIfMissing)
 	{
-		Transform origin = trans;
+		Transform top = trans;
 		for (; trans != null; trans = trans.parent)
 		{
 			UIPanel panel = trans.GetComponent<UIPanel>();
 			if (panel != null) return panel;
+			top = trans;
 		}
-		if (createIfMissing && origin != null) return origin.gameObject.AddComponent<UIPanel>();
+		if (createIfMissing && top != null) return top.gameObject.AddComponent<UIPanel>();
 		return null;
 	}
 }
