@@ -70,7 +70,7 @@ public static class NGUIMath
 	}
 
 	// Moves from from toward to by strength per second over deltaTime, as a spring settles.
-	public static Vector3 SpringLerp(Vector3 from, Vector3 to, float strength, float deltaTime)
+	internal static Vector3 SpringLerp(Vector3 from, Vector3 to, float strength, float deltaTime)
 	{
 		float t = 1f - Mathf.Exp(-strength * deltaTime);
 		return Vector3.Lerp(from, to, t);

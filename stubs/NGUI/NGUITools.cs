@@ -69,7 +69,7 @@ public static class NGUITools
 	}
 
 	// The text without NGUI's colour codes ([rrggbb] and [-]).
-	public static string StripSymbols(string text)
+	internal static string StripSymbols(string text)
 	{
 		if (text == null) return null;
 		System.Text.StringBuilder sb = new System.Text.StringBuilder(text.Length);

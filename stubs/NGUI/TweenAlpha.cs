@@ -21,7 +21,7 @@ public class TweenAlpha : UITweener
 		}
 	}
 
-	public float alpha
+	float alpha
 	{
 		get { return widget != null ? widget.alpha : 0f; }
 		set { if (widget != null) widget.alpha = value; }

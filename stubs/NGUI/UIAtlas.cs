@@ -8,7 +8,7 @@ public class UIAtlas : MonoBehaviour
 	[System.Serializable]
 	public class Sprite
 	{
-		public string name = "Unity Bug";
+		public string name;
 		public Rect outer = new Rect(0f, 0f, 1f, 1f);
 		public Rect inner = new Rect(0f, 0f, 1f, 1f);
 	}
@@ -17,16 +17,9 @@ public class UIAtlas : MonoBehaviour
 	[SerializeField] List<Sprite> sprites = new List<Sprite>();
 	[SerializeField] UIAtlas mReplacement;
 
-	public Material spriteMaterial
+	internal Material spriteMaterial
 	{
 		get { return mReplacement != null ? mReplacement.spriteMaterial : material; }
-		set { material = value; }
-	}
-
-	public List<Sprite> spriteList
-	{
-		get { return mReplacement != null ? mReplacement.spriteList : sprites; }
-		set { sprites = value; }
 	}
 
 	public Texture2D texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture as Texture2D : null; } }
@@ -35,8 +28,9 @@ public class UIAtlas : MonoBehaviour
 
 	public Sprite GetSprite(string name)
 	{
+		if (mReplacement != null) return mReplacement.GetSprite(name);
 		if (string.IsNullOrEmpty(name)) return null;
-		foreach (Sprite s in spriteList)
+		foreach (Sprite s in sprites)
 		{
 			if (s.name == name) return s;
 		}

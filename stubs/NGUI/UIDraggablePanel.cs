@@ -21,7 +21,7 @@ public class UIDraggablePanel : MonoBehaviour
 	}
 
 	// Bounds of the content in the panel's space.
-	public Bounds bounds { get { return NGUIMath.CalculateRelativeWidgetBounds(transform, transform); } }
+	Bounds bounds { get { return NGUIMath.CalculateRelativeWidgetBounds(transform, transform); } }
 
 	public void MoveRelative(Vector3 relative)
 	{

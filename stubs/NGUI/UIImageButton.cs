@@ -1,5 +1,5 @@
 // Stand-in for NGUI 2.x (UIImageButton): a button that shows one of its sprite names on its target sprite
-// for each state (normal, hover, pressed, disabled).
+// for each state (normal, hover, pressed).
 using UnityEngine;
 
 public class UIImageButton : MonoBehaviour
@@ -8,24 +8,8 @@ public class UIImageButton : MonoBehaviour
 	public string normalSprite;
 	public string hoverSprite;
 	public string pressedSprite;
-	public string disabledSprite;
 
 	bool mSelected;
-
-	public bool isEnabled
-	{
-		get
-		{
-			Collider col = GetComponent<Collider>();
-			return col == null || col.enabled;
-		}
-		set
-		{
-			Collider col = GetComponent<Collider>();
-			if (col != null) col.enabled = value;
-			UpdateImage();
-		}
-	}
 
 	void OnEnable()
 	{
@@ -34,14 +18,12 @@ public class UIImageButton : MonoBehaviour
 
 	void OnHover(bool isOver)
 	{
-		if (!isEnabled || target == null) return;
 		if (isOver && !mSelected) SetSprite(hoverSprite);
 		else UpdateImage();
 	}
 
 	void OnPress(bool pressed)
 	{
-		if (!isEnabled || target == null) return;
 		if (pressed) SetSprite(pressedSprite);
 		else UpdateImage();
 	}
@@ -55,13 +37,11 @@ public class UIImageButton : MonoBehaviour
 
 	void UpdateImage()
 	{
-		if (target == null) return;
-		if (!isEnabled && !string.IsNullOrEmpty(disabledSprite)) SetSprite(disabledSprite);
-		else SetSprite(mSelected ? pressedSprite : normalSprite);
+		SetSprite(mSelected ? pressedSprite : normalSprite);
 	}
 
 	void SetSprite(string sprite)
 	{
-		if (!string.IsNullOrEmpty(sprite)) target.spriteName = sprite;
+		if (target != null && !string.IsNullOrEmpty(sprite)) target.spriteName = sprite;
 	}
 }

@@ -1,14 +1,11 @@
 // Stand-in for NGUI 2.x (UIInput): an editable text shown on its label. While selected it takes the typed
 // text (the OnInput message: each character through the validator, up to maxChars; backspace deletes;
-// return submits to onSubmit and the eventReceiver's functionName). No on-screen keyboard opens here.
+// return submits: the message functionName goes to eventReceiver). No on-screen keyboard opens here.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
 	public delegate char Validator(string currentText, char nextChar);
-	public delegate void OnSubmit(string inputString);
-
-	public static UIInput current;
 
 	public UILabel label;
 	public int maxChars = 0;
@@ -16,7 +13,6 @@ public class UIInput : MonoBehaviour
 	public Validator validator;
 	public GameObject eventReceiver;
 	public string functionName = "OnSubmit";
-	public OnSubmit onSubmit;
 
 	string mText = "";
 	string mDefaultText = "";
@@ -103,13 +99,10 @@ public class UIInput : MonoBehaviour
 
 	void Submit()
 	{
-		current = this;
-		if (onSubmit != null) onSubmit(mText);
 		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
 		{
 			eventReceiver.SendMessage(functionName, mText, SendMessageOptions.DontRequireReceiver);
 		}
-		current = null;
 		selected = false;
 	}
 

@@ -1,5 +1,5 @@
-// Stand-in for NGUI 2.x (UIPopupList): a list of choices with one selected; a new selection is shown on
-// textLabel and told to onSelectionChange and the eventReceiver's functionName.
+// Stand-in for NGUI 2.x (UIPopupList): a list of choices with one selected; a new selection is told to
+// onSelectionChange.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -7,12 +7,7 @@ public class UIPopupList : MonoBehaviour
 {
 	public delegate void OnSelectionChange(string item);
 
-	public static UIPopupList current;
-
 	public List<string> items = new List<string>();
-	public UILabel textLabel;
-	public GameObject eventReceiver;
-	public string functionName = "OnSelectionChange";
 	public OnSelectionChange onSelectionChange;
 
 	[SerializeField] string mSelectedItem;
@@ -24,14 +19,7 @@ public class UIPopupList : MonoBehaviour
 		{
 			if (mSelectedItem == value) return;
 			mSelectedItem = value;
-			if (textLabel != null) textLabel.text = value;
-			current = this;
 			if (onSelectionChange != null) onSelectionChange(mSelectedItem);
-			if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
-			{
-				eventReceiver.SendMessage(functionName, mSelectedItem, SendMessageOptions.DontRequireReceiver);
-			}
-			current = null;
 		}
 	}
 }

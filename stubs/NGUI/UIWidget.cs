@@ -49,7 +49,7 @@ public abstract class UIWidget : MonoBehaviour
 	public virtual Vector2 relativeSize { get { return Vector2.one; } }
 
 	// The widget's left and top edges in units of its size: TopLeft (0, 0) .. BottomRight (-1, 1).
-	public Vector2 pivotOffset
+	internal Vector2 pivotOffset
 	{
 		get
 		{
