@@ -13,6 +13,7 @@ public class UIInput : MonoBehaviour
 	public Validator validator;
 	public GameObject eventReceiver;
 	public string functionName = "OnSubmit";
+	public TouchScreenKeyboard mKeyboard;
 
 	string mText = "";
 	string mDefaultText = "";
