@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
+public delegate void BattleTroopsAdded(string troopId, int count);
+
 public class BattleManager {
     public int                                       maxTroops                        = -1;
     public bool                                      validation                       = true;
@@ -269,7 +271,7 @@ public class BattleManager {
 
     private void SheduleValidationOnEntityDestruction(TileEntity entity) {
         if (ShouldEntityDestructionTriggerValidation(entity)) {
-            Logger.DebugCh(LogChannel.Battle, "Scheduling validation on entity destruction.");
+            Logger.DebugCh(LogChannels.Battle, "Scheduling validation on entity destruction.");
             ScheduleValidation();
         }
     }
@@ -287,7 +289,7 @@ public class BattleManager {
     }
 
     private void ScheduleValidationOnAppResume() {
-        Logger.DebugCh(LogChannel.Battle, "Scheduling validation on app resume.");
+        Logger.DebugCh(LogChannels.Battle, "Scheduling validation on app resume.");
         ScheduleValidation();
     }
 
@@ -315,7 +317,7 @@ public class BattleManager {
         // PvE can replenish troops once a prompt is set up, and this keeps the battle going
         // instead of retreating.
         if(IsPVE() && allofMyTroopsDead) {
-            Logger.DebugCh(LogChannel.Battle, "All troops dead! " + world.battleNode.nodeTemplate.replenishTroopsPrompt);
+            Logger.DebugCh(LogChannels.Battle, "All troops dead! " + world.battleNode.nodeTemplate.replenishTroopsPrompt);
             if(ReplenishTroopsIfAvailable()) {
                 allofMyTroopsDead = false;
             }
@@ -354,7 +356,7 @@ public class BattleManager {
             }
 
             string replenishPromptId = world.battleNode.nodeTemplate.replenishTroopsPrompt;
-            Logger.DebugCh(LogChannel.Battle, "No attackers left! " + replenishPromptId);
+            Logger.DebugCh(LogChannels.Battle, "No attackers left! " + replenishPromptId);
             if(ReplenishTroopsIfAvailable()) {
                 allAttackersDead = false;
             }
@@ -372,7 +374,7 @@ public class BattleManager {
             com.torvinex.panda.proto.PromptTemplate replenishTroopPrompt = 
                 GameManager.instance.gameConfig.GetPromptById(replenishTroopsPromptId);
             if (replenishTroopPrompt != null) {
-                Logger.DebugCh(LogChannel.Battle, "Replenishing troops " + replenishTroopsPromptId);
+                Logger.DebugCh(LogChannels.Battle, "Replenishing troops " + replenishTroopsPromptId);
                 GameManager.instance.Triggers.ShowPrompt(replenishTroopsPromptId, null);
                 ReplenishTroops();
                 return true;
@@ -537,7 +539,7 @@ public class BattleManager {
           string cl = "User " + (GameManager.instance.profile != null ? GameManager.instance.profile.username : "<Profile null>") + " memory hacked - attacker: " + 
               (attackerProfile != null ? attackerProfile.username : "<Attacker Profile Null>") + " and defender: " + (world.ownersProfile != null ? world.ownersProfile.username : "<Owners Profile Null>");
 
-          Logger.ErrorCh(LogChannel.World, ErrorCode.MEMORY_HACK_DETECTED, cl);
+          Logger.ErrorCh(LogChannels.World, ErrorCode.MEMORY_HACK_DETECTED, cl);
 
           if (GameManager.instance.gameConfig.FeatureEnabled(FeatureFlags.ErrorWhenHackingNonMultiplayer)) {
               GameManager.instance.RestartDueToError(cl, false, ErrorCodeDetails.CreateDetails(ErrorCode.MEMORY_HACK_DETECTED));
@@ -557,7 +559,7 @@ public class BattleManager {
                 // The first call stores the perk signature. Later calls compare against a freshly
                 // computed signature, so any change to perk values mid-battle fails validation.
                 if (entityStats[CLAN_PERKS].signature != GetClanPerkStats().signature) {
-                    Logger.ErrorCh(LogChannel.Battle, ErrorCode.BATTLE_HACKING, "Stats changed on clan perks. Stats Before: " + entityStats[CLAN_PERKS].signature + ", Stats After: " + clanPerkParams.signature);
+                    Logger.ErrorCh(LogChannels.Battle, ErrorCode.BATTLE_HACKING, "Stats changed on clan perks. Stats Before: " + entityStats[CLAN_PERKS].signature + ", Stats After: " + clanPerkParams.signature);
                     return false;
                 }
             } else {
@@ -590,7 +592,7 @@ public class BattleManager {
             if (personalPerksParam != null) {
                 if (entityStats.ContainsKey(PERSONAL_PERKS)) {
                     if (entityStats[PERSONAL_PERKS].signature != GetPersonalPerksStats().signature) {
-                        Logger.ErrorCh(LogChannel.Battle, ErrorCode.BATTLE_HACKING, "Stats changed on personal perks. Stats Before: " + entityStats[PERSONAL_PERKS].signature + ", Stats After: " + personalPerksParam.signature);
+                        Logger.ErrorCh(LogChannels.Battle, ErrorCode.BATTLE_HACKING, "Stats changed on personal perks. Stats Before: " + entityStats[PERSONAL_PERKS].signature + ", Stats After: " + personalPerksParam.signature);
                         return false;
                     }
                 } else {
@@ -789,7 +791,7 @@ public class BattleManager {
                     value = attackerProfile.clide                            
                 };
 
-                Logger.ErrorCh(LogChannel.Battle, ErrorCode.REPLAY_OUT_OF_SYNC, moreInfo, attackerParam);
+                Logger.ErrorCh(LogChannels.Battle, ErrorCode.REPLAY_OUT_OF_SYNC, moreInfo, attackerParam);
             }
         }
 

@@ -45,7 +45,7 @@ public class ConversionBuildingComponent : TileEntityComponent
         base.PopulateComponentsForGameObject(gameObject, mode);
 
         // attach the view component in the default mode
-        if (mode == TileWorldMode.Default)
+        if (mode == TileWorldMode.Canvas)
         {
             ConversionBuildingViewComponent viewComponent = gameObject.AddComponent<ConversionBuildingViewComponent>();
             viewComponent.owner = this;

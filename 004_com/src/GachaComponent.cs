@@ -88,7 +88,7 @@ public class GachaComponent : TileEntityComponent {
 	public override void PopulateComponentsForGameObject(GameObject gameObject, TileWorldMode mode) {
 		base.PopulateComponentsForGameObject(gameObject, mode);
 
-		if(mode == TileWorldMode.GamePlay) {
+		if(mode == TileWorldMode.Canvas) {
 			gachaClaimComponent = gameObject.AddComponent<GachaClaimComponent>();
 			gachaClaimComponent.owner = this;
 		}

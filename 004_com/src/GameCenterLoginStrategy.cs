@@ -74,7 +74,7 @@ public class GameCenterLoginStrategy : LoginStrategy
 
 	IEnumerator LoginSequenceWithTimeout (System.Action onSuccess, System.Action onFail, float timeout)
 	{
-		Logger.LogCh(Logger.Channels.Login, "Gamecentre login with timeout: " + timeout);
+		Logger.LogCh(LogChannels.Login, "Gamecentre login with timeout: " + timeout);
 		AnalyticsTimer.Start("Perf.ConnectToGC");
 		// Whichever comes first, the callback or the timeout, sets this flag. onSuccess or onFail
 		// therefore runs exactly once.
@@ -82,7 +82,7 @@ public class GameCenterLoginStrategy : LoginStrategy
 		UnityEngine.Social.localUser.Authenticate( // can't use method group due to Mono AOT limitations
 		delegate(bool success) {
 			if (!gotResult) {
-				Logger.WarnCh(Logger.Channels.Login, "Callback result from " + this.GetType ().Name + ".StartPromptedLogin success=" + success);
+				Logger.WarnCh(LogChannels.Login, "Callback result from " + this.GetType ().Name + ".StartPromptedLogin success=" + success);
 				if (success) {
 					this.hasSucceeded = true;
 					AnalyticsTimer.End("Perf.ConnectToGC");
@@ -98,7 +98,7 @@ public class GameCenterLoginStrategy : LoginStrategy
 				// A callback arriving after the timeout does not set hasSucceeded, so the key
 				// stays null even if it reports success.
 				AnalyticsTimer.Cancel("Perf.ConnectToGC");
-				Logger.WarnCh(Logger.Channels.Login, "Additional callback result from " + this.GetType ().Name + ".StartPromptedLogin success=" + success);
+				Logger.WarnCh(LogChannels.Login, "Additional callback result from " + this.GetType ().Name + ".StartPromptedLogin success=" + success);
 			}
 		});	
 		yield return new WaitForSeconds (timeout);

@@ -203,7 +203,7 @@ public class GameRunner : MonoBehaviour
             }
         }
 
-        if (world.mode == TileWorldMode.Home)
+        if (world.mode == TileWorldMode.Canvas)
         {
             hud = RootUI.AddGameObjectToRoot("UI/CanvasHUD").gameObject;
         }

@@ -12,7 +12,7 @@ public class GooglePlayLoginStrategy : LoginStrategy
 	{
 		// Registers itself on construction, so GameManager.instance must already exist.
 		GameManager.instance.googlePlayLogin = this;
-		Logger.DebugCh(Logger.Channels.Login, "GooglePlayLoginStrategy");
+		Logger.DebugCh(LogChannels.Login, "GooglePlayLoginStrategy");
 	}
 
 	public override bool isLoggedIn ()
@@ -21,10 +21,10 @@ public class GooglePlayLoginStrategy : LoginStrategy
 		// the login flow.
 		try {
 			bool result = PlayGamesPlatform.Instance.IsAuthenticated();
-			Logger.DebugCh(Logger.Channels.Login, " Google Play isLoggedIn: " + result);
+			Logger.DebugCh(LogChannels.Login, " Google Play isLoggedIn: " + result);
 			return result;
 		} catch (System.Exception e) {
-			Logger.WarnCh(Logger.Channels.Login, ErrorCode.GOOGLE_PLAY_SIGN_IN_ERROR, "Error checking if signed in to google play: " + e);
+			Logger.WarnCh(LogChannels.Login, ErrorCode.GOOGLE_PLAY_SIGN_IN_ERROR, "Error checking if signed in to google play: " + e);
 		}
 		return false;
 	}
@@ -32,7 +32,7 @@ public class GooglePlayLoginStrategy : LoginStrategy
 	public override bool isEnabled ()
 	{
 		bool result = GameManager.instance.envConfig.googlePlayEnabled;
-		Logger.DebugCh(Logger.Channels.Login, "googlePlayEnabled: " + result);
+		Logger.DebugCh(LogChannels.Login, "googlePlayEnabled: " + result);
 		return result;
 	}
 
@@ -74,14 +74,14 @@ public class GooglePlayLoginStrategy : LoginStrategy
 	/// </summary>
 	public override void StartPromptedLogin (System.Action success, System.Action fail)
 	{
-		Logger.DebugCh(Logger.Channels.Login, "Google Play StartPromptedLogin");
+		Logger.DebugCh(LogChannels.Login, "Google Play StartPromptedLogin");
 
 		bool isAuthenticated = PlayGamesPlatform.Instance.IsAuthenticated ();
 		if (isAuthenticated) {
-			Logger.DebugCh(Logger.Channels.Login, "Google Play already signed in");
+			Logger.DebugCh(LogChannels.Login, "Google Play already signed in");
 			success.Invoke ();
 		} else {
-			Logger.DebugCh(Logger.Channels.Login, "Starting Google Play login");
+			Logger.DebugCh(LogChannels.Login, "Starting Google Play login");
 			// Only one pending login is tracked. A second call before the plugin answers replaces
 			// these callbacks.
 			authenticationSuccess = success;
@@ -108,7 +108,7 @@ public class GooglePlayLoginStrategy : LoginStrategy
 
 	private void onAuthenticationSuccess ()
 	{
-		Logger.InfoCh(Logger.Channels.Login, "Login to Google Play success:  name=" + getLoggedInName ());
+		Logger.InfoCh(LogChannels.Login, "Login to Google Play success:  name=" + getLoggedInName ());
 		authenticationSuccess.Invoke ();
 		// Runs after the caller's success callback has returned.
 		Achievements.OnLoggedIn ();
@@ -116,7 +116,7 @@ public class GooglePlayLoginStrategy : LoginStrategy
 
 	private void onAuthenticationFail (string errorMaybe)
 	{
-		Logger.WarnCh(Logger.Channels.Login, "Login to Google Play failed: " + errorMaybe);
+		Logger.WarnCh(LogChannels.Login, "Login to Google Play failed: " + errorMaybe);
 		authenticationFail.Invoke ();
 	}
 

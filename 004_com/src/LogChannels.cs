@@ -15,6 +15,7 @@ public class LogChannels
 	public const string Replay = "replay";
 	public const string Sim = "Sim";
 	public const string Comms = "comms";
+	public const string Errors = "errors";
 	public const string Audit = "audit";
 	public const string Lang = "lang";
 	public const string Asset = "asset";

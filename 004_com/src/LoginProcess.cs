@@ -7,6 +7,8 @@ using com.torvinex.panda.proto;
 using com.torvinex.network;
 using UnityEngine.SocialPlatforms;
 
+public delegate void BasicCallback();
+
 /// <summary>
 /// Drives one login attempt: resolves the server host, signs in by username, device token or Game
 /// Center, then syncs the profile and opens the home map. Failures end in onFailure, which closes

@@ -27,7 +27,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 
 	public void StartLogin()
 	{
-		Logger.DebugCh(Logger.Channels.Login, "LoginProcessAllInOne started with " + strategies.Count + " strategies.");
+		Logger.DebugCh(LogChannels.Login, "LoginProcessAllInOne started with " + strategies.Count + " strategies.");
 		GameManager.instance.GetCoroutineHelper().StartCoroutine(StartInvisibleLogins());
 	}
 
@@ -46,7 +46,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 		// the counter goes negative and the next strategy is not waited for.
 		foreach (LoginStrategy strategy in strategies) {
 			remaining++;
-			Logger.DebugCh(Logger.Channels.Login, strategy.GetType().Name + ".StartSilentLogin");
+			Logger.DebugCh(LogChannels.Login, strategy.GetType().Name + ".StartSilentLogin");
 			// Success and failure are counted alike. What each strategy achieved is read later
 			// through addToLoginRequest.
 			strategy.StartSilentLogin (delegate {
@@ -80,7 +80,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 		BaseResp failedResponse = null;
 		// keep the order in which they come in, which is most-recent-first from the server
 		Dictionary<LoginBy, PlayerStateTO> profilesToDisplay = new Dictionary<LoginBy, PlayerStateTO>();
-		Logger.InfoCh(Logger.Channels.Login, "Prompting user to choose from " + conflicts.Count + " conflicts");
+		Logger.InfoCh(LogChannels.Login, "Prompting user to choose from " + conflicts.Count + " conflicts");
 
 		List<LoginConflict> otherAccounts = null;
 
@@ -92,7 +92,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 				// The conflict for the current clide shows the freshly synced profile instead of
 				// fetching it.
 				bool isMain = conflict.clide == GameManager.instance.clide;
-				Logger.InfoCh(Logger.Channels.Login, "Filter conflict type=" + conflict.type + " clide=" + conflict.clide + " result main=" + isMain);
+				Logger.InfoCh(LogChannels.Login, "Filter conflict type=" + conflict.type + " clide=" + conflict.clide + " result main=" + isMain);
 				if (isMain) {
 					// Add throws if two conflicts share the same type.
 					profilesToDisplay.Add(conflict.type, response.respSyncProfile.playerState);
@@ -102,7 +102,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 			success = Trigit.True;
 		};
 		syncCommand.onError = delegate(BaseResp response) {
-			Logger.WarnCh (Logger.Channels.Login, ErrorCode.LOGIN_STATE_ERROR,"Failed to sync profile to show conflicts");
+			Logger.WarnCh (LogChannels.Login, ErrorCode.LOGIN_STATE_ERROR,"Failed to sync profile to show conflicts");
 			success = Trigit.False;
 			failedResponse = response;
 		};
@@ -119,14 +119,14 @@ public class LoginProcessAllInOne : LoginProcessBase
 			success = Trigit.Unknown;
 			// Profiles are fetched one at a time, waiting for each reply before the next.
 			GetProfileCommand getProfileCommand = new GetProfileCommand(conflict.clide);
-			Logger.InfoCh(Logger.Channels.Login, "Starting to load " + conflict.clide);
+			Logger.InfoCh(LogChannels.Login, "Starting to load " + conflict.clide);
 			getProfileCommand.onSuccess = delegate(BaseResp response) {
 					success = Trigit.True;
-					Logger.InfoCh(Logger.Channels.Login, "Loaded conflicted profile clide=" + conflict.clide + " type=" + conflict.type);
+					Logger.InfoCh(LogChannels.Login, "Loaded conflicted profile clide=" + conflict.clide + " type=" + conflict.type);
 					profilesToDisplay.Add(conflict.type, response.respGetProfile.playerState);
 				};
 			getProfileCommand.onError = delegate(BaseResp response) {
-					Logger.WarnCh(Logger.Channels.Login, "Failed to load conflicted profile clide=" + conflict.clide + " type=" + conflict.type + " code=" + response.errorCode + " message=" + response.errorMessage);
+					Logger.WarnCh(LogChannels.Login, "Failed to load conflicted profile clide=" + conflict.clide + " type=" + conflict.type + " code=" + response.errorCode + " message=" + response.errorMessage);
 					success = Trigit.False;
 					failedResponse = response;
 				};
@@ -152,7 +152,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 				pane.PopulateFromPlayerState(profileIterator.Current.Value);
 				pane.SetLoginBy(profileIterator.Current.Key);
 				pane.onSelectionConfirmed = delegate(LoginBy paneLoginBy) {
-					Logger.DebugCh(Logger.Channels.Login, "Selected " + paneLoginBy);
+					Logger.DebugCh(LogChannels.Login, "Selected " + paneLoginBy);
 					loginBy = paneLoginBy;
 					UnityEngine.Object.Destroy(panelObj);
 					LoadingPanel.Show(string.Empty, null, false);
@@ -168,12 +168,12 @@ public class LoginProcessAllInOne : LoginProcessBase
 			}
 		}
 		if (profileIterator.MoveNext()) {
-			Logger.WarnCh(Logger.Channels.Login, "Too many conflicted profiles to display!");
+			Logger.WarnCh(LogChannels.Login, "Too many conflicted profiles to display!");
 		}
 	}
 
 	private void onSuccess(BaseResp baseResponse) {
-		Logger.DebugCh(Logger.Channels.Login, "onLoginSuccess");
+		Logger.DebugCh(LogChannels.Login, "onLoginSuccess");
 		RespAllInOneLogin detailedResponse = baseResponse.respAllInOneLogin;
 		// Stored before the conflict check, because PromptUserToChooseFromConflicts compares each
 		// conflict against this clide.
@@ -186,7 +186,7 @@ public class LoginProcessAllInOne : LoginProcessBase
 		// if we got a conflict, let the user choose which profile to continue with
 		if (detailedResponse.conflicts != null && detailedResponse.conflicts.Count > 0) {
 			// OnLoggedIn(cinta) will get called after making a choice from the conflicts
-			Logger.DebugCh(Logger.Channels.Login, "Received " + detailedResponse.conflicts.Count + " conflicts");
+			Logger.DebugCh(LogChannels.Login, "Received " + detailedResponse.conflicts.Count + " conflicts");
 			GameManager.instance.GetCoroutineHelper().StartCoroutine(PromptUserToChooseFromConflicts(detailedResponse.conflicts));
 		} else {
 			OnLoggedIn(detailedResponse.cinta);

@@ -16,7 +16,7 @@ public abstract class LoginStrategy
 	public virtual void OnAdded() {
 	}
 	public virtual void StartSilentLogin(Action success, Action fail) {
-		Logger.DebugCh(Logger.Channels.Login, GetType().Name + ".StartSilentLogin");
+		Logger.DebugCh(LogChannels.Login, GetType().Name + ".StartSilentLogin");
 		if (isLoggedIn ()) {
 			success.Invoke ();
 		} else {

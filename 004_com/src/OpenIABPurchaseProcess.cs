@@ -118,19 +118,19 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 	{
 		using (new DebugLogMethod())
 		{
-			Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Setting up SKU mappings.");
+			Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Setting up SKU mappings.");
 			
 			foreach (InAppPurchaseTemplate template in GameManager.instance.gameConfig.FindAvailableInAppPurchases())
 			{			
 				if (!string.IsNullOrEmpty(template.androidIdentifier))
 				{
-					Logger.DebugCh(LogChannels.IAP, "OpenIABPurchaseProcess: Mapping Google '" + template.id + "' -> '" + template.androidIdentifier + "'.");
+					Logger.DebugCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Mapping Google '" + template.id + "' -> '" + template.androidIdentifier + "'.");
 					OpenIAB.mapSku(template.id, OpenIAB_Android.STORE_GOOGLE, template.androidIdentifier);
 				}
 				
 				if (!string.IsNullOrEmpty(template.appleIdentifier))
 				{
-					Logger.DebugCh(LogChannels.IAP, "OpenIABPurchaseProcess: Mapping iOS '" + template.id + "' -> '" + template.appleIdentifier + "'.");				
+					Logger.DebugCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Mapping iOS '" + template.id + "' -> '" + template.appleIdentifier + "'.");				
 					OpenIAB.mapSku(template.id, OpenIAB_iOS.STORE, template.appleIdentifier);
 				}
 			}
@@ -150,10 +150,10 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 	{
 		using (new DebugLogMethod())
 		{
-			Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Billing supported");
+			Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Billing supported");
 			billingSupportedStatus = BillingSupported.Supported;
 
-			Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Querying Products From Server");
+			Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Querying Products From Server");
 			QuerySkusFromGameConfig();
 		}
 	}
@@ -163,7 +163,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 		using (new DebugLogMethod())
 		{
 			billingSupportedStatus = BillingSupported.Unsupported;
-			Logger.WarnCh(LogChannels.IAP, "OpenIABPurchaseProcess: Billing is not supported. " + error);
+			Logger.WarnCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Billing is not supported. " + error);
 			// Only an error text containing "response: 3" sets a specific reason; any other error
 			// leaves cannotDoPurchaseReason as it was, while billing is still marked unsupported.
 			if (!string.IsNullOrEmpty(error) && error.Contains(BILLING_RESPONSE_RESULT_BILLING_UNAVAILABLE))
@@ -191,7 +191,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 	{
 		using (new DebugLogMethod())
 		{
-			Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Awarding completed purchases.");
+			Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Awarding completed purchases.");
 
 			// It's possible a user purchased something and then abnormally exited the app
 			// so the OpenIAB process never gets to handle its event.  This check is an easy catch
@@ -207,7 +207,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 					}
 					else
 					{
-						Logger.WarnCh(LogChannels.IAP_QueuedPurchase, "User has an incomplete, lingering purchase: " + purchase.ToString());
+						Logger.WarnCh(LogChannels.IAP_QueuedReceipt, "User has an incomplete, lingering purchase: " + purchase.ToString());
 					}
 				}
 			}
@@ -233,13 +233,13 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 	{
 		using (new DebugLogMethod())
 		{
-			Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Quering Server Inventory Succeeded");
+			Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Quering Server Inventory Succeeded");
 
 			// Reset our old inventory if it isn't already null
 			if(inventory != null)
 			{
 				inventory = null;
-				Logger.WarnCh(LogChannels.IAP, "Multiple queryInventory calls!");
+				Logger.WarnCh(LogChannels.IAP_Reg, "Multiple queryInventory calls!");
 			} 
 
 			inventory = queriedInventory;
@@ -318,7 +318,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 	{
 		using (new DebugLogMethod())
 		{
-			Logger.ErrorCh (LogChannels.IAP, ErrorCode.IAP_PURCHASE_FAIL, "OpenIABPurchaseProcess: Purchase Failed for error code: " + errorCode + ", reason '" + error + "'");
+			Logger.ErrorCh (LogChannels.IAP_Reg, ErrorCode.IAP_PURCHASE_FAIL, "OpenIABPurchaseProcess: Purchase Failed for error code: " + errorCode + ", reason '" + error + "'");
 
 			// The fail callback is also nulled after one call; PurchaseDone then clears the data
 			// and releases the busy flag even when no attempt was current.
@@ -362,7 +362,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 	{
 		using (new DebugLogMethod())
 		{
-			Logger.ErrorCh(LogChannels.IAP, ErrorCode.IAP_CONSUME_PURCHASE_ERROR, "OpenIABPurchaseProcess: Consume Purchase Failed for reason '" + error + "'");
+			Logger.ErrorCh(LogChannels.IAP_Reg, ErrorCode.IAP_CONSUME_PURCHASE_ERROR, "OpenIABPurchaseProcess: Consume Purchase Failed for reason '" + error + "'");
 
 			if (currentConsumePurchaseProcessData.onFailCallback != null)
 			{
@@ -479,18 +479,18 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 							break;
 						
 						default:
-							Logger.ErrorCh (LogChannels.IAP, ErrorCode.IAP_PURCHASE_STATE_INVALID, "OpenIABPurchaseProcess: Couldn't decode purchase state for state '" + purchase.PurchaseState + "'.");
+							Logger.ErrorCh (LogChannels.IAP_Reg, ErrorCode.IAP_PURCHASE_STATE_INVALID, "OpenIABPurchaseProcess: Couldn't decode purchase state for state '" + purchase.PurchaseState + "'.");
 							break;
 					}
 				}
 				else if (Application.platform != RuntimePlatform.IPhonePlayer)
 				{
-					Logger.FatalCh (LogChannels.IAP, "OpenIABPurchaseProcess: Couldn't get purchase state for platform '" + Application.platform + "'.");
+					Logger.FatalCh (LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Couldn't get purchase state for platform '" + Application.platform + "'.");
 				}
 			}
 			else
 			{
-				Logger.ErrorCh (LogChannels.IAP, ErrorCode.IAP_PURCHASE_STATE_INVALID, "OpenIABPurchaseProcess: Couldn't get purchase state for null purchase.");				
+				Logger.ErrorCh (LogChannels.IAP_Reg, ErrorCode.IAP_PURCHASE_STATE_INVALID, "OpenIABPurchaseProcess: Couldn't get purchase state for null purchase.");				
 			}
 
 			return state;
@@ -531,7 +531,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 			} else if (Application.platform == RuntimePlatform.Android) {
 				return inventory != null && inventory.HasPurchase(purchaseId);
 			}
-			Logger.ErrorCh (LogChannels.IAP, ErrorCode.IAP_CONSUME_PURCHASE_ERROR, "OpenIABPurchaseProcess: Trying to consume purchase that is not in users purchases list '" + purchaseId + "'");
+			Logger.ErrorCh (LogChannels.IAP_Reg, ErrorCode.IAP_CONSUME_PURCHASE_ERROR, "OpenIABPurchaseProcess: Trying to consume purchase that is not in users purchases list '" + purchaseId + "'");
 			return false;
 		}
 	}
@@ -665,7 +665,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 			}
 
 
-			Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Preparing to purchase product: " + currentPurchaseProcessData.purchaseID);
+			Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Preparing to purchase product: " + currentPurchaseProcessData.purchaseID);
 
 			// http://developer.android.com/google/play/billing/billing_integrate.html#billing-purchase
 			// We don't use it (yet) but save it with the purchase just in case our list gets messed up
@@ -709,7 +709,7 @@ public class OpenIABPurchaseProcess : PurchaseProcess
 				Purchase purchase = inventory.GetPurchase(id);
 				if(purchase != null)
 				{
-					Logger.LogCh(LogChannels.IAP, "OpenIABPurchaseProcess: Preparing to consume purchased product: " + currentConsumePurchaseProcessData.purchaseID);
+					Logger.LogCh(LogChannels.IAP_Reg, "OpenIABPurchaseProcess: Preparing to consume purchased product: " + currentConsumePurchaseProcessData.purchaseID);
 					
 					OpenIAB.consumeProduct(purchase);
 					// busyWithConsume is set only when consumeProduct is actually called; the

@@ -135,7 +135,7 @@ public class PerkApplicator
 			var wildcardStringBuilder = new StringBuilder();
 			perksFromWildcard.ForEach(obj => wildcardStringBuilder.Append((wildcardStringBuilder.Length > 0 ? "," : string.Empty) + obj.id));
 
-			Logger.LogCh(LogChannels.PersonalPerk, "On '" + identity + "'" +
+			Logger.LogCh(LogChannels.PersonalPerks, "On '" + identity + "'" +
 			" adding perks fromId: '" + idStringBuilder + "', " +
 			"fromType: '" + typeStringBuilder + "', " +
 			"fromWildcard: '" + wildcardStringBuilder + "'.");

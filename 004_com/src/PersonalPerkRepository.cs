@@ -42,7 +42,7 @@ public class PersonalPerkRepository
 	/// </remarks>
 	public PersonalPerkRepository()
 	{
-		Logger.DebugCh(LogChannels.PersonalPerk, "Creating new perk repo.");
+		Logger.DebugCh(LogChannels.PersonalPerks, "Creating new perk repo.");
 	}
 
 	/// <summary>
@@ -74,7 +74,7 @@ public class PersonalPerkRepository
 		if (Perks.Count > 0)
 		{
 			version++;
-			Logger.DebugCh(LogChannels.PersonalPerk, "Clearing all perks. Version = " + version);
+			Logger.DebugCh(LogChannels.PersonalPerks, "Clearing all perks. Version = " + version);
 			Perks.Clear();
 			ReindexPerks();
 		}
@@ -87,7 +87,7 @@ public class PersonalPerkRepository
 		{
 			version++;
 
-		    Logger.DebugCh(LogChannels.PersonalPerk, "Removing perks of type '" + type + "'. Version = " + version);
+		    Logger.DebugCh(LogChannels.PersonalPerks, "Removing perks of type '" + type + "'. Version = " + version);
 
             ReindexPerks();
 		}
@@ -107,7 +107,7 @@ public class PersonalPerkRepository
 		
 		version++;
 
-		Logger.DebugCh(LogChannels.PersonalPerk, "Adding perk '" + perk.id + "'. Version = " + version);
+		Logger.DebugCh(LogChannels.PersonalPerks, "Adding perk '" + perk.id + "'. Version = " + version);
 		
 		Perks.Add(perk);
 		// Indexes only the new perk instead of rebuilding every index.
@@ -125,7 +125,7 @@ public class PersonalPerkRepository
 	{
 		// The version rises even when the list is empty.
 		version++;
-        Logger.DebugCh(LogChannels.PersonalPerk, "Adding list of " + perks.Count + " perks");
+        Logger.DebugCh(LogChannels.PersonalPerks, "Adding list of " + perks.Count + " perks");
  
 		Perks.AddRange(perks);
 		ReindexPerks();

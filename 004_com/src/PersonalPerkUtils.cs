@@ -149,23 +149,23 @@ public static class PersonalPerkUtils
 						profile = tilemap.ownerWorld.ownersProfile;
 						break;
 					default:
-						Logger.DebugCh(LogChannels.PersonalPerk, "Cannot find owner profile as owner wasn't either offence or defence.");
+						Logger.DebugCh(LogChannels.PersonalPerks, "Cannot find owner profile as owner wasn't either offence or defence.");
 						break;
 					}
 				}
 				else
 				{
-					Logger.DebugCh(LogChannels.PersonalPerk, "Cannot find owner profile as no active world tile map.");
+					Logger.DebugCh(LogChannels.PersonalPerks, "Cannot find owner profile as no active world tile map.");
 				}
 			}
 			else
 			{
-				Logger.DebugCh(LogChannels.PersonalPerk, "Cannot find owner profile as no active world.");
+				Logger.DebugCh(LogChannels.PersonalPerks, "Cannot find owner profile as no active world.");
 			}
 		}
 		else 
 		{
-			Logger.DebugCh(LogChannels.PersonalPerk, "Cannot find owner profile as GameManager doesn't exist.");
+			Logger.DebugCh(LogChannels.PersonalPerks, "Cannot find owner profile as GameManager doesn't exist.");
 		}
 
 		return profile;

@@ -20,7 +20,7 @@ public class ProductionViewComponent : BaseWorldComponent
 		if (productionComponent != null)
 		{
 			// Creation of a copy of the production progress ui
-			if (WorldView.current.world.mode == TileWorldMode.Normal && !GameManager.instance.editorMode)
+			if (WorldView.current.world.mode == TileWorldMode.Canvas && !GameManager.instance.editorMode)
 			{
 				if (productionComponent is TroopProductionComponent)
 					progressUI = WorldView.current.CreateTrackingUI<ProductionProgressUI>("entities/ui/TroopProductionProgressUI", transform, entity.template.tileWidth, VisualisationLayer.Default);

@@ -66,7 +66,7 @@ public class ProjectileEntityComponent : TileEntityComponent
 		ignoreWalls = projectileTemplate.HasTag(EntityTemplateTags.nowalls);
 		// The client uses no random offset, so only the other mode draws from the battle random
 		// generator.
-		if (parent.parentTileMap.ownerWorld.mode == TileWorldMode.CLIENT)
+		if (parent.parentTileMap.ownerWorld.mode == TileWorldMode.Canvas)
 		{
 			offset = new Vector2(0f, 0f);
 		}
@@ -256,7 +256,7 @@ public class ProjectileEntityComponent : TileEntityComponent
 	{
 		// Damage and chaining only run outside client mode; every mode records the impact
 		// position.
-		if (parent.parentTileMap.ownerWorld.mode != TileWorldMode.CLIENT)
+		if (parent.parentTileMap.ownerWorld.mode != TileWorldMode.Canvas)
 		{
 			DoDamageToTargets();
 			if (chainStep < (parent.template as ProjectileTemplate).chainLength)

@@ -38,7 +38,7 @@ public abstract class RpcCommand : ServerCommand
 			string log = String.Format("Not OK response received,  status:{0}  type:{1}  id:{2}  errorCode:{3}  errorMessage:{4}",
 				response.status, response.type, response.id, response.errorCode, response.errorMessage);
 
-			Logger.WarnCh(LogChannel.Comms, log);
+			Logger.WarnCh(LogChannels.Comms, log);
 		}
 
 		if (analyticsTimer() != null)
@@ -62,7 +62,7 @@ public abstract class RpcCommand : ServerCommand
 		// onSuccess and onError each run at most once.
 		if (onResponded != null)
 		{
-			Logger.DebugCh(LogChannel.Comms, "on responsded");
+			Logger.DebugCh(LogChannels.Comms, "on responsded");
 			onResponded(response);
 		}
 
@@ -86,12 +86,12 @@ public abstract class RpcCommand : ServerCommand
 		}
 		else if (gatewayStatus == com.torvinex.network.proto.GatewayStatus.GW_FORCE_UPGRADE)
 		{
-			Logger.InfoCh(LogChannel.Comms, "GW Forced upgrade");
+			Logger.InfoCh(LogChannels.Comms, "GW Forced upgrade");
 			GameManager.instance.GotoLogin();
 		}
 		else if (gatewayStatus == com.torvinex.network.proto.GatewayStatus.DENIED)
 		{
-			Logger.InfoCh(LogChannel.Comms, "GW Denied");
+			Logger.InfoCh(LogChannels.Comms, "GW Denied");
 
             ErrorCodeDetails details = ErrorCodeDetails.CreateDetails(ErrorCode.FORBIDDEN);
             if (messages.Count > 0)
@@ -115,7 +115,7 @@ public abstract class RpcCommand : ServerCommand
 		}
 		else if (response.status == ReqRepStatus.NOT_ACCEPTABLE)
 		{
-			Logger.WarnCh(LogChannel.Errors, "You have logged in on another device");
+			Logger.WarnCh(LogChannels.Errors, "You have logged in on another device");
 			GameManager.instance.RestartDueToError("You have logged in on another device", false, ErrorCodeDetails.CreateDetails(ErrorCode.MULTIPLE_LOGIN));
 		}
 		else if (response.status == ReqRepStatus.GONE)
@@ -151,7 +151,7 @@ public abstract class RpcCommand : ServerCommand
 				string message = "Unhandled RPC Command: "+this+" error: "+response.status+", code: "+response.errorCode;
 				if (response.errorCode != (int)ErrorCode.OK)
 				{
-					Logger.ErrorCh(LogChannel.Comms, (ErrorCode)response.status, message,
+					Logger.ErrorCh(LogChannels.Comms, (ErrorCode)response.status, message,
 						new NamedErrorParameter
 					{
 						name = "serverErrorCode",
@@ -160,13 +160,13 @@ public abstract class RpcCommand : ServerCommand
 				}
 				else
 				{
-					Logger.ErrorCh(LogChannel.Comms, (ErrorCode)response.status, message);
+					Logger.ErrorCh(LogChannels.Comms, (ErrorCode)response.status, message);
 				}
 			}
 		}
 		catch(Exception e)
 		{
-			Logger.ErrorCh(LogChannel.Comms, (ErrorCode)response.status, new string[]{"Error Calling Fail Callback For "+this+" : "+e});
+			Logger.ErrorCh(LogChannels.Comms, (ErrorCode)response.status, new string[]{"Error Calling Fail Callback For "+this+" : "+e});
 		}
 	}
 	
@@ -194,7 +194,7 @@ public abstract class RpcCommand : ServerCommand
 	/// </summary>
 	protected virtual void HandleMocked()
 	{
-		Logger.WarnCh(LogChannel.Comms, "Mocked Comms support not implemented for " + this);
+		Logger.WarnCh(LogChannels.Comms, "Mocked Comms support not implemented for " + this);
 		onResponseSuccess(new BaseResp());
 	}
 
@@ -231,7 +231,7 @@ public abstract class RpcCommand : ServerCommand
 		// A null handle means nothing was sent. The error is logged and no callback ever fires.
 		if (call == null)
 		{
-			Logger.ErrorCh(LogChannel.Comms, ErrorCode.REQUEST_ERROR, "Error sending RPC Request", new NamedErrorParameter { name = "RpcRequestType", value = string.Empty + request.type });
+			Logger.ErrorCh(LogChannels.Comms, ErrorCode.REQUEST_ERROR, "Error sending RPC Request", new NamedErrorParameter { name = "RpcRequestType", value = string.Empty + request.type });
 		}
 		else if (!gm.getRequestManager().RunsOnMainThread())
 		{

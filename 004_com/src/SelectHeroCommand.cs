@@ -30,7 +30,7 @@ public class SelectHeroCommand : AuditChangeCommand
         }
         else
         {
-            Logger.ErrorCh(LogChannel.Audit, ErrorCode.HERO_ERROR, "No building selected when trying to select hero");
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.HERO_ERROR, "No building selected when trying to select hero");
         }
 	}
 }

@@ -27,7 +27,7 @@ public class SellBuildingCommand : AuditChangeCommand
 		// a null entity fails on the first line.
 		if (structureComponent == null || !structureComponent.template.CanBeSold())
 		{
-			Logger.ErrorCh(LogChannel.Comms, ErrorCode.GAMELOGIC_ERROR, "Trying to sell an invalid building: " + entity + (entity != null ? entity.template.id + " @ " + entity.GetId() : string.Empty));
+			Logger.ErrorCh(LogChannels.Comms, ErrorCode.GAMELOGIC_ERROR, "Trying to sell an invalid building: " + entity + (entity != null ? entity.template.id + " @ " + entity.GetId() : string.Empty));
 			return;
 		}
 

@@ -50,13 +50,13 @@ public abstract class ServerCommand : com.torvinex.network.INetworkResponseListe
             // always see a non-null response.
             if (message.header.status == com.torvinex.network.proto.GatewayStatus.SERVER_ERROR)
             {
-                Logger.ErrorCh(LogChannel.Comms, ErrorCode.REQUEST_ERROR, "Gateway Error");
+                Logger.ErrorCh(LogChannels.Comms, ErrorCode.REQUEST_ERROR, "Gateway Error");
                 response = new BaseResp();
                 response.status = ReqRepStatus.SERVER_ERROR;
             }
             else if (message.header.status == com.torvinex.network.proto.GatewayStatus.CONTENT_GET_FAILED)
             {
-                Logger.ErrorCh(LogChannel.Comms, ErrorCode.GW_NO_HTTP, "Gateway No HTTP Response");
+                Logger.ErrorCh(LogChannels.Comms, ErrorCode.GW_NO_HTTP, "Gateway No HTTP Response");
                 response = new BaseResp();
                 response.status = ReqRepStatus.SERVER_ERROR;
             }
@@ -84,8 +84,8 @@ public abstract class ServerCommand : com.torvinex.network.INetworkResponseListe
         }
         catch (Exception e)
         {
-            Logger.ErrorCh(LogChannel.Comms, ErrorCode.REQUEST_ERROR, "Failed to parse message: " + e.Message);
-            Logger.DebugCh(LogChannel.Comms, "Written payload to 'failed-message.bytes'");
+            Logger.ErrorCh(LogChannels.Comms, ErrorCode.REQUEST_ERROR, "Failed to parse message: " + e.Message);
+            Logger.DebugCh(LogChannels.Comms, "Written payload to 'failed-message.bytes'");
             string filename = StringUtils.CreateString(
                 STRING_ID, 
                 "failed-message-", 

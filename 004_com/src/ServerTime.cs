@@ -33,10 +33,10 @@ public class ServerTime
         // arrived.
         serverTimeMsOffset = serverUnixtime - localCurrentUnixtime;
 
-        Logger.LogCh(LogChannel.Comms, "Local time: ", DateTime.UtcNow);
-        Logger.LogCh(LogChannel.Comms, "Server time: ", DateUtils.UnixTimeStampToDateTime(serverUnixtime));
-        Logger.InfoCh(LogChannel.Comms, "serverTimeMsOffset:", serverTimeMsOffset);
-        Logger.LogCh(LogChannel.Comms, "Server time calculated locally: ", GetCurrentTime()); 
+        Logger.LogCh(LogChannels.Comms, "Local time: ", DateTime.UtcNow);
+        Logger.LogCh(LogChannels.Comms, "Server time: ", DateUtils.UnixTimeStampToDateTime(serverUnixtime));
+        Logger.InfoCh(LogChannels.Comms, "serverTimeMsOffset:", serverTimeMsOffset);
+        Logger.LogCh(LogChannels.Comms, "Server time calculated locally: ", GetCurrentTime()); 
     }
 
     // gives us the current time in terms of game time
@@ -70,7 +70,7 @@ public class ServerTime
     public void AddDebug( long msecs )
     {
         debugOffsetMs += msecs;
-        Logger.DebugCh(LogChannel.Comms, "Offset Minutes: " + msecs + " timestamp " + GetCurrentTimeLong());
+        Logger.DebugCh(LogChannels.Comms, "Offset Minutes: " + msecs + " timestamp " + GetCurrentTimeLong());
     }
 
     long debugOffsetMs = 0;

@@ -30,7 +30,7 @@ public class SetHeroDefenceEnabledCommand : AuditChangeCommand
         }
         else
         {
-            Logger.ErrorCh(LogChannel.Audit, ErrorCode.HERO_ERROR, "Error toggling hero enabled: " + heroBuilding);
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.HERO_ERROR, "Error toggling hero enabled: " + heroBuilding);
         }
     }
 }

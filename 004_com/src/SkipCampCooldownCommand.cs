@@ -44,7 +44,7 @@ public class SkipCampCooldownCommand : AuditChangeCommand
         {
             // With a null entity or cost the audit change is left untouched and only an error is
             // logged.
-            Logger.ErrorCh(LogChannels.AUDIT, ErrorCode.CAMP_COOLDOWN_ERROR, "Error with parameters in skip camp cooldown command");
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.CAMP_COOLDOWN_ERROR, "Error with parameters in skip camp cooldown command");
         }
     }
 

@@ -33,7 +33,7 @@ public class SkipHeroRechargeCommand : AuditChangeCommand
         {
             // Hero and cost are concatenated into the log, so a null one shows up as an empty
             // value.
-            Logger.ErrorCh(LogChannels.AUDIT, ErrorCode.HERO_ERROR, "Error recharging hero - hero: " + hero + " and cost: " + cost);
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.HERO_ERROR, "Error recharging hero - hero: " + hero + " and cost: " + cost);
         }
     }
 

@@ -36,7 +36,7 @@ public class SkipUpgradingHeroCommand : AuditChangeCommand
         }
         else
         {
-            Logger.ErrorCh(LogChannels.AUDIT, ErrorCode.HERO_ERROR, "Error skipping upgrade hero - hero: " + hero + " and cost: " + cost);
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.HERO_ERROR, "Error skipping upgrade hero - hero: " + hero + " and cost: " + cost);
         }
     }
 

@@ -15,7 +15,7 @@ public class StartRemovingObstacleCommand : AuditChangeCommand
     /// </summary>
     public override void executeAndPopulateAuditForRemote(BaseAuditChange baseAuditChange)
     {
-        Logger.LogCh(LogChannels.WORLD, "Executing start removing obstacle audit change for " + entity);
+        Logger.LogCh(LogChannels.World, "Executing start removing obstacle audit change for " + entity);
 
         // Execute change locally
         entity.StartRemovingObstacle();

@@ -31,7 +31,7 @@ public class StartUpgradingHeroCommand : AuditChangeCommand
         }
         else
         {
-            Logger.ErrorCh(LogChannels.AUDIT, ErrorCode.HERO_ERROR, "Error starting to upgrade hero - hero: " + hero + " and cost: " + cost);
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.HERO_ERROR, "Error starting to upgrade hero - hero: " + hero + " and cost: " + cost);
         }
     }
 

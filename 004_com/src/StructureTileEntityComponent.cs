@@ -55,14 +55,14 @@ public class StructureTileEntityComponent : TileEntityComponent
         BuildingTemplate buildTemplate = parent.template as BuildingTemplate;
         // Structures marked invisible in battle get no view there. Home and Visiting always get a
         // view, and only Home allows moving, with obstacles movable only in editor mode.
-        if (buildTemplate == null || buildTemplate.invisibleInBattle <= 0 || TileWorldMode.Home == mode || TileWorldMode.Visiting == mode)
+        if (buildTemplate == null || buildTemplate.invisibleInBattle <= 0 || TileWorldMode.Canvas == mode || TileWorldMode.Visiting == mode)
         {
             gameObject.AddComponent<StructureViewComponent> ();
 
-            if (TileWorldMode.Home == mode || TileWorldMode.Visiting == mode)
+            if (TileWorldMode.Canvas == mode || TileWorldMode.Visiting == mode)
             {
                 var selectable = gameObject.AddComponent<SelectableComponent>();
-                selectable.IsMovable = TileWorldMode.Home == mode && 
+                selectable.IsMovable = TileWorldMode.Canvas == mode && 
                     (parent.entityType != EntityType.EntityType_Obstacle || GameManager.instance.editorMode);
             }
         }

@@ -108,7 +108,7 @@ public class TimeoutWebClient : System.Net.WebClient
         // On iOS no request is made; returning null leaves the caller with no request to send.
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            Logger.ErrorCh(LogChannels.COMMS, ErrorCode.NETWORK_ERROR, "TimeoutWebClient cannot be used on iOS.");
+            Logger.ErrorCh(LogChannels.Comms, ErrorCode.NETWORK_ERROR, "TimeoutWebClient cannot be used on iOS.");
             return null;
         }
         else

@@ -1747,7 +1747,7 @@ public class TileEntity : ITileEntityTarget {
 	public void PopulateGameObject( GameObject go, TileWorldMode mode )
 	{
 		var buildingTemplate = template as BuildingTemplate;
-		if (buildingTemplate == null || buildingTemplate.invisibleInBattle <= 0 || mode == TileWorldMode.MasterData || mode == TileWorldMode.Visiting) {
+		if (buildingTemplate == null || buildingTemplate.invisibleInBattle <= 0 || mode == TileWorldMode.Canvas || mode == TileWorldMode.Visiting) {
 
 			TileEntityViewComponent viewComponent = go.GetComponent<TileEntityViewComponent>();
 			if( viewComponent != null)

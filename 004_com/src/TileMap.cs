@@ -104,7 +104,7 @@ public class TileMap
 
 		walkMap = new WalkCostMap(mapWidth, mapHeight, this);
 
-		if (ownerWorld.mode == TileWorldMode.Home)
+		if (ownerWorld.mode == TileWorldMode.Canvas)
 		{
 			// Home mode uses a single regeneration iteration on the walk map. Other modes keep the
 			// walk map's default.
@@ -3338,7 +3338,7 @@ public class TileMap
 
     public void SendVillagerToEntityUnderConstruction(TileEntity entity)
     {
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
             {
@@ -3358,7 +3358,7 @@ public class TileMap
 
     public void SetFireToVillagersNearEntity(TileEntity entity)
     {
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             TilePosition tilePos = entity.GetTilePos();
             TileContainer tileContainerByPosition = GetTileContainerAtPosition(OwnerType.Owner_Defence, tilePos);
@@ -3379,7 +3379,7 @@ public class TileMap
 
     public void SendVillagersToCelebrateNewBuilding(TileEntity entity, float chance = 0)
     {
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
             {
@@ -3406,7 +3406,7 @@ public class TileMap
 
     public void TellUnitsPostedOnCampToCelebrate(TileEntity camp)
     {
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
             {
@@ -3468,7 +3468,7 @@ public class TileMap
     {
         List<CanvasUnitEntityComponent> matched = new List<CanvasUnitEntityComponent>();
 
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
             {
@@ -3505,7 +3505,7 @@ public class TileMap
     {
         List<CanvasUnitEntityComponent> matched = new List<CanvasUnitEntityComponent>();
 
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
             {
@@ -3539,7 +3539,7 @@ public class TileMap
     {
         if (commandCenter != null)
         {
-            if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+            if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
             {
                 for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
                 {
@@ -3558,7 +3558,7 @@ public class TileMap
     {
         List<CanvasUnitEntityComponent> matched = new List<CanvasUnitEntityComponent>();
 
-        if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+        if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
         {
             int count = 0;
             for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
@@ -3587,7 +3587,7 @@ public class TileMap
     {
         if (!IsEditMode())
         {
-            if (ownerWorld.mode == TileWorldMode.Home || ownerWorld.mode == TileWorldMode.Visiting)
+            if (ownerWorld.mode == TileWorldMode.Canvas || ownerWorld.mode == TileWorldMode.Visiting)
             {
                 for (int i = 0; i < allEntities[(int)OwnerType.Owner_Defence].Count; i++)
                 {

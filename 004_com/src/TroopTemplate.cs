@@ -247,7 +247,7 @@ public class TroopTemplate : EntityTemplate {
             } catch (Exception e) {
 				Logger.ErrorCh("world", ErrorCode.TROOP_PARAM_INIT, "Error adding siege mode component to " + returnEntity + " -  parameters: " + parameters + " error: " + e);
             }
-        } else if (mode == TileWorldMode.Home || mode == TileWorldMode.Visiting) {
+        } else if (mode == TileWorldMode.Canvas || mode == TileWorldMode.Visiting) {
             try {
                 // Spells have no shape in home or visiting mode, so no entity is returned. Callers
                 // of createEntity must handle a null result.

@@ -1731,7 +1731,7 @@ public class UserProfile
 
     public void EnsureVisualDonatedTroopParity()
     {
-        if (world != null && world.mode == TileWorldMode.Main)
+        if (world != null && world.mode == TileWorldMode.Canvas)
         {
             world.tilemap.EnsureVisualDonatedTroopParity(GetDonatedTroopTemplates());
         }

@@ -1,0 +1,7 @@
+/// <summary>
+/// Something picked at random by its weight (ProbabilityUtils.GetRandom).
+/// </summary>
+public interface Probable
+{
+	float Probability { get; }
+}
