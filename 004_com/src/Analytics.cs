@@ -341,6 +341,11 @@ public class Analytics : object
 
 	public const string START_CONVERSION = "ConvertStarted";
 	public const string PURCHASE_CATEGORY_CONVERT = "Convert";
+	public const string PURCHASE_CATEGORY_PAY_TO_SKIP = "PayToSkip";
+	public const string PURCHASE_CATEGORY_UPGRADE_HERO = "UpgradeHero";
+	public const string PREMIUM = "premium"; // currency value for premium spends
+	public const string BATTLE_VALUE_BATTLE = "battle"; // node type value for a battle node
+	public const string VICTORY = "victory"; // outcome value of a won battle (a lost one is "loss")
 
 	public const string GACHA_CLAIM = "PrizeCollect";
 	public const string CLAN_TOURNAMENT_END = "Contest.End";

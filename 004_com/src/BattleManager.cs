@@ -837,9 +837,9 @@ public class BattleManager {
         {
             Dictionary<string, System.Object> analyticParams = GetPreBattleParams(false);
             if (IsPVE()) {
-                Analytics.TrackEvent(Analytics.PVE, analyticParams);
+                Analytics.TrackEvent(Analytics.PVE_EVENT, analyticParams);
             } else {
-                Analytics.TrackEvent(Analytics.PVP, analyticParams);
+                Analytics.TrackEvent(Analytics.PVP_EVENT, analyticParams);
             }
             world.StartPreBattle();
             break;
@@ -868,12 +868,12 @@ public class BattleManager {
           } else {
             Dictionary<string, System.Object> analyticParams = GetPreBattleParams(true);
             if(IsPVE()) {
-                Analytics.TrackEvent(Analytics.PVE, analyticParams);
-                Analytics.TrackEvent(Analytics.PVE_STARTED, analyticParams);
-                Analytics.TrackEvent(Analytics.PVE_STARTED + "." + GetBattleNode().nodeTemplate.id, analyticParams);
+                Analytics.TrackEvent(Analytics.PVE_EVENT, analyticParams);
+                Analytics.TrackEvent(Analytics.PVE_STARTED_EVENT, analyticParams);
+                Analytics.TrackEvent(Analytics.PVE_STARTED_EVENT + "." + GetBattleNode().nodeTemplate.id, analyticParams);
             } else {
-                Analytics.TrackEvent(Analytics.PVP, analyticParams);
-                Analytics.TrackEvent(Analytics.PVP_STARTED, analyticParams);
+                Analytics.TrackEvent(Analytics.PVP_EVENT, analyticParams);
+                Analytics.TrackEvent(Analytics.PVP_STARTED_EVENT, analyticParams);
             }
           }
           break;
@@ -882,8 +882,8 @@ public class BattleManager {
           // A battle with any stars plays win animations for the player's side. In defensive PvE
           // the sides are swapped.
           bool round = starsEarned > 0;
-          TileEntityStateType win_state = round ? TileEntityStateType.BattleWin : TileEntityStateType.BattleLose;
-          TileEntityStateType lose_state = round ? TileEntityStateType.BattleLose : TileEntityStateType.BattleWin;
+          TileEntityStateType win_state = round ? TileEntityStateType.TileEntityState_BattleWon : TileEntityStateType.TileEntityState_BattleLost;
+          TileEntityStateType lose_state = round ? TileEntityStateType.TileEntityState_BattleLost : TileEntityStateType.TileEntityState_BattleWon;
 
           if (IsPVE() && IsDefensiveBattle()) {
               List<TileEntity> defendingEntities = world.tilemap.FindDefendingTroops(false);
@@ -1262,10 +1262,10 @@ public class BattleManager {
 		}
         foreach(KeyValuePair<string, int> troop in outcome.troopsSpent) {
             Dictionary<string, System.Object> troopParams = new Dictionary<string, System.Object>();
-            troopParams.Add(Analytics.ITEMID, troop.Key);
-            troopParams.Add(Analytics.QUANTITY, troop.Value);
+            troopParams.Add(Analytics.ITEM_ID_PARAM, troop.Key);
+            troopParams.Add(Analytics.QUANTITY_PARAM, troop.Value);
 
-            Analytics.TrackEvent(Analytics.EVENT_BATTLE_TROOP_CONSUMED, troopParams);
+            Analytics.TrackEvent(Analytics.BATTLE_TROOP_CONSUMED_EVENT, troopParams);
         }
 
         if (outcome != null && outcome.troopsSpent != null) {
@@ -1277,27 +1277,27 @@ public class BattleManager {
         }
 
         if (IsPVE()) {
-            Analytics.TrackEvent(Analytics.PVE, analyticParams);
+            Analytics.TrackEvent(Analytics.PVE_EVENT, analyticParams);
             outcome.battleNodeId = world.battleNode.nodeTemplate.id;
             if (outcome.castleDestroyed) {
-                Analytics.TrackEvent(Analytics.PVE_SUCCESSFUL, analyticParams);
-                Analytics.TrackEvent(Analytics.PVE_SUCCESSFUL + "." + world.battleNode.nodeTemplate.id, analyticParams);
-                Achievements.TrackEvent(Constants.WIN_BATTLE, NodeTemplateHelper.IsFakeHonorNode(this.GetBattleNode().nodeTemplate) ? Analytics.PVP : Analytics.PVE, 1);
+                Analytics.TrackEvent(Analytics.PVE_VICTORY_EVENT, analyticParams);
+                Analytics.TrackEvent(Analytics.PVE_VICTORY_EVENT + "." + world.battleNode.nodeTemplate.id, analyticParams);
+                Achievements.TrackEvent(Constants.WIN_BATTLE, NodeTemplateHelper.IsFakeHonorNode(this.GetBattleNode().nodeTemplate) ? Analytics.PVP_EVENT : Analytics.PVE_EVENT, 1);
             } else {
-                Analytics.TrackEvent(Analytics.PVE_LOST);
-                Analytics.TrackEvent(Analytics.PVE_LOST + "." + world.battleNode.nodeTemplate.id, analyticParams);
+                Analytics.TrackEvent(Analytics.PVE_LOSS_EVENT);
+                Analytics.TrackEvent(Analytics.PVE_LOSS_EVENT + "." + world.battleNode.nodeTemplate.id, analyticParams);
             }
         } else {
-            Analytics.TrackEvent(Analytics.PVP, analyticParams);
+            Analytics.TrackEvent(Analytics.PVP_EVENT, analyticParams);
             if (outcome.stars > 0) {
-                Analytics.TrackEvent(Analytics.PVP_SUCCESSFUL, analyticParams);
-                Achievements.TrackEvent(Constants.WIN_BATTLE, Analytics.PVP, 1);
+                Analytics.TrackEvent(Analytics.PVP_VICTORY_EVENT, analyticParams);
+                Achievements.TrackEvent(Constants.WIN_BATTLE, Analytics.PVP_EVENT, 1);
             } else {
-                Analytics.TrackEvent(Analytics.PVP_LOST, analyticParams);
+                Analytics.TrackEvent(Analytics.PVP_LOST_EVENT, analyticParams);
                 // A lost PvP battle with 5 or fewer troops spent is also tracked, which points to
                 // an intentional trophy drop.
                 if (outcome.GetNumberOfTroopsSpent() <= 5) {
-                    Analytics.TrackEvent(Analytics.PVP_HONOUR_DOWN, analyticParams);
+                    Analytics.TrackEvent(Analytics.PVP_HONOUR_DOWN_EVENT, analyticParams);
                 }
             }
         }
@@ -1306,13 +1306,13 @@ public class BattleManager {
             string collectableType = outcome.stolenCollectable.stolen ? Constants.COLLECTION_WHICH_STOLEN : Constants.COLLECTION_WHICH_RANDOM;
             Dictionary<string, System.Object> collectionParams = new Dictionary<string, System.Object>();
             collectionParams.Add(Constants.COLLECTION_TYPE, collectableType);
-            Analytics.TrackEvent(Analytics.COLLECTION_ITEM_GAINED, collectionParams);
+            Analytics.TrackEvent(Analytics.COLLECTION_ITEM_GAINED_EVENT, collectionParams);
         }
     }
 
     private Dictionary<string, System.Object> GetPreBattleParams(bool starting) {
         Dictionary<string, System.Object> analyticParams = new Dictionary<string, System.Object>();
-        analyticParams[Analytics.PLAYER_HONOR] = attackerProfile.honour;
+        analyticParams[Analytics.PLAYER_HONOR_PARAM] = attackerProfile.honour;
 
         string attackingOrDefending = "opened";
         if (starting) {
@@ -1320,25 +1320,25 @@ public class BattleManager {
         }
         if (IsPVE()) {
             string pveNode = GetBattleNode().nodeTemplate.id;
-            analyticParams[Analytics.PVE_NODE] = pveNode;
+            analyticParams[Analytics.PVE_NODE_PARAM] = pveNode;
 
             var nodeProgress = GameManager.instance.profile.NodeProgression.GetNodeProgress(pveNode);
             bool wasTheNodeCompleted = nodeProgress != null && nodeProgress.completed;
-            analyticParams[Analytics.PVE_NODE_HAS_BEEN_COMPLETED_BEFORE] = wasTheNodeCompleted;
-            analyticParams[Analytics.PVE_SEQ] = GetBattleNode().nodeTemplate.sortOrder;
+            analyticParams[Analytics.PVE_NODE_PREVIOUSLY_COMPLETED] = wasTheNodeCompleted;
+            analyticParams[Analytics.PVE_NODESEQ_PARAM] = GetBattleNode().nodeTemplate.sortOrder;
             analyticParams[Analytics.PVE_TYPE_PARAM] = attackingOrDefending;
             analyticParams[Analytics.PVE_NODE_TYPE_PARAM] = Analytics.BATTLE_VALUE_BATTLE;
             analyticParams[Analytics.TROOP_SPACE] = "" + GameManager.instance.profile.GetTroopCap();
         } else {
-            analyticParams[Analytics.OPPONENT_CASTLE_LEVEL] = defenderCastleLevel;
-            analyticParams[Analytics.OPPONENT_HONOR] = GetDefenderProfile().honour;
-            analyticParams[Analytics.OPPONENT_CLIDE] = GetDefenderProfile().clide;
+            analyticParams[Analytics.OPPONENT_CASTLE_PARAM] = defenderCastleLevel;
+            analyticParams[Analytics.OPPONENT_HONOR_PARAM] = GetDefenderProfile().honour;
+            analyticParams[Analytics.OPPONENT_CLIDE_PARAM] = GetDefenderProfile().clide;
             analyticParams[Analytics.PVP_TYPE_PARAM] = attackingOrDefending;
 
             if(GameManager.HasInstance() && GameManager.instance.profile != null) {
-                analyticParams[Analytics.PV_CONTEST_START_TS] = GameManager.instance.profile.GetLeagueStartTime();
-                analyticParams[Analytics.PV_CONTEST_END_TS] = GameManager.instance.profile.GetLeagueEndTime();
-                analyticParams[Analytics.PV_LEAGUE_LEVEL] = GameManager.instance.profile.GetLeagueId();
+                analyticParams[Analytics.LEAGUE_START_PARAM] = GameManager.instance.profile.GetLeagueStartTime();
+                analyticParams[Analytics.LEAGUE_END_PARAM] = GameManager.instance.profile.GetLeagueEndTime();
+                analyticParams[Analytics.LEAGUE_ID_PARAM] = GameManager.instance.profile.GetLeagueId();
             }
         }
 
@@ -1347,55 +1347,55 @@ public class BattleManager {
 
     private Dictionary<string, System.Object> GetBattleParams(bool won) {
         Dictionary<string, System.Object> analyticParams = new Dictionary<string, System.Object>();
-        analyticParams[Analytics.PLAYER_HONOR] = attackerProfile.honour;
-        analyticParams[Analytics.BATTLE_TIME_PARAM] = battleTimeTaken;
-        analyticParams[Analytics.BATTLE_JADE_LOOTED] = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
-        analyticParams[Analytics.BATTLE_ESSENCE_LOOTED] = outcome.GetTotalResourceStolen(ResourceTypes.Liquid);
-        analyticParams[Analytics.BATTLE_TROOPS_DEPLOYED] = outcome.GetTroopSpaceOfTroopsSpent();
-        analyticParams[Analytics.BATTLE_STARS] = outcome.stars;
-        analyticParams[Analytics.BATTLE_PERCENTAGE] = outcome.percentageComplete;
+        analyticParams[Analytics.PLAYER_HONOR_PARAM] = attackerProfile.honour;
+        analyticParams[Analytics.BATTLE_TIME] = battleTimeTaken;
+        analyticParams[Analytics.JADE_LOOTED_PARAM] = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
+        analyticParams[Analytics.ESSENCE_LOOTED_PARAM] = outcome.GetTotalResourceStolen(ResourceTypes.Liquid);
+        analyticParams[Analytics.TROOPS_DEPLOYED_PARAM] = outcome.GetTroopSpaceOfTroopsSpent();
+        analyticParams[Analytics.STARS_PARAM] = outcome.stars;
+        analyticParams[Analytics.DAMAGE_PARAM] = outcome.percentageComplete;
 
         float roi = CalcReturnOnInvestment();
         analyticParams[Analytics.BATTLE_ROI] = roi;
-        analyticParams[Analytics.BATTLE_PVP_GHOST_MODE] = world.ghost;
+        analyticParams[Analytics.PVP_GHOST_FLAG] = world.ghost;
         
         string wonOrLost = "loss";
         if (won) {
             wonOrLost = Analytics.VICTORY;
         }
         if (IsPVE()) {
-            analyticParams[Analytics.PVE_NODE] = GetBattleNode().nodeTemplate.id;
+            analyticParams[Analytics.PVE_NODE_PARAM] = GetBattleNode().nodeTemplate.id;
             var nodeProgress = GameManager.instance.profile.NodeProgression.GetNodeProgress(GetBattleNode().nodeTemplate.id);
             bool wasTheNodeCompleted = nodeProgress != null && nodeProgress.completed;
-            analyticParams[Analytics.PVE_NODE_HAS_BEEN_COMPLETED_BEFORE] = wasTheNodeCompleted;
+            analyticParams[Analytics.PVE_NODE_PREVIOUSLY_COMPLETED] = wasTheNodeCompleted;
             string firstPveType = "";
             // This value is overwritten with wonOrLost two lines below.
             analyticParams[Analytics.PVE_TYPE_PARAM] = firstPveType;
-            analyticParams[Analytics.PVE_SEQ] = GetBattleNode().nodeTemplate.sortOrder;
+            analyticParams[Analytics.PVE_NODESEQ_PARAM] = GetBattleNode().nodeTemplate.sortOrder;
             analyticParams[Analytics.PVE_TYPE_PARAM] = wonOrLost;
             analyticParams[Analytics.TROOP_SPACE] = "" + GameManager.instance.profile.GetTroopCap();
         } else {
-            analyticParams[Analytics.OPPONENT_CASTLE_LEVEL] = defenderCastleLevel;
+            analyticParams[Analytics.OPPONENT_CASTLE_PARAM] = defenderCastleLevel;
             UserProfile defender = GetDefenderProfile();
-            analyticParams[Analytics.OPPONENT_HONOR] = defender.honour;
-            analyticParams[Analytics.OPPONENT_CLIDE] = defender.clide;
-            analyticParams[Analytics.OPPONENT_ALLIANCE_ID] = defender.GetClanId();
-            analyticParams[Analytics.HONOUR_CHANGE] = outcome.attackTrophiesEarned;
+            analyticParams[Analytics.OPPONENT_HONOR_PARAM] = defender.honour;
+            analyticParams[Analytics.OPPONENT_CLIDE_PARAM] = defender.clide;
+            analyticParams[Analytics.PVP_OPP_ALLIANCE_ID] = defender.GetClanId();
+            analyticParams[Analytics.HONOR_CHANGE_PARAM] = outcome.attackTrophiesEarned;
             if (outcome.attackWarPointsEarned != 0) {
-                analyticParams[Analytics.PVP_WAR_POINTS] = outcome.attackWarPointsEarned;
+                analyticParams[Analytics.WARPOINT_CHANGE_PARAM] = outcome.attackWarPointsEarned;
             }
             analyticParams[Analytics.PVP_TYPE_PARAM] = wonOrLost;
 
             if(GameManager.HasInstance() && GameManager.instance.profile != null) {
-                analyticParams[Analytics.PV_CONTEST_START_TS] = GameManager.instance.profile.GetLeagueStartTime();
-                analyticParams[Analytics.PV_CONTEST_END_TS] = GameManager.instance.profile.GetLeagueEndTime();
-                analyticParams[Analytics.PV_LEAGUE_LEVEL] = GameManager.instance.profile.GetLeagueId();
+                analyticParams[Analytics.LEAGUE_START_PARAM] = GameManager.instance.profile.GetLeagueStartTime();
+                analyticParams[Analytics.LEAGUE_END_PARAM] = GameManager.instance.profile.GetLeagueEndTime();
+                analyticParams[Analytics.LEAGUE_ID_PARAM] = GameManager.instance.profile.GetLeagueId();
             }
 
-            analyticParams[Analytics.PVP_XP_EARNT] = GetSkillXpEarned();
-			analyticParams[Analytics.XP_REMAIN] = GameManager.instance.profile.SkillPoints.GetRemainingSkillXpUntilNextSkillPoint();
-			analyticParams[Analytics.SKILL_LEVEL] = GameManager.instance.profile.SkillPoints.GetTotalEarnedSkillPoints();
-			analyticParams[Analytics.SKILL_BALANCE] = GameManager.instance.profile.SkillPoints.SkillPointsAvailable;
+            analyticParams[Analytics.SKILL_XP_EARNED] = GetSkillXpEarned();
+			analyticParams[Analytics.SKILL_XP_REQUIRED] = GameManager.instance.profile.SkillPoints.GetRemainingSkillXpUntilNextSkillPoint();
+			analyticParams[Analytics.SKILL_POINTS_TOTAL] = GameManager.instance.profile.SkillPoints.GetTotalEarnedSkillPoints();
+			analyticParams[Analytics.SKILL_POINTS_AVAILABLE] = GameManager.instance.profile.SkillPoints.SkillPointsAvailable;
         }
 
         if (!string.IsNullOrEmpty(world.forcedTerritoryNodeId)) {
@@ -1468,10 +1468,10 @@ public class BattleManager {
             BuildingTemplate buildingTemplate = tileEntity.template as BuildingTemplate;
             if (buildingTemplate != null) {
                 Dictionary<string, System.Object> analyticParams = new Dictionary<string, System.Object>();
-                analyticParams.Add(Analytics.QUANTITY,spentCamp.troopCount);
-                analyticParams.Add(Analytics.ITEMID,buildingTemplate.id);
+                analyticParams.Add(Analytics.QUANTITY_PARAM,spentCamp.troopCount);
+                analyticParams.Add(Analytics.ITEM_ID_PARAM,buildingTemplate.id);
 
-                Analytics.TrackEvent(Analytics.EVENT_BATTLE_BONUS_TROOP_CONSUMED,analyticParams);
+                Analytics.TrackEvent(Analytics.BATTLE_BONUS_TROOP_CONSUMED,analyticParams);
             }
         }
 

@@ -72,6 +72,11 @@ public class Buff
 		return false;
 	}
 
+	public bool HasStatusFlag(BuffStatusFlags flag)
+	{
+		return HasStatusFlag(flag.ToString());
+	}
+
 	/// <summary>
 	/// How fast the entity acts under the buff (1 is normal, 0 is frozen).
 	/// </summary>

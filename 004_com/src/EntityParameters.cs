@@ -15,7 +15,21 @@ public class EntityParameters
 {
 	public EntityTemplate template { get; private set; }
 
-	public EntityVariationTemplateWrapper variation { get; private set; }
+	private EntityVariationTemplateWrapper _variation;
+
+	/// <summary>
+	/// Changing the variation changes the stats, so it is announced like any other change.
+	/// </summary>
+	public EntityVariationTemplateWrapper variation
+	{
+		get { return _variation; }
+		set
+		{
+			_variation = value;
+			perkFields.Clear();
+			FireChanged();
+		}
+	}
 
 	/// <summary>
 	/// Personal perks that apply to this entity (set by PerkApplicator.ApplyPerksToParameters).

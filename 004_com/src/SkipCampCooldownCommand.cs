@@ -54,10 +54,10 @@ public class SkipCampCooldownCommand : AuditChangeCommand
         if (cost != null && entity != null)
         {
             Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-            eventArgs.Add(Analytics.PURCHASE_CATEGORY, "PayToSkipProductionQueue");
-            eventArgs.Add(Analytics.COST, cost.amount);
-            eventArgs.Add(Analytics.CURRENCY, cost.resource);
-            eventArgs.Add(Analytics.ITEM_ID, entity.template.id);
+            eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, "PayToSkipProductionQueue");
+            eventArgs.Add(Analytics.COST_PARAM, cost.amount);
+            eventArgs.Add(Analytics.CURRENCY_PARAM, cost.resource);
+            eventArgs.Add(Analytics.ITEM_ID_PARAM, entity.template.id);
             // The event name differs from the purchase category it carries.
             Analytics.TrackEvent("PayToSkipBuildingRecharge", eventArgs);
         }

@@ -32,11 +32,11 @@ public class SkipTroopRequestCommand : AuditChangeCommand
 
         // Populate the dict with event args
         Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-        eventArgs.Add(Analytics.ITEM_ID, "AlliancePortal");
-        eventArgs.Add(Analytics.CURRENCY, Analytics.PREMIUM);
-        eventArgs.Add(Analytics.COST, cost.amount);
-        eventArgs.Add(Analytics.QUANTITY, 1);
-        eventArgs.Add(Analytics.PURCHASE_CATEGORY, Analytics.PURCHASE_CATEGORY_PAY_TO_SKIP);
+        eventArgs.Add(Analytics.ITEM_ID_PARAM, "AlliancePortal");
+        eventArgs.Add(Analytics.CURRENCY_PARAM, Analytics.PREMIUM);
+        eventArgs.Add(Analytics.COST_PARAM, cost.amount);
+        eventArgs.Add(Analytics.QUANTITY_PARAM, 1);
+        eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, Analytics.PURCHASE_CATEGORY_PAY_TO_SKIP);
 
         // Send the analytics event
         string eventName = Analytics.PURCHASE_CATEGORY_PAY_TO_SKIP;

@@ -53,12 +53,12 @@ public class SkipUpgradingHeroCommand : AuditChangeCommand
         if (cost != null && hero != null)
         {
             Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-            eventArgs.Add(Analytics.PURCHASE_CATEGORY, Analytics.PURCHASE_CATEGORY_PAY_TO_SKIP);
-            eventArgs.Add(Analytics.COST, cost.amount);
-            eventArgs.Add(Analytics.CURRENCY, cost.resource);
-            eventArgs.Add(Analytics.ITEM_ID, hero.GetHeroId());
+            eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, Analytics.PURCHASE_CATEGORY_PAY_TO_SKIP);
+            eventArgs.Add(Analytics.COST_PARAM, cost.amount);
+            eventArgs.Add(Analytics.CURRENCY_PARAM, cost.resource);
+            eventArgs.Add(Analytics.ITEM_ID_PARAM, hero.GetHeroId());
 
-            Analytics.TrackEvent(Analytics.HERO_SKIP_UPGRADE_EVENT, eventArgs);
+            Analytics.TrackEvent(Analytics.PAY_TO_SKIP_HERO_UPGRADE_EVENT, eventArgs);
         }
     }
 }

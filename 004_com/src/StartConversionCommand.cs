@@ -36,18 +36,18 @@ public class StartConversionCommand : AuditChangeCommand
 
         if (cost != null)
         {
-            eventArgs.Add(Analytics.COST, cost.amount);
-            eventArgs.Add(Analytics.CURRENCY, cost.resource);
+            eventArgs.Add(Analytics.COST_PARAM, cost.amount);
+            eventArgs.Add(Analytics.CURRENCY_PARAM, cost.resource);
         }
-        eventArgs.Add(Analytics.PURCHASE_CATEGORY, "Convert");
+        eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, "Convert");
 
         Cost claimAmount = building.GetClaimAmount();
         if (claimAmount != null)
         {
-            eventArgs.Add(Analytics.QUANTITY, claimAmount.amount);
-            eventArgs.Add(Analytics.ITEM_ID, claimAmount.resource);
+            eventArgs.Add(Analytics.QUANTITY_PARAM, claimAmount.amount);
+            eventArgs.Add(Analytics.ITEM_ID_PARAM, claimAmount.resource);
         }
 
-        Analytics.TrackEvent(Analytics.CONVERT_STARTED_EVENT, eventArgs);
+        Analytics.TrackEvent(Analytics.START_CONVERSION, eventArgs);
     }
 }

@@ -29,16 +29,16 @@ public class StartTrainingTroopCommand : AuditChangeCommand
         // Analytics: Populate the dict with event args
         string eventName = "TrainTroops";
         Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-        eventArgs.Add(Analytics.ITEM_ID, template.id);
+        eventArgs.Add(Analytics.ITEM_ID_PARAM, template.id);
         // The currency is lowercased here, unlike the skip commands, which pass the enum as it is.
-        eventArgs.Add(Analytics.CURRENCY, template.purchaseCost.resource.ToString().ToLower());
-        eventArgs.Add(Analytics.COST, template.purchaseCost.amount);
-        eventArgs.Add(Analytics.QUANTITY, 1);
-        eventArgs.Add(Analytics.PURCHASE_CATEGORY, "TroopTraining");
-        eventArgs.Add(Analytics.TROOP_TRAINING_ESSENCE, liquid);
-        eventArgs.Add(Analytics.TROOP_TRAINING_JADE, solid);
-        eventArgs.Add(Analytics.TROOP_TRAINING_GAS, profile.GetResource(ResourceTypes.Gas));
-        eventArgs.Add(Analytics.TROOP_TRAINING_GOLD, profile.GetResource(ResourceTypes.Gold));
+        eventArgs.Add(Analytics.CURRENCY_PARAM, template.purchaseCost.resource.ToString().ToLower());
+        eventArgs.Add(Analytics.COST_PARAM, template.purchaseCost.amount);
+        eventArgs.Add(Analytics.QUANTITY_PARAM, 1);
+        eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, "TroopTraining");
+        eventArgs.Add(Analytics.ESSENCE_BALANCE_PARAM, liquid);
+        eventArgs.Add(Analytics.JADE_BALANCE_PARAM, solid);
+        eventArgs.Add(Analytics.ONYX_PARAM, profile.GetResource(ResourceTypes.Gas));
+        eventArgs.Add(Analytics.GOLD_PARAM, profile.GetResource(ResourceTypes.Gold));
 
         // Analytics: Send the analytics event
         Analytics.TrackEvent(eventName, eventArgs);

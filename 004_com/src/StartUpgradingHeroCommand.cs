@@ -40,12 +40,12 @@ public class StartUpgradingHeroCommand : AuditChangeCommand
         if(cost != null && hero != null)
         {
             Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-            eventArgs.Add(Analytics.PURCHASE_CATEGORY, Analytics.PURCHASE_CATEGORY_UPGRADE_HERO);
-            eventArgs.Add(Analytics.COST, cost.amount);
-            eventArgs.Add(Analytics.CURRENCY, cost.resource);
-            eventArgs.Add(Analytics.ITEM_ID, hero.GetHeroId());
+            eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, Analytics.PURCHASE_CATEGORY_UPGRADE_HERO);
+            eventArgs.Add(Analytics.COST_PARAM, cost.amount);
+            eventArgs.Add(Analytics.CURRENCY_PARAM, cost.resource);
+            eventArgs.Add(Analytics.ITEM_ID_PARAM, hero.GetHeroId());
 
-            Analytics.TrackEvent(Analytics.HERO_UPGRADE_EVENT, eventArgs);
+            Analytics.TrackEvent(Analytics.START_HERO_UPGRADE_EVENT, eventArgs);
         }
     }
 }

@@ -57,17 +57,17 @@ public class StartUpgradingTroopCommand : AuditChangeCommand
                 profile.SpendResource(upgradeCost);
 
                 // Analytics: Populate the dict with event args 
-                string eventName = Analytics.TROOP_UPGRADE_EVENT_NAME;
+                string eventName = Analytics.UPGRADE_TROOP_EVENT;
                 Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-                eventArgs.Add(Analytics.ITEM_ID, troopTemplate.id);
-                eventArgs.Add(Analytics.CURRENCY, upgradeCost.resource.ToString().ToLower());
-                eventArgs.Add(Analytics.COST, upgradeCost.amount);
-                eventArgs.Add(Analytics.QUANTITY, 1);
-                eventArgs.Add(Analytics.PURCHASE_CATEGORY, eventName);
-                eventArgs.Add(Analytics.TROOP_TRAINING_ESSENCE, liquid);
-                eventArgs.Add(Analytics.TROOP_TRAINING_JADE, solid);
-                eventArgs.Add(Analytics.TROOP_TRAINING_GAS, profile.GetResource(ResourceTypes.Gas));
-                eventArgs.Add(Analytics.TROOP_TRAINING_GOLD, profile.GetResource(ResourceTypes.Gold));
+                eventArgs.Add(Analytics.ITEM_ID_PARAM, troopTemplate.id);
+                eventArgs.Add(Analytics.CURRENCY_PARAM, upgradeCost.resource.ToString().ToLower());
+                eventArgs.Add(Analytics.COST_PARAM, upgradeCost.amount);
+                eventArgs.Add(Analytics.QUANTITY_PARAM, 1);
+                eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, eventName);
+                eventArgs.Add(Analytics.ESSENCE_BALANCE_PARAM, liquid);
+                eventArgs.Add(Analytics.JADE_BALANCE_PARAM, solid);
+                eventArgs.Add(Analytics.ONYX_PARAM, profile.GetResource(ResourceTypes.Gas));
+                eventArgs.Add(Analytics.GOLD_PARAM, profile.GetResource(ResourceTypes.Gold));
 
                 // Analytics: Send the analytics event
                 Analytics.TrackEvent(eventName, eventArgs);
@@ -81,17 +81,17 @@ public class StartUpgradingTroopCommand : AuditChangeCommand
                 profile.SpendResource(upgradeCostV);
 
                 // Analytics: Populate the dict with event args 
-                string eventNameV = Analytics.TROOP_VARIATION_UPGRADE_EVENT_NAME;
+                string eventNameV = Analytics.UPGRADE_TROOP_VARIATION_EVENT;
                 Dictionary<string, object> eventArgsV = new Dictionary<string, object>();
-                eventArgsV.Add(Analytics.ITEM_ID, variationNext.id);
-                eventArgsV.Add(Analytics.CURRENCY, upgradeCostV.resource.ToString().ToLower());
-                eventArgsV.Add(Analytics.COST, upgradeCostV.amount);
-                eventArgsV.Add(Analytics.QUANTITY, 1);
-                eventArgsV.Add(Analytics.PURCHASE_CATEGORY, eventNameV);
-                eventArgsV.Add(Analytics.TROOP_TRAINING_ESSENCE, liquid);
-                eventArgsV.Add(Analytics.TROOP_TRAINING_JADE, solid);
-                eventArgsV.Add(Analytics.TROOP_TRAINING_GAS, profile.GetResource(ResourceTypes.Gas));
-                eventArgsV.Add(Analytics.TROOP_TRAINING_GOLD, profile.GetResource(ResourceTypes.Gold));
+                eventArgsV.Add(Analytics.ITEM_ID_PARAM, variationNext.id);
+                eventArgsV.Add(Analytics.CURRENCY_PARAM, upgradeCostV.resource.ToString().ToLower());
+                eventArgsV.Add(Analytics.COST_PARAM, upgradeCostV.amount);
+                eventArgsV.Add(Analytics.QUANTITY_PARAM, 1);
+                eventArgsV.Add(Analytics.PURCHASE_CATEGORY_PARAM, eventNameV);
+                eventArgsV.Add(Analytics.ESSENCE_BALANCE_PARAM, liquid);
+                eventArgsV.Add(Analytics.JADE_BALANCE_PARAM, solid);
+                eventArgsV.Add(Analytics.ONYX_PARAM, profile.GetResource(ResourceTypes.Gas));
+                eventArgsV.Add(Analytics.GOLD_PARAM, profile.GetResource(ResourceTypes.Gold));
 
                 // Analytics: Send the analytics event
                 Analytics.TrackEvent(eventNameV, eventArgsV);

@@ -25,7 +25,7 @@ public class SwitchBuildingVariantCommand : AuditChangeCommand
         // Analytics: Populate the dict with event args
         string eventName = "SwitchTroopVariation";
         Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-        eventArgs.Add(Analytics.ITEM_ID, changeVariant.buildingId);
+        eventArgs.Add(Analytics.ITEM_ID_PARAM, changeVariant.buildingId);
         eventArgs.Add(Analytics.VARIATION_PARAM, changeVariant.variantId);
 
         // Analytics: Send the analytics event

@@ -24,7 +24,7 @@ public class SwitchTroopVariantCommand : AuditChangeCommand
         // Analytics: Populate the dict with event args
         string eventName = Analytics.SWITCH_TROOP_VARIATION_EVENT;
         Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-        eventArgs.Add(Analytics.ITEM_ID, variantIdToChangeTo);
+        eventArgs.Add(Analytics.ITEM_ID_PARAM, variantIdToChangeTo);
 
         // Analytics: Send the analytics event
         Analytics.TrackEvent(eventName, eventArgs);

@@ -31,7 +31,7 @@ public class TriggerHighlights
         if (HighlightKey == highlight)
             return;
 
-        Logger.LogCh(TriggerManager.Tag, "TriggerHighlights run: " + highlight);
+        Logger.LogCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "TriggerHighlights run: " + highlight);
 
         HighlightKey = highlight;
         // Runs before the new key is applied. Passing null or an empty key therefore only clears

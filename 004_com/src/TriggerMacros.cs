@@ -50,7 +50,7 @@ public class TriggerMacros
 
     public void Run(string macroString)
     {
-        Logger.LogCh(TriggerManager.Tag, "Running macro: " + macroString);
+        Logger.LogCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "Running macro: " + macroString);
 
         var macros = ParseMacros(macroString);
         Run(macros);
@@ -113,7 +113,7 @@ public class TriggerMacros
         }
         else
         {
-            Logger.WarnCh(TriggerManager.Tag, "Unknown macro: " + cmd + " - " + String.Join(":", args));
+            Logger.WarnCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "Unknown macro: " + cmd + " - " + String.Join(":", args));
         }
     }
 
@@ -199,7 +199,7 @@ public class TriggerMacros
 
         RegisterMacro("registerpush", args =>
         {
-            Logger.DebugCh(TriggerManager.Tag, "Registering for Push Notifications");
+            Logger.DebugCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "Registering for Push Notifications");
             GameManager.instance.AppInitializer.RegisterForPush();
         });
 
@@ -402,7 +402,7 @@ public class TriggerMacros
                 GameWorld world = GameManager.instance.activeWorld;
                 if (world != null)
                 {
-                    Logger.DebugCh(TriggerManager.Tag, "dealing damage to buildings");
+                    Logger.DebugCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "dealing damage to buildings");
                     // Applied to the active world just after the transition call.
                     // haveHealedAllBuildings is cleared alongside the damage.
                     world.tilemap.SetAllBuildingsToOneHealth();
@@ -607,7 +607,7 @@ public class TriggerMacros
         // Only "true", "on" or "1" activate. Any other value deactivates, e.g. "set:Gate:off".
         bool active = !String.IsNullOrEmpty(val) && (val == "true" || val == "on" || val == "1");
         GameWorld world = GameManager.instance.activeWorld;
-        Logger.DebugCh(BattleManager.kBattleTag, "Setting '" + args[1] + "' active: " + active);
+        Logger.DebugCh(LogChannels.Battle, "Setting '" + args[1] + "' active: " + active);
         world.tilemap.SetActiveOnEntitiesWithName(args[1], active);
     }
 
@@ -718,7 +718,7 @@ public class TriggerMacros
             }
             else
             {
-                Logger.LogCh(TriggerManager.Tag, "Macro: Can't find troop to add: " + troopId + ". Should be troop id.");
+                Logger.LogCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "Macro: Can't find troop to add: " + troopId + ". Should be troop id.");
             }
         }
     }
@@ -780,7 +780,7 @@ public class TriggerMacros
     {
         if (String.IsNullOrEmpty(id) || String.IsNullOrEmpty(positionVal))
         {
-            Logger.WarnCh(TriggerManager.Tag, "Not all parameters were correct for DeployTroop macro. (deploytroop:" + id + ":" + positionVal + ")");
+            Logger.WarnCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "Not all parameters were correct for DeployTroop macro. (deploytroop:" + id + ":" + positionVal + ")");
             return;
         }
 
@@ -793,7 +793,7 @@ public class TriggerMacros
 
         if (view.battleManager == null)
         {
-            Logger.WarnCh(TriggerManager.Tag, "Cannot use DeployTroop macro outside of battle. (deploytroop:" + id + ":" + positionVal + ")");
+            Logger.WarnCh(TriggersManager.TRIGGERS_LOG_CHANNEL, "Cannot use DeployTroop macro outside of battle. (deploytroop:" + id + ":" + positionVal + ")");
             return;
         }
 

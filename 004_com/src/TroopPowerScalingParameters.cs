@@ -24,6 +24,7 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 
 	public TroopPowerScalingParameters(TroopTemplate template) : base(template)
 	{
+		LoadProperties(template.powerScalingProperties);
 	}
 
 	private void LoadProperties(string propertiesString)

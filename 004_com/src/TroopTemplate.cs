@@ -283,7 +283,7 @@ public class TroopTemplate : EntityTemplate {
         } else if (isSpell == 1) {
             try {
                 returnEntity.entityType = EntityType.EntityType_Spell;
-                returnEntity.SetNewPreferredTarget(targetPref);
+                returnEntity.SetNewPreferredTarget(targetPref, 0f, false);
                 SpellEntityComponent component = new SpellEntityComponent();
                 returnEntity.AddComponent(component);
             } catch (Exception e) {
@@ -292,7 +292,7 @@ public class TroopTemplate : EntityTemplate {
         } else {
             try {
                 returnEntity.entityType = EntityType.EntityType_Unit;
-                returnEntity.SetNewPreferredTarget(targetPref);
+                returnEntity.SetNewPreferredTarget(targetPref, 0f, false);
                 returnEntity.AddComponent(new TroopTileEntityComponent());
             } catch (Exception e) {
                 Logger.ErrorCh("world", ErrorCode.TROOP_PARAM_INIT, "Error adding troop component to " + returnEntity + " -  parameters: " + parameters + " error: " + e);
