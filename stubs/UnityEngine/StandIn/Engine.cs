@@ -19,7 +19,6 @@ namespace UnityEngine.StandIn
 		internal static readonly Stopwatch Clock = Stopwatch.StartNew();
 		static string pendingLevel;
 		static List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
-		internal static int CreatingAsset;
 		static int building;
 		internal static bool quitRequested;
 
@@ -43,8 +42,10 @@ namespace UnityEngine.StandIn
 			scenes[name] = components;
 		}
 
-		/// <summary>Opens a scene now (as Application.LoadLevel does at the end of a frame).</summary>
-		public static GameObject OpenScene(string name)
+		/// <summary>Opens the first scene: objects not kept by DontDestroyOnLoad go, the scene's GameObject is made.</summary>
+		public static GameObject OpenScene(string name) { return OpenScene(name, false); }
+
+		static GameObject OpenScene(string name, bool levelWasLoaded)
 		{
 			int index = sceneOrder.IndexOf(name);
 			if (index < 0) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings."); return null; }
@@ -54,8 +55,9 @@ namespace UnityEngine.StandIn
 			Application.loadedLevelNameValue = name;
 			Time.levelLoadTime = Time.time;
 			GameObject scene = new GameObject(name, scenes[name]);
-			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (b.live) Messages.Call(b, "OnLevelWasLoaded", index, false);
+			if (levelWasLoaded)
+				foreach (MonoBehaviour b in behaviours.ToArray())
+					if (b.live) Messages.Call(b, "OnLevelWasLoaded", index, false);
 			return scene;
 		}
 
@@ -80,7 +82,7 @@ namespace UnityEngine.StandIn
 			{
 				string level = pendingLevel;
 				pendingLevel = null;
-				OpenScene(level);
+				OpenScene(level, true);
 				foreach (AsyncOperation op in pendingLoads) op.isDoneValue = true;
 				pendingLoads.Clear();
 			}
@@ -94,7 +96,7 @@ namespace UnityEngine.StandIn
 				Step();
 				if (frameMilliseconds > 0) System.Threading.Thread.Sleep(frameMilliseconds);
 			}
-			if (quitRequested) Quit();
+			if (quitRequested) Shutdown();
 		}
 
 		/// <summary>Presses (true) or releases (false) a key or mouse button (KeyCode.Mouse0..) from the next frame on.</summary>
@@ -112,7 +114,8 @@ namespace UnityEngine.StandIn
 				if (b.live) Messages.Call(b, "OnApplicationFocus", !paused, false);
 		}
 
-		internal static void Quit()
+		/// <summary>Ends the game as Unity does on quitting: OnApplicationQuit, PlayerPrefs saved, every object destroyed.</summary>
+		public static void Shutdown()
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live) Messages.Call(b, "OnApplicationQuit", null, false);
@@ -152,7 +155,7 @@ namespace UnityEngine.StandIn
 				if (go.destroyed || !go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.components)
-					if (!c.destroyed && type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabledValue)) found.Add(c);
+					if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
 			}
 			return found;
 		}
