@@ -34,7 +34,7 @@ public class BuyPremiumCurrencyHelper
     private System.Action successCallback;
     private System.Action failCallback;
 
-    public void BuyCurrency(string purchaseId, System.Action successCallback, System.Action failCallback)
+    public void BuyCurrency(string purchaseId, System.Action successCallback, System.Action failCallback = null)
     {
         if(IsBusy())
         {

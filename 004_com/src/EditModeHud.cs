@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using com.torvinex.panda.proto;
 
 /// <summary>
 /// The village HUD in edit mode (CanvasHUD.SetEditMode). Buildings are dragged in the world; this HUD
