@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The profiles of the player's friends.
+/// Receives the friends' game profiles that FacebookHandler looked up.
 /// </summary>
 public delegate void FriendProfilesReceivedHandler(List<CombinedProfile> friends);
