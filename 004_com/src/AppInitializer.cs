@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Cone;
 using com.torvinex.logging;
 
 public class AppInitializer : MonoBehaviour, CoroutineHelper {
@@ -168,7 +167,7 @@ public class AppInitializer : MonoBehaviour, CoroutineHelper {
         {
             if (GameManager.instance.IsDebugUser())
             {
-                FeedbackScreen.SendReport(FeedbackComponent.FeedbackType.Undefined);
+                FeedbackScreen.SendReport((int)FeedbackType.Undefined);
             }
             else
             {

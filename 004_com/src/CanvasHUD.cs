@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ConditionCode;
 using Holoville.HOTween;
-using Pandaland.Battle;
 using UnityEngine;
-using Pandaland.FrameFramework;
 using com.torvinex.panda.proto;
 
 public class CanvasHUD : BaseWorldComponent

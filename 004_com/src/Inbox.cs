@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.torvinex.panda.proto;
-using com.torvinex.panda.serializer;
 using UnityEngine;
 
 /// <summary>

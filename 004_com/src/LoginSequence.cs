@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.bua;
 using com.torvinex.panda.proto;
 using com.torvinex;
 using com.torvinex.logging;
@@ -357,7 +356,7 @@ public class LoginSequence : MonoBehaviour, CoroutineHelper
     {
         if ( clickedOk )
         {
-            FeedbackScreen.SendReport(FeedbackType.ERROR);
+            FeedbackScreen.SendReport((int)FeedbackType.ERROR);
         }
 
         OnTryAgainClicked( true );
