@@ -559,6 +559,7 @@ namespace Server
 			}
 			p.profile.clanId = null;
 			p.profile.clanName = null;
+			p.profile.clanRole = ClanRoleTO.None;
 			p.state.clan = null;
 		}
 
