@@ -88,15 +88,14 @@ namespace Server
 							{
 								request = (BaseReq)serializer.Deserialize(ms, null, typeof(BaseReq));
 							}
-							BaseResp response;
+							// The answer is written out under the lock too, since it holds the shared player state.
 							lock (answers)
 							{
-								response = answers.Answer(header, request);
-							}
-							using (MemoryStream ms = new MemoryStream())
-							{
-								serializer.Serialize(ms, response);
-								payload = ms.ToArray();
+								using (MemoryStream ms = new MemoryStream())
+								{
+									serializer.Serialize(ms, answers.Answer(header, request));
+									payload = ms.ToArray();
+								}
 							}
 							if (header.supportsCompression)
 							{
