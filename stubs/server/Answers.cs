@@ -57,18 +57,23 @@ namespace Server
 
 			On(r => r.reqAllInOneLogin, (c, q) =>
 			{
-				Player p = Identify("device", q.deviceId, q.name);
-				c.resp.respAllInOneLogin = new RespAllInOneLogin { clide = p.profile.clide, authenticationTicket = p.ticket };
+				// The cinta the client keeps from an earlier login finds its player first; else the device id does.
+				Player p = FindBy(Kind(LookupKeyType.DeviceCintaToken), q.cinta) ?? Identify("device", q.deviceId, q.name);
+				if (!p.ids.ContainsKey(Kind(LookupKeyType.DeviceCintaToken)))
+				{
+					p.ids[Kind(LookupKeyType.DeviceCintaToken)] = Guid.NewGuid().ToString("N");
+				}
+				c.resp.respAllInOneLogin = new RespAllInOneLogin { clide = p.profile.clide, authenticationTicket = p.ticket, cinta = p.ids[Kind(LookupKeyType.DeviceCintaToken)] };
 			}, true);
 			On(r => r.reqLogin, (c, q) =>
 			{
-				Player p = FindBy(q.type.ToString(), q.key);
+				Player p = FindBy(Kind(q.type), q.key);
 				if (p == null && !q.createIfNotExist)
 				{
 					c.resp.status = ReqRepStatus.NOT_FOUND;
 					return;
 				}
-				p = p ?? Identify(q.type.ToString(), q.key, q.name);
+				p = p ?? Identify(Kind(q.type), q.key, q.name);
 				c.resp.respLogin = new RespLogin { clide = p.profile.clide, authenticationTicket = p.ticket };
 			}, true);
 			On(r => r.reqSyncProfile, (c, q) =>
@@ -199,7 +204,7 @@ namespace Server
 				RespGetClidesByFacebook resp = new RespGetClidesByFacebook();
 				foreach (string facebookId in q.facebookIds)
 				{
-					Player p = FindBy(LookupKeyType.Facebook.ToString(), facebookId);
+					Player p = FindBy(Kind(LookupKeyType.Facebook), facebookId);
 					if (p != null)
 					{
 						resp.clides.Add(new FacebookClideTO { facebookId = facebookId, clide = p.profile.clide });
@@ -223,11 +228,12 @@ namespace Server
 				ClanTO clan = ClanOf(c.player);
 				if (clan != null)
 				{
-					if (!contestClans.ContainsKey(q.contestId))
+					string contestId = q.contestId ?? "";
+					if (!contestClans.ContainsKey(contestId))
 					{
-						contestClans[q.contestId] = new HashSet<string>();
+						contestClans[contestId] = new HashSet<string>();
 					}
-					contestClans[q.contestId].Add(clan.id);
+					contestClans[contestId].Add(clan.id);
 				}
 				c.resp.respEnrollContest = new RespEnrollContest();
 			});
@@ -389,27 +395,27 @@ namespace Server
 			});
 			On(r => r.reqAttachFacebook, (c, q) =>
 			{
-				c.player.ids[LookupKeyType.Facebook.ToString()] = q.facebookId;
+				c.player.ids[Kind(LookupKeyType.Facebook)] = q.facebookId;
 				c.resp.respAttachFacebook = new RespAttachFacebook();
 			});
 			On(r => r.reqAttachGameCenter, (c, q) =>
 			{
-				c.player.ids[LookupKeyType.GameCenter.ToString()] = q.gcid;
+				c.player.ids[Kind(LookupKeyType.GameCenter)] = q.gcid;
 				c.resp.respAttachGameCenter = new RespAttachGameCenter { attachedName = c.player.profile.username };
 			});
 			On(r => r.reqAttachGooglePlay, (c, q) =>
 			{
-				c.player.ids[LookupKeyType.GooglePlay.ToString()] = q.googlePlayUserId;
+				c.player.ids[Kind(LookupKeyType.GooglePlay)] = q.googlePlayUserId;
 				c.resp.respAttachGooglePlay = new RespAttachGooglePlay { attachedName = c.player.profile.username };
 			});
 			On(r => r.reqAttachDeviceCintaToken, (c, q) =>
 			{
-				c.player.ids[LookupKeyType.DeviceCintaToken.ToString()] = q.deviceCintaToken;
+				c.player.ids[Kind(LookupKeyType.DeviceCintaToken)] = q.deviceCintaToken;
 				c.resp.respAttachDeviceCintaToken = new RespAttachDeviceCintaToken();
 			});
 			On(r => r.reqGetIdentity, (c, q) =>
 			{
-				Player p = FindBy(q.type.ToString(), q.key);
+				Player p = FindBy(Kind(q.type), q.key);
 				c.resp.respGetIdentity = new RespGetIdentity { uid = p == null ? null : new IdentityTO { clide = p.profile.clide } };
 			}, true);
 			On(r => r.reqDebugAddCloak, (c, q) =>
@@ -487,6 +493,12 @@ namespace Server
 			Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " unanswered request type " + req.type);
 			resp.status = ReqRepStatus.ERROR;
 			return resp;
+		}
+
+		/// <summary>Ids are kept by the lookup type's number, which its several names share.</summary>
+		private static string Kind(LookupKeyType type)
+		{
+			return ((int)type).ToString();
 		}
 
 		private Player Authenticated(string ticket)
