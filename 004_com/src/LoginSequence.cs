@@ -5,7 +5,6 @@ using com.torvinex.panda.proto;
 using com.torvinex;
 using com.torvinex.logging;
 using com.torvinex.network.proto;
-using SimpleJSON;
 using UnityEngine;
 
 /// <summary>
@@ -357,7 +356,7 @@ public class LoginSequence : MonoBehaviour, CoroutineHelper
     {
         if ( clickedOk )
         {
-            FeedbackScreen.SendReport(FeedbackType.ERROR);
+            FeedbackScreen.SendReport((int)FeedbackType.ERROR);
         }
 
         OnTryAgainClicked( true );
