@@ -11,7 +11,7 @@ public class FeedTroopDonationItem : BaseFeedItem
 		return false;
 	}
 	
-	public override GameObject CreateUiAndAttachTo (GameObject parentUi)
+	public override GameObject CreateSideBarUi (GameObject parentUi)
 	{
 
 		return null;
