@@ -44,7 +44,7 @@ public class SkipCampCooldownCommand : AuditChangeCommand
         {
             // With a null entity or cost the audit change is left untouched and only an error is
             // logged.
-            Logger.ErrorCh(LogChannels.AUDIT, ErrorCode.CAMP_COOLDOWN_ERROR, "Error with parameters in skip camp cooldown command");
+            Logger.ErrorCh(LogChannels.Audit, ErrorCode.CAMP_COOLDOWN_ERROR, "Error with parameters in skip camp cooldown command");
         }
     }
 
@@ -54,10 +54,10 @@ public class SkipCampCooldownCommand : AuditChangeCommand
         if (cost != null && entity != null)
         {
             Dictionary<string, object> eventArgs = new Dictionary<string, object>();
-            eventArgs.Add(Analytics.PURCHASE_CATEGORY, "PayToSkipProductionQueue");
-            eventArgs.Add(Analytics.COST, cost.amount);
-            eventArgs.Add(Analytics.CURRENCY, cost.resource);
-            eventArgs.Add(Analytics.ITEM_ID, entity.template.id);
+            eventArgs.Add(Analytics.PURCHASE_CATEGORY_PARAM, "PayToSkipProductionQueue");
+            eventArgs.Add(Analytics.COST_PARAM, cost.amount);
+            eventArgs.Add(Analytics.CURRENCY_PARAM, cost.resource);
+            eventArgs.Add(Analytics.ITEM_ID_PARAM, entity.template.id);
             // The event name differs from the purchase category it carries.
             Analytics.TrackEvent("PayToSkipBuildingRecharge", eventArgs);
         }
