@@ -40,21 +40,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     INTERVAL_INPUT = 7,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"ADD_HERO", Value = 8)]
-    ADD_HERO = 8,
-    // Other names the serializer and the game use for the same wire values.
-    ADD_UNIT = ADD_UNITS,
-    ADD_UNIT_FROM_DRAG = ADD_UNITS_WITH_DIRECTION,
-    AddBonusUnits = ADD_BONUS_UNITS,
-    AddDonatedUnits = ADD_DONATED_UNITS,
-    AddHero = ADD_HERO,
-    AddUnit = ADD_UNITS,
-    BI_TYPE_END_BATTLE = END_BATTLE,
-    BI_TYPE_SELECT_COLLECTABLE = SELECT_COLLECTABLE,
-    ENTER_BATTLE = UNKNOWN_INPUT,
-    EndBattle = END_BATTLE,
-    Interval = INTERVAL_INPUT,
-    PlayerSelectedCollectableToCongratulate = SELECT_COLLECTABLE,
-    RECORD_ONLY = UNKNOWN_INPUT,
+    ADD_HERO = 8
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ChatChannelType")]
@@ -66,11 +52,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
             /// no channel here.
             /// </summary>
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"ClanChannel", Value = 1)]
-    ClanChannel = 1,
-    // Other names the serializer and the game use for the same wire values.
-    CLAN_CHAT = ClanChannel,
-    GLOBAL = ClanChannel,
-    GLOBAL_CHAT = ClanChannel,
+    ClanChannel = 1
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanPerkType")]
@@ -109,38 +91,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     SpellSpace = 8,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"WarPointMultiplier", Value = 9)]
-    WarPointMultiplier = 9,
-    // Other names the serializer and the game use for the same wire values.
-    AttackerDamage = AttackDamageMultiplier,
-    AttackerHealth = AttackArmour,
-    CLAN_PERK_BUILDING_DAMAGE_BOOST = DefenceDamageMultiplier,
-    CLAN_PERK_BUILDING_DAMAGE_BOOST_SELFONLY = DefenceDamageMultiplier,
-    CLAN_PERK_BUILDING_GOLD_PRODUCTION_BOOST = SolidCollectionRateMultiplier,
-    CLAN_PERK_BUILDING_HEALTH_BOOST = DefenceArmour,
-    CLAN_PERK_BUILDING_HEALTH_BOOST_SELFONLY = DefenceArmour,
-    CLAN_PERK_BUILDING_METAL_PRODUCTION_BOOST = LiquidCollectionRateMultiplier,
-    CLAN_PERK_FORTRESS_HP = AttackArmour,
-    CLAN_PERK_INCOME_BOOST = WarPointMultiplier,
-    CLAN_PERK_PVP_BATTLES = TroopSpace,
-    CLAN_PERK_RAID_GATHER_SPEED = SpellSpace,
-    CLAN_PERK_REINFORCEMENT_COST_REDUCTION = DefenceDamageMultiplier,
-    CLAN_PERK_REINFORCEMENT_SPEED_MULTIPLIER = SolidCollectionRateMultiplier,
-    CLAN_PERK_TRONPHY_MULTIPLIER = AttackDamageMultiplier,
-    CLAN_PERK_XP_MULTIPLIER = LiquidCollectionRateMultiplier,
-    CLAN_PERK_XP_PER_LEVEL = DefenceArmour,
-    ClanPerkDefenceDamageIncrease = DefenceDamageMultiplier,
-    ClanPerkDefenceHealthIncrease = DefenceArmour,
-    ClanPerkTroopDamageIncrease = AttackDamageMultiplier,
-    ClanPerkTroopHealthIncrease = AttackArmour,
-    ClanPerkType_AssistCooldown = NoPerk,
-    ClanPerkType_None = NoPerk,
-    ClanPerkType_RocketCooldown = NoPerk,
-    ClanPerkType_SpellCapBoost = SpellSpace,
-    ClanPerkType_TroopCapBoost = TroopSpace,
-    DefenderDamage = DefenceDamageMultiplier,
-    DefenderHealth = DefenceArmour,
-    None = NoPerk,
-    UNKNOWN = NoPerk,
+    WarPointMultiplier = 9
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanRoleTO")]
@@ -158,27 +109,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Leader = 2,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Elder", Value = 3)]
-    Elder = 3,
-    // Other names the serializer and the game use for the same wire values.
-    CLAN_ELDER = Elder,
-    CLAN_LEADER = Leader,
-    CLAN_MEMBER = None,
-    CLAN_OFFICER = Elder,
-    CLAN_ROLE_ELDER = Elder,
-    CLAN_ROLE_LEADER = Leader,
-    CLAN_ROLE_MEMBER = None,
-    CLAN_ROLE_PRIVATE = None,
-    CO_LEADER = Elder,
-    ELDER = Elder,
-    LEADER = Leader,
-    MEMBER = None,
-    Member = None,
-    OFFICER = Elder,
-    Officer = Elder,
-    PRIV = None,
-    REGULAR = None,
-    Reporter = None,
-    VISITOR = None,
+    Elder = 3
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanTypeTO")]
@@ -193,21 +124,10 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"NoRequestClan", Value = 3)]
     NoRequestClan = 3,
-    // Other names the serializer and the game use for the same wire values.
-    CLAN_OPEN = OpenClan,
+    // Other names the game uses where a constant is needed (switch cases); same wire values.
     CLAN_TYPE_CLOSED = NoRequestClan,
-    CLAN_TYPE_INVITE_ONLY = ApprovalOnlyClan,
     CLAN_TYPE_OPEN = OpenClan,
     CLAN_TYPE_OPEN_AFTER_APPROVAL = ApprovalOnlyClan,
-    CLOSED = NoRequestClan,
-    CT_OPENED = OpenClan,
-    Closed = OpenClan,
-    FULLY_CLOSED = NoRequestClan,
-    INVITE_ONLY = ApprovalOnlyClan,
-    Invite = NoRequestClan,
-    OPEN = OpenClan,
-    Open = ApprovalOnlyClan,
-    TYPE_INVITE = ApprovalOnlyClan,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ClanWarStatusTO")]
@@ -224,40 +144,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     InProgress = 2,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Finished", Value = 3)]
-    Finished = 3,
-    // Other names the serializer and the game use for the same wire values.
-    ACTIVE = InProgress,
-    CLAN_WAR_ENROLLED = WaitingForRivals,
-    CLAN_WAR_IN_PROGRESS = InProgress,
-    CLAN_WAR_NO_WAR = NotInWar,
-    CLAN_WAR_STATUS_ENDED = Finished,
-    CLAN_WAR_STATUS_NOT_STARTED = NotInWar,
-    CLAN_WAR_STATUS_ONGOING = InProgress,
-    CLAN_WAR_STATUS_SCHEDULED = WaitingForRivals,
-    CLAN_WAR_STATUS_STARTED = InProgress,
-    CLAR_WAR_JUST_ENDED = Finished,
-    CWS_COMPLETED = Finished,
-    CWS_DASHBOARD = NotInWar,
-    CWS_DECLARED = WaitingForRivals,
-    ClanWarStatusCooldown = Finished,
-    ClanWarStatusWarStatusWar = InProgress,
-    END = Finished,
-    ENDED = Finished,
-    ENDED_WITH_RIVAL_DISCONNECT = Finished,
-    Ended = Finished,
-    FINISHED = Finished,
-    Finalize = InProgress,
-    IN_PROGRESS = InProgress,
-    Ongoing = WaitingForRivals,
-    PLANNING = WaitingForRivals,
-    POST = WaitingForRivals,
-    PRE = NotInWar,
-    PREPARATION = WaitingForRivals,
-    PREPARING = WaitingForRivals,
-    Preparation = NotInWar,
-    Ready = WaitingForRivals,
-    StatusPreparation = WaitingForRivals,
-    StatusRunning = InProgress,
+    Finished = 3
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ContestStatusTO")]
@@ -271,26 +158,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     CSInProgress = 1,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"CSFinished", Value = 2)]
-    CSFinished = 2,
-    // Other names the serializer and the game use for the same wire values.
-    ACTIVE = CSInProgress,
-    Active = CSInProgress,
-    Available = CSNotStarted,
-    CONTEST_STATUS_STARTED = CSInProgress,
-    CONT_ENDED = CSFinished,
-    CONT_IN_PROGRESS = CSInProgress,
-    CONT_NOT_ENROLLED = CSNotStarted,
-    ENDED = CSFinished,
-    Ended = CSFinished,
-    FINISHED = CSFinished,
-    IN_PROGRESS = CSInProgress,
-    InProgress = CSInProgress,
-    PostContest = CSFinished,
-    PreContest = CSNotStarted,
-    REGISTRATION_STARTED = CSNotStarted,
-    UnEnrolled = CSNotStarted,
-    closed = CSFinished,
-    open = CSInProgress,
+    CSFinished = 2
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"DeclareTypeTO")]
@@ -304,19 +172,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     DeclareTypeWar = 1,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"DeclareTypeTerritoryWar", Value = 2)]
-    DeclareTypeTerritoryWar = 2,
-    // Other names the serializer and the game use for the same wire values.
-    DECLARE_BOTH = UnknownDeclareType,
-    DECLARE_TERRITORY_WAR = DeclareTypeTerritoryWar,
-    DECLARE_WAR = DeclareTypeWar,
-    DENiedBattle = DeclareTypeTerritoryWar,
-    DENiedNone = UnknownDeclareType,
-    DENiedNotification = DeclareTypeWar,
-    DTT_WAR = DeclareTypeWar,
-    DTT_WAR_TERRITORY = DeclareTypeTerritoryWar,
-    TERRITORY_DECLARE = DeclareTypeTerritoryWar,
-    TERRITORY_WAR = DeclareTypeTerritoryWar,
-    conquest = DeclareTypeTerritoryWar,
+    DeclareTypeTerritoryWar = 2
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"DeviceType")]
@@ -357,20 +213,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Android_Etest_Panda_Production = 11,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Android_Etest_Panda_Sandbox", Value = 12)]
-    Android_Etest_Panda_Sandbox = 12,
-    // Other names the serializer and the game use for the same wire values.
-    ANDROID = Apple_Standard_Panda_Sandbox,
-    BROWSER = Android_Standard_Panda_Production,
-    IOS_APNS = Apple_Etest_Panda_Production,
-    IOS_VOIP = Apple_Etest_Panda_Sandbox,
-    OSX = Apple_Standard_Panda_Production,
-    REMOTE_MANAGED = Android_Etest_Panda_Sandbox,
-    RESERVED_10 = Android_Standard_Panda_Sandbox,
-    TVOS = Android_Enterprise_Panda_Sandbox,
-    UWP_WINDOWS = Apple_Enterprise_Panda_Production,
-    WATCH_OS = Android_Etest_Panda_Production,
-    WINDOWS = Apple_Enterprise_Panda_Sandbox,
-    WINPHONE = Android_Enterprise_Panda_Production,
+    Android_Etest_Panda_Sandbox = 12
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"Features")]
@@ -423,36 +266,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     LEAGUES = 14,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN", Value = 15)]
-    SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN = 15,
-    // Other names the serializer and the game use for the same wire values.
-    Arena = HALL_OF_FAME,
-    BattleChallenge = CLAN_SEARCH,
-    CLANS_APP = CLAN_SEARCH,
-    Chest = CLAN_LEADERBOARD,
-    ClanLeaderboards = CLAN_LEADERBOARD,
-    ClanTournament = LEADERBOARD,
-    ClanUpdatePerksAndLeagueTrophies = TAPJOY,
-    ClanWar = CLAN_WAR,
-    ContestLeaderboards = CONTEST_LEADERBOARD,
-    EmptyFeatures = UNKNOWN_FEATURE,
-    FEATURE_CONTESTS = CONTEST_LEADERBOARD,
-    FRIENDS = LEADERBOARD,
-    Facebook = CLAN_WAR_CONTRIBUTION,
-    FriendLeaderboards = LEADERBOARD,
-    League = TOURNAMENT_ENROLL,
-    MERC_TOURNAMENT_LADDER = TOURNAMENT_ENROLL,
-    Mall = CONTEST_LEADERBOARD,
-    MoreGemPacks = CLAN_RECOMMENDATION,
-    PERSONAL_TOURNAMENTS = TOURNAMENT_ENROLL,
-    PersonalPerks = LEAGUES,
-    SEARCH = CLAN_SEARCH,
-    SOCIAL_CLAN_SEARCH = CLAN_SEARCH,
-    TerritoryWar = TOURNAMENT_REWARD,
-    Tournament = VIRAL_OFFERS,
-    TrophyChange = PVP,
-    VIRALS = VIRAL_OFFERS,
-    ValidateTournamentReward = TOURNAMENT_REWARD,
-    VideoAdReward = SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN,
+    SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN = 15
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"LoginBy")]
@@ -470,21 +284,11 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"GOOGLE_PLAY", Value = 4)]
     GOOGLE_PLAY = 4,
-    // Other names the serializer and the game use for the same wire values.
-    BY_CINTA = CINTA,
-    BY_GAMECENTER = GAME_CENTER,
-    BY_GOOGLE = GOOGLE_PLAY,
-    CLIDE = GOOGLE_PLAY,
-    Clide = CINTA,
-    EMAIL = GAME_CENTER,
+    // Other names the game uses where a constant is needed (switch cases); same wire values.
     GameCentre = GAME_CENTER,
     GooglePlay = GOOGLE_PLAY,
-    LB_PERSISTED = CINTA,
-    LOGIN = UNKNOWN,
-    NICK = CINTA,
     None = UNKNOWN,
     TorviNex = CINTA,
-    USER_ID = UNKNOWN,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"LookupKeyType")]
@@ -510,32 +314,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     DeviceCintaToken = 5,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"GooglePlay", Value = 6)]
-    GooglePlay = 6,
-    // Other names the serializer and the game use for the same wire values.
-    ADVERTISING_ID = DeviceToken,
-    CLIDE = Username,
-    DEFAULT = UnknownLookupKey,
-    DEVICE_TOKEN = DeviceToken,
-    FACEBOOK_ID = UnknownLookupKey,
-    FacebookId = Facebook,
-    GAMECENTER = GameCenter,
-    GAMECENTER_TOKEN = GooglePlay,
-    GCId = GameCenter,
-    GOOGLEPLAY = GooglePlay,
-    GOOGLE_ID = Facebook,
-    GOOGLE_PLAY = GooglePlay,
-    GooglePlayId = GooglePlay,
-    KEYLOCK = DeviceToken,
-    KIK = DeviceCintaToken,
-    LKT_CINTA = DeviceCintaToken,
-    LOCALE_KEY = Facebook,
-    LOOKUP_GC = GameCenter,
-    NAME = GameCenter,
-    NICK = DeviceToken,
-    PRODUCT1_INSIDER = DeviceCintaToken,
-    PRODUCT2_INSIDER = GooglePlay,
-    USERNAME = Username,
-    USER_ID = GameCenter,
+    GooglePlay = 6
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"MembershipStatus")]
@@ -556,32 +335,9 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Kicked", Value = 5)]
     Kicked = 5,
-    // Other names the serializer and the game use for the same wire values.
-    ACTIVE = Approved,
-    APPROVED = Approved,
-    BANNED = Kicked,
-    CHALLENGED = Cancelled,
-    CLAN_NOT_FOUND = Declined,
-    DENIED = Declined,
-    FORCED = Kicked,
-    INACTIVE = Cancelled,
+    // Other names the game uses where a constant is needed (switch cases); same wire values.
     IS_MEMBER = Approved,
     IS_REJECTED = Declined,
-    LEFT_CLANHOUSE = Cancelled,
-    Leader = Kicked,
-    MEMBER = Approved,
-    Membership = Approved,
-    NEW = Requested,
-    None = Requested,
-    PENDING = Requested,
-    PendingRequest = Cancelled,
-    PendingVerification = Declined,
-    REMOVED = Kicked,
-    REQUESTED = Requested,
-    RESULT = Declined,
-    STATUS_ACCEPTED = Approved,
-    STATUS_QUIT = Cancelled,
-    STATUS_REJECTED = Declined,
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"MessageTypeTO")]
@@ -613,17 +369,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     MsgTwitter = 7,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"MsgRallyClan", Value = 8)]
-    MsgRallyClan = 8,
-    // Other names the serializer and the game use for the same wire values.
-    MT_ANCML = MsgJoinClan,
-    MT_APPML = MsgLeaveClan,
-    MT_BUTTONML = MsgKickedFromClan,
-    MT_CHAT = MsgUnknown,
-    MT_COMNML = MsgPromotion,
-    MT_ITEMML = MsgDemotion,
-    MT_LOOTML = MsgRecruitmentStart,
-    MT_PROGRESSBARML = MsgRallyClan,
-    MT_VIDEOML = MsgTwitter,
+    MsgRallyClan = 8
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"NewsFeedStoryStatus")]
@@ -643,20 +389,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     Stopped = 4,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Trashed", Value = 5)]
-    Trashed = 5,
-    // Other names the serializer and the game use for the same wire values.
-    Active = Live,
-    DISPLAYED = Live,
-    IGNORED = Trashed,
-    Invalid = Trashed,
-    NEW = Preview,
-    NewsFeedStoryStatus_ACTIVE = Stopped,
-    NewsFeedStoryStatus_CREATED = Draft,
-    NewsFeedStoryStatus_DELETED = Trashed,
-    NewsFeedStoryStatus_PUBLISHED = Live,
-    NewsFeedStoryStatus_UPDATED = Preview,
-    READ = Stopped,
-    UNDEFINED = Draft,
+    Trashed = 5
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"NotificationType")]
@@ -841,170 +574,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
             /// without colliding with it.
             /// </summary>
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"Deprecated", Value = 10000)]
-    Deprecated = 10000,
-    // Other names the serializer and the game use for the same wire values.
-    ADMIN_FORCED_UPDATE = PersonalTournamentReward,
-    ADMIN_RESET_SKILLS = AdminRespec,
-    ADMIN_RESOURCE_ADJUST_NOTIFICATION = LeagueStart,
-    ADMIN_RESPEC = AdminRespec,
-    ADMIN_RESPEC_NOTIFICATION = AdminRespec,
-    ADMIN_SKILL_POINTS = AdminSkillPointsAdjust,
-    ADMIN_SKILL_POINTS_ADJUST = AdminSkillPointsAdjust,
-    ADMIN_SKILL_POINTS_ADJUST_NOTIFICATION = AdminSkillPointsAdjust,
-    ADMIN_TOPUP_REWARD = AdminTopup,
-    ADMIN_TROPHY_ADJUST = AdminTrophyAdjust,
-    ADMIN_TROPHY_ADJUST_NOTIFICATION = AdminTrophyAdjust,
-    ALLIANCE_CHAT_MESSAGE = ClanChat,
-    ALLIANCE_CONTEST_STARTED = ContestStarted,
-    ATTACKER_WAR_CHEST_CHANGE = WarChestUpdate,
-    AdminNotification = AdminRespec,
-    AdminRespecPlayer = AdminSkillPointsAdjust,
-    AdminSkillPointsAdjustPlayer = AdminTrophyAdjust,
-    AdminTrophyAdjustPlayer = AdminTopup,
-    BATTLE_NOTIFICATION_CLAN_TROOPS_WITHDRAW = PersonalTournamentReward,
-    BATTLE_NOTIFICATION_DEFEAT = ResourceReward,
-    BATTLE_NOTIFICATION_NEMESIS_REMAINDER = BonusBundleReward,
-    BATTLE_NOTIFICATION_TRAP = AvEContestReward,
-    BATTLE_NOTIFICATION_VICTORY = UnknownNotificationType,
-    BONUS_CARD = BonusBundleReward,
-    BUILDING_REWARD = BuildingReward,
-    BUILDING_REWARD_NOTIFICATION = BuildingReward,
-    BUILDING_UPGRADE_REWARD = BuildingUpgradeReward,
-    BuildingUpgrade = PersonalTournamentEnd,
-    CHAT = ClanChat,
-    CHAT_MESSAGE = Message,
-    CLAN_CASTLE_LEVEL_CHANGE = ClanTotalCastleLevelChange,
-    CLAN_CHAT_MESSAGE = ClanChat,
-    CLAN_CONTEST_CHANGE = ClanContestChange,
-    CLAN_CONTEST_FINISHED = ContestFinished,
-    CLAN_CONTEST_RESULT = ContestResult,
-    CLAN_DONATION_REQUEST = TroopRequest,
-    CLAN_DONATION_UPDATED = TroopDonation,
-    CLAN_JOIN_REQUEST = MembershipRequest,
-    CLAN_JOIN_REQUEST_RESULT = ProcessedMembershipRequests,
-    CLAN_LEVEL_UP = ClanLevelUp,
-    CLAN_MEMBERSHIP_REQUEST = QueuedMembershipChange,
-    CLAN_NOTIFICATION_PLAYER_TALK_TO_CLAN_LEADER = ClanTournamentEnd,
-    CLAN_NOTIFICATION_SERVER_MAINTENANCE = GlobalChat,
-    CLAN_NOTIFICATION_SERVER_MAINTENANCE_LONG_TIME = BuildingUpgradeReward,
-    CLAN_NOTIFICATION_SERVER_MAINTENANCE_SHORT_TIME = XpReward,
-    CLAN_NOTIFICATION_SERVER_MAINTENANCE_WARNING = ForcedRespecDueToPerksVersionMismatch,
-    CLAN_PERFORMANCE_BUILDINGS_UNDER_CONSTRUCTION = AdminTrophyAdjust,
-    CLAN_PERFORMANCE_BUILD_DEFENSES = AdminRespec,
-    CLAN_PERFORMANCE_PUT_OWN_TROOPS = AdminSkillPointsAdjust,
-    CLAN_PERFORMANCE_SUBSCRIBERS = AdminTopup,
-    CLAN_RECRUIT_CHANGE = Recruitment,
-    CLAN_ROLE_CHANGE = ClanRolesChanged,
-    CLAN_SETTINGS_UPDATED = ClanSettingsUpdated,
-    CLAN_TOTAL_CASTLE_LEVEL_CHANGE = ClanTotalCastleLevelChange,
-    CLAN_TOURNAMENT_END = ClanTournamentEnd,
-    CLAN_TOURNAMENT_ENDED = ClanTournamentEnd,
-    CLAN_TROPHY_CHANGE = ClanTrophyChange,
-    CLAN_WAR = WarStarted,
-    CLAN_WAR_DECLARED = WarDeclared,
-    CLAN_WAR_FINISHED = WarFinished,
-    CLAN_WAR_FLAG_CHANGE = ClanWarFlagChange,
-    CLAN_WAR_REMOVED = ClanSettingsUpdated,
-    CLAN_WAR_STARTED = WarStarted,
-    CLAN_XP_CHANGE = ClanXpChange,
-    CONTEST_FINISHED = ContestFinished,
-    CONTEST_RESULT = ContestResult,
-    CONTEST_REWARD = AvEContestReward,
-    CONTEST_STARTED = ContestStarted,
-    CONTEST_THRESHOLD_REWARD = BonusBundleReward,
-    ChatFinishedNotification = ClanChat,
-    ClanContestStatusChange = ClanContestChange,
-    ClanMemberBoot = MembershipChange,
-    ClanMembershipRequest = MembershipRequest,
-    ClanRolesChange = ClanRolesChanged,
-    ClanSettingsChange = ClanSettingsUpdated,
-    ClanWarDeclared = WarDeclared,
-    ClanWarFinish = WarFinished,
-    ClanWarStart = WarStarted,
-    ClanWarchestUpdate = WarChestUpdate,
-    FORCED_RESPEC_DUE_TO_PERKS_VERSION_MISMATCH = ForcedRespecDueToPerksVersionMismatch,
-    GENERIC_BUILDING_BONUS_REWARD = TapjoyTopup,
-    GLOBAL_CHAT = GlobalChat,
-    INDIVIDUAL_TOURNAMENT_REWARD = PersonalTournamentReward,
-    LEADERBOARD_NOT_LOGGED_IN = VideoReward,
-    LEAGUE_END = LeagueEnd,
-    LEAGUE_ENDED = LeagueEnd,
-    LEAGUE_STARTED = LeagueStart,
-    MAP_EDITOR_ATTACK_PLAYER = MembershipChange,
-    MAP_EDITOR_CLAN_WALL = PersonalTournamentEnd,
-    MATCHING_NO_OPPONENTS = ClanContestChange,
-    MATCHMAKING_CAMPAIGN_FIP = ClanWarFlagChange,
-    MATCHMAKING_CLAN_DOES_NOT_EXIST = TroopDonation,
-    MATCHMAKING_CLAN_HAS_NO_TROOPS = ProcessedMembershipRequests,
-    MATCHMAKING_CW_FIP = Recruitment,
-    MATCHMAKING_FAILED_RETRY = ClanTrophyChange,
-    MATCHMAKING_PLAYER_DOES_NOT_EXIST = PlayerOnlineStatus,
-    MEMBERSHIP = MembershipRequest,
-    MEMBERSHIP_CHANGE = MembershipChange,
-    MEMBERSHIP_CHANGE_V2 = QueuedMembershipChange,
-    MESSAGE_TO = Message,
-    NOTIFICATIONTYPE_WAR_FINISHED = WarFinished,
-    NOTIFICATIONTYPE_WAR_SCHEDULED = WarDeclared,
-    NOTIFICATION_ABOUT_TO_BREAK_SHIELD = ContestStarted,
-    NOTIFICATION_CLOUD_SAVE_EXISTING = ContestResult,
-    NOTIFICATION_CLOUD_SAVE_NEW = ContestFinished,
-    NOTIFICATION_CLOUD_SAVE_RESTORED = TerritoryWarFinished,
-    NOTIFICATION_CLOUD_SAVE_RESTORE_OPTION = TerritoryWarStarted,
-    NOTIFICATION_LEADERBOARD_ABOUT_TO_ATTACK = MembershipRequest,
-    NOTIFICATION_LEADERBOARD_BATTLE = WarFinished,
-    NOTIFICATION_LEADERBOARD_FIRST_ATTACK = WarDeclared,
-    NOTIFICATION_LEADERBOARD_IS_VALUABLE_TARGET = ClanChat,
-    NOTIFICATION_LEADERBOARD_MID_BATTLE = SharedBattle,
-    NOTIFICATION_LEADERBOARD_NEW = WarStarted,
-    NOTIFICATION_LICENSE_EXPIRATION = TroopRequest,
-    NOTIFICATION_PREMIUM_STATUS_EXPIRATION = ClanLevelUp,
-    NOTIFICATION_UPDATE_APP = Message,
-    NOTIF_UNKNOWN = UnknownNotificationType,
-    None = Deprecated,
-    OTHER = Deprecated,
-    OUTGOING_CONNECTION_LOST = ClanRolesChanged,
-    PAY_FOR_BATTLE_FAILED = TerritoryNodeClanChange,
-    PERK_VERSION_MISMATCH = ForcedRespecDueToPerksVersionMismatch,
-    PERSONAL_TOURNAMENT_END = PersonalTournamentEnd,
-    PERSONAL_TOURNAMENT_ENDED = PersonalTournamentEnd,
-    PERSONAL_TOURNAMENT_ENDED_V2 = QueuedPersonalTournamentEnd,
-    PLAYER_NOTIFICATION_INVALID_APP_STORE_IDENTIFIER = QueuedPersonalTournamentEnd,
-    PLAYER_ONLINE_STATUS = PlayerOnlineStatus,
-    PROCESSED_MEMBERSHIP_REQUEST = ProcessedMembershipRequests,
-    ProcessedMembershipRequest = ProcessedMembershipRequests,
-    RECRUITMENT = Recruitment,
-    RESOURCE_NOTIFICATION_BUILDINGS_UNDER_CONSTRUCTION = LeagueEnd,
-    RESOURCE_NOTIFICATION_DEFENDER_EXIT = BuildingReward,
-    RESOURCE_NOTIFICATION_DEFENDER_TROOP_ANNOUNCEMENT = LeagueStart,
-    RESOURCE_NOTIFICATION_ON_THEFT = TapjoyTopup,
-    RESOURCE_NOTIFICATION_STORAGE_FULL = QueuedMembershipChange,
-    RESOURCE_REWARD = ResourceReward,
-    ROLE_CHANGED = ClanRolesChanged,
-    RecruitmentSet = Recruitment,
-    SERVER_MAINTENANCE_MID_BATTLE = TerritoryNodeWeaponChange,
-    SHARED_BATTLE = SharedBattle,
-    SHARE_REPLAY = SharedBattle,
-    SIMPLE = UnknownNotificationType,
-    SIMPLE_MODEL_DIALOG = AvEContestReward,
-    SharedBattleAttack = SharedBattle,
-    TERRITORY_NODE_CHANGE = TerritoryNodeClanChange,
-    TERRITORY_NODE_CLAN_CHANGE = TerritoryNodeClanChange,
-    TERRITORY_NODE_WEAPON_CHANGE = TerritoryNodeWeaponChange,
-    TERRITORY_WAR_FINISHED = TerritoryWarFinished,
-    TERRITORY_WAR_STARTED = TerritoryWarStarted,
-    TERRITORY_WEAPONS_CHANGE = TerritoryNodeWeaponChange,
-    TRAINING_CAMPAIGN_FIP = WarChestUpdate,
-    TRAINING_FIELD_REMOVED = ClanTotalCastleLevelChange,
-    TRIGGER_TEST = Deprecated,
-    TROOP_DONATION = TroopDonation,
-    TROOP_REQUEST = TroopRequest,
-    TerritoryWarFinish = TerritoryWarFinished,
-    TerritoryWarStart = TerritoryWarStarted,
-    VICTORY_DIAMONDS = ClanXpChange,
-    VIDEO_REWARD = VideoReward,
-    VideoRewardEarned = VideoReward,
-    WARCHEST_UPDATE = WarChestUpdate,
-    XP_REWARD = XpReward,
+    Deprecated = 10000
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ReceiptType")]
@@ -1024,22 +594,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     TapjoyPurchase = 3,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"DebugPurchase", Value = 4)]
-    DebugPurchase = 4,
-    // Other names the serializer and the game use for the same wire values.
-    APPLE_STORE = UnknownPurchaseType,
-    APVC = UnknownPurchaseType,
-    CLEARED = DebugPurchase,
-    DISPLAYED = ApplePurchase,
-    FACEBOOK_PAY = GooglePurchase,
-    GOOGLE_PLAY = ApplePurchase,
-    NOT_RECORDED = GooglePurchase,
-    OFFLINE_DEAL_STORE = DebugPurchase,
-    RECORDED = TapjoyPurchase,
-    STEAM_STORE = TapjoyPurchase,
-    TYPE_ANDROID = GooglePurchase,
-    TYPE_DEBUG = DebugPurchase,
-    TYPE_IOS = ApplePurchase,
-    TYPE_UNSPECIFIED = UnknownPurchaseType,
+    DebugPurchase = 4
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ReportType")]
@@ -1065,18 +620,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     OffensiveBehaviour = 5,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"OffensiveGlobalChat", Value = 6)]
-    OffensiveGlobalChat = 6,
-    // Other names the serializer and the game use for the same wire values.
-    CLAN_DESCRIPTION = OffensiveClanDescription,
-    CLAN_NAME = OffensiveClanName,
-    Cheat = UnknownReportType,
-    ObsceneClanName = OffensivePlayerName,
-    ObsceneClanTag = OffensiveClanDescription,
-    ObsceneName = OffensiveClanName,
-    OffensiveClanChat = OffensiveBehaviour,
-    PLAYER_CHAT_MESSAGE = OffensiveGlobalChat,
-    PLAYER_NAME = OffensivePlayerName,
-    Spam = OffensiveClanChatMessage,
+    OffensiveGlobalChat = 6
   }
   
   [global::ProtoBuf.ProtoContractAttribute(Name = @"ReqRepStatus")]
@@ -1135,36 +679,7 @@ using scg = global::System.Collections.Generic;using ProtoBuf;namespace com.torv
     OUT_OF_SYNC = 501,
     
             [global::ProtoBuf.ProtoEnumAttribute(Name = @"FEATURE_UNAVAILABLE", Value = 503)]
-    FEATURE_UNAVAILABLE = 503,
-    // Other names the serializer and the game use for the same wire values.
-    BadRequest = FORBIDDEN,
-    CONFLICT = RELOAD,
-    Conflict = RELOAD,
-    GONE = CONTENT_VERSION_RELOAD,
-    Gone = CONTENT_VERSION_RELOAD,
-    InternalError = ERROR,
-    LengthRequired = UNDER_ATTACK,
-    MethodNotAllowed = TIMEOUT,
-    NA = UnknownReqRepStatus,
-    NOT_ACCEPTABLE = WRONG_LOGIN_VERSION,
-    NotAcceptable = WRONG_LOGIN_VERSION,
-    NotFound = NOT_FOUND,
-    NotImplemented = OUT_OF_SYNC,
-    OK_200 = OK,
-    SERVER_ERROR = ERROR,
-    SUCCESS = OK,
-    ServiceUnavailable = FEATURE_UNAVAILABLE,
-    bad_request = FORBIDDEN,
-    cannot_change_props = CONTENT_VERSION_RELOAD,
-    cannot_request_one = UNDER_ATTACK,
-    error = ERROR,
-    future_version = UnknownReqRepStatus,
-    internal_error = TIMEOUT,
-    not_found = NOT_FOUND,
-    not_implemented = OUT_OF_SYNC,
-    other_is_busy = RELOAD,
-    requested_by_other = WRONG_LOGIN_VERSION,
-    server_is_busy = FEATURE_UNAVAILABLE,
+    FEATURE_UNAVAILABLE = 503
   }
   
 #endregion Enums

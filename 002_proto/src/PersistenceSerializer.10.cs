@@ -20,13 +20,13 @@ public sealed partial class PersistenceSerializer:TypeModel{
   // renumbering the C# enum keeps stored replays readable; changing a number in this table does
   // not.
   switch(value){
-   case com.torvinex.panda.proto.BattleInputTypeTO.ENTER_BATTLE:{ProtoBuf.ProtoWriter.WriteInt32((int)0,protoWriter);break;}
-   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT:{ProtoBuf.ProtoWriter.WriteInt32((int)1,protoWriter);break;}
+   case com.torvinex.panda.proto.BattleInputTypeTO.UNKNOWN_INPUT:{ProtoBuf.ProtoWriter.WriteInt32((int)0,protoWriter);break;}
+   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS:{ProtoBuf.ProtoWriter.WriteInt32((int)1,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.END_BATTLE:{ProtoBuf.ProtoWriter.WriteInt32((int)2,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_DONATED_UNITS:{ProtoBuf.ProtoWriter.WriteInt32((int)3,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_BONUS_UNITS:{ProtoBuf.ProtoWriter.WriteInt32((int)4,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.SELECT_COLLECTABLE:{ProtoBuf.ProtoWriter.WriteInt32((int)5,protoWriter);break;}
-   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT_FROM_DRAG:{ProtoBuf.ProtoWriter.WriteInt32((int)6,protoWriter);break;}
+   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS_WITH_DIRECTION:{ProtoBuf.ProtoWriter.WriteInt32((int)6,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.INTERVAL_INPUT:{ProtoBuf.ProtoWriter.WriteInt32((int)7,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_HERO:{ProtoBuf.ProtoWriter.WriteInt32((int)8,protoWriter);break;}
    // A value outside the named members, such as a cast integer, throws instead of writing an
@@ -135,13 +135,13 @@ public sealed partial class PersistenceSerializer:TypeModel{
      // be read.
      int enumValue=protoReader.ReadInt32();
      switch(enumValue){
-      case 0:{val=com.torvinex.panda.proto.BattleInputTypeTO.ENTER_BATTLE;break;}
-      case 1:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT;break;}
+      case 0:{val=com.torvinex.panda.proto.BattleInputTypeTO.UNKNOWN_INPUT;break;}
+      case 1:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS;break;}
       case 2:{val=com.torvinex.panda.proto.BattleInputTypeTO.END_BATTLE;break;}
       case 3:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_DONATED_UNITS;break;}
       case 4:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_BONUS_UNITS;break;}
       case 5:{val=com.torvinex.panda.proto.BattleInputTypeTO.SELECT_COLLECTABLE;break;}
-      case 6:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT_FROM_DRAG;break;}
+      case 6:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS_WITH_DIRECTION;break;}
       case 7:{val=com.torvinex.panda.proto.BattleInputTypeTO.INTERVAL_INPUT;break;}
       case 8:{val=com.torvinex.panda.proto.BattleInputTypeTO.ADD_HERO;break;}
       default:protoReader.ThrowEnumException(typeof(com.torvinex.panda.proto.BattleInputTypeTO),enumValue);break;}
@@ -303,13 +303,13 @@ public sealed partial class PersistenceSerializer:TypeModel{
  static void Write(com.torvinex.panda.proto.BattleInputTypeTO value,ProtoBuf.ProtoWriter protoWriter){
   ProtoBuf.ProtoWriter.WriteFieldHeader(1,ProtoBuf.WireType.Variant,protoWriter);
   switch(value){
-   case com.torvinex.panda.proto.BattleInputTypeTO.ENTER_BATTLE:{ProtoBuf.ProtoWriter.WriteInt32((int)0,protoWriter);break;}
-   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT:{ProtoBuf.ProtoWriter.WriteInt32((int)1,protoWriter);break;}
+   case com.torvinex.panda.proto.BattleInputTypeTO.UNKNOWN_INPUT:{ProtoBuf.ProtoWriter.WriteInt32((int)0,protoWriter);break;}
+   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS:{ProtoBuf.ProtoWriter.WriteInt32((int)1,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.END_BATTLE:{ProtoBuf.ProtoWriter.WriteInt32((int)2,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_DONATED_UNITS:{ProtoBuf.ProtoWriter.WriteInt32((int)3,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_BONUS_UNITS:{ProtoBuf.ProtoWriter.WriteInt32((int)4,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.SELECT_COLLECTABLE:{ProtoBuf.ProtoWriter.WriteInt32((int)5,protoWriter);break;}
-   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT_FROM_DRAG:{ProtoBuf.ProtoWriter.WriteInt32((int)6,protoWriter);break;}
+   case com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS_WITH_DIRECTION:{ProtoBuf.ProtoWriter.WriteInt32((int)6,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.INTERVAL_INPUT:{ProtoBuf.ProtoWriter.WriteInt32((int)7,protoWriter);break;}
    case com.torvinex.panda.proto.BattleInputTypeTO.ADD_HERO:{ProtoBuf.ProtoWriter.WriteInt32((int)8,protoWriter);break;}
    default:ProtoBuf.ProtoWriter.ThrowEnumException(protoWriter,value);break;}}
@@ -320,13 +320,13 @@ public sealed partial class PersistenceSerializer:TypeModel{
  static com.torvinex.panda.proto.BattleInputTypeTO Read(com.torvinex.panda.proto.BattleInputTypeTO value,ProtoBuf.ProtoReader protoReader){
   int enumValue=protoReader.ReadInt32();
   switch(enumValue){
-   case 0:{value=com.torvinex.panda.proto.BattleInputTypeTO.ENTER_BATTLE;break;}
-   case 1:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT;break;}
+   case 0:{value=com.torvinex.panda.proto.BattleInputTypeTO.UNKNOWN_INPUT;break;}
+   case 1:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS;break;}
    case 2:{value=com.torvinex.panda.proto.BattleInputTypeTO.END_BATTLE;break;}
    case 3:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_DONATED_UNITS;break;}
    case 4:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_BONUS_UNITS;break;}
    case 5:{value=com.torvinex.panda.proto.BattleInputTypeTO.SELECT_COLLECTABLE;break;}
-   case 6:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNIT_FROM_DRAG;break;}
+   case 6:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_UNITS_WITH_DIRECTION;break;}
    case 7:{value=com.torvinex.panda.proto.BattleInputTypeTO.INTERVAL_INPUT;break;}
    case 8:{value=com.torvinex.panda.proto.BattleInputTypeTO.ADD_HERO;break;}
    default:protoReader.ThrowEnumException(typeof(com.torvinex.panda.proto.BattleInputTypeTO),enumValue);break;}

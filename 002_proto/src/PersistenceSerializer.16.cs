@@ -162,7 +162,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             global::com.torvinex.panda.proto.UpgradeType __fld = __value.upgradeType;
             // NONE is treated as the default and never written. Its case in the switch below is
             // unreachable from here, so a saved NONE and a missing field read back the same.
-            if (__fld != global::com.torvinex.panda.proto.UpgradeType.NONE)
+            if (__fld != global::com.torvinex.panda.proto.UpgradeType.Level)
             {
                 ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
                 // The wire numbers 1 to 3 are fixed by the message contract, not by the C# enum's
@@ -171,13 +171,13 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 // undecodable number.
                 switch (__fld)
                 {
-                    case global::com.torvinex.panda.proto.UpgradeType.NONE:
+                    case global::com.torvinex.panda.proto.UpgradeType.Level:
                         ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case global::com.torvinex.panda.proto.UpgradeType.BUILD:
+                    case global::com.torvinex.panda.proto.UpgradeType.Variant:
                         ProtoWriter.WriteInt32(2, writer);
                         break;
-                    case global::com.torvinex.panda.proto.UpgradeType.BUILDALLOW:
+                    case global::com.torvinex.panda.proto.UpgradeType.SwitchMode:
                         ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
@@ -409,13 +409,13 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                     switch (__wire)
                     {
                         case 1:
-                            __enum_0 = global::com.torvinex.panda.proto.UpgradeType.NONE;
+                            __enum_0 = global::com.torvinex.panda.proto.UpgradeType.Level;
                             break;
                         case 2:
-                            __enum_0 = global::com.torvinex.panda.proto.UpgradeType.BUILD;
+                            __enum_0 = global::com.torvinex.panda.proto.UpgradeType.Variant;
                             break;
                         case 3:
-                            __enum_0 = global::com.torvinex.panda.proto.UpgradeType.BUILDALLOW;
+                            __enum_0 = global::com.torvinex.panda.proto.UpgradeType.SwitchMode;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(global::com.torvinex.panda.proto.UpgradeType), __wire);

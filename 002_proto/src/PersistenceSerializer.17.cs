@@ -186,19 +186,19 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 		// or writing it throws.
 		switch (resourceType)
 		{
-			case global::com.torvinex.panda.proto.ResourceTypeTO.INK:
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Solid:
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.DIAMOND:
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Liquid:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.COINS:
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Premium:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 			break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.SP:
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Gas:
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 			break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.MP:
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Gold:
 			global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 			break;
 			default:
@@ -244,19 +244,19 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 					switch (num)
 					{
 						case 1:
-						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.INK;
+						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.Solid;
 						break;
 						case 2:
-						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.DIAMOND;
+						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.Liquid;
 						break;
 						case 3:
-						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.COINS;
+						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.Premium;
 						break;
 						case 4:
-						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.SP;
+						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.Gas;
 						break;
 						case 5:
-						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.MP;
+						resourceTypeTO = global::com.torvinex.panda.proto.ResourceTypeTO.Gold;
 						break;
 						default:
 						source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ResourceTypeTO), num);
@@ -684,13 +684,13 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		switch (role)
 		{
-			case global::com.torvinex.panda.proto.ClanRoleTO.LEADER:
+			case global::com.torvinex.panda.proto.ClanRoleTO.Leader:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-			case global::com.torvinex.panda.proto.ClanRoleTO.OFFICER:
+			case global::com.torvinex.panda.proto.ClanRoleTO.Elder:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 			break;
-			case global::com.torvinex.panda.proto.ClanRoleTO.VISITOR:
+			case global::com.torvinex.panda.proto.ClanRoleTO.None:
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
 			default:
@@ -732,13 +732,13 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 					switch (num)
 					{
 						case 2:
-						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.LEADER;
+						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.Leader;
 						break;
 						case 3:
-						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.OFFICER;
+						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.Elder;
 						break;
 						case 1:
-						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.VISITOR;
+						clanRoleTO = global::com.torvinex.panda.proto.ClanRoleTO.None;
 						break;
 						default:
 						source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ClanRoleTO), num);
@@ -777,7 +777,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 	private static void Write(global::com.torvinex.panda.proto.ChatChannelType value, global::ProtoBuf.ProtoWriter dest)
 	{
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		if (value == global::com.torvinex.panda.proto.ChatChannelType.GLOBAL_CHAT)
+		if (value == global::com.torvinex.panda.proto.ChatChannelType.ClanChannel)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 		}
@@ -797,7 +797,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
 		int num = source.ReadInt32();
 		if (num == 1)
 		{
-			result = global::com.torvinex.panda.proto.ChatChannelType.GLOBAL_CHAT;
+			result = global::com.torvinex.panda.proto.ChatChannelType.ClanChannel;
 		}
 		else
 		{

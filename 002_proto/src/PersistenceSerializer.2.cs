@@ -330,7 +330,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// The header goes out before the value is checked, so an unknown value leaves a dangling
 		// header on the destination when the throw below fires.
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		if (value == com.torvinex.panda.proto.AuditChangeType.SOLID_BALANCE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UnknownAuditType)
 		{
 			// SOLID_BALANCE_CHANGED maps to 0. Under proto3 rules 0 is the default value and may
 			// be omitted on the wire by other encoders, but this method always writes it
@@ -338,439 +338,439 @@ public sealed partial class PersistenceSerializer : TypeModel
 			ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.LIQUID_BALANCE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SaveProgressType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(11, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.SOLID_RESOURCE_PROVIDERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SaveBattleType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(12, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.LIQUID_RESOURCE_PROVIDERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BuyBuildingType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(14, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SOLID_STORAGES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UpgradeBuilding)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(15, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_LIQUID_STORAGES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UpdateActiveTime)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(16, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_PLACED_SOLID_PROVIDERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RequestTroops)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(17, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_PLACED_LIQUID_PROVIDERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.PayToSkipBuilding)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(18, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.ARMY_COUNT_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RequestJoinClanType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(19, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_HERRING_SLOTS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ApproveJoinClanType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(20, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.HERRING_SLOT_TYPE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ResourceCollect)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(21, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_INVESTIGATORS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.DeclineJoinClanType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(22, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.INVESTIGATORS_ASSIGNMENT_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.KickFromnClanType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(23, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.ARMADA_COUNT_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.InviteToJoinClanType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(24, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SQUIDS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.StartUpgradingTroopType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(25, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.TELEPORT_TO_ADMIRAL_TIME_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.MoveBuildingsAuditChangeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(26, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.MAX_INVESTIGATORS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.FinishUpgradeBuildingType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(27, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.MAX_BILGE_RATS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.FinishUpgradeTroopType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(28, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_ARCHERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.PayToSkipProductionQueueType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(29, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_DARING_WET_TEERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.StartTrainingTroopType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(30, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_HST_CANONS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.FinishTrainingTroopType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(31, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_BILGE_RATS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.LevelUpType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(32, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_TELEPORTERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.DestroyBuildingType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(33, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_ARC_FIN_BOARDS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ClaimCollectionRewardType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(35, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_LEGATOS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.PayForBattleType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(36, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_DUSA_STAMPEDES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UnqueueNextProductionItemType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(37, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SIRENS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.CompleteNodeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(39, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_OTHER_RESOURCE_STORAGES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RefillTrapType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(40, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.INDICATOR_GENERATOR_INDEX_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BuyResourceType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(41, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MEGALODON_SHARKS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.DeclareWarType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(42, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MODERN_CANONS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SendChatType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(44, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_GOLDEN_KEYS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RegisterForPushType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(45, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_VIRACOCHAS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.DonateTroopType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(46, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_NAILGUN_TROOPERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RemoveItemFromProductionQueueType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(47, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_ICE_MORTARS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SaveOnboardingFlagsType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(48, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_RESOURCE_GRABBERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.PromoteToElderType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(49, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_ILLUSIONIST_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.DemoteFromElderType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(50, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_ARC_SPIRE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UpdateClanSettingsType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(51, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_JELLY_WITCH_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RemoveObstacle)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(52, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_PHOENIX_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.StartRemovingObstacle)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(53, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_FORTUNE_TELLERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RefreshNodeRewardsType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(54, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_PIXIE_HIVES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ReportToCSAgentType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(55, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SNAKE_WIZARDS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BattleStartType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(56, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_REVIVE_FORBIDDEN_SCROLLS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BattleUpdateType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(57, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_BANKS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.GiveUpPickedDefenderType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(58, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_BERSERKERS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.TopUpTroopsType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(59, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_CHIEFTAINS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.StartRecruitmentType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(60, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_STEAKWAGONS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ShareLastBattleType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(61, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_GOAT_TOTEMS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ChangeRoleType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(62, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_HERBALISTS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SellBuildingType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(63, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_VENOM_TOTEMS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ValidateEndOfWarType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(64, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_BUBBLE_TEAS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SkipTroopRequestType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(65, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_TOASTED_MALLOWS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BuyShieldType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(66, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_HASAN_MINES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ValidateEndOfContestType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(67, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_PANDA_FARMS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SwitchBuildingVariantType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(68, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MOAR_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UpdateProfileSettingType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(69, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_CRABGO_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SwitchTroopVariantType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(70, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_POPSICLE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UnlockStarterPackType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(71, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MADMAN_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ClaimViralType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(72, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_RED_PANDA_BRAVES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ValidateEndOfTournamentType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(73, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MADCAPS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ChangeHomelandType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(74, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MOAR_FLOURISHES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.PayToSkipSharedProductionQueueType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(75, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MOABENEFACTORS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RallyTheAlliance)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(76, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_PANDA_ATTENDANTS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.FinaliseTerritoryNodeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(77, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_POPSY_PLES_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BoostBuildingType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(78, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MAMMOTH_GODS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.RechargeEnergyType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(79, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_KNIGHTS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.BuyRewardTokenType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(80, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_RED_HERRING_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.EnrollLeagueType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(81, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_BOMONDS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UnlockBadgeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(82, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MOAR_WORMS_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SelectBadgeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(83, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_DRONE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ValidateEndOfLeagueType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(84, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_RACCOON_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SelectHeroType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(85, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SHADOW_PAWN_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SkipHeroRechargeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(86, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_DARRO_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.StartUpgradingHeroType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(87, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MARAUDER_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SkipUpgradingHeroType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(88, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MAMMOTH_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.FinishUpgradingHeroType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(89, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_JIN_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SetHeroDefenceEnabledType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(90, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_GRIM_TUSK_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.StartConversionType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(91, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_WATER_CRAB_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ClaimConversionType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(92, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_ROCK_TOUCHED_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SkipConversionType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(93, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_MAZA_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SendGlobalChatType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(94, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_VAMZI_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SetPackLastPopUpTimeType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(95, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_STEAM_LOCOMOTIVE_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.SkipCampCooldownType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(96, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_CHOMPER_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ReportOffensiveGlobalChatType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(97, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SUMATRAN_TIGER_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.GainPerkType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(98, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.NUM_SILENT_ASSASSIN_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.UpgradeCanvasSize)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(99, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.INVESTIGATOR_TOWER_ID_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ProcessQueuedNotificationType)
 		{
 			// The two flag kinds use codes in the 400s, well apart from the 0 to 99 range of the
 			// count kinds.
 			ProtoBuf.ProtoWriter.WriteInt32(401, dest);
 			return;
 		}
-		if (value == com.torvinex.panda.proto.AuditChangeType.IS_DARK_PANDA_FIRST_ATTACK_CHANGED)
+		if (value == com.torvinex.panda.proto.AuditChangeType.ProcessClanRelatedNotificationType)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(402, dest);
 			return;

@@ -82,19 +82,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                         switch (value)
                         {
                             case 1:
-                                status = com.torvinex.panda.proto.MembershipStatus.REQUESTED;
+                                status = com.torvinex.panda.proto.MembershipStatus.Requested;
                                 break;
                             case 2:
-                                status = com.torvinex.panda.proto.MembershipStatus.MEMBER;
+                                status = com.torvinex.panda.proto.MembershipStatus.Approved;
                                 break;
                             case 3:
-                                status = com.torvinex.panda.proto.MembershipStatus.CHALLENGED;
+                                status = com.torvinex.panda.proto.MembershipStatus.Cancelled;
                                 break;
                             case 5:
-                                status = com.torvinex.panda.proto.MembershipStatus.BANNED;
+                                status = com.torvinex.panda.proto.MembershipStatus.Kicked;
                                 break;
                             case 4:
-                                status = com.torvinex.panda.proto.MembershipStatus.RESULT;
+                                status = com.torvinex.panda.proto.MembershipStatus.Declined;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(com.torvinex.panda.proto.MembershipStatus), value);
@@ -214,7 +214,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         // REQUESTED counts as the default and is never written, so a reader gets whatever status a
         // new ClanMembershipRequestTO starts with rather than an explicit REQUESTED. Do not assume
         // the two are the same value.
-        if (status != com.torvinex.panda.proto.MembershipStatus.REQUESTED)
+        if (status != com.torvinex.panda.proto.MembershipStatus.Requested)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             com.torvinex.panda.proto.MembershipStatus num = status;
@@ -223,19 +223,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             // change must be made in all three places at once.
             switch (num)
             {
-                case com.torvinex.panda.proto.MembershipStatus.REQUESTED:
+                case com.torvinex.panda.proto.MembershipStatus.Requested:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case com.torvinex.panda.proto.MembershipStatus.MEMBER:
+                case com.torvinex.panda.proto.MembershipStatus.Approved:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case com.torvinex.panda.proto.MembershipStatus.CHALLENGED:
+                case com.torvinex.panda.proto.MembershipStatus.Cancelled:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case com.torvinex.panda.proto.MembershipStatus.BANNED:
+                case com.torvinex.panda.proto.MembershipStatus.Kicked:
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
-                case com.torvinex.panda.proto.MembershipStatus.RESULT:
+                case com.torvinex.panda.proto.MembershipStatus.Declined:
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
                 default:
@@ -337,19 +337,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                         switch (value)
                         {
                             case 1:
-                                status = com.torvinex.panda.proto.MembershipStatus.REQUESTED;
+                                status = com.torvinex.panda.proto.MembershipStatus.Requested;
                                 break;
                             case 2:
-                                status = com.torvinex.panda.proto.MembershipStatus.MEMBER;
+                                status = com.torvinex.panda.proto.MembershipStatus.Approved;
                                 break;
                             case 3:
-                                status = com.torvinex.panda.proto.MembershipStatus.CHALLENGED;
+                                status = com.torvinex.panda.proto.MembershipStatus.Cancelled;
                                 break;
                             case 5:
-                                status = com.torvinex.panda.proto.MembershipStatus.BANNED;
+                                status = com.torvinex.panda.proto.MembershipStatus.Kicked;
                                 break;
                             case 4:
-                                status = com.torvinex.panda.proto.MembershipStatus.RESULT;
+                                status = com.torvinex.panda.proto.MembershipStatus.Declined;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(com.torvinex.panda.proto.MembershipStatus), value);
@@ -424,19 +424,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         com.torvinex.panda.proto.ClanRoleTO role = instance.role;
         // CLAN_MEMBER counts as the default role and is not written, so a reader gets a new
         // ClanMemberTO's initial role. Role wire values run from 1 to 3.
-        if (role != com.torvinex.panda.proto.ClanRoleTO.CLAN_MEMBER)
+        if (role != com.torvinex.panda.proto.ClanRoleTO.None)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             com.torvinex.panda.proto.ClanRoleTO num = role;
             switch (num)
             {
-                case com.torvinex.panda.proto.ClanRoleTO.CLAN_MEMBER:
+                case com.torvinex.panda.proto.ClanRoleTO.None:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case com.torvinex.panda.proto.ClanRoleTO.CLAN_ELDER:
+                case com.torvinex.panda.proto.ClanRoleTO.Elder:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case com.torvinex.panda.proto.ClanRoleTO.CLAN_LEADER:
+                case com.torvinex.panda.proto.ClanRoleTO.Leader:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -556,13 +556,13 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                         switch (value)
                         {
                             case 1:
-                                role = com.torvinex.panda.proto.ClanRoleTO.CLAN_MEMBER;
+                                role = com.torvinex.panda.proto.ClanRoleTO.None;
                                 break;
                             case 3:
-                                role = com.torvinex.panda.proto.ClanRoleTO.CLAN_ELDER;
+                                role = com.torvinex.panda.proto.ClanRoleTO.Elder;
                                 break;
                             case 2:
-                                role = com.torvinex.panda.proto.ClanRoleTO.CLAN_LEADER;
+                                role = com.torvinex.panda.proto.ClanRoleTO.Leader;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanRoleTO), value);
@@ -898,34 +898,34 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         // must be added or renumbered in both switches together.
         switch (instance)
         {
-            case com.torvinex.panda.proto.ClanPerkType.UNKNOWN:
+            case com.torvinex.panda.proto.ClanPerkType.NoPerk:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_XP_MULTIPLIER:
+            case com.torvinex.panda.proto.ClanPerkType.LiquidCollectionRateMultiplier:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_TRONPHY_MULTIPLIER:
+            case com.torvinex.panda.proto.ClanPerkType.AttackDamageMultiplier:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_REINFORCEMENT_SPEED_MULTIPLIER:
+            case com.torvinex.panda.proto.ClanPerkType.SolidCollectionRateMultiplier:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_REINFORCEMENT_COST_REDUCTION:
+            case com.torvinex.panda.proto.ClanPerkType.DefenceDamageMultiplier:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_FORTRESS_HP:
+            case com.torvinex.panda.proto.ClanPerkType.AttackArmour:
                 ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_XP_PER_LEVEL:
+            case com.torvinex.panda.proto.ClanPerkType.DefenceArmour:
                 ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_PVP_BATTLES:
+            case com.torvinex.panda.proto.ClanPerkType.TroopSpace:
                 ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_RAID_GATHER_SPEED:
+            case com.torvinex.panda.proto.ClanPerkType.SpellSpace:
                 ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                 break;
-            case com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_INCOME_BOOST:
+            case com.torvinex.panda.proto.ClanPerkType.WarPointMultiplier:
                 ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                 break;
             default:
@@ -946,40 +946,40 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             // 0 is a valid wire value for ClanPerkType and maps to UNKNOWN, unlike
             // MembershipStatus and ClanRoleTO, which reject 0.
             case 0:
-                result = com.torvinex.panda.proto.ClanPerkType.UNKNOWN;
+                result = com.torvinex.panda.proto.ClanPerkType.NoPerk;
                 break;
             case 1:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_XP_MULTIPLIER;
+                result = com.torvinex.panda.proto.ClanPerkType.LiquidCollectionRateMultiplier;
                 break;
             case 2:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_TRONPHY_MULTIPLIER;
+                result = com.torvinex.panda.proto.ClanPerkType.AttackDamageMultiplier;
                 break;
             case 3:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_REINFORCEMENT_SPEED_MULTIPLIER;
+                result = com.torvinex.panda.proto.ClanPerkType.SolidCollectionRateMultiplier;
                 break;
             case 4:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_REINFORCEMENT_COST_REDUCTION;
+                result = com.torvinex.panda.proto.ClanPerkType.DefenceDamageMultiplier;
                 break;
             case 5:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_FORTRESS_HP;
+                result = com.torvinex.panda.proto.ClanPerkType.AttackArmour;
                 break;
             case 6:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_XP_PER_LEVEL;
+                result = com.torvinex.panda.proto.ClanPerkType.DefenceArmour;
                 break;
             case 7:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_PVP_BATTLES;
+                result = com.torvinex.panda.proto.ClanPerkType.TroopSpace;
                 break;
             case 8:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_RAID_GATHER_SPEED;
+                result = com.torvinex.panda.proto.ClanPerkType.SpellSpace;
                 break;
             case 9:
-                result = com.torvinex.panda.proto.ClanPerkType.CLAN_PERK_INCOME_BOOST;
+                result = com.torvinex.panda.proto.ClanPerkType.WarPointMultiplier;
                 break;
             default:
                 source.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanPerkType), value);
                 // This assignment only satisfies definite assignment. ThrowEnumException throws,
                 // so an undefined wire value never comes back as UNKNOWN.
-                result = com.torvinex.panda.proto.ClanPerkType.UNKNOWN;
+                result = com.torvinex.panda.proto.ClanPerkType.NoPerk;
                 break;
         }
         return result;

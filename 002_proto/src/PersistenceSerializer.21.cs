@@ -154,10 +154,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		case com.torvinex.panda.proto.ClanRoleTO.Leader:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Officer:
+		case com.torvinex.panda.proto.ClanRoleTO.Elder:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Member:
+		case com.torvinex.panda.proto.ClanRoleTO.None:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
 		default:
@@ -193,10 +193,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
 					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Leader;
 					break;
 				case 3:
-					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Officer;
+					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Elder;
 					break;
 				case 1:
-					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.Member;
+					clanRoleTO = com.torvinex.panda.proto.ClanRoleTO.None;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanRoleTO), value);
@@ -231,10 +231,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		case com.torvinex.panda.proto.ClanRoleTO.Leader:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Officer:
+		case com.torvinex.panda.proto.ClanRoleTO.Elder:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case com.torvinex.panda.proto.ClanRoleTO.Member:
+		case com.torvinex.panda.proto.ClanRoleTO.None:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
 		default:
@@ -254,10 +254,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			role = com.torvinex.panda.proto.ClanRoleTO.Leader;
 			break;
 		case 3:
-			role = com.torvinex.panda.proto.ClanRoleTO.Officer;
+			role = com.torvinex.panda.proto.ClanRoleTO.Elder;
 			break;
 		case 1:
-			role = com.torvinex.panda.proto.ClanRoleTO.Member;
+			role = com.torvinex.panda.proto.ClanRoleTO.None;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanRoleTO), value);
@@ -275,16 +275,16 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		com.torvinex.panda.proto.ClanTypeTO clanType = obj.clanType;
 		// Open is never put on the wire, so the Open case below cannot run here. A reader that
 		// finds no field 6 leaves clanType at whatever the target object already holds.
-		if (clanType != com.torvinex.panda.proto.ClanTypeTO.Open) {
+		if (clanType != com.torvinex.panda.proto.ClanTypeTO.ApprovalOnlyClan) {
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			switch (clanType) {
-			case com.torvinex.panda.proto.ClanTypeTO.Open:
+			case com.torvinex.panda.proto.ClanTypeTO.ApprovalOnlyClan:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case com.torvinex.panda.proto.ClanTypeTO.Closed:
+			case com.torvinex.panda.proto.ClanTypeTO.OpenClan:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case com.torvinex.panda.proto.ClanTypeTO.Invite:
+			case com.torvinex.panda.proto.ClanTypeTO.NoRequestClan:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
 			default:
@@ -332,13 +332,13 @@ public sealed partial class PersistenceSerializer : TypeModel {
 				int value = reader.ReadInt32();
 				switch (value) {
 				case 1:
-					clanTypeTO = com.torvinex.panda.proto.ClanTypeTO.Open;
+					clanTypeTO = com.torvinex.panda.proto.ClanTypeTO.ApprovalOnlyClan;
 					break;
 				case 2:
-					clanTypeTO = com.torvinex.panda.proto.ClanTypeTO.Closed;
+					clanTypeTO = com.torvinex.panda.proto.ClanTypeTO.OpenClan;
 					break;
 				case 3:
-					clanTypeTO = com.torvinex.panda.proto.ClanTypeTO.Invite;
+					clanTypeTO = com.torvinex.panda.proto.ClanTypeTO.NoRequestClan;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanTypeTO), value);

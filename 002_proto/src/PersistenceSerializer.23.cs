@@ -681,16 +681,16 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,  global::ProtoBuf.WireType.Variant, dest);
         switch (instance)
         {
-            case com.torvinex.panda.proto.ClanWarStatusTO.Preparation:
+            case com.torvinex.panda.proto.ClanWarStatusTO.NotInWar:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                 break;
-            case com.torvinex.panda.proto.ClanWarStatusTO.Ongoing:
+            case com.torvinex.panda.proto.ClanWarStatusTO.WaitingForRivals:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case com.torvinex.panda.proto.ClanWarStatusTO.Finalize:
+            case com.torvinex.panda.proto.ClanWarStatusTO.InProgress:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
-            case com.torvinex.panda.proto.ClanWarStatusTO.FINISHED:
+            case com.torvinex.panda.proto.ClanWarStatusTO.Finished:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
                 break;
             // A value outside the four named members throws rather than writing an unmapped
@@ -713,16 +713,16 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         switch (num)
         {
             case (int)0:
-                result = com.torvinex.panda.proto.ClanWarStatusTO.Preparation;
+                result = com.torvinex.panda.proto.ClanWarStatusTO.NotInWar;
                 break;
             case (int)1:
-                result = com.torvinex.panda.proto.ClanWarStatusTO.Ongoing;
+                result = com.torvinex.panda.proto.ClanWarStatusTO.WaitingForRivals;
                 break;
             case (int)2:
-                result = com.torvinex.panda.proto.ClanWarStatusTO.Finalize;
+                result = com.torvinex.panda.proto.ClanWarStatusTO.InProgress;
                 break;
             case (int)3:
-                result = com.torvinex.panda.proto.ClanWarStatusTO.FINISHED;
+                result = com.torvinex.panda.proto.ClanWarStatusTO.Finished;
                 break;
             default:
                 source.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanWarStatusTO), num);
@@ -773,16 +773,16 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,  global::ProtoBuf.WireType.Variant, dest);
             switch (s0)
             {
-                case com.torvinex.panda.proto.ClanWarStatusTO.Preparation:
+                case com.torvinex.panda.proto.ClanWarStatusTO.NotInWar:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                     break;
-                case com.torvinex.panda.proto.ClanWarStatusTO.Ongoing:
+                case com.torvinex.panda.proto.ClanWarStatusTO.WaitingForRivals:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                     break;
-                case com.torvinex.panda.proto.ClanWarStatusTO.Finalize:
+                case com.torvinex.panda.proto.ClanWarStatusTO.InProgress:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                     break;
-                case com.torvinex.panda.proto.ClanWarStatusTO.FINISHED:
+                case com.torvinex.panda.proto.ClanWarStatusTO.Finished:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
                     break;
                 // An undefined status throws, so a war with a bad status cannot be partly written

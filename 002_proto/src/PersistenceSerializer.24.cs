@@ -79,16 +79,16 @@ public sealed partial class PersistenceSerializer : TypeModel
 					switch (num2)
 					{
 						case 0:
-							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.PRE;
+							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.NotInWar;
 							break;
 						case 2:
-							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.ACTIVE;
+							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.InProgress;
 							break;
 						case 1:
-							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.POST;
+							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.WaitingForRivals;
 							break;
 						case 3:
-							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.END;
+							tmpClanwarStatus = com.torvinex.panda.proto.ClanWarStatusTO.Finished;
 							break;
 						default:
 							source.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanWarStatusTO), num2);

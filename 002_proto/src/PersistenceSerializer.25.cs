@@ -194,11 +194,11 @@ public sealed partial class PersistenceSerializer : TypeModel
         // The header is written before the value is checked, so an unknown member fails with a
         // partial field already in the output.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        if(obj == global::com.torvinex.panda.proto.ContestStatusTO.REGISTRATION_STARTED) {
+        if(obj == global::com.torvinex.panda.proto.ContestStatusTO.CSNotStarted) {
             ProtoWriter.WriteInt32(0, writer);
-        } else if(obj == global::com.torvinex.panda.proto.ContestStatusTO.IN_PROGRESS) {
+        } else if(obj == global::com.torvinex.panda.proto.ContestStatusTO.CSInProgress) {
             ProtoWriter.WriteInt32(1, writer);
-        } else if(obj == global::com.torvinex.panda.proto.ContestStatusTO.ENDED) {
+        } else if(obj == global::com.torvinex.panda.proto.ContestStatusTO.CSFinished) {
             ProtoWriter.WriteInt32(2, writer);
         } else {
             // Any member other than the three above is rejected rather than written as its raw
@@ -217,13 +217,13 @@ public sealed partial class PersistenceSerializer : TypeModel
         int num0 = reader.ReadInt32();
         switch(num0) {
             case 0:
-                value = global::com.torvinex.panda.proto.ContestStatusTO.REGISTRATION_STARTED;
+                value = global::com.torvinex.panda.proto.ContestStatusTO.CSNotStarted;
                 break;
             case 1:
-                value = global::com.torvinex.panda.proto.ContestStatusTO.IN_PROGRESS;
+                value = global::com.torvinex.panda.proto.ContestStatusTO.CSInProgress;
                 break;
             case 2:
-                value = global::com.torvinex.panda.proto.ContestStatusTO.ENDED;
+                value = global::com.torvinex.panda.proto.ContestStatusTO.CSFinished;
                 break;
             default:
                 reader.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ContestStatusTO), num0);

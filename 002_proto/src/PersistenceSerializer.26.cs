@@ -785,17 +785,17 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             var tmp0 = tmp6;
             // Only the three named statuses are accepted. Each is written as its underlying Int32,
             // so renumbering any of them changes what older saved data decodes to.
-            if (tmp0 == com.torvinex.panda.proto.ContestStatusTO.PreContest)
+            if (tmp0 == com.torvinex.panda.proto.ContestStatusTO.CSNotStarted)
             {
-                ProtoWriter.WriteInt32((System.Int32)com.torvinex.panda.proto.ContestStatusTO.PreContest, dest);
+                ProtoWriter.WriteInt32((System.Int32)com.torvinex.panda.proto.ContestStatusTO.CSNotStarted, dest);
             }
-            else if (tmp0 == com.torvinex.panda.proto.ContestStatusTO.InProgress)
+            else if (tmp0 == com.torvinex.panda.proto.ContestStatusTO.CSInProgress)
             {
-                ProtoWriter.WriteInt32((System.Int32)com.torvinex.panda.proto.ContestStatusTO.InProgress, dest);
+                ProtoWriter.WriteInt32((System.Int32)com.torvinex.panda.proto.ContestStatusTO.CSInProgress, dest);
             }
-            else if (tmp0 == com.torvinex.panda.proto.ContestStatusTO.PostContest)
+            else if (tmp0 == com.torvinex.panda.proto.ContestStatusTO.CSFinished)
             {
-                ProtoWriter.WriteInt32((System.Int32)com.torvinex.panda.proto.ContestStatusTO.PostContest, dest);
+                ProtoWriter.WriteInt32((System.Int32)com.torvinex.panda.proto.ContestStatusTO.CSFinished, dest);
             }
             else
             {

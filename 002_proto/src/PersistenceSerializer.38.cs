@@ -329,19 +329,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// Each known status maps to a fixed wire number from 1 to 5. Any other value throws, and
 		// nothing further is written for the object.
 		switch(obj.status){
-			case global::com.torvinex.panda.proto.MembershipStatus.None:
+			case global::com.torvinex.panda.proto.MembershipStatus.Requested:
 				proto::ProtoWriter.WriteInt32((int) 1, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.Membership:
+			case global::com.torvinex.panda.proto.MembershipStatus.Approved:
 				proto::ProtoWriter.WriteInt32((int) 2, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.PendingRequest:
+			case global::com.torvinex.panda.proto.MembershipStatus.Cancelled:
 				proto::ProtoWriter.WriteInt32((int) 3, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.PendingVerification:
+			case global::com.torvinex.panda.proto.MembershipStatus.Declined:
 				proto::ProtoWriter.WriteInt32((int) 4, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.Leader:
+			case global::com.torvinex.panda.proto.MembershipStatus.Kicked:
 				proto::ProtoWriter.WriteInt32((int) 5, w);
 				break;
 			default:
@@ -404,19 +404,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 				// member throws instead of being stored.
 				global::com.torvinex.panda.proto.MembershipStatus value = (global::com.torvinex.panda.proto.MembershipStatus)r.ReadInt32();
 				switch(value) {
-					case global::com.torvinex.panda.proto.MembershipStatus.None:
+					case global::com.torvinex.panda.proto.MembershipStatus.Requested:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.Membership:
+					case global::com.torvinex.panda.proto.MembershipStatus.Approved:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.PendingRequest:
+					case global::com.torvinex.panda.proto.MembershipStatus.Cancelled:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.PendingVerification:
+					case global::com.torvinex.panda.proto.MembershipStatus.Declined:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.Leader:
+					case global::com.torvinex.panda.proto.MembershipStatus.Kicked:
 						obj.status = value;
 						break;
 					default:
@@ -479,19 +479,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// This uses the same status mapping as the invite record. The two must change together,
 		// because Read shares one cast for both.
 		switch(obj.status){
-			case global::com.torvinex.panda.proto.MembershipStatus.None:
+			case global::com.torvinex.panda.proto.MembershipStatus.Requested:
 				proto::ProtoWriter.WriteInt32((int) 1, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.Membership:
+			case global::com.torvinex.panda.proto.MembershipStatus.Approved:
 				proto::ProtoWriter.WriteInt32((int) 2, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.PendingRequest:
+			case global::com.torvinex.panda.proto.MembershipStatus.Cancelled:
 				proto::ProtoWriter.WriteInt32((int) 3, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.PendingVerification:
+			case global::com.torvinex.panda.proto.MembershipStatus.Declined:
 				proto::ProtoWriter.WriteInt32((int) 4, w);
 				break;
-			case global::com.torvinex.panda.proto.MembershipStatus.Leader:
+			case global::com.torvinex.panda.proto.MembershipStatus.Kicked:
 				proto::ProtoWriter.WriteInt32((int) 5, w);
 				break;
 			default:
@@ -570,19 +570,19 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 				// unlisted number throws.
 				global::com.torvinex.panda.proto.MembershipStatus value = (global::com.torvinex.panda.proto.MembershipStatus)r.ReadInt32();
 				switch(value) {
-					case global::com.torvinex.panda.proto.MembershipStatus.None:
+					case global::com.torvinex.panda.proto.MembershipStatus.Requested:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.Membership:
+					case global::com.torvinex.panda.proto.MembershipStatus.Approved:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.PendingRequest:
+					case global::com.torvinex.panda.proto.MembershipStatus.Cancelled:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.PendingVerification:
+					case global::com.torvinex.panda.proto.MembershipStatus.Declined:
 						obj.status = value;
 						break;
-					case global::com.torvinex.panda.proto.MembershipStatus.Leader:
+					case global::com.torvinex.panda.proto.MembershipStatus.Kicked:
 						obj.status = value;
 						break;
 					default:

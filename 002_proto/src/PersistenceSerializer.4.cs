@@ -31,272 +31,272 @@ public sealed partial class PersistenceSerializer : TypeModel
             // number. Without that case, writing the new member throws.
             switch (type)
             {
-                case global::com.torvinex.panda.proto.AuditChangeType.START_UPGRADING_BUILDING:
+                case global::com.torvinex.panda.proto.AuditChangeType.UpgradeBuilding:
                     // This is the only case that writes the enum's own numeric value rather than a
                     // literal.
                     ProtoWriter.WriteInt32((int)type, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.LEVEL_UP:
+                case global::com.torvinex.panda.proto.AuditChangeType.LevelUpType:
                     // From here on, each case writes a literal wire number. Reordering the C# enum
                     // leaves the stored numbers unchanged.
                     ProtoWriter.WriteInt32(32, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DESTROY_BUILDING:
+                case global::com.torvinex.panda.proto.AuditChangeType.DestroyBuildingType:
                     ProtoWriter.WriteInt32(33, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_COLLECTION_REWARD:
+                case global::com.torvinex.panda.proto.AuditChangeType.ClaimCollectionRewardType:
                     ProtoWriter.WriteInt32(35, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PAY_FOR_BATTLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.PayForBattleType:
                     ProtoWriter.WriteInt32(36, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UNQUEUE_NEXT_PRODUCTION_ITEM:
+                case global::com.torvinex.panda.proto.AuditChangeType.UnqueueNextProductionItemType:
                     ProtoWriter.WriteInt32(37, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.COMPLETE_NODE:
+                case global::com.torvinex.panda.proto.AuditChangeType.CompleteNodeType:
                     ProtoWriter.WriteInt32(39, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REFILL_TRAP:
+                case global::com.torvinex.panda.proto.AuditChangeType.RefillTrapType:
                     ProtoWriter.WriteInt32(40, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BUY_RESOURCE:
+                case global::com.torvinex.panda.proto.AuditChangeType.BuyResourceType:
                     ProtoWriter.WriteInt32(41, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DECLARE_WAR:
+                case global::com.torvinex.panda.proto.AuditChangeType.DeclareWarType:
                     ProtoWriter.WriteInt32(42, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PROCESS_QUEUED_NOTIFICATION:
+                case global::com.torvinex.panda.proto.AuditChangeType.ProcessQueuedNotificationType:
                     ProtoWriter.WriteInt32(401, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SEND_CHAT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SendChatType:
                     ProtoWriter.WriteInt32(44, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REGISTER_FOR_PUSH:
+                case global::com.torvinex.panda.proto.AuditChangeType.RegisterForPushType:
                     ProtoWriter.WriteInt32(45, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DONATE_TROOP:
+                case global::com.torvinex.panda.proto.AuditChangeType.DonateTroopType:
                     ProtoWriter.WriteInt32(46, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REMOVE_ITEM_FROM_PRODUCTION_QUEUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.RemoveItemFromProductionQueueType:
                     ProtoWriter.WriteInt32(47, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SAVE_ONBOARDING_FLAGS:
+                case global::com.torvinex.panda.proto.AuditChangeType.SaveOnboardingFlagsType:
                     ProtoWriter.WriteInt32(48, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PROMOTE_TO_ELDER:
+                case global::com.torvinex.panda.proto.AuditChangeType.PromoteToElderType:
                     ProtoWriter.WriteInt32(49, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DEMOTE_FROM_ELDER:
+                case global::com.torvinex.panda.proto.AuditChangeType.DemoteFromElderType:
                     ProtoWriter.WriteInt32(50, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPDATE_CLAN_SETTINGS:
+                case global::com.torvinex.panda.proto.AuditChangeType.UpdateClanSettingsType:
                     ProtoWriter.WriteInt32(51, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REMOVE_OBSTACLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.RemoveObstacle:
                     ProtoWriter.WriteInt32(52, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_REMOVING_OBSTACLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.StartRemovingObstacle:
                     ProtoWriter.WriteInt32(53, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REFRESH_NODE_REWARD:
+                case global::com.torvinex.panda.proto.AuditChangeType.RefreshNodeRewardsType:
                     ProtoWriter.WriteInt32(54, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REPORT_TO_CS_AGENT:
+                case global::com.torvinex.panda.proto.AuditChangeType.ReportToCSAgentType:
                     ProtoWriter.WriteInt32(55, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BATTLE_START:
+                case global::com.torvinex.panda.proto.AuditChangeType.BattleStartType:
                     ProtoWriter.WriteInt32(56, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BATTLE_UPDATE:
+                case global::com.torvinex.panda.proto.AuditChangeType.BattleUpdateType:
                     ProtoWriter.WriteInt32(57, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.GIVE_UP_PICKED_DEFENDER:
+                case global::com.torvinex.panda.proto.AuditChangeType.GiveUpPickedDefenderType:
                     ProtoWriter.WriteInt32(58, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.TOP_UP_TROOPS:
+                case global::com.torvinex.panda.proto.AuditChangeType.TopUpTroopsType:
                     ProtoWriter.WriteInt32(59, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_RECRUITMENT:
+                case global::com.torvinex.panda.proto.AuditChangeType.StartRecruitmentType:
                     ProtoWriter.WriteInt32(60, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SHARE_LAST_BATTLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.ShareLastBattleType:
                     ProtoWriter.WriteInt32(61, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CHANGE_ROLE:
+                case global::com.torvinex.panda.proto.AuditChangeType.ChangeRoleType:
                     ProtoWriter.WriteInt32(62, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SELL_BUILDING:
+                case global::com.torvinex.panda.proto.AuditChangeType.SellBuildingType:
                     ProtoWriter.WriteInt32(63, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_WAR:
+                case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfWarType:
                     ProtoWriter.WriteInt32(64, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_TROOP_REQUEST:
+                case global::com.torvinex.panda.proto.AuditChangeType.SkipTroopRequestType:
                     ProtoWriter.WriteInt32(65, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BUY_SHIELD:
+                case global::com.torvinex.panda.proto.AuditChangeType.BuyShieldType:
                     ProtoWriter.WriteInt32(66, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_CONTEST:
+                case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfContestType:
                     ProtoWriter.WriteInt32(67, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SWITCH_BUILDING_VARIANT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SwitchBuildingVariantType:
                     ProtoWriter.WriteInt32(68, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPDATE_PROFILE_SETTING:
+                case global::com.torvinex.panda.proto.AuditChangeType.UpdateProfileSettingType:
                     ProtoWriter.WriteInt32(69, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SWITCH_TROOP_VARIANT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SwitchTroopVariantType:
                     ProtoWriter.WriteInt32(70, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UNLOCK_STARTER_PACK:
+                case global::com.torvinex.panda.proto.AuditChangeType.UnlockStarterPackType:
                     ProtoWriter.WriteInt32(71, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_VIRAL:
+                case global::com.torvinex.panda.proto.AuditChangeType.ClaimViralType:
                     ProtoWriter.WriteInt32(72, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_TOURNAMENT:
+                case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfTournamentType:
                     ProtoWriter.WriteInt32(73, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CHANGE_HOMELAND:
+                case global::com.torvinex.panda.proto.AuditChangeType.ChangeHomelandType:
                     ProtoWriter.WriteInt32(74, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.PAY_TO_SKIP_SHARED_PRODUCTION_QUEUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.PayToSkipSharedProductionQueueType:
                     ProtoWriter.WriteInt32(75, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RALLY_THE_ALLIANCE:
+                case global::com.torvinex.panda.proto.AuditChangeType.RallyTheAlliance:
                     ProtoWriter.WriteInt32(76, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.FINALISE_TERRITORY_NODE:
+                case global::com.torvinex.panda.proto.AuditChangeType.FinaliseTerritoryNodeType:
                     ProtoWriter.WriteInt32(77, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BOOST_BUILDING:
+                case global::com.torvinex.panda.proto.AuditChangeType.BoostBuildingType:
                     ProtoWriter.WriteInt32(78, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RECHARGE_ENERGY:
+                case global::com.torvinex.panda.proto.AuditChangeType.RechargeEnergyType:
                     ProtoWriter.WriteInt32(79, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.BUY_REWARD_TOKEN:
+                case global::com.torvinex.panda.proto.AuditChangeType.BuyRewardTokenType:
                     ProtoWriter.WriteInt32(80, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ENROLL_LEAGUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.EnrollLeagueType:
                     ProtoWriter.WriteInt32(81, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UNLOCK_BADGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.UnlockBadgeType:
                     ProtoWriter.WriteInt32(82, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SELECT_BADGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.SelectBadgeType:
                     ProtoWriter.WriteInt32(83, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.VALIDATE_END_OF_LEAGUE:
+                case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfLeagueType:
                     ProtoWriter.WriteInt32(84, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SELECT_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.SelectHeroType:
                     ProtoWriter.WriteInt32(85, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_HERO_RECHARGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.SkipHeroRechargeType:
                     ProtoWriter.WriteInt32(86, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_UPGRADING_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.StartUpgradingHeroType:
                     ProtoWriter.WriteInt32(87, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_UPGRADING_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.SkipUpgradingHeroType:
                     ProtoWriter.WriteInt32(88, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.FINISH_UPGRADING_HERO:
+                case global::com.torvinex.panda.proto.AuditChangeType.FinishUpgradingHeroType:
                     ProtoWriter.WriteInt32(89, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SET_HERO_DEFENCE_ENABLED:
+                case global::com.torvinex.panda.proto.AuditChangeType.SetHeroDefenceEnabledType:
                     ProtoWriter.WriteInt32(90, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.START_CONVERSION:
+                case global::com.torvinex.panda.proto.AuditChangeType.StartConversionType:
                     ProtoWriter.WriteInt32(91, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAIM_CONVERSION:
+                case global::com.torvinex.panda.proto.AuditChangeType.ClaimConversionType:
                     ProtoWriter.WriteInt32(92, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_CONVERSION:
+                case global::com.torvinex.panda.proto.AuditChangeType.SkipConversionType:
                     ProtoWriter.WriteInt32(93, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SEND_GLOBAL_CHAT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SendGlobalChatType:
                     ProtoWriter.WriteInt32(94, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SET_PACK_LAST_POP_UP_TIME:
+                case global::com.torvinex.panda.proto.AuditChangeType.SetPackLastPopUpTimeType:
                     ProtoWriter.WriteInt32(95, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_CAMP_COOLDOWN:
+                case global::com.torvinex.panda.proto.AuditChangeType.SkipCampCooldownType:
                     ProtoWriter.WriteInt32(96, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.REPORT_OFFENSIVE_GLOBALCHAT:
+                case global::com.torvinex.panda.proto.AuditChangeType.ReportOffensiveGlobalChatType:
                     ProtoWriter.WriteInt32(97, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.GAIN_PERK:
+                case global::com.torvinex.panda.proto.AuditChangeType.GainPerkType:
                     ProtoWriter.WriteInt32(98, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPGRADE_CANVAS_SIZE:
+                case global::com.torvinex.panda.proto.AuditChangeType.UpgradeCanvasSize:
                     ProtoWriter.WriteInt32(99, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SKIP_PERK_RECHARGE:
+                case global::com.torvinex.panda.proto.AuditChangeType.UnknownAuditType:
                     ProtoWriter.WriteInt32(0, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_SELECT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SaveProgressType:
                     ProtoWriter.WriteInt32(11, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_UNSELECT:
+                case global::com.torvinex.panda.proto.AuditChangeType.SaveBattleType:
                     ProtoWriter.WriteInt32(12, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ALLOBOOST_PERMANENT_SELECT:
+                case global::com.torvinex.panda.proto.AuditChangeType.BuyBuildingType:
                     ProtoWriter.WriteInt32(14, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ADD_XP:
+                case global::com.torvinex.panda.proto.AuditChangeType.UpdateActiveTime:
                     ProtoWriter.WriteInt32(16, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAN_WAR_PIONEER_BATCH_ADD:
+                case global::com.torvinex.panda.proto.AuditChangeType.RequestTroops:
                     ProtoWriter.WriteInt32(17, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.CLAN_WAR_POST_DRAFT_BATCH_ADD:
+                case global::com.torvinex.panda.proto.AuditChangeType.PayToSkipBuilding:
                     ProtoWriter.WriteInt32(18, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ATTACK_CWMAYOR:
+                case global::com.torvinex.panda.proto.AuditChangeType.RequestJoinClanType:
                     ProtoWriter.WriteInt32(19, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.ATTACK_CWMAYOR_RESULT:
+                case global::com.torvinex.panda.proto.AuditChangeType.ApproveJoinClanType:
                     ProtoWriter.WriteInt32(20, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.SIGN_CONTRACT:
+                case global::com.torvinex.panda.proto.AuditChangeType.ResourceCollect:
                     ProtoWriter.WriteInt32(21, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.LEVEL_CONTRACT:
+                case global::com.torvinex.panda.proto.AuditChangeType.DeclineJoinClanType:
                     ProtoWriter.WriteInt32(22, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RECEIVE_FRENZY:
+                case global::com.torvinex.panda.proto.AuditChangeType.KickFromnClanType:
                     ProtoWriter.WriteInt32(23, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.OPEN_FRENZY:
+                case global::com.torvinex.panda.proto.AuditChangeType.InviteToJoinClanType:
                     ProtoWriter.WriteInt32(24, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.EXPIRE_FRENZY:
+                case global::com.torvinex.panda.proto.AuditChangeType.StartUpgradingTroopType:
                     ProtoWriter.WriteInt32(25, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.EXPIRE_CONTRACT:
+                case global::com.torvinex.panda.proto.AuditChangeType.MoveBuildingsAuditChangeType:
                     ProtoWriter.WriteInt32(26, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.DEPLOYED_TROOP_TO_CONTRACT_ACADEMY:
+                case global::com.torvinex.panda.proto.AuditChangeType.FinishUpgradeBuildingType:
                     ProtoWriter.WriteInt32(27, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.RETRIEVED_TROOP_FROM_CONTRACT_ACADEMY:
+                case global::com.torvinex.panda.proto.AuditChangeType.FinishUpgradeTroopType:
                     ProtoWriter.WriteInt32(28, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.UPGRADED_TROOP_AT_CONTRACT_ACADEMY:
+                case global::com.torvinex.panda.proto.AuditChangeType.PayToSkipProductionQueueType:
                     ProtoWriter.WriteInt32(29, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.TERMINATE_CONTRACT_WITH_PEANI:
+                case global::com.torvinex.panda.proto.AuditChangeType.StartTrainingTroopType:
                     ProtoWriter.WriteInt32(30, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.GAINED_RESOURCES:
+                case global::com.torvinex.panda.proto.AuditChangeType.FinishTrainingTroopType:
                     ProtoWriter.WriteInt32(31, b);
                     break;
-                case global::com.torvinex.panda.proto.AuditChangeType.LOST_RESOURCES:
+                case global::com.torvinex.panda.proto.AuditChangeType.ProcessClanRelatedNotificationType:
                     ProtoWriter.WriteInt32(402, b);
                     break;
                 default:

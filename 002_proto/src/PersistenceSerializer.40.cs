@@ -188,13 +188,13 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// A standalone enum is written as field 1 of its own. Wire values here start at 1, and no
 		// member is mapped to 0.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if (obj == com.torvinex.panda.proto.LoginBy.USER_ID)
+		if (obj == com.torvinex.panda.proto.LoginBy.UNKNOWN)
 			ProtoWriter.WriteInt32(1, dest);
-		else if (obj == com.torvinex.panda.proto.LoginBy.NICK)
+		else if (obj == com.torvinex.panda.proto.LoginBy.CINTA)
 			ProtoWriter.WriteInt32(2, dest);
-		else if (obj == com.torvinex.panda.proto.LoginBy.EMAIL)
+		else if (obj == com.torvinex.panda.proto.LoginBy.GAME_CENTER)
 			ProtoWriter.WriteInt32(3, dest);
-		else if (obj == com.torvinex.panda.proto.LoginBy.CLIDE)
+		else if (obj == com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY)
 			ProtoWriter.WriteInt32(4, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, obj);
@@ -209,13 +209,13 @@ public sealed partial class PersistenceSerializer : TypeModel
 		com.torvinex.panda.proto.LoginBy result = default(com.torvinex.panda.proto.LoginBy);
 		int num = dest.ReadInt32();
 		if (num == 1)
-			result = com.torvinex.panda.proto.LoginBy.USER_ID;
+			result = com.torvinex.panda.proto.LoginBy.UNKNOWN;
 		else if (num == 2)
-			result = com.torvinex.panda.proto.LoginBy.NICK;
+			result = com.torvinex.panda.proto.LoginBy.CINTA;
 		else if (num == 3)
-			result = com.torvinex.panda.proto.LoginBy.EMAIL;
+			result = com.torvinex.panda.proto.LoginBy.GAME_CENTER;
 		else if (num == 4)
-			result = com.torvinex.panda.proto.LoginBy.CLIDE;
+			result = com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY;
 		else
 			dest.ThrowEnumException(typeof(com.torvinex.panda.proto.LoginBy), num);
 		return result;
@@ -231,13 +231,13 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// throws with the header already in dest.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		var type = obj.type;
-		if (type == com.torvinex.panda.proto.LoginBy.USER_ID)
+		if (type == com.torvinex.panda.proto.LoginBy.UNKNOWN)
 			ProtoWriter.WriteInt32(1, dest);
-		else if (type == com.torvinex.panda.proto.LoginBy.NICK)
+		else if (type == com.torvinex.panda.proto.LoginBy.CINTA)
 			ProtoWriter.WriteInt32(2, dest);
-		else if (type == com.torvinex.panda.proto.LoginBy.EMAIL)
+		else if (type == com.torvinex.panda.proto.LoginBy.GAME_CENTER)
 			ProtoWriter.WriteInt32(3, dest);
-		else if (type == com.torvinex.panda.proto.LoginBy.CLIDE)
+		else if (type == com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY)
 			ProtoWriter.WriteInt32(4, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, type);
@@ -285,13 +285,13 @@ public sealed partial class PersistenceSerializer : TypeModel
 				var typesrc = source.ReadInt32();
 				com.torvinex.panda.proto.LoginBy typetmp = default(com.torvinex.panda.proto.LoginBy);
 				if (typesrc == 1)
-					typetmp = com.torvinex.panda.proto.LoginBy.USER_ID;
+					typetmp = com.torvinex.panda.proto.LoginBy.UNKNOWN;
 				else if (typesrc == 2)
-					typetmp = com.torvinex.panda.proto.LoginBy.NICK;
+					typetmp = com.torvinex.panda.proto.LoginBy.CINTA;
 				else if (typesrc == 3)
-					typetmp = com.torvinex.panda.proto.LoginBy.EMAIL;
+					typetmp = com.torvinex.panda.proto.LoginBy.GAME_CENTER;
 				else if (typesrc == 4)
-					typetmp = com.torvinex.panda.proto.LoginBy.CLIDE;
+					typetmp = com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY;
 				else
 					source.ThrowEnumException(typeof(com.torvinex.panda.proto.LoginBy), typesrc);
 				// Assignment happens only after the number has been mapped. An unknown number
@@ -311,19 +311,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		// Unlike the other enums, this one maps wire value 0 to DEFAULT, so 0 is a valid value
 		// here.
-		if (obj == com.torvinex.panda.proto.LookupKeyType.DEFAULT)
+		if (obj == com.torvinex.panda.proto.LookupKeyType.UnknownLookupKey)
 			ProtoWriter.WriteInt32(0, dest);
-		else if (obj == com.torvinex.panda.proto.LookupKeyType.LOCALE_KEY)
+		else if (obj == com.torvinex.panda.proto.LookupKeyType.Facebook)
 			ProtoWriter.WriteInt32(1, dest);
-		else if (obj == com.torvinex.panda.proto.LookupKeyType.USER_ID)
+		else if (obj == com.torvinex.panda.proto.LookupKeyType.GameCenter)
 			ProtoWriter.WriteInt32(2, dest);
-		else if (obj == com.torvinex.panda.proto.LookupKeyType.CLIDE)
+		else if (obj == com.torvinex.panda.proto.LookupKeyType.Username)
 			ProtoWriter.WriteInt32(3, dest);
-		else if (obj == com.torvinex.panda.proto.LookupKeyType.NICK)
+		else if (obj == com.torvinex.panda.proto.LookupKeyType.DeviceToken)
 			ProtoWriter.WriteInt32(4, dest);
-		else if (obj == com.torvinex.panda.proto.LookupKeyType.PRODUCT1_INSIDER)
+		else if (obj == com.torvinex.panda.proto.LookupKeyType.DeviceCintaToken)
 			ProtoWriter.WriteInt32(5, dest);
-		else if (obj == com.torvinex.panda.proto.LookupKeyType.PRODUCT2_INSIDER)
+		else if (obj == com.torvinex.panda.proto.LookupKeyType.GooglePlay)
 			ProtoWriter.WriteInt32(6, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, obj);
@@ -334,19 +334,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 		com.torvinex.panda.proto.LookupKeyType result = default(com.torvinex.panda.proto.LookupKeyType);
 		int num = dest.ReadInt32();
 		if (num == 0)
-			result = com.torvinex.panda.proto.LookupKeyType.DEFAULT;
+			result = com.torvinex.panda.proto.LookupKeyType.UnknownLookupKey;
 		else if (num == 1)
-			result = com.torvinex.panda.proto.LookupKeyType.LOCALE_KEY;
+			result = com.torvinex.panda.proto.LookupKeyType.Facebook;
 		else if (num == 2)
-			result = com.torvinex.panda.proto.LookupKeyType.USER_ID;
+			result = com.torvinex.panda.proto.LookupKeyType.GameCenter;
 		else if (num == 3)
-			result = com.torvinex.panda.proto.LookupKeyType.CLIDE;
+			result = com.torvinex.panda.proto.LookupKeyType.Username;
 		else if (num == 4)
-			result = com.torvinex.panda.proto.LookupKeyType.NICK;
+			result = com.torvinex.panda.proto.LookupKeyType.DeviceToken;
 		else if (num == 5)
-			result = com.torvinex.panda.proto.LookupKeyType.PRODUCT1_INSIDER;
+			result = com.torvinex.panda.proto.LookupKeyType.DeviceCintaToken;
 		else if (num == 6)
-			result = com.torvinex.panda.proto.LookupKeyType.PRODUCT2_INSIDER;
+			result = com.torvinex.panda.proto.LookupKeyType.GooglePlay;
 		else
 			dest.ThrowEnumException(typeof(com.torvinex.panda.proto.LookupKeyType), num);
 		return result;
@@ -435,15 +435,15 @@ public sealed partial class PersistenceSerializer : TypeModel
 	private static void Write(com.torvinex.panda.proto.MembershipStatus obj, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if (obj == com.torvinex.panda.proto.MembershipStatus.NEW)
+		if (obj == com.torvinex.panda.proto.MembershipStatus.Requested)
 			ProtoWriter.WriteInt32(1, dest);
-		else if (obj == com.torvinex.panda.proto.MembershipStatus.ACTIVE)
+		else if (obj == com.torvinex.panda.proto.MembershipStatus.Approved)
 			ProtoWriter.WriteInt32(2, dest);
-		else if (obj == com.torvinex.panda.proto.MembershipStatus.INACTIVE)
+		else if (obj == com.torvinex.panda.proto.MembershipStatus.Cancelled)
 			ProtoWriter.WriteInt32(3, dest);
-		else if (obj == com.torvinex.panda.proto.MembershipStatus.REMOVED)
+		else if (obj == com.torvinex.panda.proto.MembershipStatus.Kicked)
 			ProtoWriter.WriteInt32(5, dest);
-		else if (obj == com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND)
+		else if (obj == com.torvinex.panda.proto.MembershipStatus.Declined)
 			ProtoWriter.WriteInt32(4, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, obj);
@@ -454,15 +454,15 @@ public sealed partial class PersistenceSerializer : TypeModel
 		com.torvinex.panda.proto.MembershipStatus result = default(com.torvinex.panda.proto.MembershipStatus);
 		int num = dest.ReadInt32();
 		if (num == 1)
-			result = com.torvinex.panda.proto.MembershipStatus.NEW;
+			result = com.torvinex.panda.proto.MembershipStatus.Requested;
 		else if (num == 2)
-			result = com.torvinex.panda.proto.MembershipStatus.ACTIVE;
+			result = com.torvinex.panda.proto.MembershipStatus.Approved;
 		else if (num == 3)
-			result = com.torvinex.panda.proto.MembershipStatus.INACTIVE;
+			result = com.torvinex.panda.proto.MembershipStatus.Cancelled;
 		else if (num == 5)
-			result = com.torvinex.panda.proto.MembershipStatus.REMOVED;
+			result = com.torvinex.panda.proto.MembershipStatus.Kicked;
 		else if (num == 4)
-			result = com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND;
+			result = com.torvinex.panda.proto.MembershipStatus.Declined;
 		else
 			dest.ThrowEnumException(typeof(com.torvinex.panda.proto.MembershipStatus), num);
 		return result;
@@ -501,15 +501,15 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// The status is always written. An unmapped value throws with fields 1 to 4 already
 		// written to dest.
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-		if (tmp25 == com.torvinex.panda.proto.MembershipStatus.NEW)
+		if (tmp25 == com.torvinex.panda.proto.MembershipStatus.Requested)
 			ProtoWriter.WriteInt32(1, dest);
-		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.ACTIVE)
+		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.Approved)
 			ProtoWriter.WriteInt32(2, dest);
-		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.INACTIVE)
+		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.Cancelled)
 			ProtoWriter.WriteInt32(3, dest);
-		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.REMOVED)
+		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.Kicked)
 			ProtoWriter.WriteInt32(5, dest);
-		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND)
+		else if (tmp25 == com.torvinex.panda.proto.MembershipStatus.Declined)
 			ProtoWriter.WriteInt32(4, dest);
 		else
 			ProtoWriter.ThrowEnumException(dest, tmp25);
@@ -565,15 +565,15 @@ public sealed partial class PersistenceSerializer : TypeModel
 								var statussrc = source.ReadInt32();
 								com.torvinex.panda.proto.MembershipStatus statustmp = default(com.torvinex.panda.proto.MembershipStatus);
 								if (statussrc == 1)
-									statustmp = com.torvinex.panda.proto.MembershipStatus.NEW;
+									statustmp = com.torvinex.panda.proto.MembershipStatus.Requested;
 								else if (statussrc == 2)
-									statustmp = com.torvinex.panda.proto.MembershipStatus.ACTIVE;
+									statustmp = com.torvinex.panda.proto.MembershipStatus.Approved;
 								else if (statussrc == 3)
-									statustmp = com.torvinex.panda.proto.MembershipStatus.INACTIVE;
+									statustmp = com.torvinex.panda.proto.MembershipStatus.Cancelled;
 								else if (statussrc == 5)
-									statustmp = com.torvinex.panda.proto.MembershipStatus.REMOVED;
+									statustmp = com.torvinex.panda.proto.MembershipStatus.Kicked;
 								else if (statussrc == 4)
-									statustmp = com.torvinex.panda.proto.MembershipStatus.CLAN_NOT_FOUND;
+									statustmp = com.torvinex.panda.proto.MembershipStatus.Declined;
 								else
 									source.ThrowEnumException(typeof(com.torvinex.panda.proto.MembershipStatus), statussrc);
 								obj.status = statustmp;

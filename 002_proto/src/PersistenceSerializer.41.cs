@@ -125,15 +125,15 @@ public sealed partial class PersistenceSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             switch (__messageType)
             {
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_CHAT: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_CHAT, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_ANCML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_ANCML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_APPML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_APPML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_COMNML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_COMNML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML, dest); break;
-                case global::com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgUnknown: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgUnknown, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgPromotion: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgPromotion, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgDemotion: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgDemotion, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgTwitter: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgTwitter, dest); break;
+                case global::com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan, dest); break;
                 // A value outside the nine listed members makes the write fail instead of storing
                 // an unknown number.
                 default: ProtoWriter.ThrowEnumException(dest, __messageType); break;
@@ -208,15 +208,15 @@ public sealed partial class PersistenceSerializer : TypeModel
 			int __enumValue = source.ReadInt32();
 			switch (__enumValue)
 			{
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_CHAT: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_CHAT; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_ANCML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_ANCML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_APPML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_APPML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_COMNML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_COMNML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML; break;
-				case (int)com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML: __messageType = com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgUnknown: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgUnknown; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgPromotion: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgPromotion; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgDemotion: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgDemotion; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgTwitter: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgTwitter; break;
+				case (int)com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan: __messageType = com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan; break;
 				// An unknown number on the wire aborts the read instead of producing an undefined
 				// enum value.
 				default: source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.MessageTypeTO), __enumValue); break;
@@ -260,15 +260,15 @@ public sealed partial class PersistenceSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj)
         {
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_CHAT: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_CHAT, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_ANCML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_ANCML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_APPML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_APPML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_COMNML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_COMNML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML, dest); break;
-            case global::com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgUnknown: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgUnknown, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgPromotion: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgPromotion, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgDemotion: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgDemotion, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgTwitter: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgTwitter, dest); break;
+            case global::com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan, dest); break;
             default: ProtoWriter.ThrowEnumException(dest, obj); break;
         }
     }
@@ -283,15 +283,15 @@ public sealed partial class PersistenceSerializer : TypeModel
         int __enumValue = source.ReadInt32();
         switch (__enumValue)
         {
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_CHAT: result = com.torvinex.panda.proto.MessageTypeTO.MT_CHAT; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_ANCML: result = com.torvinex.panda.proto.MessageTypeTO.MT_ANCML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_APPML: result = com.torvinex.panda.proto.MessageTypeTO.MT_APPML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML: result = com.torvinex.panda.proto.MessageTypeTO.MT_BUTTONML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_COMNML: result = com.torvinex.panda.proto.MessageTypeTO.MT_COMNML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML: result = com.torvinex.panda.proto.MessageTypeTO.MT_ITEMML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML: result = com.torvinex.panda.proto.MessageTypeTO.MT_LOOTML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML: result = com.torvinex.panda.proto.MessageTypeTO.MT_VIDEOML; break;
-            case (int)com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML: result = com.torvinex.panda.proto.MessageTypeTO.MT_PROGRESSBARML; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgUnknown: result = com.torvinex.panda.proto.MessageTypeTO.MsgUnknown; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan: result = com.torvinex.panda.proto.MessageTypeTO.MsgJoinClan; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan: result = com.torvinex.panda.proto.MessageTypeTO.MsgLeaveClan; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan: result = com.torvinex.panda.proto.MessageTypeTO.MsgKickedFromClan; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgPromotion: result = com.torvinex.panda.proto.MessageTypeTO.MsgPromotion; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgDemotion: result = com.torvinex.panda.proto.MessageTypeTO.MsgDemotion; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart: result = com.torvinex.panda.proto.MessageTypeTO.MsgRecruitmentStart; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgTwitter: result = com.torvinex.panda.proto.MessageTypeTO.MsgTwitter; break;
+            case (int)com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan: result = com.torvinex.panda.proto.MessageTypeTO.MsgRallyClan; break;
             default: source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.MessageTypeTO), __enumValue); break;
         }
         return result;
@@ -559,11 +559,11 @@ public sealed partial class PersistenceSerializer : TypeModel
         switch (obj)
         {
             // UNDEFINED is written explicitly; this standalone writer omits no value.
-            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.UNDEFINED: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.UNDEFINED, dest); break;
-            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.NEW: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.NEW, dest); break;
-            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.DISPLAYED: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.DISPLAYED, dest); break;
-            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.READ: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.READ, dest); break;
-            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.IGNORED: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.IGNORED, dest); break;
+            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.Draft: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.Draft, dest); break;
+            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.Preview: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.Preview, dest); break;
+            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.Live: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.Live, dest); break;
+            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.Stopped: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.Stopped, dest); break;
+            case global::com.torvinex.panda.proto.NewsFeedStoryStatus.Trashed: ProtoWriter.WriteInt32((int)global::com.torvinex.panda.proto.NewsFeedStoryStatus.Trashed, dest); break;
             default: ProtoWriter.ThrowEnumException(dest, obj); break;
         }
     }

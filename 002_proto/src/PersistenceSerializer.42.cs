@@ -16,19 +16,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
     switch (token)
     {
       case 1:
-        result = com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_CREATED;
+        result = com.torvinex.panda.proto.NewsFeedStoryStatus.Draft;
         return result;
       case 2:
-        result = com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_UPDATED;
+        result = com.torvinex.panda.proto.NewsFeedStoryStatus.Preview;
         return result;
       case 3:
-        result = com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_PUBLISHED;
+        result = com.torvinex.panda.proto.NewsFeedStoryStatus.Live;
         return result;
       case 4:
-        result = com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_ACTIVE;
+        result = com.torvinex.panda.proto.NewsFeedStoryStatus.Stopped;
         return result;
       case 5:
-        result = com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_DELETED;
+        result = com.torvinex.panda.proto.NewsFeedStoryStatus.Trashed;
         return result;
     }
     // Reached only when no case matched, so an unknown status number is rejected here rather than
@@ -65,19 +65,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
         com.torvinex.panda.proto.NewsFeedStoryStatus val = tmp;
         switch (val)
         {
-          case com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_CREATED:
+          case com.torvinex.panda.proto.NewsFeedStoryStatus.Draft:
             ProtoBuf.ProtoWriter.WriteInt32((int)(1), dest);
             break;
-          case com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_UPDATED:
+          case com.torvinex.panda.proto.NewsFeedStoryStatus.Preview:
             ProtoBuf.ProtoWriter.WriteInt32((int)(2), dest);
             break;
-          case com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_PUBLISHED:
+          case com.torvinex.panda.proto.NewsFeedStoryStatus.Live:
             ProtoBuf.ProtoWriter.WriteInt32((int)(3), dest);
             break;
-          case com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_ACTIVE:
+          case com.torvinex.panda.proto.NewsFeedStoryStatus.Stopped:
             ProtoBuf.ProtoWriter.WriteInt32((int)(4), dest);
             break;
-          case com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_DELETED:
+          case com.torvinex.panda.proto.NewsFeedStoryStatus.Trashed:
             ProtoBuf.ProtoWriter.WriteInt32((int)(5), dest);
             break;
           // A value outside the five named members has no wire number here and is rejected instead
@@ -243,19 +243,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
                 switch (token)
                 {
                   case 1:
-                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_CREATED);
+                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.Draft);
                     break;
                   case 2:
-                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_UPDATED);
+                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.Preview);
                     break;
                   case 3:
-                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_PUBLISHED);
+                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.Live);
                     break;
                   case 4:
-                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_ACTIVE);
+                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.Stopped);
                     break;
                   case 5:
-                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.NewsFeedStoryStatus_DELETED);
+                    tmp.status = (com.torvinex.panda.proto.NewsFeedStoryStatus)(com.torvinex.panda.proto.NewsFeedStoryStatus.Trashed);
                     break;
                   default:
                     source.ThrowEnumException(typeof(com.torvinex.panda.proto.NewsFeedStoryStatus), token);

@@ -105,22 +105,22 @@
                     // The order of the cases does not matter, since each one matches a single
                     // constant. This is why ClanMemberBoot (1003) can sit ahead of the 500 and
                     // 1000 entries. Only the number passed to WriteInt32 counts.
-                    case NotificationType.ClanMemberBoot:
+                    case NotificationType.MembershipChange:
                         ProtoWriter.WriteInt32(1003, dest);
                         break;
-                    case NotificationType.BuildingUpgrade:
+                    case NotificationType.PersonalTournamentEnd:
                         ProtoWriter.WriteInt32(2001, dest);
                         break;
-                    case NotificationType.AdminTrophyAdjustPlayer:
+                    case NotificationType.AdminTopup:
                         ProtoWriter.WriteInt32(500, dest);
                         break;
-                    case NotificationType.AdminSkillPointsAdjustPlayer:
+                    case NotificationType.AdminTrophyAdjust:
                         ProtoWriter.WriteInt32(501, dest);
                         break;
-                    case NotificationType.AdminRespecPlayer:
+                    case NotificationType.AdminSkillPointsAdjust:
                         ProtoWriter.WriteInt32(502, dest);
                         break;
-                    case NotificationType.AdminNotification:
+                    case NotificationType.AdminRespec:
                         ProtoWriter.WriteInt32(503, dest);
                         break;
                     case NotificationType.Message:
@@ -132,22 +132,22 @@
                     case NotificationType.ClanLevelUp:
                         ProtoWriter.WriteInt32(1002, dest);
                         break;
-                    case NotificationType.ClanWarStart:
+                    case NotificationType.WarStarted:
                         ProtoWriter.WriteInt32(1004, dest);
                         break;
-                    case NotificationType.ClanWarFinish:
+                    case NotificationType.WarFinished:
                         ProtoWriter.WriteInt32(1005, dest);
                         break;
-                    case NotificationType.ClanWarDeclared:
+                    case NotificationType.WarDeclared:
                         ProtoWriter.WriteInt32(1006, dest);
                         break;
-                    case NotificationType.ChatFinishedNotification:
+                    case NotificationType.ClanChat:
                         ProtoWriter.WriteInt32(1007, dest);
                         break;
-                    case NotificationType.ClanMembershipRequest:
+                    case NotificationType.MembershipRequest:
                         ProtoWriter.WriteInt32(1008, dest);
                         break;
-                    case NotificationType.SharedBattleAttack:
+                    case NotificationType.SharedBattle:
                         ProtoWriter.WriteInt32(1009, dest);
                         break;
                     case NotificationType.ContestStarted:
@@ -159,16 +159,16 @@
                     case NotificationType.ContestResult:
                         ProtoWriter.WriteInt32(1012, dest);
                         break;
-                    case NotificationType.TerritoryWarStart:
+                    case NotificationType.TerritoryWarStarted:
                         ProtoWriter.WriteInt32(1013, dest);
                         break;
-                    case NotificationType.TerritoryWarFinish:
+                    case NotificationType.TerritoryWarFinished:
                         ProtoWriter.WriteInt32(1014, dest);
                         break;
-                    case NotificationType.ClanRolesChange:
+                    case NotificationType.ClanRolesChanged:
                         ProtoWriter.WriteInt32(5001, dest);
                         break;
-                    case NotificationType.ClanSettingsChange:
+                    case NotificationType.ClanSettingsUpdated:
                         ProtoWriter.WriteInt32(5002, dest);
                         break;
                     case NotificationType.ClanXpChange:
@@ -180,16 +180,16 @@
                     case NotificationType.TroopDonation:
                         ProtoWriter.WriteInt32(5005, dest);
                         break;
-                    case NotificationType.ProcessedMembershipRequest:
+                    case NotificationType.ProcessedMembershipRequests:
                         ProtoWriter.WriteInt32(5006, dest);
                         break;
-                    case NotificationType.RecruitmentSet:
+                    case NotificationType.Recruitment:
                         ProtoWriter.WriteInt32(5007, dest);
                         break;
                     case NotificationType.ClanTrophyChange:
                         ProtoWriter.WriteInt32(5008, dest);
                         break;
-                    case NotificationType.ClanContestStatusChange:
+                    case NotificationType.ClanContestChange:
                         ProtoWriter.WriteInt32(5009, dest);
                         break;
                     case NotificationType.PlayerOnlineStatus:
@@ -201,18 +201,18 @@
                     case NotificationType.TerritoryNodeWeaponChange:
                         ProtoWriter.WriteInt32(5012, dest);
                         break;
-                    case NotificationType.ClanWarchestUpdate:
+                    case NotificationType.WarChestUpdate:
                         ProtoWriter.WriteInt32(5013, dest);
                         break;
                     case NotificationType.ClanTotalCastleLevelChange:
                         ProtoWriter.WriteInt32(5014, dest);
                         break;
-                    case NotificationType.VideoRewardEarned:
+                    case NotificationType.VideoReward:
                         ProtoWriter.WriteInt32(5015, dest);
                         break;
                     // None is written as 10000. C# does not allow two case labels with the same
                     // constant, so None cannot also equal 0 or any of the other listed values.
-                    case NotificationType.None:
+                    case NotificationType.Deprecated:
                         ProtoWriter.WriteInt32(10000, dest);
                         break;
                 }

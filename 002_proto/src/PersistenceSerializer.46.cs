@@ -82,154 +82,154 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                         switch (enumValue)
                         {
                             case 0:
-                                notificationType = com.torvinex.panda.proto.NotificationType.SIMPLE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.UnknownNotificationType;
                                 break;
                             case 2:
-                                notificationType = com.torvinex.panda.proto.NotificationType.SIMPLE_MODEL_DIALOG;
+                                notificationType = com.torvinex.panda.proto.NotificationType.AvEContestReward;
                                 break;
                             case 3:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_FORCED_UPDATE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.PersonalTournamentReward;
                                 break;
                             case 15:
-                                notificationType = com.torvinex.panda.proto.NotificationType.FORCED_RESPEC_DUE_TO_PERKS_VERSION_MISMATCH;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ForcedRespecDueToPerksVersionMismatch;
                                 break;
                             case 1:
-                                notificationType = com.torvinex.panda.proto.NotificationType.RESOURCE_REWARD;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ResourceReward;
                                 break;
                             case 7:
-                                notificationType = com.torvinex.panda.proto.NotificationType.LEAGUE_END;
+                                notificationType = com.torvinex.panda.proto.NotificationType.LeagueEnd;
                                 break;
                             case 11:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_TOURNAMENT_END;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanTournamentEnd;
                                 break;
                             case 12:
-                                notificationType = com.torvinex.panda.proto.NotificationType.GLOBAL_CHAT;
+                                notificationType = com.torvinex.panda.proto.NotificationType.GlobalChat;
                                 break;
                             case 13:
-                                notificationType = com.torvinex.panda.proto.NotificationType.BUILDING_UPGRADE_REWARD;
+                                notificationType = com.torvinex.panda.proto.NotificationType.BuildingUpgradeReward;
                                 break;
                             case 14:
-                                notificationType = com.torvinex.panda.proto.NotificationType.XP_REWARD;
+                                notificationType = com.torvinex.panda.proto.NotificationType.XpReward;
                                 break;
                             case 501:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_TROPHY_ADJUST;
+                                notificationType = com.torvinex.panda.proto.NotificationType.AdminTrophyAdjust;
                                 break;
                             case 502:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_SKILL_POINTS_ADJUST;
+                                notificationType = com.torvinex.panda.proto.NotificationType.AdminSkillPointsAdjust;
                                 break;
                             case 503:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESPEC;
+                                notificationType = com.torvinex.panda.proto.NotificationType.AdminRespec;
                                 break;
                             case 4:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CONTEST_THRESHOLD_REWARD;
+                                notificationType = com.torvinex.panda.proto.NotificationType.BonusBundleReward;
                                 break;
                             case 5:
-                                notificationType = com.torvinex.panda.proto.NotificationType.GENERIC_BUILDING_BONUS_REWARD;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TapjoyTopup;
                                 break;
                             case 6:
-                                notificationType = com.torvinex.panda.proto.NotificationType.BUILDING_REWARD_NOTIFICATION;
+                                notificationType = com.torvinex.panda.proto.NotificationType.BuildingReward;
                                 break;
                             // 1008 and 2001 sit out of numeric order among the small values. Only
                             // the value-to-name pairing matters.
                             case 1008:
-                                notificationType = com.torvinex.panda.proto.NotificationType.MEMBERSHIP;
+                                notificationType = com.torvinex.panda.proto.NotificationType.MembershipRequest;
                                 break;
                             case 2001:
-                                notificationType = com.torvinex.panda.proto.NotificationType.PERSONAL_TOURNAMENT_END;
+                                notificationType = com.torvinex.panda.proto.NotificationType.PersonalTournamentEnd;
                                 break;
                             case 8:
-                                notificationType = com.torvinex.panda.proto.NotificationType.ADMIN_RESOURCE_ADJUST_NOTIFICATION;
+                                notificationType = com.torvinex.panda.proto.NotificationType.LeagueStart;
                                 break;
                             case 1000:
-                                notificationType = com.torvinex.panda.proto.NotificationType.MESSAGE_TO;
+                                notificationType = com.torvinex.panda.proto.NotificationType.Message;
                                 break;
                             case 1001:
-                                notificationType = com.torvinex.panda.proto.NotificationType.TROOP_REQUEST;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TroopRequest;
                                 break;
                             case 1002:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_LEVEL_UP;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanLevelUp;
                                 break;
                             case 1004:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_WAR;
+                                notificationType = com.torvinex.panda.proto.NotificationType.WarStarted;
                                 break;
                             case 1005:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_WAR_FINISHED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.WarFinished;
                                 break;
                             case 1006:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_WAR_DECLARED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.WarDeclared;
                                 break;
                             case 1007:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CHAT;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanChat;
                                 break;
                             case 9:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_MEMBERSHIP_REQUEST;
+                                notificationType = com.torvinex.panda.proto.NotificationType.QueuedMembershipChange;
                                 break;
                             case 1009:
-                                notificationType = com.torvinex.panda.proto.NotificationType.SHARED_BATTLE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.SharedBattle;
                                 break;
                             case 1010:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CONTEST_STARTED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ContestStarted;
                                 break;
                             case 1011:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CONTEST_FINISHED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ContestFinished;
                                 break;
                             case 1012:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CONTEST_RESULT;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ContestResult;
                                 break;
                             case 1013:
-                                notificationType = com.torvinex.panda.proto.NotificationType.TERRITORY_WAR_STARTED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TerritoryWarStarted;
                                 break;
                             case 1014:
-                                notificationType = com.torvinex.panda.proto.NotificationType.TERRITORY_WAR_FINISHED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TerritoryWarFinished;
                                 break;
                             case 5001:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_ROLE_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanRolesChanged;
                                 break;
                             case 5002:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_SETTINGS_UPDATED;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanSettingsUpdated;
                                 break;
                             case 5003:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_XP_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanXpChange;
                                 break;
                             case 5004:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_WAR_FLAG_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanWarFlagChange;
                                 break;
                             case 5005:
-                                notificationType = com.torvinex.panda.proto.NotificationType.TROOP_DONATION;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TroopDonation;
                                 break;
                             case 5006:
-                                notificationType = com.torvinex.panda.proto.NotificationType.PROCESSED_MEMBERSHIP_REQUEST;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ProcessedMembershipRequests;
                                 break;
                             case 5007:
-                                notificationType = com.torvinex.panda.proto.NotificationType.RECRUITMENT;
+                                notificationType = com.torvinex.panda.proto.NotificationType.Recruitment;
                                 break;
                             case 5008:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_TROPHY_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanTrophyChange;
                                 break;
                             case 5009:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_CONTEST_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanContestChange;
                                 break;
                             case 5010:
-                                notificationType = com.torvinex.panda.proto.NotificationType.PLAYER_ONLINE_STATUS;
+                                notificationType = com.torvinex.panda.proto.NotificationType.PlayerOnlineStatus;
                                 break;
                             case 5011:
-                                notificationType = com.torvinex.panda.proto.NotificationType.TERRITORY_NODE_CLAN_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TerritoryNodeClanChange;
                                 break;
                             case 5012:
-                                notificationType = com.torvinex.panda.proto.NotificationType.TERRITORY_NODE_WEAPON_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.TerritoryNodeWeaponChange;
                                 break;
                             case 5013:
-                                notificationType = com.torvinex.panda.proto.NotificationType.WARCHEST_UPDATE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.WarChestUpdate;
                                 break;
                             case 5014:
-                                notificationType = com.torvinex.panda.proto.NotificationType.CLAN_TOTAL_CASTLE_LEVEL_CHANGE;
+                                notificationType = com.torvinex.panda.proto.NotificationType.ClanTotalCastleLevelChange;
                                 break;
                             case 5015:
-                                notificationType = com.torvinex.panda.proto.NotificationType.VIDEO_REWARD;
+                                notificationType = com.torvinex.panda.proto.NotificationType.VideoReward;
                                 break;
                             // 10000 is the highest value accepted.
                             case 10000:
-                                notificationType = com.torvinex.panda.proto.NotificationType.OTHER;
+                                notificationType = com.torvinex.panda.proto.NotificationType.Deprecated;
                                 break;
                             // Any integer not listed, negative values included, is handed to
                             // ThrowEnumException, which raises an error naming NotificationType

@@ -11,109 +11,109 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
         // The wire numbers are grouped in separate ranges (0-15, 500-503, 1000-1014, 2001,
         // 5001-5015, 10000) rather than running in sequence. A new member needs a number that no
         // other member uses.
-        if ((global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_VICTORY == value)) {
+        if ((global::com.torvinex.panda.proto.NotificationType.UnknownNotificationType == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_DEFEAT == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ResourceReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_TRAP == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.AvEContestReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_CLAN_TROOPS_WITHDRAW == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.PersonalTournamentReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_NEMESIS_REMAINDER == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.BonusBundleReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_ON_THEFT == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TapjoyTopup == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_DEFENDER_EXIT == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.BuildingReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_BUILDINGS_UNDER_CONSTRUCTION == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.LeagueEnd == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_DEFENDER_TROOP_ANNOUNCEMENT == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.LeagueStart == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_STORAGE_FULL == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.QueuedMembershipChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.PLAYER_NOTIFICATION_INVALID_APP_STORE_IDENTIFIER == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.QueuedPersonalTournamentEnd == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_PLAYER_TALK_TO_CLAN_LEADER == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanTournamentEnd == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.GlobalChat == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)12, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE_LONG_TIME == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.BuildingUpgradeReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)13, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE_SHORT_TIME == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.XpReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)14, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE_WARNING == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ForcedRespecDueToPerksVersionMismatch == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)15, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MAP_EDITOR_ATTACK_PLAYER == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.MembershipChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1003, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MAP_EDITOR_CLAN_WALL == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.PersonalTournamentEnd == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)2001, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_SUBSCRIBERS == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.AdminTopup == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)500, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_BUILDINGS_UNDER_CONSTRUCTION == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.AdminTrophyAdjust == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)501, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_PUT_OWN_TROOPS == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.AdminSkillPointsAdjust == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)502, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_BUILD_DEFENSES == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.AdminRespec == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)503, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_UPDATE_APP == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.Message == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1000, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LICENSE_EXPIRATION == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TroopRequest == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1001, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_PREMIUM_STATUS_EXPIRATION == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanLevelUp == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1002, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_NEW == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.WarStarted == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1004, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_BATTLE == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.WarFinished == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1005, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_FIRST_ATTACK == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.WarDeclared == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1006, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_IS_VALUABLE_TARGET == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanChat == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1007, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_ABOUT_TO_ATTACK == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.MembershipRequest == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1008, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_MID_BATTLE == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.SharedBattle == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1009, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_ABOUT_TO_BREAK_SHIELD == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ContestStarted == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1010, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_NEW == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ContestFinished == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1011, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_EXISTING == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ContestResult == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1012, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_RESTORE_OPTION == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TerritoryWarStarted == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1013, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_RESTORED == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TerritoryWarFinished == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)1014, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.OUTGOING_CONNECTION_LOST == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanRolesChanged == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5001, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.CLAN_WAR_REMOVED == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanSettingsUpdated == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5002, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.VICTORY_DIAMONDS == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanXpChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5003, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CAMPAIGN_FIP == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanWarFlagChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5004, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CLAN_DOES_NOT_EXIST == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TroopDonation == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5005, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CLAN_HAS_NO_TROOPS == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ProcessedMembershipRequests == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5006, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CW_FIP == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.Recruitment == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5007, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_FAILED_RETRY == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanTrophyChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5008, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHING_NO_OPPONENTS == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanContestChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5009, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_PLAYER_DOES_NOT_EXIST == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.PlayerOnlineStatus == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5010, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.PAY_FOR_BATTLE_FAILED == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TerritoryNodeClanChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5011, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.SERVER_MAINTENANCE_MID_BATTLE == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.TerritoryNodeWeaponChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5012, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.TRAINING_CAMPAIGN_FIP == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.WarChestUpdate == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5013, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.TRAINING_FIELD_REMOVED == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.ClanTotalCastleLevelChange == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5014, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.LEADERBOARD_NOT_LOGGED_IN == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.VideoReward == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)5015, dest);
-        } else if ((global::com.torvinex.panda.proto.NotificationType.TRIGGER_TEST == value)) {
+        } else if ((global::com.torvinex.panda.proto.NotificationType.Deprecated == value)) {
             global::ProtoBuf.ProtoWriter.WriteInt32((int)10000, dest);
         } else {
             global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -128,58 +128,58 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
         // The cases must mirror the numbers in Write exactly. For example, 1003 reads back as
         // MAP_EDITOR_ATTACK_PLAYER because Write emits 1003 for that member.
         switch (raw) {
-        case 0: value = global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_VICTORY; break;
-        case 1: value = global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_DEFEAT; break;
-        case 2: value = global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_TRAP; break;
-        case 3: value = global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_CLAN_TROOPS_WITHDRAW; break;
-        case 4: value = global::com.torvinex.panda.proto.NotificationType.BATTLE_NOTIFICATION_NEMESIS_REMAINDER; break;
-        case 5: value = global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_ON_THEFT; break;
-        case 6: value = global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_DEFENDER_EXIT; break;
-        case 7: value = global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_BUILDINGS_UNDER_CONSTRUCTION; break;
-        case 8: value = global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_DEFENDER_TROOP_ANNOUNCEMENT; break;
-        case 9: value = global::com.torvinex.panda.proto.NotificationType.RESOURCE_NOTIFICATION_STORAGE_FULL; break;
-        case 10: value = global::com.torvinex.panda.proto.NotificationType.PLAYER_NOTIFICATION_INVALID_APP_STORE_IDENTIFIER; break;
-        case 11: value = global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_PLAYER_TALK_TO_CLAN_LEADER; break;
-        case 12: value = global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE; break;
-        case 13: value = global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE_LONG_TIME; break;
-        case 14: value = global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE_SHORT_TIME; break;
-        case 15: value = global::com.torvinex.panda.proto.NotificationType.CLAN_NOTIFICATION_SERVER_MAINTENANCE_WARNING; break;
-        case 1003: value = global::com.torvinex.panda.proto.NotificationType.MAP_EDITOR_ATTACK_PLAYER; break;
-        case 2001: value = global::com.torvinex.panda.proto.NotificationType.MAP_EDITOR_CLAN_WALL; break;
-        case 500: value = global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_SUBSCRIBERS; break;
-        case 501: value = global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_BUILDINGS_UNDER_CONSTRUCTION; break;
-        case 502: value = global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_PUT_OWN_TROOPS; break;
-        case 503: value = global::com.torvinex.panda.proto.NotificationType.CLAN_PERFORMANCE_BUILD_DEFENSES; break;
-        case 1000: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_UPDATE_APP; break;
-        case 1001: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LICENSE_EXPIRATION; break;
-        case 1002: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_PREMIUM_STATUS_EXPIRATION; break;
-        case 1004: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_NEW; break;
-        case 1005: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_BATTLE; break;
-        case 1006: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_FIRST_ATTACK; break;
-        case 1007: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_IS_VALUABLE_TARGET; break;
-        case 1008: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_ABOUT_TO_ATTACK; break;
-        case 1009: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_LEADERBOARD_MID_BATTLE; break;
-        case 1010: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_ABOUT_TO_BREAK_SHIELD; break;
-        case 1011: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_NEW; break;
-        case 1012: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_EXISTING; break;
-        case 1013: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_RESTORE_OPTION; break;
-        case 1014: value = global::com.torvinex.panda.proto.NotificationType.NOTIFICATION_CLOUD_SAVE_RESTORED; break;
-        case 5001: value = global::com.torvinex.panda.proto.NotificationType.OUTGOING_CONNECTION_LOST; break;
-        case 5002: value = global::com.torvinex.panda.proto.NotificationType.CLAN_WAR_REMOVED; break;
-        case 5003: value = global::com.torvinex.panda.proto.NotificationType.VICTORY_DIAMONDS; break;
-        case 5004: value = global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CAMPAIGN_FIP; break;
-        case 5005: value = global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CLAN_DOES_NOT_EXIST; break;
-        case 5006: value = global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CLAN_HAS_NO_TROOPS; break;
-        case 5007: value = global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_CW_FIP; break;
-        case 5008: value = global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_FAILED_RETRY; break;
-        case 5009: value = global::com.torvinex.panda.proto.NotificationType.MATCHING_NO_OPPONENTS; break;
-        case 5010: value = global::com.torvinex.panda.proto.NotificationType.MATCHMAKING_PLAYER_DOES_NOT_EXIST; break;
-        case 5011: value = global::com.torvinex.panda.proto.NotificationType.PAY_FOR_BATTLE_FAILED; break;
-        case 5012: value = global::com.torvinex.panda.proto.NotificationType.SERVER_MAINTENANCE_MID_BATTLE; break;
-        case 5013: value = global::com.torvinex.panda.proto.NotificationType.TRAINING_CAMPAIGN_FIP; break;
-        case 5014: value = global::com.torvinex.panda.proto.NotificationType.TRAINING_FIELD_REMOVED; break;
-        case 5015: value = global::com.torvinex.panda.proto.NotificationType.LEADERBOARD_NOT_LOGGED_IN; break;
-        case 10000: value = global::com.torvinex.panda.proto.NotificationType.TRIGGER_TEST; break;
+        case 0: value = global::com.torvinex.panda.proto.NotificationType.UnknownNotificationType; break;
+        case 1: value = global::com.torvinex.panda.proto.NotificationType.ResourceReward; break;
+        case 2: value = global::com.torvinex.panda.proto.NotificationType.AvEContestReward; break;
+        case 3: value = global::com.torvinex.panda.proto.NotificationType.PersonalTournamentReward; break;
+        case 4: value = global::com.torvinex.panda.proto.NotificationType.BonusBundleReward; break;
+        case 5: value = global::com.torvinex.panda.proto.NotificationType.TapjoyTopup; break;
+        case 6: value = global::com.torvinex.panda.proto.NotificationType.BuildingReward; break;
+        case 7: value = global::com.torvinex.panda.proto.NotificationType.LeagueEnd; break;
+        case 8: value = global::com.torvinex.panda.proto.NotificationType.LeagueStart; break;
+        case 9: value = global::com.torvinex.panda.proto.NotificationType.QueuedMembershipChange; break;
+        case 10: value = global::com.torvinex.panda.proto.NotificationType.QueuedPersonalTournamentEnd; break;
+        case 11: value = global::com.torvinex.panda.proto.NotificationType.ClanTournamentEnd; break;
+        case 12: value = global::com.torvinex.panda.proto.NotificationType.GlobalChat; break;
+        case 13: value = global::com.torvinex.panda.proto.NotificationType.BuildingUpgradeReward; break;
+        case 14: value = global::com.torvinex.panda.proto.NotificationType.XpReward; break;
+        case 15: value = global::com.torvinex.panda.proto.NotificationType.ForcedRespecDueToPerksVersionMismatch; break;
+        case 1003: value = global::com.torvinex.panda.proto.NotificationType.MembershipChange; break;
+        case 2001: value = global::com.torvinex.panda.proto.NotificationType.PersonalTournamentEnd; break;
+        case 500: value = global::com.torvinex.panda.proto.NotificationType.AdminTopup; break;
+        case 501: value = global::com.torvinex.panda.proto.NotificationType.AdminTrophyAdjust; break;
+        case 502: value = global::com.torvinex.panda.proto.NotificationType.AdminSkillPointsAdjust; break;
+        case 503: value = global::com.torvinex.panda.proto.NotificationType.AdminRespec; break;
+        case 1000: value = global::com.torvinex.panda.proto.NotificationType.Message; break;
+        case 1001: value = global::com.torvinex.panda.proto.NotificationType.TroopRequest; break;
+        case 1002: value = global::com.torvinex.panda.proto.NotificationType.ClanLevelUp; break;
+        case 1004: value = global::com.torvinex.panda.proto.NotificationType.WarStarted; break;
+        case 1005: value = global::com.torvinex.panda.proto.NotificationType.WarFinished; break;
+        case 1006: value = global::com.torvinex.panda.proto.NotificationType.WarDeclared; break;
+        case 1007: value = global::com.torvinex.panda.proto.NotificationType.ClanChat; break;
+        case 1008: value = global::com.torvinex.panda.proto.NotificationType.MembershipRequest; break;
+        case 1009: value = global::com.torvinex.panda.proto.NotificationType.SharedBattle; break;
+        case 1010: value = global::com.torvinex.panda.proto.NotificationType.ContestStarted; break;
+        case 1011: value = global::com.torvinex.panda.proto.NotificationType.ContestFinished; break;
+        case 1012: value = global::com.torvinex.panda.proto.NotificationType.ContestResult; break;
+        case 1013: value = global::com.torvinex.panda.proto.NotificationType.TerritoryWarStarted; break;
+        case 1014: value = global::com.torvinex.panda.proto.NotificationType.TerritoryWarFinished; break;
+        case 5001: value = global::com.torvinex.panda.proto.NotificationType.ClanRolesChanged; break;
+        case 5002: value = global::com.torvinex.panda.proto.NotificationType.ClanSettingsUpdated; break;
+        case 5003: value = global::com.torvinex.panda.proto.NotificationType.ClanXpChange; break;
+        case 5004: value = global::com.torvinex.panda.proto.NotificationType.ClanWarFlagChange; break;
+        case 5005: value = global::com.torvinex.panda.proto.NotificationType.TroopDonation; break;
+        case 5006: value = global::com.torvinex.panda.proto.NotificationType.ProcessedMembershipRequests; break;
+        case 5007: value = global::com.torvinex.panda.proto.NotificationType.Recruitment; break;
+        case 5008: value = global::com.torvinex.panda.proto.NotificationType.ClanTrophyChange; break;
+        case 5009: value = global::com.torvinex.panda.proto.NotificationType.ClanContestChange; break;
+        case 5010: value = global::com.torvinex.panda.proto.NotificationType.PlayerOnlineStatus; break;
+        case 5011: value = global::com.torvinex.panda.proto.NotificationType.TerritoryNodeClanChange; break;
+        case 5012: value = global::com.torvinex.panda.proto.NotificationType.TerritoryNodeWeaponChange; break;
+        case 5013: value = global::com.torvinex.panda.proto.NotificationType.WarChestUpdate; break;
+        case 5014: value = global::com.torvinex.panda.proto.NotificationType.ClanTotalCastleLevelChange; break;
+        case 5015: value = global::com.torvinex.panda.proto.NotificationType.VideoReward; break;
+        case 10000: value = global::com.torvinex.panda.proto.NotificationType.Deprecated; break;
         default:
             source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.NotificationType), raw);
             break;

@@ -237,11 +237,11 @@ public sealed partial class PersistenceSerializer : TypeModel
 					com.torvinex.panda.proto.ClanRoleTO clanRole;
 					if (num2 == 1)
 					{
-						clanRole = com.torvinex.panda.proto.ClanRoleTO.MEMBER;
+						clanRole = com.torvinex.panda.proto.ClanRoleTO.None;
 					}
 					else if (num2 == 3)
 					{
-						clanRole = com.torvinex.panda.proto.ClanRoleTO.OFFICER;
+						clanRole = com.torvinex.panda.proto.ClanRoleTO.Elder;
 					}
 					else
 					{
@@ -251,7 +251,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 							// assignment below is reached only for 3.
 							reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanRoleTO), num2);
 						}
-						clanRole = com.torvinex.panda.proto.ClanRoleTO.LEADER;
+						clanRole = com.torvinex.panda.proto.ClanRoleTO.Leader;
 					}
 					instance.clanRole = clanRole;
 					continue;

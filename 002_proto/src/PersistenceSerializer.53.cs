@@ -310,19 +310,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (obj)
             {
-            case global::com.torvinex.panda.proto.ReceiptType.APVC:
+            case global::com.torvinex.panda.proto.ReceiptType.UnknownPurchaseType:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::com.torvinex.panda.proto.ReceiptType.DISPLAYED:
+            case global::com.torvinex.panda.proto.ReceiptType.ApplePurchase:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::com.torvinex.panda.proto.ReceiptType.NOT_RECORDED:
+            case global::com.torvinex.panda.proto.ReceiptType.GooglePurchase:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::com.torvinex.panda.proto.ReceiptType.RECORDED:
+            case global::com.torvinex.panda.proto.ReceiptType.TapjoyPurchase:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::com.torvinex.panda.proto.ReceiptType.CLEARED:
+            case global::com.torvinex.panda.proto.ReceiptType.DebugPurchase:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
                 break;
             default:
@@ -344,19 +344,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
             switch (__pbn__raw)
             {
             case (int)0:
-                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.APVC;
+                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.UnknownPurchaseType;
                 break;
             case (int)1:
-                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.DISPLAYED;
+                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.ApplePurchase;
                 break;
             case (int)2:
-                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.NOT_RECORDED;
+                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.GooglePurchase;
                 break;
             case (int)3:
-                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.RECORDED;
+                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.TapjoyPurchase;
                 break;
             case (int)4:
-                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.CLEARED;
+                __pbn__value = global::com.torvinex.panda.proto.ReceiptType.DebugPurchase;
                 break;
             default:
                 // An unlisted number throws rather than being cast, so a receipt state unknown to
@@ -591,40 +591,40 @@ public sealed partial class PersistenceSerializer : TypeModel {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                 switch (__pbn__deviceType)
                 {
-                case global::com.torvinex.panda.proto.DeviceType.UWP_WINDOWS:
+                case global::com.torvinex.panda.proto.DeviceType.Apple_Enterprise_Panda_Production:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.WINDOWS:
+                case global::com.torvinex.panda.proto.DeviceType.Apple_Enterprise_Panda_Sandbox:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.OSX:
+                case global::com.torvinex.panda.proto.DeviceType.Apple_Standard_Panda_Production:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.ANDROID:
+                case global::com.torvinex.panda.proto.DeviceType.Apple_Standard_Panda_Sandbox:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.IOS_APNS:
+                case global::com.torvinex.panda.proto.DeviceType.Apple_Etest_Panda_Production:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.IOS_VOIP:
+                case global::com.torvinex.panda.proto.DeviceType.Apple_Etest_Panda_Sandbox:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.WINPHONE:
+                case global::com.torvinex.panda.proto.DeviceType.Android_Enterprise_Panda_Production:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.TVOS:
+                case global::com.torvinex.panda.proto.DeviceType.Android_Enterprise_Panda_Sandbox:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.BROWSER:
+                case global::com.torvinex.panda.proto.DeviceType.Android_Standard_Panda_Production:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.RESERVED_10:
+                case global::com.torvinex.panda.proto.DeviceType.Android_Standard_Panda_Sandbox:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.WATCH_OS:
+                case global::com.torvinex.panda.proto.DeviceType.Android_Etest_Panda_Production:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
                     break;
-                case global::com.torvinex.panda.proto.DeviceType.REMOTE_MANAGED:
+                case global::com.torvinex.panda.proto.DeviceType.Android_Etest_Panda_Sandbox:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer);
                     break;
                 default:

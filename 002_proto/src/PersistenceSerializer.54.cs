@@ -267,19 +267,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 			// These wire numbers 0 to 6 must match the underlying values of ReportType. Read maps
 			// an incoming number back by casting each member to int, so renumbering or reordering
 			// the enum breaks round trips.
-			if (gen_41 == global::com.torvinex.panda.proto.ReportType.Cheat) {
+			if (gen_41 == global::com.torvinex.panda.proto.ReportType.UnknownReportType) {
 				ProtoWriter.WriteInt32(0, dest);
-			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.ObsceneName) {
+			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveClanName) {
 				ProtoWriter.WriteInt32(1, dest);
-			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.ObsceneClanTag) {
+			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveClanDescription) {
 				ProtoWriter.WriteInt32(2, dest);
-			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.ObsceneClanName) {
+			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensivePlayerName) {
 				ProtoWriter.WriteInt32(3, dest);
-			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.Spam) {
+			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveClanChatMessage) {
 				ProtoWriter.WriteInt32(4, dest);
 			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
 				ProtoWriter.WriteInt32(6, dest);
-			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
+			} else if (gen_41 == global::com.torvinex.panda.proto.ReportType.OffensiveBehaviour) {
 				ProtoWriter.WriteInt32(5, dest);
 			} else {
 				ProtoWriter.ThrowEnumException(dest, gen_41);
@@ -337,20 +337,20 @@ public sealed partial class PersistenceSerializer : TypeModel
 				// Each recognised number is matched against the member's int value. Any other
 				// number throws instead of becoming an unnamed enum value.
 				var gen_47 = source.ReadInt32();
-				if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.Cheat) {
-					gen_63 = global::com.torvinex.panda.proto.ReportType.Cheat;
-				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.ObsceneName) {
-					gen_63 = global::com.torvinex.panda.proto.ReportType.ObsceneName;
-				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.ObsceneClanTag) {
-					gen_63 = global::com.torvinex.panda.proto.ReportType.ObsceneClanTag;
-				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.ObsceneClanName) {
-					gen_63 = global::com.torvinex.panda.proto.ReportType.ObsceneClanName;
-				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.Spam) {
-					gen_63 = global::com.torvinex.panda.proto.ReportType.Spam;
+				if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.UnknownReportType) {
+					gen_63 = global::com.torvinex.panda.proto.ReportType.UnknownReportType;
+				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanName) {
+					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensiveClanName;
+				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanDescription) {
+					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensiveClanDescription;
+				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensivePlayerName) {
+					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensivePlayerName;
+				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanChatMessage) {
+					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensiveClanChatMessage;
 				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
 					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat;
-				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
-					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensiveClanChat;
+				} else if (gen_47 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveBehaviour) {
+					gen_63 = global::com.torvinex.panda.proto.ReportType.OffensiveBehaviour;
 				} else {
 					source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ReportType), gen_47);
 				}
@@ -419,19 +419,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 	private static void Write(global::com.torvinex.panda.proto.ReportType value, ProtoBuf.ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if (value == global::com.torvinex.panda.proto.ReportType.Cheat) {
+		if (value == global::com.torvinex.panda.proto.ReportType.UnknownReportType) {
 			ProtoWriter.WriteInt32(0, dest);
-		} else if (value == global::com.torvinex.panda.proto.ReportType.ObsceneName) {
+		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveClanName) {
 			ProtoWriter.WriteInt32(1, dest);
-		} else if (value == global::com.torvinex.panda.proto.ReportType.ObsceneClanTag) {
+		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveClanDescription) {
 			ProtoWriter.WriteInt32(2, dest);
-		} else if (value == global::com.torvinex.panda.proto.ReportType.ObsceneClanName) {
+		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensivePlayerName) {
 			ProtoWriter.WriteInt32(3, dest);
-		} else if (value == global::com.torvinex.panda.proto.ReportType.Spam) {
+		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveClanChatMessage) {
 			ProtoWriter.WriteInt32(4, dest);
 		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
 			ProtoWriter.WriteInt32(6, dest);
-		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
+		} else if (value == global::com.torvinex.panda.proto.ReportType.OffensiveBehaviour) {
 			ProtoWriter.WriteInt32(5, dest);
 		} else {
 			ProtoWriter.ThrowEnumException(dest, value);
@@ -443,20 +443,20 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// unnamed ReportType is never returned.
 		var gen_62 = source.ReadInt32();
 		global::com.torvinex.panda.proto.ReportType gen_60 = default(global::com.torvinex.panda.proto.ReportType);
-		if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.Cheat) {
-			gen_60 = global::com.torvinex.panda.proto.ReportType.Cheat;
-		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.ObsceneName) {
-			gen_60 = global::com.torvinex.panda.proto.ReportType.ObsceneName;
-		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.ObsceneClanTag) {
-			gen_60 = global::com.torvinex.panda.proto.ReportType.ObsceneClanTag;
-		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.ObsceneClanName) {
-			gen_60 = global::com.torvinex.panda.proto.ReportType.ObsceneClanName;
-		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.Spam) {
-			gen_60 = global::com.torvinex.panda.proto.ReportType.Spam;
+		if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.UnknownReportType) {
+			gen_60 = global::com.torvinex.panda.proto.ReportType.UnknownReportType;
+		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanName) {
+			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensiveClanName;
+		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanDescription) {
+			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensiveClanDescription;
+		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensivePlayerName) {
+			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensivePlayerName;
+		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanChatMessage) {
+			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensiveClanChatMessage;
 		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat) {
 			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensiveGlobalChat;
-		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveClanChat) {
-			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensiveClanChat;
+		} else if (gen_62 == (int)global::com.torvinex.panda.proto.ReportType.OffensiveBehaviour) {
+			gen_60 = global::com.torvinex.panda.proto.ReportType.OffensiveBehaviour;
 		} else {
 			source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ReportType), gen_62);
 		}
@@ -471,18 +471,18 @@ public sealed partial class PersistenceSerializer : TypeModel
 		global::com.torvinex.panda.proto.LoginBy gen_76 = value.loginBy;
 		// LOGIN is treated as the default and never sent. A reader that gets no field 1 leaves
 		// loginBy at whatever value its instance was constructed with.
-		if (gen_76 == global::com.torvinex.panda.proto.LoginBy.LOGIN) {
+		if (gen_76 == global::com.torvinex.panda.proto.LoginBy.UNKNOWN) {
 		} else {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// The wire numbers 1 to 4 must match the underlying values of LoginBy. Read maps them
 			// back by casting each member to int.
-			if (gen_76 == global::com.torvinex.panda.proto.LoginBy.LOGIN) {
+			if (gen_76 == global::com.torvinex.panda.proto.LoginBy.UNKNOWN) {
 				ProtoWriter.WriteInt32(1, dest);
-			} else if (gen_76 == global::com.torvinex.panda.proto.LoginBy.BY_CINTA) {
+			} else if (gen_76 == global::com.torvinex.panda.proto.LoginBy.CINTA) {
 				ProtoWriter.WriteInt32(2, dest);
-			} else if (gen_76 == global::com.torvinex.panda.proto.LoginBy.BY_GAMECENTER) {
+			} else if (gen_76 == global::com.torvinex.panda.proto.LoginBy.GAME_CENTER) {
 				ProtoWriter.WriteInt32(3, dest);
-			} else if (gen_76 == global::com.torvinex.panda.proto.LoginBy.BY_GOOGLE) {
+			} else if (gen_76 == global::com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY) {
 				ProtoWriter.WriteInt32(4, dest);
 			} else {
 				ProtoWriter.ThrowEnumException(dest, gen_76);
@@ -587,14 +587,14 @@ public sealed partial class PersistenceSerializer : TypeModel
 				// This is matched by the member's int value, the counterpart of the 1 to 4 written
 				// by Write. Other numbers throw.
 				var gen_87 = source.ReadInt32();
-				if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.LOGIN) {
-					gen_107 = global::com.torvinex.panda.proto.LoginBy.LOGIN;
-				} else if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.BY_CINTA) {
-					gen_107 = global::com.torvinex.panda.proto.LoginBy.BY_CINTA;
-				} else if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.BY_GAMECENTER) {
-					gen_107 = global::com.torvinex.panda.proto.LoginBy.BY_GAMECENTER;
-				} else if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.BY_GOOGLE) {
-					gen_107 = global::com.torvinex.panda.proto.LoginBy.BY_GOOGLE;
+				if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.UNKNOWN) {
+					gen_107 = global::com.torvinex.panda.proto.LoginBy.UNKNOWN;
+				} else if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.CINTA) {
+					gen_107 = global::com.torvinex.panda.proto.LoginBy.CINTA;
+				} else if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.GAME_CENTER) {
+					gen_107 = global::com.torvinex.panda.proto.LoginBy.GAME_CENTER;
+				} else if (gen_87 == (int)global::com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY) {
+					gen_107 = global::com.torvinex.panda.proto.LoginBy.GOOGLE_PLAY;
 				} else {
 					source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.LoginBy), gen_87);
 				}

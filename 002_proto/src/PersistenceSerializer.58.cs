@@ -458,13 +458,13 @@ public sealed partial class PersistenceSerializer : TypeModel
             // writing it throws.
             switch(val)
             {
-                case global::com.torvinex.panda.proto.LookupKeyType.FACEBOOK_ID: ProtoWriter.WriteInt32(0, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.GOOGLE_ID: ProtoWriter.WriteInt32(1, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.CLIDE: ProtoWriter.WriteInt32(3, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.NAME: ProtoWriter.WriteInt32(2, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.KEYLOCK: ProtoWriter.WriteInt32(4, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.KIK: ProtoWriter.WriteInt32(5, dest); break;
-                case global::com.torvinex.panda.proto.LookupKeyType.GAMECENTER_TOKEN: ProtoWriter.WriteInt32(6, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.UnknownLookupKey: ProtoWriter.WriteInt32(0, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.Facebook: ProtoWriter.WriteInt32(1, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.Username: ProtoWriter.WriteInt32(3, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.GameCenter: ProtoWriter.WriteInt32(2, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.DeviceToken: ProtoWriter.WriteInt32(4, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.DeviceCintaToken: ProtoWriter.WriteInt32(5, dest); break;
+                case global::com.torvinex.panda.proto.LookupKeyType.GooglePlay: ProtoWriter.WriteInt32(6, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, val); break;
             }
         }
@@ -510,13 +510,13 @@ public sealed partial class PersistenceSerializer : TypeModel
                     int enumValue = source.ReadInt32();
                     switch(enumValue)
                     {
-                        case 0: valDefault = global::com.torvinex.panda.proto.LookupKeyType.FACEBOOK_ID; break;
-                        case 1: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GOOGLE_ID; break;
-                        case 3: valDefault = global::com.torvinex.panda.proto.LookupKeyType.CLIDE; break;
-                        case 2: valDefault = global::com.torvinex.panda.proto.LookupKeyType.NAME; break;
-                        case 4: valDefault = global::com.torvinex.panda.proto.LookupKeyType.KEYLOCK; break;
-                        case 5: valDefault = global::com.torvinex.panda.proto.LookupKeyType.KIK; break;
-                        case 6: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GAMECENTER_TOKEN; break;
+                        case 0: valDefault = global::com.torvinex.panda.proto.LookupKeyType.UnknownLookupKey; break;
+                        case 1: valDefault = global::com.torvinex.panda.proto.LookupKeyType.Facebook; break;
+                        case 3: valDefault = global::com.torvinex.panda.proto.LookupKeyType.Username; break;
+                        case 2: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GameCenter; break;
+                        case 4: valDefault = global::com.torvinex.panda.proto.LookupKeyType.DeviceToken; break;
+                        case 5: valDefault = global::com.torvinex.panda.proto.LookupKeyType.DeviceCintaToken; break;
+                        case 6: valDefault = global::com.torvinex.panda.proto.LookupKeyType.GooglePlay; break;
                         // A wire value outside 0 to 6 is rejected with an exception rather than
                         // stored as unknown data. A peer sending a key type not listed here makes
                         // the whole read fail.

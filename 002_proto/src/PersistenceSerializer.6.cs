@@ -26,73 +26,73 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		global::com.torvinex.panda.proto.ReqRepType type = request.type;
 		// UNKNOWN_REQ is treated as the default and omitted, so a reader sees "no type" rather
 		// than an explicit zero. The switch below therefore only sees non-default values.
-		if (type != global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ) {
+		if (type != global::com.torvinex.panda.proto.ReqRepType.UnknownReqRepType) {
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			// Enum members are mapped to wire numbers by explicit cases, not by casting the enum.
 			// So the bytes sent depend only on these literals, and reordering or renumbering the
 			// C# enum does not change them. The numbers are not contiguous: RES_GET_FRIENDS is 7
 			// and the next is 31, so a new member needs its own case with its agreed number.
 			switch (type) {
-				case global::com.torvinex.panda.proto.ReqRepType.UNKNOWN_REQ: ProtoWriter.WriteInt32(0, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ERROR: ProtoWriter.WriteInt32(1, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_AUDIT_CHANGES: ProtoWriter.WriteInt32(2, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_LOGIN: ProtoWriter.WriteInt32(3, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_SYNC_PROFILE: ProtoWriter.WriteInt32(4, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_PROFILE: ProtoWriter.WriteInt32(5, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_NOTIFICATIONS: ProtoWriter.WriteInt32(6, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_FRIENDS: ProtoWriter.WriteInt32(7, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_CLIDES_BY_FACEBOOK: ProtoWriter.WriteInt32(31, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_SAVE_FULLNAME: ProtoWriter.WriteInt32(32, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_SET_LOCALE_CONFIG: ProtoWriter.WriteInt32(33, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ALL_IN_ONE_LOGIN: ProtoWriter.WriteInt32(34, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_PLAYERS_TO_ATTACK: ProtoWriter.WriteInt32(35, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_LEADERBOARD: ProtoWriter.WriteInt32(36, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_CLAN_LEADERBOARD: ProtoWriter.WriteInt32(37, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ATTACK_PLAYER: ProtoWriter.WriteInt32(38, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_BATTLE_REPLAY: ProtoWriter.WriteInt32(39, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_CONTEST_LEADERBOARD: ProtoWriter.WriteInt32(40, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ENROLL_CONTEST: ProtoWriter.WriteInt32(41, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ENROLL_TOURNAMENT: ProtoWriter.WriteInt32(43, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_TOURNAMENT_ROOM: ProtoWriter.WriteInt32(46, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_TOURNAMENT_LEADERBOARD: ProtoWriter.WriteInt32(48, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_TERRITORY_WAR_LEADERBOARD: ProtoWriter.WriteInt32(49, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_TERRITORY_WAR_NODES: ProtoWriter.WriteInt32(50, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_LEAGUE_ROOM: ProtoWriter.WriteInt32(51, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ENROLL_LEAGUE: ProtoWriter.WriteInt32(52, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_CLAN_TOURNAMENT_LEADERBOARD: ProtoWriter.WriteInt32(53, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_CLAIM_GACHA: ProtoWriter.WriteInt32(54, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_CLAN_TOURNAMENT_LEADERBOARD_POSITION: ProtoWriter.WriteInt32(55, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_CLEAR_PERSONAL_PERKS: ProtoWriter.WriteInt32(56, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_CLAIM_VIDEO_AD_REWARD: ProtoWriter.WriteInt32(57, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_CLAN: ProtoWriter.WriteInt32(58, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_LEAVE_CLAN: ProtoWriter.WriteInt32(60, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_CREATE_CLAN: ProtoWriter.WriteInt32(80, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_SEARCH_CLAN: ProtoWriter.WriteInt32(81, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_FRIEND_CLANS: ProtoWriter.WriteInt32(82, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_RECOMMEND_CLAN: ProtoWriter.WriteInt32(83, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DONATE_TROOP: ProtoWriter.WriteInt32(85, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DONATE_WAR_CHEST: ProtoWriter.WriteInt32(86, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_PLACE_WAR_WEAPON: ProtoWriter.WriteInt32(87, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_NODE_PROGRESS: ProtoWriter.WriteInt32(90, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_NODE_WORLD: ProtoWriter.WriteInt32(100, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_VALIDATE_RECEIPT: ProtoWriter.WriteInt32(200, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_NEWS_FEED: ProtoWriter.WriteInt32(201, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ATTACH_FACEBOOK: ProtoWriter.WriteInt32(204, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_ATTACH_GAME_CENTER: ProtoWriter.WriteInt32(205, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_GET_IDENTITY: ProtoWriter.WriteInt32(210, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_REMOVE_CLOAK: ProtoWriter.WriteInt32(10001, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_GAME_CONTENT: ProtoWriter.WriteInt32(10002, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_GAME_TIME: ProtoWriter.WriteInt32(10003, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_DELETE_PLAYER: ProtoWriter.WriteInt32(10004, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_ADD_NOTIFICATION: ProtoWriter.WriteInt32(10005, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_END_CLAN_WAR: ProtoWriter.WriteInt32(10006, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_REMOVE_SHIELD: ProtoWriter.WriteInt32(10007, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_TROOP_REQUEST_OVERRIDE: ProtoWriter.WriteInt32(10008, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_ADD_CLOAK: ProtoWriter.WriteInt32(10009, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_ATTACK_PLAYER: ProtoWriter.WriteInt32(10010, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_GIVE_BONUS_BUNDLE: ProtoWriter.WriteInt32(10011, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_START_CLAN_WAR: ProtoWriter.WriteInt32(10012, writer); break;
-				case global::com.torvinex.panda.proto.ReqRepType.RES_DBG_LOAD_PLAYER: ProtoWriter.WriteInt32(10100, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.UnknownReqRepType: ProtoWriter.WriteInt32(0, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AuditChange: ProtoWriter.WriteInt32(1, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.Login: ProtoWriter.WriteInt32(2, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetProfile: ProtoWriter.WriteInt32(3, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.SyncProfile: ProtoWriter.WriteInt32(4, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.SaveFullName: ProtoWriter.WriteInt32(5, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.SetLocaleConfig: ProtoWriter.WriteInt32(6, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AllInOneLogin: ProtoWriter.WriteInt32(7, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.PlayersToAttack: ProtoWriter.WriteInt32(31, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetLeaderboard: ProtoWriter.WriteInt32(32, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetClanLeaderBoard: ProtoWriter.WriteInt32(33, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AttackPlayer: ProtoWriter.WriteInt32(34, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetFriends: ProtoWriter.WriteInt32(35, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetClidesByFacebook: ProtoWriter.WriteInt32(36, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetBattleReplay: ProtoWriter.WriteInt32(37, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetFriendClans: ProtoWriter.WriteInt32(38, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetContestLeaderboard: ProtoWriter.WriteInt32(39, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.EnrollContest: ProtoWriter.WriteInt32(40, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetClan: ProtoWriter.WriteInt32(41, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.LeaveClan: ProtoWriter.WriteInt32(43, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.CreateClan: ProtoWriter.WriteInt32(46, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.SearchClan: ProtoWriter.WriteInt32(48, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.RecommendClan: ProtoWriter.WriteInt32(49, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DonateTroop: ProtoWriter.WriteInt32(50, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.EnrollTournament: ProtoWriter.WriteInt32(51, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetTournamentLeaderboard: ProtoWriter.WriteInt32(52, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DonateWarChest: ProtoWriter.WriteInt32(53, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.PlaceWarWeapon: ProtoWriter.WriteInt32(54, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetTerritoryWarLeaderBoard: ProtoWriter.WriteInt32(55, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetTerritoryWarNodes: ProtoWriter.WriteInt32(56, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetClanTournamentLeaderBoard: ProtoWriter.WriteInt32(57, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetClanTournamentLeaderBoardPosition: ProtoWriter.WriteInt32(58, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetNotifications: ProtoWriter.WriteInt32(60, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetNodeProgress: ProtoWriter.WriteInt32(80, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetNodeWorld: ProtoWriter.WriteInt32(81, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetTournamentRoom: ProtoWriter.WriteInt32(82, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetLeagueRoom: ProtoWriter.WriteInt32(83, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.ClaimGacha: ProtoWriter.WriteInt32(85, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.ClearPersonalPerks: ProtoWriter.WriteInt32(86, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.ClaimVideoAdReward: ProtoWriter.WriteInt32(87, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.ValidateReceipt: ProtoWriter.WriteInt32(90, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetNewsFeed: ProtoWriter.WriteInt32(100, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AttachFacebook: ProtoWriter.WriteInt32(200, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AttachGameCenter: ProtoWriter.WriteInt32(201, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AttachDeviceCintaToken: ProtoWriter.WriteInt32(204, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.AttachGooglePlay: ProtoWriter.WriteInt32(205, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.GetIdentity: ProtoWriter.WriteInt32(210, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugRemoveCloak: ProtoWriter.WriteInt32(10001, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugGameContent: ProtoWriter.WriteInt32(10002, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugGameClock: ProtoWriter.WriteInt32(10003, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugDeletePlayer: ProtoWriter.WriteInt32(10004, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugAddNotification: ProtoWriter.WriteInt32(10005, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugEndClanWar: ProtoWriter.WriteInt32(10006, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugRemoveShield: ProtoWriter.WriteInt32(10007, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugTroopRequestOverride: ProtoWriter.WriteInt32(10008, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugAddCloak: ProtoWriter.WriteInt32(10009, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugAttackPlayer: ProtoWriter.WriteInt32(10010, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugGiveBonusBundle: ProtoWriter.WriteInt32(10011, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.DebugStartClanWar: ProtoWriter.WriteInt32(10012, writer); break;
+				case global::com.torvinex.panda.proto.ReqRepType.UnknownType: ProtoWriter.WriteInt32(10100, writer); break;
 				// Any ReqRepType value with no case above, such as a newly added member or a value
 				// cast from an out-of-range integer, throws here. By then the field 2 header has
 				// already been written, so the writer is left mid-field and should not be reused

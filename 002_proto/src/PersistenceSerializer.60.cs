@@ -117,7 +117,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 			// below reaches ThrowEnumException. Adding an enum member therefore needs a case both
 			// here and in the matching Read.
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); switch(value) {
-				case com.torvinex.panda.proto.ReqRepStatus.future_version: {
+				case com.torvinex.panda.proto.ReqRepStatus.UnknownReqRepStatus: {
 					ProtoWriter.WriteInt32(0, dest);
 					break;
 				}
@@ -125,43 +125,43 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					ProtoWriter.WriteInt32(200, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.bad_request: {
+				case com.torvinex.panda.proto.ReqRepStatus.FORBIDDEN: {
 					ProtoWriter.WriteInt32(403, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.not_found: {
+				case com.torvinex.panda.proto.ReqRepStatus.NOT_FOUND: {
 					ProtoWriter.WriteInt32(404, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.error: {
+				case com.torvinex.panda.proto.ReqRepStatus.ERROR: {
 					ProtoWriter.WriteInt32(500, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.requested_by_other: {
+				case com.torvinex.panda.proto.ReqRepStatus.WRONG_LOGIN_VERSION: {
 					ProtoWriter.WriteInt32(406, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.other_is_busy: {
+				case com.torvinex.panda.proto.ReqRepStatus.RELOAD: {
 					ProtoWriter.WriteInt32(409, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.cannot_change_props: {
+				case com.torvinex.panda.proto.ReqRepStatus.CONTENT_VERSION_RELOAD: {
 					ProtoWriter.WriteInt32(410, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.cannot_request_one: {
+				case com.torvinex.panda.proto.ReqRepStatus.UNDER_ATTACK: {
 					ProtoWriter.WriteInt32(411, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.internal_error: {
+				case com.torvinex.panda.proto.ReqRepStatus.TIMEOUT: {
 					ProtoWriter.WriteInt32(405, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.not_implemented: {
+				case com.torvinex.panda.proto.ReqRepStatus.OUT_OF_SYNC: {
 					ProtoWriter.WriteInt32(501, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepStatus.server_is_busy: {
+				case com.torvinex.panda.proto.ReqRepStatus.FEATURE_UNAVAILABLE: {
 					ProtoWriter.WriteInt32(503, dest);
 					break;
 				}
@@ -182,7 +182,7 @@ public sealed partial class PersistenceSerializer:TypeModel {
 			// ThrowEnumException, so newValue's default is never returned for an unknown code.
 			int num = source.ReadInt32(); switch(num) {
 				case 0: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.future_version;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.UnknownReqRepStatus;
 					break;
 				}
 				case 200: {
@@ -190,43 +190,43 @@ public sealed partial class PersistenceSerializer:TypeModel {
 					break;
 				}
 				case 403: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.bad_request;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.FORBIDDEN;
 					break;
 				}
 				case 404: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.not_found;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.NOT_FOUND;
 					break;
 				}
 				case 500: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.error;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.ERROR;
 					break;
 				}
 				case 406: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.requested_by_other;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.WRONG_LOGIN_VERSION;
 					break;
 				}
 				case 409: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.other_is_busy;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.RELOAD;
 					break;
 				}
 				case 410: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.cannot_change_props;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.CONTENT_VERSION_RELOAD;
 					break;
 				}
 				case 411: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.cannot_request_one;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.UNDER_ATTACK;
 					break;
 				}
 				case 405: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.internal_error;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.TIMEOUT;
 					break;
 				}
 				case 501: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.not_implemented;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.OUT_OF_SYNC;
 					break;
 				}
 				case 503: {
-					newValue = com.torvinex.panda.proto.ReqRepStatus.server_is_busy;
+					newValue = com.torvinex.panda.proto.ReqRepStatus.FEATURE_UNAVAILABLE;
 					break;
 				}
 				default: {
@@ -245,247 +245,247 @@ public sealed partial class PersistenceSerializer:TypeModel {
 			// The numbering has gaps, for example 8–30, 42, 44–45 and 47. Those numbers are
 			// reachable only if both switches gain a case.
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); switch(value) {
-				case com.torvinex.panda.proto.ReqRepType.unused: {
+				case com.torvinex.panda.proto.ReqRepType.UnknownReqRepType: {
 					ProtoWriter.WriteInt32(0, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqAuthFB: {
+				case com.torvinex.panda.proto.ReqRepType.AuditChange: {
 					ProtoWriter.WriteInt32(1, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqAuthGC: {
+				case com.torvinex.panda.proto.ReqRepType.Login: {
 					ProtoWriter.WriteInt32(2, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqCancelAttack: {
+				case com.torvinex.panda.proto.ReqRepType.GetProfile: {
 					ProtoWriter.WriteInt32(3, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqClearHomeLocation: {
+				case com.torvinex.panda.proto.ReqRepType.SyncProfile: {
 					ProtoWriter.WriteInt32(4, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqDonateTroops: {
+				case com.torvinex.panda.proto.ReqRepType.AllInOneLogin: {
 					ProtoWriter.WriteInt32(7, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetClanMessages: {
+				case com.torvinex.panda.proto.ReqRepType.GetClanLeaderBoard: {
 					ProtoWriter.WriteInt32(33, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetLeaderBoard: {
+				case com.torvinex.panda.proto.ReqRepType.GetLeaderboard: {
 					ProtoWriter.WriteInt32(32, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetNearbyPlayers: {
+				case com.torvinex.panda.proto.ReqRepType.AttackPlayer: {
 					// Varint size grows with the number. Values up to 127 take one byte, 200 takes
 					// two, and 10001 still fits in two because it is below 16384.
 					ProtoWriter.WriteInt32(34, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetNearbyTerritories: {
+				case com.torvinex.panda.proto.ReqRepType.GetFriends: {
 					ProtoWriter.WriteInt32(35, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack: {
+				case com.torvinex.panda.proto.ReqRepType.GetClidesByFacebook: {
 					ProtoWriter.WriteInt32(36, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetTerritoryNeighbors: {
+				case com.torvinex.panda.proto.ReqRepType.GetBattleReplay: {
 					ProtoWriter.WriteInt32(37, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqGetUserInfo: {
+				case com.torvinex.panda.proto.ReqRepType.GetFriendClans: {
 					ProtoWriter.WriteInt32(38, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqIntroPlayers: {
+				case com.torvinex.panda.proto.ReqRepType.GetContestLeaderboard: {
 					ProtoWriter.WriteInt32(39, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqLandTroops: {
+				case com.torvinex.panda.proto.ReqRepType.EnrollContest: {
 					ProtoWriter.WriteInt32(40, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqLeaveClan: {
+				case com.torvinex.panda.proto.ReqRepType.LeaveClan: {
 					ProtoWriter.WriteInt32(43, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqMoveTroops: {
+				case com.torvinex.panda.proto.ReqRepType.GetClan: {
 					ProtoWriter.WriteInt32(41, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqPlaceAttackers: {
+				case com.torvinex.panda.proto.ReqRepType.CreateClan: {
 					ProtoWriter.WriteInt32(46, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqPlayerChangeDetails: {
+				case com.torvinex.panda.proto.ReqRepType.DonateTroop: {
 					ProtoWriter.WriteInt32(50, dest);
 					break;
 				}
 				// ReqPlayersToAttack (31) and ReqGetPlayersToAttack (36) are separate members with
 				// separate wire numbers.
-				case com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack: {
+				case com.torvinex.panda.proto.ReqRepType.PlayersToAttack: {
 					ProtoWriter.WriteInt32(31, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRecommendClan: {
+				case com.torvinex.panda.proto.ReqRepType.RecommendClan: {
 					ProtoWriter.WriteInt32(49, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRepairDamage: {
+				case com.torvinex.panda.proto.ReqRepType.EnrollTournament: {
 					ProtoWriter.WriteInt32(51, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRequestClanMembership: {
+				case com.torvinex.panda.proto.ReqRepType.GetTournamentLeaderboard: {
 					ProtoWriter.WriteInt32(52, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite: {
+				case com.torvinex.panda.proto.ReqRepType.DonateWarChest: {
 					ProtoWriter.WriteInt32(53, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqRespondClanRequest: {
+				case com.torvinex.panda.proto.ReqRepType.PlaceWarWeapon: {
 					ProtoWriter.WriteInt32(54, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqReturnTroops: {
+				case com.torvinex.panda.proto.ReqRepType.GetTerritoryWarLeaderBoard: {
 					ProtoWriter.WriteInt32(55, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings: {
+				case com.torvinex.panda.proto.ReqRepType.GetTerritoryWarNodes: {
 					ProtoWriter.WriteInt32(56, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSaveFullName: {
+				case com.torvinex.panda.proto.ReqRepType.SaveFullName: {
 					ProtoWriter.WriteInt32(5, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSaveIcon: {
+				case com.torvinex.panda.proto.ReqRepType.GetClanTournamentLeaderBoard: {
 					ProtoWriter.WriteInt32(57, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSearchClan: {
+				case com.torvinex.panda.proto.ReqRepType.SearchClan: {
 					ProtoWriter.WriteInt32(48, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSetLocaleConfig: {
+				case com.torvinex.panda.proto.ReqRepType.SetLocaleConfig: {
 					ProtoWriter.WriteInt32(6, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSetShieldConfig: {
+				case com.torvinex.panda.proto.ReqRepType.GetClanTournamentLeaderBoardPosition: {
 					ProtoWriter.WriteInt32(58, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqTroopCreation: {
+				case com.torvinex.panda.proto.ReqRepType.GetNotifications: {
 					ProtoWriter.WriteInt32(60, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqStartBuild: {
+				case com.torvinex.panda.proto.ReqRepType.GetNodeProgress: {
 					ProtoWriter.WriteInt32(80, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSpeedUpBuild: {
+				case com.torvinex.panda.proto.ReqRepType.GetNodeWorld: {
 					ProtoWriter.WriteInt32(81, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqPickupBuilding: {
+				case com.torvinex.panda.proto.ReqRepType.GetTournamentRoom: {
 					ProtoWriter.WriteInt32(82, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqSpeedUpTroopBuild: {
+				case com.torvinex.panda.proto.ReqRepType.GetLeagueRoom: {
 					ProtoWriter.WriteInt32(83, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqCancelTraining: {
+				case com.torvinex.panda.proto.ReqRepType.ClaimGacha: {
 					ProtoWriter.WriteInt32(85, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqCompleteTroopProduction: {
+				case com.torvinex.panda.proto.ReqRepType.ClearPersonalPerks: {
 					ProtoWriter.WriteInt32(86, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqCompleteBuild: {
+				case com.torvinex.panda.proto.ReqRepType.ClaimVideoAdReward: {
 					ProtoWriter.WriteInt32(87, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqStartResearch: {
+				case com.torvinex.panda.proto.ReqRepType.ValidateReceipt: {
 					ProtoWriter.WriteInt32(90, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.ReqLocalNotificationExpired: {
+				case com.torvinex.panda.proto.ReqRepType.GetNewsFeed: {
 					ProtoWriter.WriteInt32(100, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.RepInitPlayer: {
+				case com.torvinex.panda.proto.ReqRepType.AttachFacebook: {
 					ProtoWriter.WriteInt32(200, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.RepPlayersData: {
+				case com.torvinex.panda.proto.ReqRepType.AttachGameCenter: {
 					ProtoWriter.WriteInt32(201, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.RepGetClanMessages: {
+				case com.torvinex.panda.proto.ReqRepType.AttachDeviceCintaToken: {
 					ProtoWriter.WriteInt32(204, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.RepGetUserInfo: {
+				case com.torvinex.panda.proto.ReqRepType.AttachGooglePlay: {
 					ProtoWriter.WriteInt32(205, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.RepRecommendClan: {
+				case com.torvinex.panda.proto.ReqRepType.GetIdentity: {
 					ProtoWriter.WriteInt32(210, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdServerQueue: {
+				case com.torvinex.panda.proto.ReqRepType.DebugRemoveCloak: {
 					ProtoWriter.WriteInt32(10001, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdPlayerData: {
+				case com.torvinex.panda.proto.ReqRepType.DebugGameContent: {
 					ProtoWriter.WriteInt32(10002, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdMapItems: {
+				case com.torvinex.panda.proto.ReqRepType.DebugGameClock: {
 					ProtoWriter.WriteInt32(10003, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdAttackHistory: {
+				case com.torvinex.panda.proto.ReqRepType.DebugDeletePlayer: {
 					ProtoWriter.WriteInt32(10004, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdNewAttack: {
+				case com.torvinex.panda.proto.ReqRepType.DebugAddNotification: {
 					ProtoWriter.WriteInt32(10005, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdTerritories: {
+				case com.torvinex.panda.proto.ReqRepType.DebugEndClanWar: {
 					ProtoWriter.WriteInt32(10006, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdTroops: {
+				case com.torvinex.panda.proto.ReqRepType.DebugRemoveShield: {
 					ProtoWriter.WriteInt32(10007, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdQueueItemCompleted: {
+				case com.torvinex.panda.proto.ReqRepType.DebugTroopRequestOverride: {
 					ProtoWriter.WriteInt32(10008, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdAppConfig: {
+				case com.torvinex.panda.proto.ReqRepType.DebugAddCloak: {
 					ProtoWriter.WriteInt32(10009, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdUserInfo: {
+				case com.torvinex.panda.proto.ReqRepType.DebugAttackPlayer: {
 					ProtoWriter.WriteInt32(10010, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdPlayerFullName: {
+				case com.torvinex.panda.proto.ReqRepType.DebugGiveBonusBundle: {
 					ProtoWriter.WriteInt32(10011, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdBuildingModifier: {
+				case com.torvinex.panda.proto.ReqRepType.DebugStartClanWar: {
 					ProtoWriter.WriteInt32(10012, dest);
 					break;
 				}
-				case com.torvinex.panda.proto.ReqRepType.UpdPProdQueueItemCompleted: {
+				case com.torvinex.panda.proto.ReqRepType.UnknownType: {
 					ProtoWriter.WriteInt32(10100, dest);
 					break;
 				}
@@ -509,243 +509,243 @@ public sealed partial class PersistenceSerializer:TypeModel {
 			// for example 42, reaches ThrowEnumException.
 			int num = source.ReadInt32(); switch(num) {
 				case 0: {
-					newValue = com.torvinex.panda.proto.ReqRepType.unused;
+					newValue = com.torvinex.panda.proto.ReqRepType.UnknownReqRepType;
 					break;
 				}
 				case 1: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqAuthFB;
+					newValue = com.torvinex.panda.proto.ReqRepType.AuditChange;
 					break;
 				}
 				case 2: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqAuthGC;
+					newValue = com.torvinex.panda.proto.ReqRepType.Login;
 					break;
 				}
 				case 3: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqCancelAttack;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetProfile;
 					break;
 				}
 				case 4: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqClearHomeLocation;
+					newValue = com.torvinex.panda.proto.ReqRepType.SyncProfile;
 					break;
 				}
 				case 7: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqDonateTroops;
+					newValue = com.torvinex.panda.proto.ReqRepType.AllInOneLogin;
 					break;
 				}
 				case 33: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetClanMessages;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetClanLeaderBoard;
 					break;
 				}
 				case 32: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetLeaderBoard;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetLeaderboard;
 					break;
 				}
 				case 34: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetNearbyPlayers;
+					newValue = com.torvinex.panda.proto.ReqRepType.AttackPlayer;
 					break;
 				}
 				case 35: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetNearbyTerritories;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetFriends;
 					break;
 				}
 				case 36: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetPlayersToAttack;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetClidesByFacebook;
 					break;
 				}
 				case 37: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetTerritoryNeighbors;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetBattleReplay;
 					break;
 				}
 				case 38: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqGetUserInfo;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetFriendClans;
 					break;
 				}
 				case 39: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqIntroPlayers;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetContestLeaderboard;
 					break;
 				}
 				case 40: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqLandTroops;
+					newValue = com.torvinex.panda.proto.ReqRepType.EnrollContest;
 					break;
 				}
 				case 43: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqLeaveClan;
+					newValue = com.torvinex.panda.proto.ReqRepType.LeaveClan;
 					break;
 				}
 				case 41: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqMoveTroops;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetClan;
 					break;
 				}
 				case 46: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlaceAttackers;
+					newValue = com.torvinex.panda.proto.ReqRepType.CreateClan;
 					break;
 				}
 				case 50: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlayerChangeDetails;
+					newValue = com.torvinex.panda.proto.ReqRepType.DonateTroop;
 					break;
 				}
 				case 31: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqPlayersToAttack;
+					newValue = com.torvinex.panda.proto.ReqRepType.PlayersToAttack;
 					break;
 				}
 				case 49: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRecommendClan;
+					newValue = com.torvinex.panda.proto.ReqRepType.RecommendClan;
 					break;
 				}
 				case 51: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRepairDamage;
+					newValue = com.torvinex.panda.proto.ReqRepType.EnrollTournament;
 					break;
 				}
 				case 52: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRequestClanMembership;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetTournamentLeaderboard;
 					break;
 				}
 				case 53: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRespondClanInvite;
+					newValue = com.torvinex.panda.proto.ReqRepType.DonateWarChest;
 					break;
 				}
 				case 54: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqRespondClanRequest;
+					newValue = com.torvinex.panda.proto.ReqRepType.PlaceWarWeapon;
 					break;
 				}
 				case 55: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqReturnTroops;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetTerritoryWarLeaderBoard;
 					break;
 				}
 				case 56: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveAppSettings;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetTerritoryWarNodes;
 					break;
 				}
 				case 5: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveFullName;
+					newValue = com.torvinex.panda.proto.ReqRepType.SaveFullName;
 					break;
 				}
 				case 57: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSaveIcon;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetClanTournamentLeaderBoard;
 					break;
 				}
 				case 48: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSearchClan;
+					newValue = com.torvinex.panda.proto.ReqRepType.SearchClan;
 					break;
 				}
 				case 6: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSetLocaleConfig;
+					newValue = com.torvinex.panda.proto.ReqRepType.SetLocaleConfig;
 					break;
 				}
 				case 58: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSetShieldConfig;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetClanTournamentLeaderBoardPosition;
 					break;
 				}
 				case 60: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqTroopCreation;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetNotifications;
 					break;
 				}
 				case 80: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqStartBuild;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetNodeProgress;
 					break;
 				}
 				case 81: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSpeedUpBuild;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetNodeWorld;
 					break;
 				}
 				case 82: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqPickupBuilding;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetTournamentRoom;
 					break;
 				}
 				case 83: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqSpeedUpTroopBuild;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetLeagueRoom;
 					break;
 				}
 				case 85: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqCancelTraining;
+					newValue = com.torvinex.panda.proto.ReqRepType.ClaimGacha;
 					break;
 				}
 				case 86: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqCompleteTroopProduction;
+					newValue = com.torvinex.panda.proto.ReqRepType.ClearPersonalPerks;
 					break;
 				}
 				case 87: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqCompleteBuild;
+					newValue = com.torvinex.panda.proto.ReqRepType.ClaimVideoAdReward;
 					break;
 				}
 				case 90: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqStartResearch;
+					newValue = com.torvinex.panda.proto.ReqRepType.ValidateReceipt;
 					break;
 				}
 				case 100: {
-					newValue = com.torvinex.panda.proto.ReqRepType.ReqLocalNotificationExpired;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetNewsFeed;
 					break;
 				}
 				case 200: {
-					newValue = com.torvinex.panda.proto.ReqRepType.RepInitPlayer;
+					newValue = com.torvinex.panda.proto.ReqRepType.AttachFacebook;
 					break;
 				}
 				case 201: {
-					newValue = com.torvinex.panda.proto.ReqRepType.RepPlayersData;
+					newValue = com.torvinex.panda.proto.ReqRepType.AttachGameCenter;
 					break;
 				}
 				case 204: {
-					newValue = com.torvinex.panda.proto.ReqRepType.RepGetClanMessages;
+					newValue = com.torvinex.panda.proto.ReqRepType.AttachDeviceCintaToken;
 					break;
 				}
 				case 205: {
-					newValue = com.torvinex.panda.proto.ReqRepType.RepGetUserInfo;
+					newValue = com.torvinex.panda.proto.ReqRepType.AttachGooglePlay;
 					break;
 				}
 				case 210: {
-					newValue = com.torvinex.panda.proto.ReqRepType.RepRecommendClan;
+					newValue = com.torvinex.panda.proto.ReqRepType.GetIdentity;
 					break;
 				}
 				case 10001: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdServerQueue;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugRemoveCloak;
 					break;
 				}
 				case 10002: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdPlayerData;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugGameContent;
 					break;
 				}
 				case 10003: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdMapItems;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugGameClock;
 					break;
 				}
 				case 10004: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdAttackHistory;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugDeletePlayer;
 					break;
 				}
 				case 10005: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdNewAttack;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugAddNotification;
 					break;
 				}
 				case 10006: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdTerritories;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugEndClanWar;
 					break;
 				}
 				case 10007: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdTroops;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugRemoveShield;
 					break;
 				}
 				case 10008: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdQueueItemCompleted;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugTroopRequestOverride;
 					break;
 				}
 				case 10009: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdAppConfig;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugAddCloak;
 					break;
 				}
 				case 10010: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdUserInfo;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugAttackPlayer;
 					break;
 				}
 				case 10011: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdPlayerFullName;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugGiveBonusBundle;
 					break;
 				}
 				case 10012: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdBuildingModifier;
+					newValue = com.torvinex.panda.proto.ReqRepType.DebugStartClanWar;
 					break;
 				}
 				case 10100: {
-					newValue = com.torvinex.panda.proto.ReqRepType.UpdPProdQueueItemCompleted;
+					newValue = com.torvinex.panda.proto.ReqRepType.UnknownType;
 					break;
 				}
 				default: {

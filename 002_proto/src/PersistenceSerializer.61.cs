@@ -295,19 +295,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 			// by member, not by the C# numeric values.
 			switch (receiptType)
 			{
-			case com.torvinex.panda.proto.ReceiptType.APPLE_STORE:
+			case com.torvinex.panda.proto.ReceiptType.UnknownPurchaseType:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case com.torvinex.panda.proto.ReceiptType.GOOGLE_PLAY:
+			case com.torvinex.panda.proto.ReceiptType.ApplePurchase:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case com.torvinex.panda.proto.ReceiptType.FACEBOOK_PAY:
+			case com.torvinex.panda.proto.ReceiptType.GooglePurchase:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case com.torvinex.panda.proto.ReceiptType.STEAM_STORE:
+			case com.torvinex.panda.proto.ReceiptType.TapjoyPurchase:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case com.torvinex.panda.proto.ReceiptType.OFFLINE_DEAL_STORE:
+			case com.torvinex.panda.proto.ReceiptType.DebugPurchase:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
 			default:
@@ -349,19 +349,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 				switch (num2)
 				{
 				case 0:
-					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.APPLE_STORE;
+					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.UnknownPurchaseType;
 					break;
 				case 1:
-					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.GOOGLE_PLAY;
+					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.ApplePurchase;
 					break;
 				case 2:
-					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.FACEBOOK_PAY;
+					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.GooglePurchase;
 					break;
 				case 3:
-					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.STEAM_STORE;
+					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.TapjoyPurchase;
 					break;
 				case 4:
-					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.OFFLINE_DEAL_STORE;
+					reqValidateReceipt2.receiptType = com.torvinex.panda.proto.ReceiptType.DebugPurchase;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ReceiptType), num2);
@@ -422,19 +422,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// used by ResourceTO and must match both Read methods.
 		switch (resourceType)
 		{
-		case com.torvinex.panda.proto.ResourceTypeTO.WOOD:
+		case com.torvinex.panda.proto.ResourceTypeTO.Solid:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.ROMA_COIN:
+		case com.torvinex.panda.proto.ResourceTypeTO.Liquid:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.TIME_CIRCLE:
+		case com.torvinex.panda.proto.ResourceTypeTO.Premium:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.DOUBLE_GATHER:
+		case com.torvinex.panda.proto.ResourceTypeTO.Gas:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.AUTO_COLLECT:
+		case com.torvinex.panda.proto.ResourceTypeTO.Gold:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
 		default:
@@ -475,19 +475,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 				switch (num2)
 				{
 				case 1:
-					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.WOOD;
+					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Solid;
 					break;
 				case 2:
-					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.ROMA_COIN;
+					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Liquid;
 					break;
 				case 3:
-					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.TIME_CIRCLE;
+					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Premium;
 					break;
 				case 4:
-					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.DOUBLE_GATHER;
+					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Gas;
 					break;
 				case 5:
-					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.AUTO_COLLECT;
+					resourceChestTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Gold;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ResourceTypeTO), num2);
@@ -775,19 +775,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (resourceType)
 		{
-		case com.torvinex.panda.proto.ResourceTypeTO.WOOD:
+		case com.torvinex.panda.proto.ResourceTypeTO.Solid:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.ROMA_COIN:
+		case com.torvinex.panda.proto.ResourceTypeTO.Liquid:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.TIME_CIRCLE:
+		case com.torvinex.panda.proto.ResourceTypeTO.Premium:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.DOUBLE_GATHER:
+		case com.torvinex.panda.proto.ResourceTypeTO.Gas:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case com.torvinex.panda.proto.ResourceTypeTO.AUTO_COLLECT:
+		case com.torvinex.panda.proto.ResourceTypeTO.Gold:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
 		default:
@@ -828,19 +828,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 				switch (num2)
 				{
 				case 1:
-					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.WOOD;
+					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Solid;
 					break;
 				case 2:
-					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.ROMA_COIN;
+					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Liquid;
 					break;
 				case 3:
-					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.TIME_CIRCLE;
+					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Premium;
 					break;
 				case 4:
-					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.DOUBLE_GATHER;
+					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Gas;
 					break;
 				case 5:
-					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.AUTO_COLLECT;
+					resourceTO2.resourceType = com.torvinex.panda.proto.ResourceTypeTO.Gold;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ResourceTypeTO), num2);

@@ -9,11 +9,11 @@
 		private static void Write(global::com.torvinex.panda.proto.ResourceTypeTO obj, global::ProtoBuf.ProtoWriter dest) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			switch (obj) {
-			case global::com.torvinex.panda.proto.ResourceTypeTO.CREDITS: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_CARD: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_TOKEN: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_COIN: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-			case global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_TICKET: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Solid: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Liquid: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Premium: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Gas: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+			case global::com.torvinex.panda.proto.ResourceTypeTO.Gold: global::ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
 			default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj); break;
 			}
 		}
@@ -26,11 +26,11 @@
 			global::com.torvinex.panda.proto.ResourceTypeTO result = default(global::com.torvinex.panda.proto.ResourceTypeTO);
 			int wireValue = source.ReadInt32();
 			switch (wireValue) {
-			case 1: result = global::com.torvinex.panda.proto.ResourceTypeTO.CREDITS; break;
-			case 2: result = global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_CARD; break;
-			case 3: result = global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_TOKEN; break;
-			case 4: result = global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_COIN; break;
-			case 5: result = global::com.torvinex.panda.proto.ResourceTypeTO.BINGO_TICKET; break;
+			case 1: result = global::com.torvinex.panda.proto.ResourceTypeTO.Solid; break;
+			case 2: result = global::com.torvinex.panda.proto.ResourceTypeTO.Liquid; break;
+			case 3: result = global::com.torvinex.panda.proto.ResourceTypeTO.Premium; break;
+			case 4: result = global::com.torvinex.panda.proto.ResourceTypeTO.Gas; break;
+			case 5: result = global::com.torvinex.panda.proto.ResourceTypeTO.Gold; break;
 			default: source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ResourceTypeTO), wireValue); break;
 			}	// don't merge, as we're an enum and hence atomic
 			return result;

@@ -278,25 +278,25 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
         com.torvinex.panda.proto.TroopDonationStatus acceptStatus = obj.acceptStatus;
         // Unknown is the value left out, so an absent field 1 and an explicit Unknown read back
         // the same. Every other member goes out as its fixed wire number, 1 to 5.
-        if (acceptStatus != com.torvinex.panda.proto.TroopDonationStatus.Unknown) {
+        if (acceptStatus != com.torvinex.panda.proto.TroopDonationStatus.TroopDonationStatusUnknown) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (acceptStatus) {
-                case com.torvinex.panda.proto.TroopDonationStatus.Unknown:
+                case com.torvinex.panda.proto.TroopDonationStatus.TroopDonationStatusUnknown:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case com.torvinex.panda.proto.TroopDonationStatus.Ok:
+                case com.torvinex.panda.proto.TroopDonationStatus.RequestAccepted:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case com.torvinex.panda.proto.TroopDonationStatus.Limit:
+                case com.torvinex.panda.proto.TroopDonationStatus.RequesterNotFound:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case com.torvinex.panda.proto.TroopDonationStatus.Abuse:
+                case com.torvinex.panda.proto.TroopDonationStatus.RequesterNotInClan:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case com.torvinex.panda.proto.TroopDonationStatus.TroopNotFound:
+                case com.torvinex.panda.proto.TroopDonationStatus.RequesterInDiffClan:
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case com.torvinex.panda.proto.TroopDonationStatus.HouseNotFound:
+                case com.torvinex.panda.proto.TroopDonationStatus.NoEnoughDonationSpace:
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
                 // A value outside the listed members throws instead of being written as a raw
@@ -331,22 +331,22 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
                     // data.
                     switch (rawStatus) {
                         case 0:
-                            status = com.torvinex.panda.proto.TroopDonationStatus.Unknown;
+                            status = com.torvinex.panda.proto.TroopDonationStatus.TroopDonationStatusUnknown;
                             break;
                         case 1:
-                            status = com.torvinex.panda.proto.TroopDonationStatus.Ok;
+                            status = com.torvinex.panda.proto.TroopDonationStatus.RequestAccepted;
                             break;
                         case 2:
-                            status = com.torvinex.panda.proto.TroopDonationStatus.Limit;
+                            status = com.torvinex.panda.proto.TroopDonationStatus.RequesterNotFound;
                             break;
                         case 3:
-                            status = com.torvinex.panda.proto.TroopDonationStatus.Abuse;
+                            status = com.torvinex.panda.proto.TroopDonationStatus.RequesterNotInClan;
                             break;
                         case 4:
-                            status = com.torvinex.panda.proto.TroopDonationStatus.TroopNotFound;
+                            status = com.torvinex.panda.proto.TroopDonationStatus.RequesterInDiffClan;
                             break;
                         case 5:
-                            status = com.torvinex.panda.proto.TroopDonationStatus.HouseNotFound;
+                            status = com.torvinex.panda.proto.TroopDonationStatus.NoEnoughDonationSpace;
                             break;
                         default:
                             source.ThrowEnumException(typeof(com.torvinex.panda.proto.TroopDonationStatus), rawStatus);
@@ -385,13 +385,13 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
         // Here Ok is the value left out, not Unknown. Ok goes on the wire as 1, so an absent field
         // 1 leaves result at the instance's initial value, and a round trip gives back Ok only if
         // that initial value is Ok.
-        if (result != com.torvinex.panda.proto.WarChestDonationResult.Ok) {
+        if (result != com.torvinex.panda.proto.WarChestDonationResult.donateSuccess) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (result) {
-                case com.torvinex.panda.proto.WarChestDonationResult.Ok:
+                case com.torvinex.panda.proto.WarChestDonationResult.donateSuccess:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case com.torvinex.panda.proto.WarChestDonationResult.Unknown:
+                case com.torvinex.panda.proto.WarChestDonationResult.donateNotInClan:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -438,10 +438,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
                     // throws instead of being kept as unknown data.
                     switch (rawResult) {
                         case 1:
-                            result = com.torvinex.panda.proto.WarChestDonationResult.Ok;
+                            result = com.torvinex.panda.proto.WarChestDonationResult.donateSuccess;
                             break;
                         case 2:
-                            result = com.torvinex.panda.proto.WarChestDonationResult.Unknown;
+                            result = com.torvinex.panda.proto.WarChestDonationResult.donateNotInClan;
                             break;
                         default:
                             source.ThrowEnumException(typeof(com.torvinex.panda.proto.WarChestDonationResult), rawResult);

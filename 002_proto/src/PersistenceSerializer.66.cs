@@ -359,7 +359,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 		// WEAPON_ALREADY_ACTIVE is treated as the unwritten default. When placementResult holds
 		// it, field 1 is left out entirely, so a reader sees no field and keeps whatever
 		// placementResult it already had.
-		if (placementResult != WarWeaponPlaceResult.WEAPON_ALREADY_ACTIVE)
+		if (placementResult != WarWeaponPlaceResult.success)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// Wire numbers 1 to 11 are fixed here rather than taken from the enum's own values, so
@@ -367,37 +367,37 @@ public sealed partial class PersistenceSerializer : TypeModel
 			// throws instead of being written.
 			switch (placementResult)
 			{
-			case WarWeaponPlaceResult.WEAPON_ALREADY_ACTIVE:
+			case WarWeaponPlaceResult.success:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case WarWeaponPlaceResult.PAYLOAD_INVALID:
+			case WarWeaponPlaceResult.unclassifiedError:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case WarWeaponPlaceResult.USER_DOES_NOT_EXIST:
+			case WarWeaponPlaceResult.placedRecently:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case WarWeaponPlaceResult.USER_DOES_NOT_OWN_WEAPON:
+			case WarWeaponPlaceResult.warChestCantAfford:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
-			case WarWeaponPlaceResult.FIELD_NOT_RECOGNIZED:
+			case WarWeaponPlaceResult.nodeAlreadyTaken:
 				ProtoWriter.WriteInt32(5, writer);
 				break;
-			case WarWeaponPlaceResult.ANTIDOTE_ALREADY_ACTIVE:
+			case WarWeaponPlaceResult.notInClan:
 				ProtoWriter.WriteInt32(6, writer);
 				break;
-			case WarWeaponPlaceResult.INSUFFICIENT_ANTIDOTES:
+			case WarWeaponPlaceResult.notRightRole:
 				ProtoWriter.WriteInt32(7, writer);
 				break;
-			case WarWeaponPlaceResult.COOLDOWN_PERIOD:
+			case WarWeaponPlaceResult.warNotFound:
 				ProtoWriter.WriteInt32(8, writer);
 				break;
-			case WarWeaponPlaceResult.LEVEL_REQUIREMENT_NOT_MET:
+			case WarWeaponPlaceResult.weaponTemplateNotFound:
 				ProtoWriter.WriteInt32(9, writer);
 				break;
-			case WarWeaponPlaceResult.CANT_PLACE_WEAPONS_ON_SELF:
+			case WarWeaponPlaceResult.invalidNodeId:
 				ProtoWriter.WriteInt32(10, writer);
 				break;
-			case WarWeaponPlaceResult.WAR_NOT_IN_ATTACKABLE_STATE:
+			case WarWeaponPlaceResult.concurrentRetriesFailed:
 				ProtoWriter.WriteInt32(11, writer);
 				break;
 			default:
@@ -486,37 +486,37 @@ public sealed partial class PersistenceSerializer : TypeModel
 				switch (value)
 				{
 				case 1:
-					warWeaponPlaceResult = WarWeaponPlaceResult.WEAPON_ALREADY_ACTIVE;
+					warWeaponPlaceResult = WarWeaponPlaceResult.success;
 					break;
 				case 2:
-					warWeaponPlaceResult = WarWeaponPlaceResult.PAYLOAD_INVALID;
+					warWeaponPlaceResult = WarWeaponPlaceResult.unclassifiedError;
 					break;
 				case 3:
-					warWeaponPlaceResult = WarWeaponPlaceResult.USER_DOES_NOT_EXIST;
+					warWeaponPlaceResult = WarWeaponPlaceResult.placedRecently;
 					break;
 				case 4:
-					warWeaponPlaceResult = WarWeaponPlaceResult.USER_DOES_NOT_OWN_WEAPON;
+					warWeaponPlaceResult = WarWeaponPlaceResult.warChestCantAfford;
 					break;
 				case 5:
-					warWeaponPlaceResult = WarWeaponPlaceResult.FIELD_NOT_RECOGNIZED;
+					warWeaponPlaceResult = WarWeaponPlaceResult.nodeAlreadyTaken;
 					break;
 				case 6:
-					warWeaponPlaceResult = WarWeaponPlaceResult.ANTIDOTE_ALREADY_ACTIVE;
+					warWeaponPlaceResult = WarWeaponPlaceResult.notInClan;
 					break;
 				case 7:
-					warWeaponPlaceResult = WarWeaponPlaceResult.INSUFFICIENT_ANTIDOTES;
+					warWeaponPlaceResult = WarWeaponPlaceResult.notRightRole;
 					break;
 				case 8:
-					warWeaponPlaceResult = WarWeaponPlaceResult.COOLDOWN_PERIOD;
+					warWeaponPlaceResult = WarWeaponPlaceResult.warNotFound;
 					break;
 				case 9:
-					warWeaponPlaceResult = WarWeaponPlaceResult.LEVEL_REQUIREMENT_NOT_MET;
+					warWeaponPlaceResult = WarWeaponPlaceResult.weaponTemplateNotFound;
 					break;
 				case 10:
-					warWeaponPlaceResult = WarWeaponPlaceResult.CANT_PLACE_WEAPONS_ON_SELF;
+					warWeaponPlaceResult = WarWeaponPlaceResult.invalidNodeId;
 					break;
 				case 11:
-					warWeaponPlaceResult = WarWeaponPlaceResult.WAR_NOT_IN_ATTACKABLE_STATE;
+					warWeaponPlaceResult = WarWeaponPlaceResult.concurrentRetriesFailed;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(WarWeaponPlaceResult), value);

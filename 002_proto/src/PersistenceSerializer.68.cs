@@ -521,7 +521,7 @@ private static void Write(SendChat obj, ProtoWriter writer)
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		switch(var)
 		{
-			case ChatChannelType.GLOBAL:
+			case ChatChannelType.ClanChannel:
 				ProtoWriter.WriteInt32((int)var, writer);
 				break;
 			default:
@@ -563,8 +563,8 @@ private static SendChat Read(SendChat obj, ProtoReader reader)
 					// carrying any channel other than GLOBAL cannot be read.
 					switch(var)
 					{
-						case (int)ChatChannelType.GLOBAL:
-							container.channelType = ChatChannelType.GLOBAL;
+						case (int)ChatChannelType.ClanChannel:
+							container.channelType = ChatChannelType.ClanChannel;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::com.torvinex.panda.proto.ChatChannelType), var);

@@ -324,7 +324,7 @@ public sealed partial class PersistenceSerializer : TypeModel
         UpgradeType upgradeType = value.upgradeType;
         // TRAIN_TROOP is never written. Any other value must be 1 to 3 or the write throws, so an
         // out-of-range cast fails here instead of producing bytes the reader would reject.
-        if (upgradeType != UpgradeType.TRAIN_TROOP)
+        if (upgradeType != UpgradeType.Level)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             int upgradeTypeNumber = (int)upgradeType;

@@ -16,100 +16,100 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			switch (num)
 			{
 			case 1:
-				obj = com.torvinex.panda.proto.StateContext.STORYSELECTED;
+				obj = com.torvinex.panda.proto.StateContext.unknown;
 				break;
 			case 2:
-				obj = com.torvinex.panda.proto.StateContext.ATTACK;
+				obj = com.torvinex.panda.proto.StateContext.loadcanvas;
 				break;
 			case 3:
-				obj = com.torvinex.panda.proto.StateContext.COMPLETED;
+				obj = com.torvinex.panda.proto.StateContext.canvas;
 				break;
 			case 4:
-				obj = com.torvinex.panda.proto.StateContext.VIEWINGINTERNAL;
+				obj = com.torvinex.panda.proto.StateContext.worldmap;
 				break;
 			case 5:
-				obj = com.torvinex.panda.proto.StateContext.VALIDATE;
+				obj = com.torvinex.panda.proto.StateContext.pvpbattle;
 				break;
 			case 6:
-				obj = com.torvinex.panda.proto.StateContext.CONFIRM;
+				obj = com.torvinex.panda.proto.StateContext.pvebattle;
 				break;
 			case 19:
-				obj = com.torvinex.panda.proto.StateContext.UPGRADE;
+				obj = com.torvinex.panda.proto.StateContext.upgrade;
 				break;
 			case 8:
-				obj = com.torvinex.panda.proto.StateContext.COLLECT;
+				obj = com.torvinex.panda.proto.StateContext.selected;
 				break;
 			case 9:
-				obj = com.torvinex.panda.proto.StateContext.CLAN;
+				obj = com.torvinex.panda.proto.StateContext.deployunitselected;
 				break;
 			case 17:
-				obj = com.torvinex.panda.proto.StateContext.RESEARCH;
+				obj = com.torvinex.panda.proto.StateContext.research;
 				break;
 			case 11:
-				obj = com.torvinex.panda.proto.StateContext.POWER;
+				obj = com.torvinex.panda.proto.StateContext.notroopsleft;
 				break;
 			case 12:
-				obj = com.torvinex.panda.proto.StateContext.MAP;
+				obj = com.torvinex.panda.proto.StateContext.deployedunit;
 				break;
 			case 13:
-				obj = com.torvinex.panda.proto.StateContext.SPINNER;
+				obj = com.torvinex.panda.proto.StateContext.shop;
 				break;
 			case 14:
-				obj = com.torvinex.panda.proto.StateContext.COMBAT;
+				obj = com.torvinex.panda.proto.StateContext.reqnotmet;
 				break;
 			case 15:
-				obj = com.torvinex.panda.proto.StateContext.WIN;
+				obj = com.torvinex.panda.proto.StateContext.info;
 				break;
 			case 16:
-				obj = com.torvinex.panda.proto.StateContext.LOSS;
+				obj = com.torvinex.panda.proto.StateContext.train;
 				break;
 			case 7:
-				obj = com.torvinex.panda.proto.StateContext.BUYRSS;
+				obj = com.torvinex.panda.proto.StateContext.visiting;
 				break;
 			case 18:
-				obj = com.torvinex.panda.proto.StateContext.MISSION;
+				obj = com.torvinex.panda.proto.StateContext.dialog;
 				break;
 			case 10:
-				obj = com.torvinex.panda.proto.StateContext.MOVE;
+				obj = com.torvinex.panda.proto.StateContext.notroops;
 				break;
 			case 20:
-				obj = com.torvinex.panda.proto.StateContext.SCOUT;
+				obj = com.torvinex.panda.proto.StateContext.history;
 				break;
 			case 21:
-				obj = com.torvinex.panda.proto.StateContext.SETTINGS;
+				obj = com.torvinex.panda.proto.StateContext.myarmy;
 				break;
 			case 22:
-				obj = com.torvinex.panda.proto.StateContext.BUYUNITS;
+				obj = com.torvinex.panda.proto.StateContext.alliancetab;
 				break;
 			case 23:
-				obj = com.torvinex.panda.proto.StateContext.RESEARCHSELECT;
+				obj = com.torvinex.panda.proto.StateContext.battleresult;
 				break;
 			case 24:
-				obj = com.torvinex.panda.proto.StateContext.TERRITORYCLAIMING;
+				obj = com.torvinex.panda.proto.StateContext.constructbuilding;
 				break;
 			case 25:
-				obj = com.torvinex.panda.proto.StateContext.TERRITORYVIEWING;
+				obj = com.torvinex.panda.proto.StateContext.sharedtrain;
 				break;
 			case 26:
-				obj = com.torvinex.panda.proto.StateContext.VIEWINGCLANTERRITORY;
+				obj = com.torvinex.panda.proto.StateContext.variants;
 				break;
 			case 27:
-				obj = com.torvinex.panda.proto.StateContext.BUYSHOP;
+				obj = com.torvinex.panda.proto.StateContext.variantupgrade;
 				break;
 			case 28:
-				obj = com.torvinex.panda.proto.StateContext.MARKET;
+				obj = com.torvinex.panda.proto.StateContext.upgradebusy;
 				break;
 			case 29:
-				obj = com.torvinex.panda.proto.StateContext.MARKETSELECT;
+				obj = com.torvinex.panda.proto.StateContext.homeland;
 				break;
 			case 30:
-				obj = com.torvinex.panda.proto.StateContext.MARKETBUY;
+				obj = com.torvinex.panda.proto.StateContext.homelandconfirm;
 				break;
 			case 31:
-				obj = com.torvinex.panda.proto.StateContext.MARKETSELL;
+				obj = com.torvinex.panda.proto.StateContext.editmode;
 				break;
 			case 32:
-				obj = com.torvinex.panda.proto.StateContext.CADETINTRO;
+				obj = com.torvinex.panda.proto.StateContext.selectedvisiting;
 				break;
 			default:
 				// Any number without a case ends up here and is reported as an enum error for

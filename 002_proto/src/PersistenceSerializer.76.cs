@@ -136,131 +136,131 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
 					// The number written comes from these branches, not from the enum's own
 					// values. PuserCash writes 6, for example. Saved data already holds these
 					// numbers, so renumbering a branch changes what those bytes mean.
-					if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserServer)
+					if (stateContext2 == com.torvinex.panda.proto.StateContext.unknown)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserAll)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.loadcanvas)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserCountry)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.canvas)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserLang)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.worldmap)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserLevel)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.pvpbattle)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserCash)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.pvebattle)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(6, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PsProdStatus)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.visiting)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(7, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PsProdCategory)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.selected)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(8, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserBundle)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.deployunitselected)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(9, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PbuildingLevelPrefix)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.notroops)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(10, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PmissionMission)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.notroopsleft)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(11, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PmissionProgress)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.deployedunit)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(12, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PnurturinGroup)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.shop)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(13, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PnurturinFeature)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.reqnotmet)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(14, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PnurturinDisplayFeature)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.info)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(15, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PegmframeMode)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.train)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(16, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PpopupName)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.research)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(17, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PunitUnit)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.dialog)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(18, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PserverMessage)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.upgrade)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(19, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PsetupAppType)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.history)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(20, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PserverMessageTap)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.myarmy)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(21, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PliveTask)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.alliancetab)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(22, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PchallengeStatus)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.battleresult)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(23, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PtimerElaspedTutorialStart)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.constructbuilding)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(24, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PtimerElaspedInGame)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.sharedtrain)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(25, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PtimerElaspedNewFlag)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.variants)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(26, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PtimerCountdownEnd)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.variantupgrade)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(27, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PeggframeTapCount)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.upgradebusy)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(28, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PguiStackTopPopup)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.homeland)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(29, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserGuideStage)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.homelandconfirm)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(30, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserCastleLevel)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.editmode)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(31, dest);
 					}
-					else if (stateContext2 == com.torvinex.panda.proto.StateContext.PuserTagPoints)
+					else if (stateContext2 == com.torvinex.panda.proto.StateContext.selectedvisiting)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(32, dest);
 					}

@@ -64,40 +64,40 @@ public sealed partial class PersistenceSerializer : TypeModel
                 // this set throws, even a valid integer that was cast into the enum.
                 switch (val)
                 {
-                    case ReqRepStatus.NA: // case == 0
+                    case ReqRepStatus.UnknownReqRepStatus: // case == 0
                         ProtoWriter.WriteInt32(0, destination);
                         break;
                     case ReqRepStatus.OK: // case == 200
                         ProtoWriter.WriteInt32(200, destination);
                         break;
-                    case ReqRepStatus.BadRequest: // case == 403
+                    case ReqRepStatus.FORBIDDEN: // case == 403
                         ProtoWriter.WriteInt32(403, destination);
                         break;
-                    case ReqRepStatus.NotFound: // case == 404
+                    case ReqRepStatus.NOT_FOUND: // case == 404
                         ProtoWriter.WriteInt32(404, destination);
                         break;
-                    case ReqRepStatus.MethodNotAllowed: // case == 405
+                    case ReqRepStatus.TIMEOUT: // case == 405
                         ProtoWriter.WriteInt32(405, destination);
                         break;
-                    case ReqRepStatus.NotAcceptable: // case == 406
+                    case ReqRepStatus.WRONG_LOGIN_VERSION: // case == 406
                         ProtoWriter.WriteInt32(406, destination);
                         break;
-                    case ReqRepStatus.Conflict: // case == 409
+                    case ReqRepStatus.RELOAD: // case == 409
                         ProtoWriter.WriteInt32(409, destination);
                         break;
-                    case ReqRepStatus.Gone: // case == 410
+                    case ReqRepStatus.CONTENT_VERSION_RELOAD: // case == 410
                         ProtoWriter.WriteInt32(410, destination);
                         break;
-                    case ReqRepStatus.LengthRequired: // case == 411
+                    case ReqRepStatus.UNDER_ATTACK: // case == 411
                         ProtoWriter.WriteInt32(411, destination);
                         break;
-                    case ReqRepStatus.InternalError: // case == 500
+                    case ReqRepStatus.ERROR: // case == 500
                         ProtoWriter.WriteInt32(500, destination);
                         break;
-                    case ReqRepStatus.NotImplemented: // case == 501
+                    case ReqRepStatus.OUT_OF_SYNC: // case == 501
                         ProtoWriter.WriteInt32(501, destination);
                         break;
-                    case ReqRepStatus.ServiceUnavailable: // case == 503
+                    case ReqRepStatus.FEATURE_UNAVAILABLE: // case == 503
                         ProtoWriter.WriteInt32(503, destination);
                         break;
                     default:
@@ -157,52 +157,52 @@ public sealed partial class PersistenceSerializer : TypeModel
                 {
                     // EmptyFeatures (0) is still written when it appears in the list. Elements of
                     // a repeated field are never skipped as defaults.
-                    case Features.EmptyFeatures: // case == 0
+                    case Features.UNKNOWN_FEATURE: // case == 0
                         ProtoWriter.WriteInt32(0, destination);
                         break;
-                    case Features.TrophyChange: // case == 1
+                    case Features.PVP: // case == 1
                         ProtoWriter.WriteInt32(1, destination);
                         break;
-                    case Features.ClanTournament: // case == 2
+                    case Features.LEADERBOARD: // case == 2
                         ProtoWriter.WriteInt32(2, destination);
                         break;
-                    case Features.Chest: // case == 3
+                    case Features.CLAN_LEADERBOARD: // case == 3
                         ProtoWriter.WriteInt32(3, destination);
                         break;
-                    case Features.ClanWar: // case == 4
+                    case Features.CLAN_WAR: // case == 4
                         ProtoWriter.WriteInt32(4, destination);
                         break;
-                    case Features.BattleChallenge: // case == 5
+                    case Features.CLAN_SEARCH: // case == 5
                         ProtoWriter.WriteInt32(5, destination);
                         break;
-                    case Features.MoreGemPacks: // case == 6
+                    case Features.CLAN_RECOMMENDATION: // case == 6
                         ProtoWriter.WriteInt32(6, destination);
                         break;
-                    case Features.Facebook: // case == 7
+                    case Features.CLAN_WAR_CONTRIBUTION: // case == 7
                         ProtoWriter.WriteInt32(7, destination);
                         break;
-                    case Features.Mall: // case == 8
+                    case Features.CONTEST_LEADERBOARD: // case == 8
                         ProtoWriter.WriteInt32(8, destination);
                         break;
-                    case Features.Arena: // case == 9
+                    case Features.HALL_OF_FAME: // case == 9
                         ProtoWriter.WriteInt32(9, destination);
                         break;
-                    case Features.Tournament: // case == 10
+                    case Features.VIRAL_OFFERS: // case == 10
                         ProtoWriter.WriteInt32(10, destination);
                         break;
-                    case Features.TerritoryWar: // case == 11
+                    case Features.TOURNAMENT_REWARD: // case == 11
                         ProtoWriter.WriteInt32(11, destination);
                         break;
-                    case Features.League: // case == 12
+                    case Features.TOURNAMENT_ENROLL: // case == 12
                         ProtoWriter.WriteInt32(12, destination);
                         break;
-                    case Features.ClanUpdatePerksAndLeagueTrophies: // case == 13
+                    case Features.TAPJOY: // case == 13
                         ProtoWriter.WriteInt32(13, destination);
                         break;
-                    case Features.PersonalPerks: // case == 14
+                    case Features.LEAGUES: // case == 14
                         ProtoWriter.WriteInt32(14, destination);
                         break;
-                    case Features.VideoAdReward: // case == 15
+                    case Features.SYNC_PLAYER_CASTLE_LEVEL_WITH_CLAN: // case == 15
                         ProtoWriter.WriteInt32(15, destination);
                         break;
                     default:

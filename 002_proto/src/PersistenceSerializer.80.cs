@@ -744,17 +744,17 @@ public sealed partial class PersistenceSerializer : TypeModel
 		com.torvinex.panda.proto.UpgradeType currentUpgradeType = obj.upgradeType;
 		// BUILDING_UPGRADE is treated as the default and writes no field 5. The other two values
 		// are written as 2 and 3.
-		if (currentUpgradeType != com.torvinex.panda.proto.UpgradeType.BUILDING_UPGRADE)
+		if (currentUpgradeType != com.torvinex.panda.proto.UpgradeType.Level)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			com.torvinex.panda.proto.UpgradeType upgradeType = currentUpgradeType;
-			if (upgradeType != com.torvinex.panda.proto.UpgradeType.BUILDING_UPGRADE)
+			if (upgradeType != com.torvinex.panda.proto.UpgradeType.Level)
 			{
-				if (upgradeType == com.torvinex.panda.proto.UpgradeType.BUILDING_REPAIR)
+				if (upgradeType == com.torvinex.panda.proto.UpgradeType.Variant)
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
-				else if (upgradeType == com.torvinex.panda.proto.UpgradeType.CLAN_UPGRADE)
+				else if (upgradeType == com.torvinex.panda.proto.UpgradeType.SwitchMode)
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				}

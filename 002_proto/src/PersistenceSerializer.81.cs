@@ -74,10 +74,10 @@ public sealed partial class PersistenceSerializer : TypeModel
                         result = UpgradeType.Level;
                         break;
                     case 2:
-                        result = UpgradeType.CanvasSize;
+                        result = UpgradeType.Variant;
                         break;
                     case 3:
-                        result = UpgradeType.Level_And_CanvasSize;
+                        result = UpgradeType.SwitchMode;
                         break;
                     default:
                         source.ThrowEnumException(typeof(UpgradeType), enumValue);
@@ -176,10 +176,10 @@ public sealed partial class PersistenceSerializer : TypeModel
             case UpgradeType.Level:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case UpgradeType.CanvasSize:
+            case UpgradeType.Variant:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case UpgradeType.Level_And_CanvasSize:
+            case UpgradeType.SwitchMode:
                 ProtoWriter.WriteInt32(3, dest);
                 break;
             default:
@@ -197,9 +197,9 @@ public sealed partial class PersistenceSerializer : TypeModel
             case 1:
                 return UpgradeType.Level;
             case 2:
-                return UpgradeType.CanvasSize;
+                return UpgradeType.Variant;
             case 3:
-                return UpgradeType.Level_And_CanvasSize;
+                return UpgradeType.SwitchMode;
             default:
                 source.ThrowEnumException(typeof(UpgradeType), num);
                 return default(UpgradeType);
@@ -343,13 +343,13 @@ public sealed partial class PersistenceSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (value)
         {
-            case ValidationResultType.ValidationResultOK:
+            case ValidationResultType.UnknownValidationResultType:
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case ValidationResultType.ValidationResultNok:
+            case ValidationResultType.Accepted:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case ValidationResultType.ValidationResultOK_BubbleReachable:
+            case ValidationResultType.Rejected:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -365,11 +365,11 @@ public sealed partial class PersistenceSerializer : TypeModel
         switch (num)
         {
             case 0:
-                return ValidationResultType.ValidationResultOK;
+                return ValidationResultType.UnknownValidationResultType;
             case 1:
-                return ValidationResultType.ValidationResultNok;
+                return ValidationResultType.Accepted;
             case 2:
-                return ValidationResultType.ValidationResultOK_BubbleReachable;
+                return ValidationResultType.Rejected;
             default:
                 source.ThrowEnumException(typeof(ValidationResultType), num);
                 return default(ValidationResultType);

@@ -198,9 +198,9 @@ public sealed partial class PersistenceSerializer : TypeModel {
         // The wire numbers are fixed here and in the matching Read, not taken from the enum's own
         // values. A new member must get the same number in both places, or one side will throw on
         // it.
-        if (result == com.torvinex.panda.proto.WarChestDonationResult.ALLOWED) {
+        if (result == com.torvinex.panda.proto.WarChestDonationResult.donateSuccess) {
             ProtoWriter.WriteInt32(1, writer);
-        } else if (result == com.torvinex.panda.proto.WarChestDonationResult.NOT_ENOUGH_RESOURCE) {
+        } else if (result == com.torvinex.panda.proto.WarChestDonationResult.donateNotInClan) {
             ProtoWriter.WriteInt32(2, writer);
         } else {
             ProtoWriter.ThrowEnumException(writer, (object) result);
@@ -214,9 +214,9 @@ public sealed partial class PersistenceSerializer : TypeModel {
         com.torvinex.panda.proto.WarChestDonationResult result = default(com.torvinex.panda.proto.WarChestDonationResult);
         int raw = reader.ReadInt32();
         if (raw == 1) {
-            result = com.torvinex.panda.proto.WarChestDonationResult.ALLOWED;
+            result = com.torvinex.panda.proto.WarChestDonationResult.donateSuccess;
         } else if (raw == 2) {
-            result = com.torvinex.panda.proto.WarChestDonationResult.NOT_ENOUGH_RESOURCE;
+            result = com.torvinex.panda.proto.WarChestDonationResult.donateNotInClan;
         } else {
             reader.ThrowEnumException(typeof (com.torvinex.panda.proto.WarChestDonationResult), raw);
         }
@@ -602,27 +602,27 @@ public sealed partial class PersistenceSerializer : TypeModel {
     /// </summary>
     private static void Write(com.torvinex.panda.proto.WarWeaponPlaceResult result, ProtoWriter writer) {
         ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-        if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.SUCCESS) {
+        if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.success) {
             ProtoWriter.WriteInt32(1, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.WAR_HAS_CONCLUDED) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.unclassifiedError) {
             ProtoWriter.WriteInt32(2, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.NO_SPELL_AVAILABLE) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.placedRecently) {
             ProtoWriter.WriteInt32(3, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.PLAYER_HAS_INSUFFICIENT_MANPOWER) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.warChestCantAfford) {
             ProtoWriter.WriteInt32(4, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.PHASE_NOT_ACTIVE) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.nodeAlreadyTaken) {
             ProtoWriter.WriteInt32(5, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.INVALID_REGIONS) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.notInClan) {
             ProtoWriter.WriteInt32(6, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.NO_REGIONS_SELECTED) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.notRightRole) {
             ProtoWriter.WriteInt32(7, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.MAX_SPELL_COUNT_ACHIEVED) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.warNotFound) {
             ProtoWriter.WriteInt32(8, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.PLAYER_NOT_IN_ALLIANCE) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.weaponTemplateNotFound) {
             ProtoWriter.WriteInt32(9, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.WEAPON_NOT_PLACED) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.invalidNodeId) {
             ProtoWriter.WriteInt32(10, writer);
-        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.EXPIRED) {
+        } else if (result == com.torvinex.panda.proto.WarWeaponPlaceResult.concurrentRetriesFailed) {
             ProtoWriter.WriteInt32(11, writer);
         } else {
             ProtoWriter.ThrowEnumException(writer, (object) result);
@@ -636,27 +636,27 @@ public sealed partial class PersistenceSerializer : TypeModel {
         com.torvinex.panda.proto.WarWeaponPlaceResult result = default(com.torvinex.panda.proto.WarWeaponPlaceResult);
         int raw = reader.ReadInt32();
         if (raw == 1) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.SUCCESS;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.success;
         } else if (raw == 2) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.WAR_HAS_CONCLUDED;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.unclassifiedError;
         } else if (raw == 3) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.NO_SPELL_AVAILABLE;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.placedRecently;
         } else if (raw == 4) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.PLAYER_HAS_INSUFFICIENT_MANPOWER;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.warChestCantAfford;
         } else if (raw == 5) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.PHASE_NOT_ACTIVE;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.nodeAlreadyTaken;
         } else if (raw == 6) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.INVALID_REGIONS;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.notInClan;
         } else if (raw == 7) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.NO_REGIONS_SELECTED;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.notRightRole;
         } else if (raw == 8) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.MAX_SPELL_COUNT_ACHIEVED;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.warNotFound;
         } else if (raw == 9) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.PLAYER_NOT_IN_ALLIANCE;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.weaponTemplateNotFound;
         } else if (raw == 10) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.WEAPON_NOT_PLACED;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.invalidNodeId;
         } else if (raw == 11) {
-            result = com.torvinex.panda.proto.WarWeaponPlaceResult.EXPIRED;
+            result = com.torvinex.panda.proto.WarWeaponPlaceResult.concurrentRetriesFailed;
         } else {
             reader.ThrowEnumException(typeof (com.torvinex.panda.proto.WarWeaponPlaceResult), raw);
         }

@@ -64,7 +64,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
     // Upgrade is never written. A reader that finds no field 4 keeps the value the new object
     // starts with, so Upgrade round-trips only if that starting value is Upgrade.
     switch (obj.upgradeType) {
-      case global::com.torvinex.panda.proto.UpgradeType.Upgrade: break;
+      case global::com.torvinex.panda.proto.UpgradeType.Level: break;
       default: {
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         // The wire numbers are fixed at Upgrade=1, Unlock=2 and ProductionRatio=3, independent of
@@ -72,9 +72,9 @@ public sealed partial class PersistenceSerializer : TypeModel {
         // written, leaving a dangling field header.
         switch (obj.upgradeType) {
           default: ProtoWriter.ThrowEnumException(dest, obj.upgradeType); break;
-          case global::com.torvinex.panda.proto.UpgradeType.Upgrade: ProtoWriter.WriteInt32(1, dest); break;
-          case global::com.torvinex.panda.proto.UpgradeType.Unlock: ProtoWriter.WriteInt32(2, dest); break;
-          case global::com.torvinex.panda.proto.UpgradeType.ProductionRatio: ProtoWriter.WriteInt32(3, dest); break;
+          case global::com.torvinex.panda.proto.UpgradeType.Level: ProtoWriter.WriteInt32(1, dest); break;
+          case global::com.torvinex.panda.proto.UpgradeType.Variant: ProtoWriter.WriteInt32(2, dest); break;
+          case global::com.torvinex.panda.proto.UpgradeType.SwitchMode: ProtoWriter.WriteInt32(3, dest); break;
         }
         break;
       }
@@ -114,9 +114,9 @@ public sealed partial class PersistenceSerializer : TypeModel {
             // extension data, so adding an UpgradeType member requires updating both switches
             // together.
             default: source.ThrowEnumException(typeof(global::com.torvinex.panda.proto.UpgradeType), wireValue); break;
-            case 1: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.Upgrade; break;
-            case 2: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.Unlock; break;
-            case 3: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.ProductionRatio; break;
+            case 1: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.Level; break;
+            case 2: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.Variant; break;
+            case 3: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.SwitchMode; break;
           }
           __x0.upgradeType = xtUpgradeType_1;
           break;

@@ -55,6 +55,8 @@ namespace Game.Tests.proto
 			byte[] bytes = Serialize(new ResourceTO { resourceType = ResourceTypeTO.Gold });
 			Assert.Equal(new byte[] { 0x08, 5 }, bytes);
 			Assert.Equal(ResourceTypeTO.Gold, Deserialize<ResourceTO>(bytes).resourceType);
+			// The game builds keys from enum names; the other names it uses must not replace them.
+			Assert.Equal("Gold", ResourceTypeTO.Gold.ToString());
 
 			// LevelUpType is 32; field 2 is header byte 0x10.
 			bytes = Serialize(new BaseAuditChange { type = AuditChangeType.LevelUpType, auditChangeTime = 1 });
