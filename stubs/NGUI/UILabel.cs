@@ -45,6 +45,9 @@ public class UILabel : UIWidget
 		}
 	}
 
+	// The font's texture was rebuilt: a drawn label would rebuild its mesh; nothing is drawn here.
+	public void OnFontChanged() { }
+
 	// Scales the label to the font's size in pixels.
 	public override void MakePixelPerfect()
 	{
