@@ -142,7 +142,7 @@ public class BattleSimulator {
 		deployX = new List<int> (troopSet.deployX);
 		deployY = new List<int> (troopSet.deployY);
 
-		GameWorld simulatedWorld = new GameWorld (TileWorldMode.Battle);
+		GameWorld simulatedWorld = new GameWorld (WorldSetup.FromVillage (village, TileWorldMode.Battle));
 
 		simulatedWorld.ownersProfile = new UserProfile ();
 		simulatedWorld.ownersProfile.clide = "SIM1";

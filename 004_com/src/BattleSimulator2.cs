@@ -397,7 +397,7 @@ public class BattleSimulator2 {
 
 	private static ReplayResult RunSimulation(PlayerStateTO defenderStateTO, BattleReplayTO replayTO)
 	{		
-		GameWorld simulatedWorld = new GameWorld(TileWorldMode.Replay);
+		GameWorld simulatedWorld = new GameWorld(WorldSetup.FromTransferObject(defenderStateTO, TileWorldMode.Replay));
 		simulatedWorld.PopulateFromTransferObject(defenderStateTO, true);
 
 		UserProfile attacker = new UserProfile();

@@ -63,7 +63,7 @@ public class EntityStatGroup {
 	public void Add (EntityStats stats, int quantity) {
 		int numExisting = numEntities;
 		numEntities += quantity;
-		foreach(KeyValuePair<string, float> kv in stats.stats) {
+		foreach(KeyValuePair<EntityStat, float> kv in stats.stats) {
 			//calculate the new average
 			float value = average.stats[kv.Key] * numExisting;
 			value += (kv.Value * quantity);

@@ -85,6 +85,13 @@ public class Logger
     {
         Error(ErrorCodeDetails.CreateDetails(error), objects);
     }
+    /// <summary>
+    /// A reply status logs as the error code of the same number (ErrorCodeDetails.CreateDetails(int)).
+    /// </summary>
+    public static void Error(ReqRepStatus status, params object[] objects)
+    {
+        Error(ErrorCodeDetails.CreateDetails((int)status), objects);
+    }
     public static void Error(ErrorCodeDetails error, params object[] objects)
     {
         foreach (Loggable logger in loggers)
@@ -139,6 +146,11 @@ public class Logger
     public static void ErrorCh(string channel, ErrorCode errorCode, params object[] objects)
     {
 		ErrorCh(channel, ErrorCodeDetails.CreateDetails(errorCode), objects);
+	}
+	
+    public static void ErrorCh(string channel, ReqRepStatus status, params object[] objects)
+    {
+		ErrorCh(channel, ErrorCodeDetails.CreateDetails((int)status), objects);
 	}
 	
     public static void FatalCh(string channel, ErrorCode errorCode, params object[] objects)

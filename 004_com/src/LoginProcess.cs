@@ -220,12 +220,12 @@ public class LoginProcess
 		// text.
 		if(String.IsNullOrEmpty(error)){
 			GameManager.instance.lastErrorMajor = true;
-			GameManager.instance.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.HOST_CONFIG_ERROR);;
+			GameManager.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.HOST_CONFIG_ERROR);;
 		}
 		else{
 			ErrorCodeDetails hostConfigErr = ErrorCodeDetails.CreateDetails(ErrorCode.HOST_CONFIG_ERROR);;
 			hostConfigErr.SetOverrideText(error);
-			GameManager.instance.lastErrorCode = hostConfigErr;
+			GameManager.lastErrorCode = hostConfigErr;
 		}
 
 		// Passes null, so lastErrorCode must already be set here; onFailure reads the response
@@ -302,7 +302,7 @@ public class LoginProcess
 			string translated = Lang.GetString("UnderAttack", new Dictionary<string, string>{ {"timeleft", timeLeftMessage} });
 			ErrorCodeDetails underAttackError = ErrorCodeDetails.CreateDetails(ErrorCode.UNDER_ATTACK);
 			underAttackError.SetOverrideText(translated);
-			GameManager.instance.lastErrorCode = underAttackError;
+			GameManager.lastErrorCode = underAttackError;
 			response.errorMessage = translated;
 			onFailure(response);
 		} else {
@@ -349,7 +349,7 @@ public class LoginProcess
 			Logger.DebugCh("comms", "Config missing");
 		}
 		
-		GameWorld w = new GameWorld (TileWorldMode.Canvas);
+		GameWorld w = new GameWorld (WorldSetup.FromTransferObject (sync.playerState, TileWorldMode.Canvas));
 		w.PopulateFromTransferObject (sync.playerState);
 		
 		UserProfile profile = w.ownersProfile;
@@ -571,7 +571,7 @@ public class LoginProcess
 	{
 		PlayerStateTO remoteProfile = response.respGetProfile.playerState;
 
-		GameWorld w = new GameWorld (TileWorldMode.Canvas);
+		GameWorld w = new GameWorld (WorldSetup.FromTransferObject (remoteProfile, TileWorldMode.Canvas));
 		w.PopulateFromTransferObject (remoteProfile);
 
 		int currentCastleLevel = GameManager.instance.profile.world.tilemap.GetCommandCenterLevel();
@@ -650,12 +650,12 @@ public class LoginProcess
 		RemoveLoadingPanel();
 
 		// Show error on error page, but don't override error code that came from server.
-		if(GameManager.instance.lastErrorCode == null) {
+		if(GameManager.lastErrorCode == null) {
 			if (baseResponse.status == ReqRepStatus.NOT_FOUND) {
 				Logger.ErrorCh("comms", ErrorCode.NOT_FOUND, "User Identity Not Found");
-				GameManager.instance.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.NOT_FOUND);
+				GameManager.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.NOT_FOUND);
 			} else {
-				GameManager.instance.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.RPC_ERROR_LOGIN);
+				GameManager.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.RPC_ERROR_LOGIN);
 			}
 		}
 

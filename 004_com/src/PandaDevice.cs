@@ -9,6 +9,7 @@ using com.torvinex.panda.proto;
 public class PandaDevice
 {
     public static bool IsLowMemory=false;
+    public static bool IsTextBuggedDevice=false;
     public static bool IsTablet=false;
 
     public static void UpdateDeviceDetails()
@@ -73,6 +74,9 @@ public class PandaDevice
             PandaDevice.IsLowMemory = true;
         }
         
+        // Devices whose text rendering needs destroys deferred (textBuggedDevices), matched the same way.
+        PandaDevice.IsTextBuggedDevice = System.Array.IndexOf(StringUtils.SplitByPipe(gameConfig.globalSettings.textBuggedDevices), deviceName) >= 0;
+
         Logger.Info("Device Model: " + deviceName + "  IsLowPerformance=" + PandaDevice.IsLowPerformance
             + "  IsLowMemory=" + IsLowMemory);
     }

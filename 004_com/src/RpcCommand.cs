@@ -151,7 +151,7 @@ public abstract class RpcCommand : ServerCommand
 				string message = "Unhandled RPC Command: "+this+" error: "+response.status+", code: "+response.errorCode;
 				if (response.errorCode != (int)ErrorCode.OK)
 				{
-					Logger.ErrorCh(LogChannels.Comms, (ErrorCode)response.status, message,
+					Logger.ErrorCh(LogChannels.Comms, response.status, message,
 						new NamedErrorParameter
 					{
 						name = "serverErrorCode",
@@ -160,13 +160,13 @@ public abstract class RpcCommand : ServerCommand
 				}
 				else
 				{
-					Logger.ErrorCh(LogChannels.Comms, (ErrorCode)response.status, message);
+					Logger.ErrorCh(LogChannels.Comms, response.status, message);
 				}
 			}
 		}
 		catch(Exception e)
 		{
-			Logger.ErrorCh(LogChannels.Comms, (ErrorCode)response.status, new string[]{"Error Calling Fail Callback For "+this+" : "+e});
+			Logger.ErrorCh(LogChannels.Comms, response.status, new string[]{"Error Calling Fail Callback For "+this+" : "+e});
 		}
 	}
 	

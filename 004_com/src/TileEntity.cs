@@ -230,7 +230,7 @@ public class TileEntity : ITileEntityTarget {
 	}
 
 	//constructor
-	public TileEntity (EntityTemplate config, OwnerType pOwner, EntityVariationTemplateWrapper variation )
+	public TileEntity (EntityTemplate config, OwnerType pOwner, EntityVariationTemplateWrapper variation = null )
 	{
 		_config = config;
 		tileSize = new TilePosition (_config.tileWidth, _config.tileHeight );

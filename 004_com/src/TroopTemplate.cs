@@ -62,6 +62,11 @@ public class TroopTemplate : EntityTemplate {
     public int numberOfProjectiles { get { return tto.numberOfProjectiles; } }
 
     /// <summary>
+    /// Damage per second of this level: damage per hit over seconds per attack.
+    /// </summary>
+    public float GetDPS() { return secondsPerAttack > 0 ? damagePerHit / secondsPerAttack : 0f; }
+
+    /// <summary>
     /// This runs only once per template, on the first read of a jump property, because the flag is
     /// set before parsing. Any later change to tto.giantBoulderProperties is ignored. Example
     /// input: "giantBoulderJumpHeight:4,giantBoulderJumpDuration:2". Unknown keys and entries that
