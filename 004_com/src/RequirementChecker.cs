@@ -195,7 +195,7 @@ public class RequirementChecker
     public static RequirementResult CanPayCost(
         UserProfile profile,
         Cost cost,
-        bool includeExtras,
+        bool includeExtras = false,
         PurchaseAnalyticContext context = PurchaseAnalyticContext.None,
         string item                     = null)
     {
