@@ -228,7 +228,7 @@ public class BattleDeployTroopItem : MonoBehaviour
 	/// Freezes the tile for the results screen. Automatic updates and clicks are switched off so
 	/// the given count is not overwritten.
 	/// </summary>
-	public void SetOutcomeMode(int count, bool showCount)
+	public void SetOutcomeMode(int count, bool showCount = true)
 	{
 		autoUpdateCount = false;
 		GetComponent<UIButton>().enabled = false;
@@ -292,7 +292,7 @@ public class BattleDeployTroopItem : MonoBehaviour
 		}
 	}
 
-	public void SetBonusTroops(CampTroops campTroops)
+	public void SetBonusTroops(CampTroops campTroops = null)
 	{
 		this.campTroops = campTroops;
 		// The tile is forced into Bonus mode whatever spendType was set before. This sends Update

@@ -368,7 +368,7 @@ public class ClanHandler
 	/// <summary>
 	/// The member is removed locally and done runs at once, whatever the server's result.
 	/// </summary>
-	public void KickMember(Clan clan, ClanMember member, Action done)
+	public void KickMember(Clan clan, ClanMember member, Action done = null)
 	{
 		KickFromClanCommand kickFromClanCommand = new KickFromClanCommand(member.clide);
 		kickFromClanCommand.execute();

@@ -62,11 +62,11 @@ public class ClanWarActiveTab : ClanWarActiveTabContent
 		// Use our own clan's start trophies if it is listed among the rivals.
 		int clanTrophies = GameManager.instance.profile.GetClan().GetClanHonourPoints();
 		// If our clan appears more than once, the last matching entry's start trophies win.
-		foreach (var clan in rivals)
+		foreach (var rivalClan in rivals)
 		{
-			if (clan.clanId == GameManager.instance.profile.GetClanId())
+			if (rivalClan.clanId == GameManager.instance.profile.GetClanId())
 			{
-				clanTrophies = clan.startTrophies;
+				clanTrophies = rivalClan.startTrophies;
 			}
 		}
 

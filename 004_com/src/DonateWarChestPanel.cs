@@ -112,12 +112,7 @@ public class DonateWarChestPanel : MonoBehaviour
     {
         var canPayCost = new RequirementCheck(() =>
         {
-            if (!RequirementChecker.CanPayCost(GameManager.instance.profile, cost))
-            {
-                return false;
-            }
-
-            return true;
+            return RequirementChecker.CanPayCost(GameManager.instance.profile, cost);
         });
 
         // The cost is checked before the confirm dialog; if it can't be paid, the helper gets

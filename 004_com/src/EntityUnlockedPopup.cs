@@ -30,7 +30,7 @@ public class EntityUnlockedPopup : GameUiPanel {
     private float StructureScale = 1f;
     private float StructureOffset = 120f;
 
-    public static EntityUnlockedPopup Show(string unlockToken, Action callback, bool justUnlocked) {
+    public static EntityUnlockedPopup Show(string unlockToken, Action callback, bool justUnlocked = true) {
         EntityTemplate it = GameManager.instance.gameConfig.FindTemplateUnlockedByToken(unlockToken);
         // Returns null and shows nothing when no template matches the token.
         return Show(it, callback, justUnlocked);
@@ -45,7 +45,7 @@ public class EntityUnlockedPopup : GameUiPanel {
         return popup;
     }
 
-    public static EntityUnlockedPopup ShowDiamonds(int diamondReward, Action callback, bool justUnlocked) {
+    public static EntityUnlockedPopup ShowDiamonds(int diamondReward, Action callback, bool justUnlocked = true) {
         GameObject panel = RootUI.AddPanelToTopOfRoot(resname).gameObject;
         EntityUnlockedPopup popup = panel.GetComponent<EntityUnlockedPopup>();
         if (popup != null) {

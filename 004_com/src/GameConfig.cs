@@ -895,7 +895,7 @@ public class GameConfig {
 		return FindBuildingTemplateByTypeAndLevelAndMode(template.type, template.level - 1, template.modeIndex);
 	}
 	
-	public BuildingTemplate FindBuildingTemplateByTypeAndLevelAndMode(string type, int level, int mode)
+	public BuildingTemplate FindBuildingTemplateByTypeAndLevelAndMode(string type, int level, int mode = 0)
 	{
 		// The indexer throws KeyNotFoundException for an unknown or null type, so type must be one
 		// present in buildingConfig.

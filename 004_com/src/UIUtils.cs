@@ -58,7 +58,7 @@ public class UIUtils
         }
     }
 
-    public static void SetActiveIfExists(GameObject gameObject, bool active) 
+    public static void SetActiveIfExists(GameObject gameObject, bool active = true) 
     {
         if (gameObject != null)
             gameObject.SetActive(active);

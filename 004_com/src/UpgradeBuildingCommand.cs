@@ -16,7 +16,7 @@ public class UpgradeBuildingCommand : AuditChangeCommand
 	/// targetRefId is only needed for VARIATION; the other two types overwrite it with the next
 	/// template's id.
 	/// </summary>
-	public UpgradeBuildingCommand(UserProfile profile, TileEntity entity, UpgradeType type, string targetRefId = null)
+	public UpgradeBuildingCommand(UserProfile profile, TileEntity entity, UpgradeType type = UpgradeType.Level, string targetRefId = null)
 	{
 		this.entity = entity;
 		this.profile = profile;
