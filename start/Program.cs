@@ -1,8 +1,40 @@
-// The engine's part: starts the game. Filled by the start issue.
+// Plays the engine's part: sets the engine stand-in's resource folder and persistent data folder, adds the
+// game's scenes ("Login" holds LoginSequence, which drives the rest; "BlankScene" is empty), opens "Login"
+// and runs frames until the game quits or the program is stopped.
+// Usage: dotnet run --project start [-- <resources folder> <persistent data folder>]
+using System;
+using System.IO;
+using UnityEngine.StandIn;
+
 public static class Program
 {
 	public static int Main(string[] args)
 	{
+		// Found by name: the game's files that build are listed in build/not-yet.props, and LoginSequence
+		// may not be among them yet.
+		Type loginSequence = Type.GetType("LoginSequence, Game");
+		if (loginSequence == null)
+		{
+			Console.Error.WriteLine("LoginSequence is not in the build yet (see build/not-yet.props).");
+			return 1;
+		}
+		Engine.ResourcesPath = args.Length > 0 ? args[0] : FindResources();
+		Engine.PersistentDataPath = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "game-persistent");
+		Engine.AddScene("Login", loginSequence);
+		Engine.AddScene("BlankScene");
+		Engine.OpenScene("Login");
+		Engine.Run();
 		return 0;
+	}
+
+	/// <summary>The project's Resources/ folder: the first one found from the working folder upwards.</summary>
+	static string FindResources()
+	{
+		for (DirectoryInfo dir = new DirectoryInfo(Directory.GetCurrentDirectory()); dir != null; dir = dir.Parent)
+		{
+			string path = Path.Combine(dir.FullName, "Resources");
+			if (Directory.Exists(path)) return path;
+		}
+		return "Resources";
 	}
 }

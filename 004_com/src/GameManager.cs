@@ -73,6 +73,8 @@ public class GameManager
 
     public string deviceToken = null;
 
+    public FacebookProfile facebookProfile = null;
+
     public VersionInfo versionInfo;
 
     public com.torvinex.network.proto.VersionInfoTO remoteVersionInfo = null;

@@ -37,7 +37,7 @@ public abstract class LoginProcessBase
 	protected void OnStartLogin()
 	{
 		GameManager.instance.ResetSession();
-		GameManager.instance.RefreshGameConfigDiff(forceRefreshIfAvailable: false);
+		GameManager.instance.RefreshGameConfigDiff(handleRestart: false);
 	}
 
 	/// <summary>
@@ -71,7 +71,7 @@ public abstract class LoginProcessBase
 
 	protected void LoadProfile()
 	{
-		Analytics.TrackEvent(Analytics.PROFILE_LOGIN, addProfileId: true);
+		Analytics.TrackEvent(Analytics.PROFILE_LOGIN);
 		SetLoadingMessage(Lang.GetString("LoadingProfile"));
 		string selectedLocaleKey = Lang.GetSelectedLocaleKey();
 		string selectedLocaleVersion = Lang.GetSelectedLocaleVersion();
@@ -127,7 +127,7 @@ public abstract class LoginProcessBase
 		feedCollection.Clear();
 		BaseMessageNotificationItem.ClearClaimedNotificationList();
 		Logger.DebugCh("comms", "onSyncProfile waiting time " + respSyncProfile.waitingTime);
-		Analytics.TrackEvent(Analytics.CONFIG_LOGIN, addProfileId: true);
+		Analytics.TrackEvent(Analytics.CONFIG_LOGIN);
 		PlayerStateTO playerState = respSyncProfile.playerState;
 		if (respSyncProfile.gameContent != null)
 		{
@@ -178,8 +178,8 @@ public abstract class LoginProcessBase
 		PlayerPrefs.SetString(Constants.PREF_CACHED_CLIDE, ownersProfile.clide);
 		BattleRecoverer.GetInstance().ProcessSyncedProfile(respSyncProfile.playerState);
 		Analytics.FirstTimeUserAnalytics();
-		Analytics.TrackEvent(Analytics.TUTORIAL_ABGROUP_PREFIX + ownersProfile.tutorialABGroup, addProfileId: true);
-		Analytics.TrackEvent(Analytics.NODE_ABGROUP_PREFIX + ownersProfile.nodeABGroup, addProfileId: true);
+		Analytics.TrackEvent(Analytics.TUTORIAL_ABGROUP_PREFIX + ownersProfile.tutorialABGroup);
+		Analytics.TrackEvent(Analytics.NODE_ABGROUP_PREFIX + ownersProfile.nodeABGroup);
 		if (ownersProfile.IsAdmin())
 		{
 			JBConsoleLogger.StartConsole();
@@ -196,8 +196,8 @@ public abstract class LoginProcessBase
 		Analytics.TrackLogin(ownersProfile);
 		Notifications.Invalidate();
 		syncProfileLoaded();
-		feedCollection.AddHistoryFeed(respSyncProfile.historicNotifications, isOffline: true);
-		feedCollection.AddLiveFeed(baseResponse.notifications, isReconnect: true);
+		feedCollection.AddHistoryFeed(respSyncProfile.historicNotifications, isLoginPhase: true);
+		feedCollection.AddLiveFeed(baseResponse.notifications, isLoginPhase: true);
 		GameManager.instance.AuditChangeManager.StartPolling();
 		// Regrants reward tokens for completed nodes that lack them and tells the server for each.
 		SyncMissingTokenRewards();
@@ -534,7 +534,7 @@ public abstract class LoginProcessBase
 
 	public static void ShowSoftUpdatePanel(Action onCancel)
 	{
-		GameBlockedDialog.ShowUpgradeDialog(isForced: false, delegate(bool ok)
+		GameBlockedDialog.ShowUpgradeDialog(isForcedUpgrade: false, delegate(bool ok)
 		{
 			if (ok)
 			{
@@ -550,7 +550,7 @@ public abstract class LoginProcessBase
 	public static void ShowForceUpgrade()
 	{
 		// Reopens the dialog before leaving, so a forced upgrade can never be dismissed.
-		GameBlockedDialog.ShowUpgradeDialog(isForced: true, delegate
+		GameBlockedDialog.ShowUpgradeDialog(isForcedUpgrade: true, delegate
 		{
 			ShowForceUpgrade();
 			GoToUpgradeURL();

@@ -78,6 +78,7 @@ public class PandaDevice
     }
 
     public static bool IsLowPerformance = false;
+    public static bool IsTextBuggedDevice = false;
 
     public static bool SafeRegions { get; private set; }
     public static float SafeRegionLeftOffset { get; private set; }

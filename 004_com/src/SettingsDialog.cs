@@ -561,7 +561,7 @@ public class SettingsDialog : GameUiPanel
         PurchaseUtil.GetInstance().RestorePurchases();
     }
 
-    public static SettingsDialog Show(bool showontop)
+    public static SettingsDialog Show(bool showontop = false)
     {
         var dialogPrefabPath = "UI/settingsPanel";
 

@@ -866,7 +866,7 @@ public class WorldView : MonoBehaviour
 		{
 			uiFocusStartZoom = isoCamera.GetCurrentZoom();
 			uiFocusStartPosition = isoCamera.transform.localPosition;
-			current.isoCamera.ZoomIn(EntityFocusTime);
+			current.isoCamera.ZoomIn(EntityFocusTime, current.isoCamera.minZoom);
 		}
 
 		uiFocusedEntity = entity;
