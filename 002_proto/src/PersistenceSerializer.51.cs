@@ -232,7 +232,7 @@ public sealed partial class PersistenceSerializer : TypeModel
 					{
 						ProtoReader.NoteObject(instance = new com.torvinex.panda.proto.ProfileTO(), reader);
 					}
-					// Only wire values 1, 2 and 3 map to a role, as MEMBER, OFFICER and LEADER.
+					// Only wire values 1, 3 and 2 map to a role, as None, Elder and Leader.
 					int num2 = reader.ReadInt32();
 					com.torvinex.panda.proto.ClanRoleTO clanRole;
 					if (num2 == 1)
@@ -245,10 +245,10 @@ public sealed partial class PersistenceSerializer : TypeModel
 					}
 					else
 					{
-						if (num2 != 3)
+						if (num2 != 2)
 						{
-							// ThrowEnumException raises for any other value, so the LEADER
-							// assignment below is reached only for 3.
+							// ThrowEnumException raises for any other value, so the Leader
+							// assignment below is reached only for 2.
 							reader.ThrowEnumException(typeof(com.torvinex.panda.proto.ClanRoleTO), num2);
 						}
 						clanRole = com.torvinex.panda.proto.ClanRoleTO.Leader;

@@ -62,6 +62,9 @@ namespace Game.Tests.proto
 			bytes = Serialize(new BaseAuditChange { type = AuditChangeType.LevelUpType, auditChangeTime = 1 });
 			Assert.Equal(new byte[] { 0x10, 32 }, new[] { bytes[0], bytes[1] });
 			Assert.Equal(AuditChangeType.LevelUpType, Deserialize<BaseAuditChange>(bytes).type);
+
+			// A profile's role is read through its own wire table; Leader is 2.
+			Assert.Equal(ClanRoleTO.Leader, RoundTrip(new ProfileTO { clanRole = ClanRoleTO.Leader }).clanRole);
 		}
 
 		private static byte[] Serialize(object value)
