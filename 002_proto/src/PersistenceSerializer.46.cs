@@ -137,6 +137,15 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             case 2001:
                                 notificationType = com.torvinex.panda.proto.NotificationType.PersonalTournamentEnd;
                                 break;
+                            case 1003:
+                                notificationType = com.torvinex.panda.proto.NotificationType.MembershipChange;
+                                break;
+                            case 10:
+                                notificationType = com.torvinex.panda.proto.NotificationType.QueuedPersonalTournamentEnd;
+                                break;
+                            case 500:
+                                notificationType = com.torvinex.panda.proto.NotificationType.AdminTopup;
+                                break;
                             case 8:
                                 notificationType = com.torvinex.panda.proto.NotificationType.LeagueStart;
                                 break;
