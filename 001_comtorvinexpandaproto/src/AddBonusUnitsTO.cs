@@ -34,12 +34,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _unitIDs; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"units", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"units", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<TroopWithVariationTO> units
     {
       get { return _units; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"buildingId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"buildingId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int buildingId
     {

@@ -33,12 +33,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _unitIDs; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"units", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"units", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<TroopWithVariationTO> units
     {
       get { return _units; }
     }
-      private global::ProtoBuf.IExtension extensionObject;
+    private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

@@ -69,7 +69,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _resources; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = false, Name=@"productionQueue", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = false, Name=@"productionQueue", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public ProductionQueueTO productionQueue
     {
@@ -136,7 +136,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _variantIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(19, IsRequired = false, Name=@"activeVariantId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(19, IsRequired = false, Name=@"activeVariantId", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string activeVariantId
     {

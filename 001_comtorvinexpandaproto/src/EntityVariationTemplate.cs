@@ -86,7 +86,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _ownerTypes; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int level
     {
       get { return _level; }
@@ -166,7 +166,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _tags; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(15, IsRequired = false, Name=@"requiredCastleLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(15, IsRequired = false, Name=@"requiredCastleLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int requiredCastleLevel
     {

@@ -12,7 +12,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _friendClides; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name=@"clan", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name=@"clan", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public ClanTO clan
     {

@@ -54,7 +54,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _tokensRequired; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"unlockDesc", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"unlockDesc", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string unlockDesc
     {
@@ -108,7 +108,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _tags; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(14, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(14, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string name
     {

@@ -108,7 +108,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _weaponBonus; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(14, IsRequired = false, Name=@"defenderCastleLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(14, IsRequired = false, Name=@"defenderCastleLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int defenderCastleLevel
     {
@@ -127,7 +127,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _personalPerks; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(17, IsRequired = false, Name=@"attackerMaximumSkillXpGain", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(17, IsRequired = false, Name=@"attackerMaximumSkillXpGain", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int attackerMaximumSkillXpGain
     {

@@ -40,12 +40,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _troops; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(4, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(4, Name=@"heroes", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<HeroTO> heroes
     {
       get { return _heroes; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"profileData", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"profileData", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public ProfileDataTO profileData
     {
@@ -57,7 +57,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _donatedTroops; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name=@"clan", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name=@"clan", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public ClanTO clan
     {
@@ -83,27 +83,27 @@ namespace com.torvinex.panda.proto
     {
       get { return _nodeProgress; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(11, Name=@"personalPerks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(11, Name=@"personalPerks", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<PersonalPerkTO> personalPerks
     {
       get { return _personalPerks; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(12, Name=@"heroBattleAvailabilities", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(12, Name=@"heroBattleAvailabilities", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<HeroBattleAvailabilityTO> heroBattleAvailabilities
     {
       get { return _heroBattleAvailabilities; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(13, Name=@"battleResults", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(13, Name=@"battleResults", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<BattleResultTO> battleResults
     {
       get { return _battleResults; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(14, Name=@"contestResults", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(14, Name=@"contestResults", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<ContestResultTO> contestResults
     {
       get { return _contestResults; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(15, IsRequired = false, Name=@"playerTournamentTO", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(15, IsRequired = false, Name=@"playerTournamentTO", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
     public PlayerTournamentTO playerTournamentTO
     {

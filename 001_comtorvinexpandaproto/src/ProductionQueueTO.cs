@@ -8,7 +8,7 @@ namespace com.torvinex.panda.proto
     private string _id = "";
     private long _endTime = 0L;
     private readonly global::System.Collections.Generic.List<string> _queuedIDs = new global::System.Collections.Generic.List<string>();
-    private bool _productionBlocked = true;
+    private bool _productionBlocked = false;
     private readonly global::System.Collections.Generic.List<ProductionItemTO> _queuedItems = new global::System.Collections.Generic.List<ProductionItemTO>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
@@ -29,8 +29,8 @@ namespace com.torvinex.panda.proto
     {
       get { return _queuedIDs; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"productionBlocked", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(true)]
+    [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = false, Name=@"productionBlocked", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool productionBlocked
     {
       get { return _productionBlocked; }
@@ -41,7 +41,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _queuedItems; }
     }
-      private global::ProtoBuf.IExtension extensionObject;
+    private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

@@ -25,37 +25,37 @@ namespace com.torvinex.panda.proto
     {
       get { return _rewardTokenIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(51, Name=@"starterPacks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(51, Name=@"starterPacks", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<StarterPackDetailsTO> starterPacks
     {
       get { return _starterPacks; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(52, Name=@"latestSessions", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(52, Name=@"latestSessions", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<SessionTO> latestSessions
     {
       get { return _latestSessions; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(53, Name=@"badgeIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(53, Name=@"badgeIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> badgeIds
     {
       get { return _badgeIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(54, Name=@"gachaClaimTimes", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(54, Name=@"gachaClaimTimes", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<GachaClaimTimeTO> gachaClaimTimes
     {
       get { return _gachaClaimTimes; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(55, Name=@"claimedGachaRewardIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(55, Name=@"claimedGachaRewardIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> claimedGachaRewardIds
     {
       get { return _claimedGachaRewardIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(56, Name=@"videoGachaClaimTimes", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(56, Name=@"videoGachaClaimTimes", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::System.Collections.Generic.List<long> videoGachaClaimTimes
     {
       get { return _videoGachaClaimTimes; }
     }
-      private global::ProtoBuf.IExtension extensionObject;
+    private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

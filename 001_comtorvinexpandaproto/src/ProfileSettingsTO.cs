@@ -7,10 +7,10 @@ namespace com.torvinex.panda.proto
     
     private bool _music = true;
     private bool _sfx = true;
-    private bool _advancedMode = true;
-    private bool _energySaving = true;
+    private bool _advancedMode = false;
+    private bool _energySaving = false;
     private bool _campSplitting = true;
-    private bool _hideGlobalChatRooster = true;
+    private bool _hideGlobalChatRooster = false;
     private bool _fyberVideoAds = true;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name=@"music", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(true)]
@@ -27,14 +27,14 @@ namespace com.torvinex.panda.proto
       set { _sfx = value; }
     }
     [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false, Name=@"advancedMode", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(true)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool advancedMode
     {
       get { return _advancedMode; }
       set { _advancedMode = value; }
     }
     [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name=@"energySaving", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(true)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool energySaving
     {
       get { return _energySaving; }
@@ -48,7 +48,7 @@ namespace com.torvinex.panda.proto
       set { _campSplitting = value; }
     }
     [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"hideGlobalChatRooster", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(true)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool hideGlobalChatRooster
     {
       get { return _hideGlobalChatRooster; }

@@ -184,7 +184,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _collectableItemIDs; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(32, IsRequired = false, Name=@"clanJoinTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(32, IsRequired = false, Name=@"clanJoinTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0L)]
     public long clanJoinTime
     {
@@ -203,7 +203,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _onboardingFlags; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(41, IsRequired = false, Name=@"tutorialABGroup", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(41, IsRequired = false, Name=@"tutorialABGroup", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int tutorialABGroup
     {
@@ -264,12 +264,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _shieldBuyTimes; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(50, Name=@"tags", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(50, Name=@"tags", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> tags
     {
       get { return _tags; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(51, IsRequired = false, Name=@"lottery", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(51, IsRequired = false, Name=@"lottery", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(false)]
     public bool lottery
     {
@@ -281,7 +281,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _claimedViralIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(54, IsRequired = false, Name=@"homeland", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(54, IsRequired = false, Name=@"homeland", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string homeland
     {
@@ -433,7 +433,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _resources; }
     }
-      private global::ProtoBuf.IExtension extensionObject;
+    private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

@@ -20,12 +20,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _battles; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(3, Name=@"queuedNotifications", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(3, Name=@"queuedNotifications", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<QueuedNotificationTO> queuedNotifications
     {
       get { return _queuedNotifications; }
     }
-      private global::ProtoBuf.IExtension extensionObject;
+    private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

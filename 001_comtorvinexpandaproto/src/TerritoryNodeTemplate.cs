@@ -34,7 +34,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _position; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name=@"pointsRequired", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = false, Name=@"pointsRequired", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int pointsRequired
     {
@@ -46,12 +46,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _neighbours; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(6, Name=@"rewardIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(6, Name=@"rewardIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> rewardIds
     {
       get { return _rewardIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name=@"ownerClan", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = false, Name=@"ownerClan", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(0)]
     public int ownerClan
     {
@@ -77,7 +77,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _perks; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(11, IsRequired = false, Name=@"isWin", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(11, IsRequired = false, Name=@"isWin", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(false)]
     public bool isWin
     {

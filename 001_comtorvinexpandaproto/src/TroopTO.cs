@@ -33,7 +33,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _variantIds; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"activeVariantId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = false, Name=@"activeVariantId", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
     public string activeVariantId
     {

@@ -12,12 +12,12 @@ namespace com.torvinex.panda.proto
     {
       get { return _troops; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(2, Name=@"totalTroops", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(2, Name=@"totalTroops", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::System.Collections.Generic.List<int> totalTroops
     {
       get { return _totalTroops; }
     }
-      private global::ProtoBuf.IExtension extensionObject;
+    private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }

@@ -13,7 +13,7 @@ namespace com.torvinex.panda.proto
     {
       get { return _buildings; }
     }
-      [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"nextItemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name=@"nextItemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public int nextItemId
     {
       get { return _nextItemId; }
