@@ -1,4 +1,5 @@
-// Stand-in for NGUI 2.x (UIPanel): groups the widgets below it and keeps its clipping (kind and range).
+// Stand-in for NGUI 2.x (UIPanel): groups the widgets below it and keeps its alpha (the game tweens it by
+// name) and its clipping (kind and range).
 using UnityEngine;
 
 public class UIPanel : MonoBehaviour
@@ -12,6 +13,9 @@ public class UIPanel : MonoBehaviour
 	[SerializeField] UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
 	[SerializeField] Vector4 mClipRange = Vector4.zero;
 	public bool widgetsAreStatic;
+	[SerializeField] float mAlpha = 1f;
+
+	public float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
 
 	public UIDrawCall.Clipping clipping { get { return mClipping; } set { mClipping = value; } }
 
