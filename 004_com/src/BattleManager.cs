@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-public delegate void BattleTroopsAdded(string troopId, int count);
-
 public class BattleManager {
     public int                                       maxTroops                        = -1;
     public bool                                      validation                       = true;

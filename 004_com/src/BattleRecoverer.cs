@@ -4,8 +4,6 @@ using UnityEngine;
 using System;
 using com.torvinex.panda.proto;
 
-public delegate void OutcomeReceivedDelegate(BattleOutcome outcome);
-
 /// <summary>
 /// Singleton that resumes an attack the server still lists as ongoing. It replays the recorded
 /// inputs headlessly until the battle reaches PostBattle.

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public delegate void RecommendedClansLoadedCallback(List<Clan> clans);
-
 /// <summary>
 /// Keeps one shared cache of Clan objects, so every lookup by id returns the same instance. Each
 /// leaderboard request keeps only one pending callback.

@@ -56,7 +56,7 @@ public class ErrorCodeDetails {
 		return overrideText = text;
 	}
 
-	public string GetOverrideText(string fallback) {
+	public string GetOverrideText(string fallback = null) {
 		return String.IsNullOrEmpty(overrideText) ? fallback : overrideText;
 	}
 	

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.torvinex.panda.proto;
 
-public delegate void NewFeedItem(BaseFeedItem feedItem);
-
 public class FeedCollection
 {
 

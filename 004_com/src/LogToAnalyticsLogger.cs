@@ -86,9 +86,9 @@ public class LogToAnalyticsLogger : Loggable
 
     }
 
-    public void Error(ErrorCode errorCode, params object[] objects)
+    public void Error(ErrorCodeDetails errorCode, params object[] objects)
     {
-        HandleLog("NoChannel",objects, "Error", errorCode);
+        HandleLog("NoChannel",objects, "Error", (ErrorCode)errorCode.code);
     }
 
     public void LogCh(string channel, params object[] objects)
@@ -107,16 +107,16 @@ public class LogToAnalyticsLogger : Loggable
     {
         HandleLog(channel,objects, "Warning");
     }
-    public void ErrorCh(string channel, ErrorCode errorCode, params object[] objects)
+    public void ErrorCh(string channel, ErrorCodeDetails errorCode, params object[] objects)
     {
-        HandleLog(channel,objects, "Error", errorCode);
+        HandleLog(channel,objects, "Error", (ErrorCode)errorCode.code);
     }
     /// <summary>
     /// Fatal logs are reported as ordinary errors.
     /// </summary>
-    public void FatalCh(string channel, ErrorCode errorCode, params object[] objects)
+    public void FatalCh(string channel, ErrorCodeDetails errorCode, params object[] objects)
     {
-        HandleLog(channel,objects, "Error", errorCode);
+        HandleLog(channel,objects, "Error", (ErrorCode)errorCode.code);
     }
 
     /// <summary>

@@ -219,7 +219,7 @@ public class LoginProcess
 		// Without a message the error is marked major; with one, the message replaces the default
 		// text.
 		if(String.IsNullOrEmpty(error)){
-			GameManager.instance.lastErrorMajor = true;
+			GameManager.lastErrorMajor = true;
 			GameManager.lastErrorCode = ErrorCodeDetails.CreateDetails(ErrorCode.HOST_CONFIG_ERROR);;
 		}
 		else{

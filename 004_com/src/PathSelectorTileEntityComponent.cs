@@ -280,7 +280,7 @@ public class PathSelectorTileEntityComponent : TileEntityComponent
 			}
 			else
 			{
-				calculatedRoute = nodeAtPosition.GetRangedNodeRoute(targetEntityType);
+				calculatedRoute = nodeAtPosition.GetRangedNodeRoute(targetEntityType, false);
 			}
 		}
 		else

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.torvinex.panda.proto;
 
-public delegate void ProductionEvent(ProductionItem item);
-
 /// <summary>
 /// Holds one building's production: at most one running item in currentProduction plus the waiting
 /// items in prodQueue, and capacity counts both.

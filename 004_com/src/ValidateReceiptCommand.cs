@@ -1,7 +1,5 @@
 using com.torvinex.panda.proto;
 
-public delegate void ShouldConsumeTransactionCallback(string purchaseId, string transactionId, int quantity, bool success, bool shouldRetry, int onyxRewarded, string customAnalyticsEvent);
-
 /// <summary>
 /// Sends a purchase receipt for server validation and reports the result through the callback.
 /// </summary>
