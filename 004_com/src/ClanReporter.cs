@@ -126,7 +126,7 @@ public class ClanReporter
 	/// are left unquoted. An empty value writes only the key, and Add() writes a blank line. For
 	/// example, Add("Level", 5) gives "Level",5 in CSV and "Level"&lt;tab&gt;5 in Tab.
 	/// </summary>
-	private static void Add(string key, string value = "", bool isValueNum = false)
+	private static void Add(string key = "", string value = "", bool isValueNum = false)
 	{
 		if (stringBuilder != null)
 		{

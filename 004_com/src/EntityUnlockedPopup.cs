@@ -30,7 +30,7 @@ public class EntityUnlockedPopup : GameUiPanel {
     private float StructureScale = 1f;
     private float StructureOffset = 120f;
 
-    public static EntityUnlockedPopup Show(string unlockToken, Action callback, bool justUnlocked = true) {
+    public static EntityUnlockedPopup Show(string unlockToken, Action callback, bool justUnlocked) {
         EntityTemplate it = GameManager.instance.gameConfig.FindTemplateUnlockedByToken(unlockToken);
         // Returns null and shows nothing when no template matches the token.
         return Show(it, callback, justUnlocked);
@@ -54,7 +54,7 @@ public class EntityUnlockedPopup : GameUiPanel {
         return popup;
     }
 
-    public static EntityUnlockedPopup Show(EntityTemplate temp, Action callback, bool justUnlocked) {
+    public static EntityUnlockedPopup Show(EntityTemplate temp, Action callback, bool justUnlocked = true) {
         if (temp != null) {
             GameObject panel = RootUI.AddPanelToTopOfRoot(resname).gameObject;
             EntityUnlockedPopup popup = panel.GetComponent<EntityUnlockedPopup>();
