@@ -3,6 +3,7 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using proto = com.torvinex.panda.proto;
+using com.torvinex.network;
 using UnityEngine;
 
 public class DevLogin : MonoBehaviour

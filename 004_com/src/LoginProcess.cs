@@ -336,7 +336,7 @@ public class LoginProcess
 			byte[] decompressed = Compression.Decompress (compressedConfig);
 
 			ProtobufExternalizer externalizer = new ProtobufExternalizer ();
-			GameConfigTo gameconfigTO = externalizer.parse<GameConfigTo>(decompressed);
+			GameConfigTo gameconfigTO = externalizer.Parse<GameConfigTo>(decompressed);
 
 			GameConfig gameconfig = new GameConfig (gameconfigTO);
 			GameManager.instance.SetGameConfig(gameconfig);
@@ -729,7 +729,7 @@ public class LoginProcess
 	/// </summary>
 	public static void GoToUpgradeURL()
 	{
-		VersionInfoTO info = GameManager.instance.remoteVersionInfo;
+		com.torvinex.network.proto.VersionInfoTO info = GameManager.instance.remoteVersionInfo;
 
 		if (info != null) {
 			Logger.Info("androidUpgradeUrl = " + info.androidUpgradeUrl);
