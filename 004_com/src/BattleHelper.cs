@@ -248,7 +248,7 @@ public class BattleHelper : MonoBehaviour
 		}
 	}
 
-	public static void StartFindBattle(UserProfile userProfile, string requiredCollectableId, string territoryNodeId, System.Action OnFailCallback = null, System.Action CancelCallback = null, System.Action RequirementsPassedCallback = null)
+	public static void StartFindBattle(UserProfile userProfile, string requiredCollectableId = null, string territoryNodeId = null, System.Action OnFailCallback = null, System.Action CancelCallback = null, System.Action RequirementsPassedCallback = null)
 	{
 		// The territory selection is written to the profile before any checks, so it stays even if
 		// the flow is cancelled.
@@ -270,7 +270,7 @@ public class BattleHelper : MonoBehaviour
 		UpdateNextButton(button, label, userProfile, battleCost, text);
 	}
 
-	public static void UpdateNextBattleButton(CurrencyButtonSymbol button, UserProfile userProfile, string requiredCollectableId, string text)
+	public static void UpdateNextBattleButton(CurrencyButtonSymbol button, UserProfile userProfile, string requiredCollectableId = null, string text = null)
 	{
 		Cost battleCost = BattleCostAlgorithm.GetBattleCost(userProfile, requiredCollectableId);
 		UpdateNextButton(button, userProfile, battleCost, text);

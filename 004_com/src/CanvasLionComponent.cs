@@ -24,7 +24,7 @@ using UnityEngine;
         // congaSpeed means the idle pause is about 2 minus that value.
         if ((double) this.timeSinceRecalc <= 2.0)
           return;
-        this.timeSinceRecalc = NonBattleRandomGenerator.GetInstance().Range(0.0f, this.congaSpeed);
+        this.timeSinceRecalc = NonBattleRandomGenerator.GetInstance().Range(0.0f, CanvasUnitEntityComponent.congaSpeed);
         this.GetNewTarget();
         if (this.currentTarget == null)
         {
@@ -39,7 +39,7 @@ using UnityEngine;
         this.targetPos = this.currentTarget.GetPositionForTargetting();
         // congaSpeed is compared directly with a squared distance, so arrival happens within the
         // square root of congaSpeed tiles.
-        if ((double) (this.targetPos - this.parent.GetFullTilePosition()).sqrMagnitude <= (double) this.congaSpeed)
+        if ((double) (this.targetPos - this.parent.GetFullTilePosition()).sqrMagnitude <= (double) CanvasUnitEntityComponent.congaSpeed)
         {
           this.parent.velocity = Vector2.zero;
           this.parent.SetState(TileEntityStateType.TileEntityState_Idle);

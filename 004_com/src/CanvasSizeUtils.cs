@@ -47,8 +47,8 @@ public static class CanvasSizeUtils
             {
                 id = "default",
                 level = 1,
-                width = (uint) Constants.LegacyTileWorldSize.x,
-                height = (uint) Constants.LegacyTileWorldSize.y,
+                width = Constants.LegacyTileWorldSize.x,
+                height = Constants.LegacyTileWorldSize.y,
             };
         }
 

@@ -480,7 +480,7 @@ public class CanvasTroopEntityComponent : CanvasUnitEntityComponent
     {
         base.HandleMessage(msg, payload);
 
-        if (msg == TileEntityMessageType.EntityMessage_DoneAttacking)
+        if (msg == TileEntityMessageType.DoneAttacking)
         {
             parent.SetState(TileEntityStateType.TileEntityState_Idle);
         }
@@ -494,7 +494,7 @@ public class CanvasTroopEntityComponent : CanvasUnitEntityComponent
             parent.template.buffAppliedOnAttack, parent.template.buffApplyTime, parent.template.projectileHeight,
             parent, 1);
 
-        project.HandleMessage(TileEntityMessageType.EntityMessage_Attack, currentTarget);
+        project.HandleMessage(TileEntityMessageType.Attack, currentTarget);
         parent.SetPositionOfSpawnedEntity(project, 0f);
         parent.parentTileMap.QueueForAdd(project);
 

@@ -5,4 +5,5 @@ public enum DamageFlags {
 	None = 0,
 
 	DamageNegated = 1,
+	ShieldFlash = 2,
 }

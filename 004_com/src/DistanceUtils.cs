@@ -41,7 +41,7 @@ public static class DistanceUtils
         if (centre != null && target != null && range > 0)
         {
             Vector2 fromPosition = centre.GetTilePos().ToVector2();
-            Vector2 tileSize = target.GetTileSize();
+            Vector2 tileSize = target.GetTileSize().ToVector2();
             Vector2 targetOrigin = target.GetTilePos().ToVector2();
             for (int tileX = 0; tileX < tileSize.x; tileX++)
             {

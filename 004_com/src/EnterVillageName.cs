@@ -121,7 +121,7 @@ public class EnterVillageName : MonoBehaviour {
         // do NOT allow user to close without entering a name.
     }
 
-    public static void Show(Action callback) {
+    public static void Show(Action callback = null) {
         GameUiPanel ui = RootUI.AddPanelToTopOfRoot("UI/EnterVillageName");
         EnterVillageName dialog = ui.GetComponent<EnterVillageName>();
         dialog.OnFinished = callback;

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class HomelandPanel : GameUiPanel
 {
+	// Tab indexes: the homeland skins first, then the expansions (map sizes).
+	public enum Tab { Homeland, Expansion }
+
 	[SerializeField] private TabPanel tabs;
 	private int initialTab;
 

@@ -118,7 +118,7 @@ public class IsoCamera : MonoBehaviour
     }
 
     // set a smaller bound to constrain certain panning behaviour
-    public void SetSubBound(float x, float y, float b, float r, bool useTileBound)
+    public void SetSubBound(float x, float y, float b, float r, bool useTileBound = false)
     {
         // The four values are stored as min x, min z, max x and max z in argument order;
         // useTileBound is not read.

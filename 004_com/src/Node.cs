@@ -143,12 +143,12 @@ public class Node
             if (unlock != null)
             {
                 //Shows a popup for unlock unit/building/etc.
-                EntityUnlockedPopup.Show(unlock, callback);
+                EntityUnlockedPopup.Show(unlock, callback, true);
             }
             else
             {
                 //Shows a popup for unlocking diamonds
-                EntityUnlockedPopup.ShowDiamonds(nodeTemplate.diamondReward, callback);
+                EntityUnlockedPopup.ShowDiamonds(nodeTemplate.diamondReward, callback, true);
             }
         }
         else if (callback != null)

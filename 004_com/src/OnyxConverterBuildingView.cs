@@ -105,7 +105,7 @@ public class OnyxConverterBuildingView : BaseWorldComponent
 
 			MoveBucket(BucketDownPos);
 		}
-		else if (state == ConversionState.emptyStone)
+		else if (state == ConversionState.notConverting)
 		{
 			if (Onyx != null)
 				Onyx.gameObject.SetActive(false);

@@ -82,7 +82,6 @@ public class PandaDevice
     }
 
     public static bool IsLowPerformance = false;
-    public static bool IsTextBuggedDevice = false;
 
     public static bool SafeRegions { get; private set; }
     public static float SafeRegionLeftOffset { get; private set; }

@@ -262,7 +262,7 @@ public class RequirementChecker
         return BuildResult(reason);
     }
 
-    public static RequirementResult CanUpgradeToBuilding(UserProfile profile, BuildingTemplate template, bool modeSwitch, int count = 1, bool invalidate = true)
+    public static RequirementResult CanUpgradeToBuilding(UserProfile profile, BuildingTemplate template, bool modeSwitch = false, int count = 1, bool invalidate = true)
     {
         RequirementFailedReason reason  = null;
         if (reason == null) { reason    = IsBlockedBySkillPoints(template, profile); }

@@ -63,7 +63,7 @@ public class ResourceCollectCommand : AuditChangeCommand
     {
         return new ResourceTO
         {
-            resourceType = type.ToTransferObject(),
+            resourceType = ResourceTypesUtil.ToTransferObject(type),
             amount = amount
         };
     }

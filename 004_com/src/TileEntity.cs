@@ -851,7 +851,7 @@ public class TileEntity : ITileEntityTarget {
 		parentTileMap.ForceRemoveEntity( this );
 	}
 
-	public void HandleMessage( TileEntityMessageType msg, object payload )
+	public void HandleMessage( TileEntityMessageType msg, object payload = null )
 	{
 		if( components != null )
 		{

@@ -2195,6 +2195,12 @@ public class TileMap
 		return list;
 	}
 
+	public TileEntity FindBonusTroopCamp()
+	{
+		List<TileEntity> camps = FindAllBonusTroopCamps();
+		return camps.Count > 0 ? camps[0] : null;
+	}
+
 	public List<TileEntity> FindAllBonusTroopCamps()
 	{
 		List<TileEntity> list = new List<TileEntity>();

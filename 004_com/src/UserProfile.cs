@@ -307,7 +307,7 @@ public class UserProfile
         AddRewardToken("tk_archertower");
     }
 
-    public void PopulateFromTransferObject(PlayerStateTO to, bool dettached)
+    public void PopulateFromTransferObject(PlayerStateTO to, bool dettached = false)
     {
         if (to.world != null)
         {
@@ -2493,12 +2493,12 @@ public class UserProfile
         return IsAdmin() || GameManager.instance.debugUser;
     }
 
-    public TroopProductionComponent GetNextTroopProductionComponent(TroopProductionComponent comp, bool includesSpell)
+    public TroopProductionComponent GetNextTroopProductionComponent(TroopProductionComponent comp, bool includesSpell = false)
     {
         return world.tilemap.GetNextTroopProductionComponent(comp, includesSpell);
     }
 
-    public TroopProductionComponent GetPrevTroopProductionComponent(TroopProductionComponent comp, bool includesSpell)
+    public TroopProductionComponent GetPrevTroopProductionComponent(TroopProductionComponent comp, bool includesSpell = false)
     {
         return world.tilemap.GetPrevTroopProductionComponent(comp, includesSpell);
     }
@@ -2870,7 +2870,7 @@ public class UserProfile
         }
     }
 
-    public void TellTroopsToConga(float time, TileEntity focalPoint, bool includeVillagers)
+    public void TellTroopsToConga(float time, TileEntity focalPoint, bool includeVillagers = false)
     {
         if (world != null && world.tilemap != null)
         {

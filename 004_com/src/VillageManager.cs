@@ -258,7 +258,7 @@ public class VillageManager
 
 	public void SaveToLocalFile(Village village )
 	{
-		string jsonText = JsonWrapper.Serialize(village, new JsonSettings(prettyPrint: true));
+		string jsonText = JsonWrapper.Serialize(village, new JsonSettings(pretty: true));
 				
 		SaveToLocalFile(jsonText, village.name);
 	}

@@ -48,12 +48,12 @@ public class VillageSelectorPaneSymbol : SymbolDefinition
 		{
 			villageHall.SetTemplate(buildingTemplate);
 		}
-		solid.SetValue(gameWorld.ownersProfile.GetResource(ResourceTypes.Solid), gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Solid), animate: false);
+		solid.SetValue(gameWorld.ownersProfile.GetResource(ResourceTypes.Solid), gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Solid), animated: false);
 		solid.SetMaxValue(gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Solid));
-		liquid.SetValue(gameWorld.ownersProfile.GetResource(ResourceTypes.Liquid), gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Liquid), animate: false);
+		liquid.SetValue(gameWorld.ownersProfile.GetResource(ResourceTypes.Liquid), gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Liquid), animated: false);
 		liquid.SetMaxValue(gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Liquid));
 		// Premium currency gets no SetMaxValue call, unlike solid and liquid.
-		premium.SetValue(gameWorld.ownersProfile.GetResource(ResourceTypes.Premium), gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Premium), animate: false);
+		premium.SetValue(gameWorld.ownersProfile.GetResource(ResourceTypes.Premium), gameWorld.ownersProfile.GetResourceCap(ResourceTypes.Premium), animated: false);
 	}
 
 	public void SetLoginBy(LoginBy loginBy)

@@ -28,7 +28,7 @@ public class VisitHUD : BaseWorldComponent
 		if(profile != null)
 		{
 			nameLabel.text = PlayerAniversaryUtils.GetUserNameWithAniversaryColours(profile);
-			honorLabel.SetValue(profile.honour);
+			honorLabel.SetValue(profile.honour, -1);
 
             if (PlayerLevel != null)
                 PlayerLevel.SetXpLevel(profile.Level.Level);

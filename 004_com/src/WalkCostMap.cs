@@ -614,7 +614,7 @@ public class WalkCostMap
 				var node = GetNodeAtPos(new TilePosition(i,j));
 				if (node != null)
 				{
-					directDistance = node.directDistances[(int)type];
+					directDistance = (float)node.directDistances[(int)type];
 				}
 				distanceArray[i, j] = directDistance;
 			}

@@ -417,7 +417,7 @@ public class WalkCostNode {
 	/// This works like GetNodeRoute but walks one of the ranged maps. longRange takes precedence
 	/// over priority.
 	/// </summary>
-	public List<WalkCostNode> GetRangedNodeRoute(EntityType priority, bool longRange)
+	public List<WalkCostNode> GetRangedNodeRoute(EntityType priority, bool longRange = false)
 	{
 		List<WalkCostNode> res = new List<WalkCostNode>();
 		TilePosition prevPos = new TilePosition(0, 0);
