@@ -1,0 +1,4 @@
+/// <summary>
+/// The outcome of a recovered battle.
+/// </summary>
+public delegate void OutcomeReceivedDelegate(BattleOutcome outcome);
