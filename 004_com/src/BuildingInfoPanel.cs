@@ -288,7 +288,7 @@ public class BuildingInfoPanel : EntityInfoPanel
 		return infoPanel;
 	}
 
-	public static List<TileEntity> GetViewSortedEntitiesOfType(string type, bool includeConstruction)
+	public static List<TileEntity> GetViewSortedEntitiesOfType(string type, bool includeConstruction = false)
 	{
 		List<TileEntity> entities = GameManager.instance.profile.FindAllBuildingsOfType(type);
 		

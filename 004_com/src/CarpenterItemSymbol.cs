@@ -222,7 +222,7 @@ public class CarpenterItemSymbol : SymbolDefinition
                             DiamondConfirmDialog.ShowDiamondDialog(nextLevel.purchaseCost.amount,
                             () =>
                             {
-                                UpgradeBuildingCommand cmd = new UpgradeBuildingCommand(GameManager.instance.profile, carpenter);
+                                UpgradeBuildingCommand cmd = new UpgradeBuildingCommand(GameManager.instance.profile, carpenter, UpgradeType.UPGRADE);
                                 cmd.execute();
                                 this.RefreshPanel();
                             });

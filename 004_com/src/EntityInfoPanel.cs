@@ -37,7 +37,7 @@ public class EntityInfoPanel : GameUiPanel
 
     private bool haveExecutedFirstUpdate = true;
 
-    public void SetTemplate(EntityTemplate template, EntityVariationTemplateWrapper variation)
+    public void SetTemplate(EntityTemplate template, EntityVariationTemplateWrapper variation = null)
     {
         // Info is always built as a defending owner's entity here, whatever the template's real
         // owner.

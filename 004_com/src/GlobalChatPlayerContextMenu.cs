@@ -35,7 +35,7 @@ public class GlobalChatPlayerContextMenu : GameUiPanel
         }
     }
 
-    public static GlobalChatPlayerContextMenu AddToRootUI(Vector3 screenPosition, com.torvinex.panda.proto.GlobalChatTO chatMessage, GlobalChatPlayerContextClosed onClosed)
+    public static GlobalChatPlayerContextMenu AddToRootUI(Vector3 screenPosition, com.torvinex.panda.proto.GlobalChatTO chatMessage, GlobalChatPlayerContextClosed onClosed = null)
     {
         // only one at a time
         if (instance != null)

@@ -116,7 +116,7 @@ public class UIImageWithPathSymbol : SymbolDefinition
         }
     }
 
-    public void SetTroopTemplate(TroopTemplate troopTemplate, bool useSmall)
+    public void SetTroopTemplate(TroopTemplate troopTemplate, bool useSmall = false)
     {
         if (useSmall)
         {
@@ -128,7 +128,7 @@ public class UIImageWithPathSymbol : SymbolDefinition
         }
     }
 
-    public void SetStructureTemplate(BuildingTemplate buildingTemplate, EntityVariationTemplateWrapper variation, int size = 0)
+    public void SetStructureTemplate(BuildingTemplate buildingTemplate, EntityVariationTemplateWrapper variation = null, int size = 0)
     {
         if (buildingTemplate != null)
         {
