@@ -3,7 +3,8 @@ public abstract class PurchaseProcess
 	public enum PurchasingUnavailableReason
 	{
 		None,
-		AndroidBillingAPINotSupported
+		AndroidBillingAPINotSupported,
+		AppStoreConnectionTimeout
 	}
 
 	/// <summary>

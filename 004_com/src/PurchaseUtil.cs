@@ -138,7 +138,7 @@ class PurchaseUtil
 
 	// Method for making a consume purchase attempt. 
 
-    public void MakeConsumePurchaseAttempt(string purchaseId, string transactionId, PurchaseSuccessCallback onSuccess, PurchaseCallback onFail, PurchaseCallback onCancel)
+    public void MakeConsumePurchaseAttempt(string purchaseId, string transactionId, PurchaseSuccessCallback onSuccess = null, PurchaseCallback onFail = null, PurchaseCallback onCancel = null)
     {
         UnityEngine.Debug.Log("Attempting consume of purchase with purchase ID '" + purchaseId + "' and transaction Id " + transactionId);
         Logger.LogCh("IAP", "Attempting consume of purchase with purchase ID '" + purchaseId + "' and transaction Id " + transactionId);
