@@ -91,6 +91,8 @@ public class Constants : MonoBehaviour
 	// Object type names
 	public static string FlagBuildingName = "flag";
 	public static string ClanFlagBuildingName = "flagClan";
+    // A global setting that is an int flag is on when it equals TRUE.
+    public const int TRUE = 1;
     // Achievement event of a won battle, and the analytics parameter and values of a collectable won in one.
     public const string WIN_BATTLE = "winBattle";
     public const string COLLECTION_TYPE = "collection_type";
