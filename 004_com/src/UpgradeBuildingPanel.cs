@@ -187,7 +187,7 @@ public class UpgradeBuildingPanel : MonoBehaviour
         RequirementNotMetDialog.TryOperation(
             new RequirementCheck(() => RequirementChecker.CanUpgradeToBuilding(GameManager.instance.profile, nextLevel, false, checkoutlist.Count + 1)), Close, Refresh, () =>
                 {
-                    UpgradeBuildingCommand command = new UpgradeBuildingCommand(GameManager.instance.profile, ent, UpgradeType.UPGRADE);
+                    UpgradeBuildingCommand command = new UpgradeBuildingCommand(GameManager.instance.profile, ent, com.torvinex.panda.proto.UpgradeType.UPGRADE);
                     command.execute();
                     // Each successful upgrade moves on to the next queued building; the panel
                     // closes after the last one.
