@@ -464,7 +464,7 @@ public class ClanHandler
 	{
 		Clan clan = new Clan();
 		// The clan is built outside the cache, so FindClan never returns it.
-		clan.InitFromTO(clanTo, clanTo.members, null, null, detachedClan: true);
+		clan.InitFromTO(clanTo, clanTo.members, null, null);
 		return clan;
 	}
 

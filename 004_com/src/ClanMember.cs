@@ -15,8 +15,8 @@ public class ClanMember
 	public long lastActiveTime;
 	public bool WasKicked { get; private set; }
 
-	public ClanMember(string name, string id, int score, ClanRoleTO role, int level, int troopsDonated
-		,int warPoints, int skillPoints, long lastActiveTime)
+	public ClanMember(string name, string id, int score, ClanRoleTO role, int level = 0, int troopsDonated = 0
+		,int warPoints = 0, int skillPoints = 0, long lastActiveTime = 0)
 	{
 		Set(name, id, score, role, level, troopsDonated, warPoints, skillPoints, lastActiveTime);
 	}

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 
 public class CombinedProfile {
     public string clide;
+    public string fbId;
+    public string fullName;
     public string lastNode;
     public int honour;
     public string clanName;

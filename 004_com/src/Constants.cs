@@ -4,6 +4,7 @@ using UnityEngine;
 public class Constants : MonoBehaviour 
 {
     public const int MIN_USERNAME = 2;
+    public const int TRUE = 1;
     /// <summary>
     /// This starts switched on for every run unless code assigns false.
     /// </summary>

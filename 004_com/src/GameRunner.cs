@@ -206,6 +206,7 @@ public class GameRunner : MonoBehaviour
         if (world.mode == TileWorldMode.Canvas)
         {
             hud = RootUI.AddGameObjectToRoot("UI/CanvasHUD").gameObject;
+            GameManager.instance.profile.RunCanvasCallbacks();
         }
         else if (world.mode == TileWorldMode.Visiting)
         {

@@ -47,7 +47,7 @@ public class HeroBuildingComponent : TileEntityComponent {
 			}
 		}
 	}
-	private void  SelectHero(OwnedHero hero) {
+	public void  SelectHero(OwnedHero hero) {
 		OwnedHero currentHero = GetOwnedHero();
 		if(currentHero != null)
 		{

@@ -17,7 +17,7 @@ public class LoadAccountPanel : MonoBehaviour
 
 	public static LoadAccountPanel AddToRootUI()
 	{
-		GameObject newGUI = RootUI.CreateAndAddPanelResourceToTopOfRoot("UI/LoadAccountPanel");
+		GameObject newGUI = RootUI.AddPanelToTopOfRoot("UI/LoadAccountPanel").gameObject;
 		return newGUI.GetComponent<LoadAccountPanel>();
 	}
 

@@ -33,7 +33,7 @@ public class LoginProcess
 	public LoginProcess (string host = null)
 	{
 		this.host = host;
-		isGameCenterEnabled = GameManager.instance.envConfig.enabled;
+		isGameCenterEnabled = GameManager.instance.envConfig.gameCenterEnabled;
 	}
 
 	public void LoginToServerViaUsername (string username)
@@ -148,7 +148,7 @@ public class LoginProcess
 
 				authenticated = true;
 			}
-			Achievements.OnGameCentreLogIn(success);
+			Achievements.OnLoggedIn();
 		});
 	}
 
@@ -207,7 +207,7 @@ public class LoginProcess
 			onLoadHostConfigError(cmd.ErrorMessage);
 		};
 
-		cmd.execute();
+		GameManager.instance.GetCoroutineHelper().StartCoroutine(cmd.ExecuteCoroutine());
 
 		return true;
 	}
@@ -254,7 +254,7 @@ public class LoginProcess
 		GameManager.instance.clide = loginRes.clide;
 		GameManager.instance.updateAuthenticationToken(loginRes.authenticationTicket);
 		// Saves the host that actually worked so later sessions reuse it.
-		GameManager.instance.envConfig.host = host;
+		GameManager.instance.envConfig.socket.host = host;
 
 		UniqueDevice.SetCinta(loginRes.cinta);
 		Analytics.OnLoggedIn();
@@ -469,7 +469,7 @@ public class LoginProcess
 				}
 				
 				authencated = true;
-				Achievements.OnGameCentreLogIn(success);
+				Achievements.OnLoggedIn();
 			});
 		}
 	}
@@ -616,7 +616,7 @@ public class LoginProcess
 	private static void AttachDeviceGameCenter()
 	{
 		Debug.Log("attach to device to game center " + Social.localUser.id);
-		AttachDeviceCintaTokenCommand attachDeviceCintaCommand = new AttachDeviceCintaTokenCommand(UniqueDevice.GetCinta(), Social.localUser.id, UniqueDevice.Id);
+		AttachDeviceCintaTokenCommand attachDeviceCintaCommand = new AttachDeviceCintaTokenCommand(UniqueDevice.GetCinta(), Social.localUser.id, null, UniqueDevice.Id);
 		attachDeviceCintaCommand.deviceModel = SystemInfo.deviceModel;
 		attachDeviceCintaCommand.deviceName = SystemInfo.deviceName;
 		attachDeviceCintaCommand.os = SystemInfo.operatingSystem;

@@ -39,7 +39,7 @@ public class LoginProcessUserName : LoginProcessBase
 		// login request.
 		ResetConnection();
 		StartLoadAssets();
-		UsernameLoginCommand usernameLoginCommand = new UsernameLoginCommand(username, UniqueDevice.GetCinta(), isAndroid: true, SystemInfo.deviceModel, SystemInfo.deviceName, SystemInfo.operatingSystem);
+		UsernameLoginCommand usernameLoginCommand = new UsernameLoginCommand(username, UniqueDevice.GetCinta(), createIfNotExist: true, SystemInfo.deviceModel, SystemInfo.deviceName, SystemInfo.operatingSystem);
 		usernameLoginCommand.onError = onFailure;
 		usernameLoginCommand.onSuccess = onSuccess;
 		usernameLoginCommand.execute();

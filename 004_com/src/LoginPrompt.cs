@@ -13,7 +13,7 @@ public class LoginPrompt : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		LoginButton.SetText (Lang.GetString ("LoginGP"), transliterate: false);
+		LoginButton.SetText (Lang.GetString ("LoginGP"), localise: false);
 	}
 
 	public void LoginButtonClicked ()

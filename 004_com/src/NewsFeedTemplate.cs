@@ -42,7 +42,7 @@ public class NewsFeedTemplate : MonoBehaviour
 		image.SetPath(story.storyImageUrl);
 		
 		if(callToActionButton != null) {
-			callToActionButton.SetText(story.callToActionButtonText, transliterate:false);
+			callToActionButton.SetText(story.callToActionButtonText, localise:false);
 			// The button shows only when the story has a macro.
 			callToActionButton.gameObject.SetActive(story.callToActionMacro != null);
 			

@@ -171,6 +171,14 @@ public class RequirementChecker
         return null;
     }
 
+    /// <summary>
+    /// Has no requirement of its own; whether anyone is signed in is answered by FacebookHandler.
+    /// </summary>
+    public static RequirementResult CanInteractWithFacebook()
+    {
+        return BuildResult(null);
+    }
+
     public static RequirementResult CanJoinAlliance(UserProfile profile, Clan clan)
     {
         RequirementFailedReason reason      = HasRequiredBuildingForAlliance(profile, GameManager.instance.gameConfig.globalSettings.requiredBuildingForAlliance);

@@ -186,7 +186,7 @@ public class TriggersManager
         return (profile != null) ? profile.tutorialABGroup : GameManager.instance.gameConfig.globalSettings.abGroup;
     }
 
-    private void ClearQueuedTrigger()
+    public void ClearQueuedTrigger()
     {
         queuedTrigger = null;
         queuedCallback = null;

@@ -179,6 +179,7 @@ public class UserProfile
     private DateTime lotteryPackTime;
 
     private Dictionary<string, OwnedHero> ownedHeroes;
+    private List<Action> canvasCallbacks = new List<Action>();
 
     public readonly PerkApplicator PerkApplicator;
     public PersonalPerkRepository PerkRepository { get; private set; }
@@ -3961,6 +3962,24 @@ public class UserProfile
         return clanJoinedTime;
     }
 
+    /// <summary>
+    /// Keeps the callback until the home village is next shown, then runs it once.
+    /// </summary>
+    public void RegisterCanvasCallback(Action callback)
+    {
+        canvasCallbacks.Add(callback);
+    }
+
+    public void RunCanvasCallbacks()
+    {
+        List<Action> callbacks = canvasCallbacks;
+        canvasCallbacks = new List<Action>();
+        foreach (Action callback in callbacks)
+        {
+            callback();
+        }
+    }
+
     #region Hero Methods
 
     public OwnedHero FindOwnedHeroThatIsAvailableAndNotSelected()
@@ -3976,7 +3995,7 @@ public class UserProfile
         return null;
     }
 
-    private bool IsOwnedHeroActive(OwnedHero ownedHero)
+    public bool IsOwnedHeroActive(OwnedHero ownedHero)
     {
         bool result = false;
         if (world != null)
@@ -4016,6 +4035,11 @@ public class UserProfile
         }
 
         return false;
+    }
+
+    public List<OwnedHero> GetAllHeroes()
+    {
+        return new List<OwnedHero>(ownedHeroes.Values);
     }
 
     public List<OwnedHero> GetSelectedHeroes()
