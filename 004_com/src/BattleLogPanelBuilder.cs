@@ -19,7 +19,7 @@ public class BattleLogPanelBuilder
 		int count = 0;
 		foreach (BattleOutcome battle in listWithSort) {
 			BattleLogTableItem item = NGUITools.AddChild(battleLogTable, logItem).GetComponent<BattleLogTableItem>();
-			item.PopulateWithBattle(battle, onReplayClickScript, onRevengeClickScript);
+			item.PopulateWithBattle(battle);
 			// Names are zero-padded to three digits, e.g. 7 becomes "007", so sorting by name
 			// keeps the newest-first order up to 999 rows.
 			item.name = StringUtils.PrefixZeroes (count, 3);

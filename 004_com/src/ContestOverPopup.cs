@@ -75,7 +75,7 @@ public class ContestOverPopup : MonoBehaviour {
             ContestRewardDisplaySymbol symbol = go.GetComponent<ContestRewardDisplaySymbol>();
             // The threshold is inclusive. For example, 500 points wins a reward whose threshold is
             // 500.
-            ContestRewardDisplaySymbol.RewardState state = clanPoints >= rewardTemplate.pointsThreshold ? ContestRewardDisplaySymbol.RewardState.Won : ContestRewardDisplaySymbol.RewardState.CantWin;
+            ContestRewardDisplaySymbol.RewardState state = clanPoints >= rewardTemplate.pointsThreshold ? ContestRewardDisplaySymbol.RewardState.Won : ContestRewardDisplaySymbol.RewardState.Lost;
             // Only won rewards show the top label.
             symbol.showTopLabel = state == ContestRewardDisplaySymbol.RewardState.Won;
             symbol.SetReward(rewardTemplate, state);

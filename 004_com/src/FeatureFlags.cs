@@ -109,5 +109,6 @@ public enum FeatureFlags
 	iPhoneNotch,
 	FixBuildingsOnLoad,
 	ValidateDefensiveMapBuildings,
-	SellDecorativeBuildingsIfCannotRelayout
+	SellDecorativeBuildingsIfCannotRelayout,
+	WarchestPremium
 }

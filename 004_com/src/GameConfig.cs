@@ -1065,7 +1065,7 @@ public class GameConfig {
 		return GetFilterOrderedTriggers(abGroup).Find(t => t.id == triggerid);
 	}
 
-	public InGameResource GetRewardForClanWar(int clanhonour, int position)
+	public InGameResource GetRewardForClanWar(int clanhonour, int position = 1)
 	{
 		//take clanWarRewardsV2
 

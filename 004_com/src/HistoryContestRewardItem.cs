@@ -39,7 +39,7 @@ public class HistoryContestRewardItem : MonoBehaviour
 		else if (ExpiryLabel != null)
 		{
 			ExpiryLabel.text = Lang.GetString("rewardExpiryTime", new System.Collections.Generic.Dictionary<string, string>() {
-				{"time", expireTime.CreateFriendlyTimeSpanString()}
+				{"time", DateUtils.CreateFriendlyTimeSpanString(expireTime)}
 			});
 		}
 	}

@@ -60,7 +60,7 @@ public class ShopSideBanner : MonoBehaviour
 		// go find the text in the localization mappings
 		if(tryToLocalize)
 		{
-			string localizedText = Lang.GetString(text, null);
+			string localizedText = Lang.GetString(text);
 			// A null result means no localization was found, and the text is shown as passed in.
 			if(localizedText != null)
 			{

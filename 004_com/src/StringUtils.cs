@@ -141,12 +141,12 @@ public static class StringUtils
 		return new Color(((value >> 24) & 0xFF) / 255f, ((value >> 16) & 0xFF) / 255f, ((value >> 8) & 0xFF) / 255f, (value & 0xFF) / 255f);
 	}
 
-	public static string AddCommasToNumber(int number)
+	public static string AddCommasToNumber(long number)
 	{
 		return number.ToString("#,0", CultureInfo.InvariantCulture);
 	}
 
-	public static string AddCommasToNumber(float number, int digits)
+	public static string AddCommasToNumber(float number, int digits = 0)
 	{
 		return AddCommasToDoublePrecisionNumber(number, digits);
 	}

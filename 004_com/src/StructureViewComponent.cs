@@ -194,7 +194,7 @@ public class StructureViewComponent : BaseWorldComponent
     public void PrepareForPortrait(EntityTemplate template)
     {
         this.template = template as BuildingTemplate;
-        string shader = (this.template as BuildingTemplate).GetShaderName();
+        string shader = ShaderTagsHandler.GetShaderName(this.template);
         SetUpVisuals(shader);
     }
 

@@ -23,7 +23,7 @@ public class SwitchBuildingCommand : AuditChangeCommand
         auditChange.buildingId = entity.GetId();
         StructureTileEntityComponent component = entity.FindComponentType<StructureTileEntityComponent>();
         auditChange.finishTime = DateUtils.DateTimeToUnixMSTimestamp(component.buildFinishTime);
-        auditChange.targetRefId = component.upgradeTargetTemplate.id;
+        auditChange.targetRefId = component.UpgradeTargetTemplate.id;
         // A mode switch is recorded as an upgrade-building change that does not advance the level.
         auditChange.isNextLevel = false;
 

@@ -514,7 +514,7 @@ public class TerritoryWarHelper
     /// Adds values into existingParams when given, so that dictionary is modified and returned
     /// instead of a copy.
     /// </summary>
-    public static Dictionary<string, object> GetAnalyticParams(bool energy, string nodeId = null, bool nodeContested = false, bool warStartTime = false, bool clanNames = false, bool clanScores = false, bool endTime = false, Dictionary<string, object> existingParams = null)
+    public static Dictionary<string, object> GetAnalyticParams(bool energy = false, string nodeId = null, bool nodeContested = false, bool warStartTime = false, bool clanNames = false, bool clanScores = false, bool endTime = false, Dictionary<string, object> existingParams = null)
     {
         Dictionary<string, object> retval = existingParams;
         if (retval == null)

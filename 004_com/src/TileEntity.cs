@@ -2471,6 +2471,21 @@ public class TileEntity : ITileEntityTarget {
 		parentTileMap.SendVillagerToEntityUnderConstruction (this);
 	}
 
+	public void StartModeSwitch()
+	{
+		BuildingTemplate next = FindModeSwitchTemplate();
+		if (next == null) {
+			return;
+		}
+
+		GameManager.instance.profile.SpendResource (next.modeSwitchCost);
+		StructureTileEntityComponent structComponent = FindComponentType<StructureTileEntityComponent> ();
+		structComponent.SetUpgradeFields (UpgradeType.UpgradeType_SwitchBuildingMode, next.id, next.timeToModeSwitchTo, UpgradeType.UpgradeType_SwitchBuildingMode);
+
+		parentTileMap.InvalidateCachedValues ();
+		parentTileMap.SendVillagerToEntityUnderConstruction (this);
+	}
+
 	public void DebugReplace(BuildingTemplate nextTemplate)
 	{
 		StructureTileEntityComponent structComponent = FindComponentType<StructureTileEntityComponent> ();

@@ -78,7 +78,7 @@ public class TroopStatSymbol : SymbolDefinition
 				TroopTemplate troopTemplate = GameManager.instance.gameConfig.getTroopTemplate(key, true);
 				if (troopTemplate != null)
 				{
-					TroopHead.SetTemplate(troopTemplate, usePlural: false);
+					TroopHead.SetTemplate(troopTemplate, useSmall: false);
 				}
 			}
 		}

@@ -281,7 +281,7 @@ public class TroopTrainSymbol : SymbolDefinition
 		}
 		if ((bool)_TroopHead)
 		{
-			_TroopHead.ApplyBlackAndWhite();
+			_TroopHead.ApplyBlackAndWhite(ItemPortraitSymbol.PortraitType.Sprite);
 		}
 		UIUtils.SetActiveIfExists(Background, false);
 		UIUtils.SetActiveIfExists(BackgroundLocked, true);

@@ -485,7 +485,7 @@ public class UpgradeTroopTab : MonoBehaviour
                 {
                     SoundEngine.PostEvent("researchtraining_start");
                     // Queued under the type of the next level.
-                    component.QueueProduction(nextTemplate.type);
+                    component.QueueProductionFromId(nextTemplate.type);
                 });
             }
         }
@@ -516,7 +516,7 @@ public class UpgradeTroopTab : MonoBehaviour
     {
         if (selectedTemplate != null)
         {
-            TroopInfoPanel.AddToRootUI(selectedTemplate.type);
+            TroopInfoPanel.Create(selectedTemplate);
         }
     }
 }

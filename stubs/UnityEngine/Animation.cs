@@ -67,7 +67,7 @@ namespace UnityEngine
 		}
 
 		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers); }
-		public AnimationState PlayQueued(string animation, QueueMode queue) { Play(animation); return this[animation]; }
+		public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode = PlayMode.StopSameLayer) { Play(animation, mode); return this[animation]; }
 		public void Stop() { foreach (AnimationState s in states) s.enabled = false; }
 		public void Rewind() { foreach (AnimationState s in states) { s.time = 0f; s.startedAt = Time.time; } }
 
