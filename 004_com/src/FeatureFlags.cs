@@ -110,5 +110,6 @@ public enum FeatureFlags
 	FixBuildingsOnLoad,
 	ValidateDefensiveMapBuildings,
 	SellDecorativeBuildingsIfCannotRelayout,
-	ShowFacebookFriendImages
+	ShowFacebookFriendImages,
+	WarchestPremium
 }
