@@ -10,17 +10,9 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
-		// Found by name: the game's files that build are listed in build/not-yet.props, and LoginSequence
-		// may not be among them yet.
-		Type loginSequence = Type.GetType("LoginSequence, Game");
-		if (loginSequence == null)
-		{
-			Console.Error.WriteLine("LoginSequence is not in the build yet (see build/not-yet.props).");
-			return 1;
-		}
 		Engine.ResourcesPath = args.Length > 0 ? args[0] : FindResources();
 		Engine.PersistentDataPath = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "game-persistent");
-		Engine.AddScene("Login", loginSequence);
+		Engine.AddScene("Login", typeof(LoginSequence));
 		Engine.AddScene("BlankScene");
 		Engine.OpenScene("Login");
 		Engine.Run();
