@@ -71,7 +71,8 @@ namespace UnityEngine
 				Uri uri;
 				if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || uri.IsFile)
 				{
-					data = File.ReadAllBytes(uri != null && uri.IsFile ? uri.LocalPath : url);
+					// A relative path is a file shipped with the game: it is looked up in the engine's resource folder.
+					data = File.ReadAllBytes(uri != null && uri.IsFile ? uri.LocalPath : Path.Combine(StandIn.Engine.ResourcesPath, url));
 					return;
 				}
 				using (HttpRequestMessage request = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, uri))

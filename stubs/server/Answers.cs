@@ -87,8 +87,10 @@ namespace Server
 				{
 					playerState = StateOf(c.player),
 					serverTime = Now(),
-					gameContent = new GameContentTO { rawGameConfig = rawGameConfig }
+					gameContent = new GameContentTO { rawGameConfig = rawGameConfig },
+					historicNotifications = new NotificationsTO()
 				};
+				c.resp.notifications = c.resp.notifications ?? new NotificationsTO();
 			});
 			On(r => r.reqGetProfile, (c, q) =>
 			{
