@@ -6,6 +6,13 @@ namespace Game.Tests.model
 {
 	public class RulesTests
 	{
+		// Each test starts as the program does: no GameManager yet, the console logger only.
+		public RulesTests()
+		{
+			GameManager.DestroyForTestsOnly();
+			Logger.Init(new System.Collections.Generic.List<com.torvinex.logging.Loggable> { new UnityLogger() });
+		}
+
 		// The skip prices the config gives for one minute, hour, day and week.
 		private static GlobalSettings Settings()
 		{

@@ -16,6 +16,9 @@ public class ServerLoginTests
 	public void LoginAndSyncProfileBringBackAVillageTheClientBuilds()
 	{
 		UnityEngine.StandIn.Engine.ResourcesPath = RepoPath("Resources");
+		// A first start, as LoginSequence makes it: no GameManager yet, the console logger only.
+		GameManager.DestroyForTestsOnly();
+		Logger.Init(new List<com.torvinex.logging.Loggable> { new UnityLogger() });
 		using (Server.GameServer server = new Server.GameServer(0))
 		{
 			server.Start();
