@@ -9,7 +9,7 @@ using com.torvinex.panda.proto;
 
 namespace Server
 {
-	public class Answers
+	public partial class Answers
 	{
 		private class Player
 		{
@@ -456,7 +456,33 @@ namespace Server
 				c.resp.notifications = new NotificationsTO();
 				c.resp.notifications.notifications.Add(q.notification);
 			});
+			// Each area's answers stand in a file of its own (Answers.<Area>.cs).
+			Home();
+			Army();
+			Battle();
+			Social();
+			Competition();
+			Store();
+			Progress();
+			Account();
 		}
+
+		partial void Home();
+		partial void Army();
+		partial void Battle();
+		partial void Social();
+		partial void Competition();
+		partial void Store();
+		partial void Progress();
+		partial void Account();
+		partial void ApplyHome(Player p, BaseAuditChange change);
+		partial void ApplyArmy(Player p, BaseAuditChange change);
+		partial void ApplyBattle(Player p, BaseAuditChange change);
+		partial void ApplySocial(Player p, BaseAuditChange change);
+		partial void ApplyCompetition(Player p, BaseAuditChange change);
+		partial void ApplyStore(Player p, BaseAuditChange change);
+		partial void ApplyProgress(Player p, BaseAuditChange change);
+		partial void ApplyAccount(Player p, BaseAuditChange change);
 
 		/// <summary>An open entry answers without a signed-in player (logins and look-ups); the others need the ticket.</summary>
 		private void On<T>(Func<BaseReq, T> pick, Action<Call, T> answer, bool open = false) where T : class
@@ -743,6 +769,14 @@ namespace Server
 			{
 				globalChat.Add(new GlobalChatTO { id = (nextId++).ToString(), message = change.sendGlobalChat.message, senderClide = profile.clide, senderName = profile.username, timestamp = Now() });
 			}
+			ApplyHome(p, change);
+			ApplyArmy(p, change);
+			ApplyBattle(p, change);
+			ApplySocial(p, change);
+			ApplyCompetition(p, change);
+			ApplyStore(p, change);
+			ApplyProgress(p, change);
+			ApplyAccount(p, change);
 		}
 
 		private void SetRole(ProfileTO actor, string targetClide, ClanRoleTO role)
