@@ -54,6 +54,10 @@ namespace Server
 		public Answers()
 		{
 			rawGameConfig = Convert.ToBase64String(Assets.Scripts.Utils.Compression.Compress(GameData.ConfigBytes()));
+			foreach (PlayerStateTO state in GameData.Players())
+			{
+				players[state.profile.clide] = new Player { ticket = Guid.NewGuid().ToString("N"), state = state };
+			}
 
 			On(r => r.reqAllInOneLogin, (c, q) =>
 			{

@@ -1,7 +1,7 @@
 // Stands in for the game's server: the data it serves, read from plain files.
 // config/gameConfig.source.json (Resources/config/gameConfig.source.json) is the readable source of the game config
-// (GameConfigTo); serverData.json beside the server holds a new player's starting state and the
-// campaign villages.
+// (GameConfigTo); serverData.json beside the server holds a new player's starting state, the other
+// players and the campaign villages.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,6 +43,12 @@ namespace Server
 		public static PlayerStateTO StartState()
 		{
 			return ServerData()["startState"].ToObject<PlayerStateTO>(json);
+		}
+
+		/// <summary>The other players the server holds from its start, with their villages.</summary>
+		public static List<PlayerStateTO> Players()
+		{
+			return ServerData()["players"].ToObject<List<PlayerStateTO>>(json);
 		}
 
 		public static List<VillageTO> Villages()
