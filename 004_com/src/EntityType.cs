@@ -1,9 +1,10 @@
 /// <summary>
-/// The order is used by comparisons: every building type is at or below
-/// EntityType_AnyNonWallBuilding, walls are next, and EntityType_AnyBuilding covers both.
-/// Values up to EntityType_AnyBuilding index the walk maps (WalkCostNode.numDistances).
-/// Resource_Mine and PermanentResourceStorage are the limits of the secondary and tertiary
-/// target priorities.
+/// The order is used by comparisons: the non-wall building types come first and end with
+/// EntityType_OtherBuilding (TrainingBuilding, AnyNonWallBuilding and PermanentResourceStorage name
+/// that same end), walls are next and EntityType_AnyBuilding covers both. Resource_Mine and
+/// PermanentResourceStorage are the limits of the secondary and tertiary target priorities.
+/// Values up to EntityType_AnyBuilding index the walk maps (WalkCostNode.numDistances = 6): the wall
+/// index and index 5 (AnyBuilding, the catch-all) count every occupant at or below them.
 /// </summary>
 public enum EntityType
 {
@@ -11,10 +12,10 @@ public enum EntityType
 	EntityType_ResourceBuilding,
 	EntityType_Resource_Mine = EntityType_ResourceBuilding,
 	EntityType_TroopGenerator,
-	EntityType_TrainingBuilding,
 	EntityType_OtherBuilding,
 	EntityType_PermanentResourceStorage = EntityType_OtherBuilding,
-	EntityType_AnyNonWallBuilding,
+	EntityType_TrainingBuilding = EntityType_OtherBuilding,
+	EntityType_AnyNonWallBuilding = EntityType_OtherBuilding,
 	EntityType_Wall,
 	EntityType_AnyBuilding,
 	EntityType_BuildingIgnoredByAttackers,

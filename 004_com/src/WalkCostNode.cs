@@ -12,7 +12,7 @@ public class WalkCostNode {
 	/// This is the length of distances and directDistances. Entity types are cast straight to
 	/// indices, so every target type used must be below this count.
 	/// </summary>
-	public static int numDistances = (int)EntityType.EntityType_AnyBuilding + 1;
+	public static int numDistances = 6;
 	private const double diagonalDist = 1.4149999618530273;
 	private List<WalkCostNode> straightNodes;
 	private List<WalkCostNode> diagonalNodes;
@@ -322,9 +322,9 @@ public class WalkCostNode {
 
 			if(this.containedEntity != null)
 			{
-				// For index 5, the wall index and the any-building index, any occupant whose type value is
-				// at or below the index counts as a target. The other indices need an exact type match.
-				if(i == 5 || i == (int)EntityType.EntityType_Wall || i == (int)EntityType.EntityType_AnyBuilding)
+				// For index 5 and the wall index, any occupant whose type value is at or below the
+				// index counts as a target. The other indices need an exact type match.
+				if(i == 5 || i == (int)EntityType.EntityType_Wall)
 				{
 					// long range distance when you are sitting on a building is still zero
 					if(this.containedEntity.entityType <= (EntityType)i)
@@ -417,7 +417,7 @@ public class WalkCostNode {
 	/// This works like GetNodeRoute but walks one of the ranged maps. longRange takes precedence
 	/// over priority.
 	/// </summary>
-	public List<WalkCostNode> GetRangedNodeRoute(EntityType priority, bool longRange = false)
+	public List<WalkCostNode> GetRangedNodeRoute(EntityType priority, bool longRange)
 	{
 		List<WalkCostNode> res = new List<WalkCostNode>();
 		TilePosition prevPos = new TilePosition(0, 0);
