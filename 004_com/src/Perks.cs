@@ -8,10 +8,11 @@ public abstract class Perks
 	public abstract float GetPerkValue(ClanPerkType type, float defaultValue);
 
 	/// <summary>
-	/// The perk's value, or 0 when no level grants it.
+	/// The perk's value. When no level grants it, the space perks (TileMap adds them to the caps) are 0
+	/// and the others, multipliers (TileEntity scales damage dealt and taken by them), are 1.
 	/// </summary>
 	public float GetPerkValue(ClanPerkType type)
 	{
-		return GetPerkValue(type, 0f);
+		return GetPerkValue(type, type == ClanPerkType.TroopSpace || type == ClanPerkType.SpellSpace ? 0f : 1f);
 	}
 }
