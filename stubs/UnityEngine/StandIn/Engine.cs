@@ -64,12 +64,18 @@ namespace UnityEngine.StandIn
 		/// <summary>Runs one frame with the time passed since the last frame (at most Time.maximumDeltaTime).</summary>
 		public static void Step() { Step(null); }
 
-		/// <summary>Runs one frame: Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
+		static float fixedBacklog;
+
+		/// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
 		/// loads. deltaTime (unscaled), if given, is the frame's length instead of the time passed.</summary>
 		public static void Step(float? deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
 			foreach (MonoBehaviour b in behaviours.ToArray()) CallStart(b);
+			// FixedUpdate as often as whole fixed steps (Time.fixedDeltaTime) fit in the game time passed.
+			for (fixedBacklog += Time.deltaTime; Time.fixedDeltaTime > 0f && fixedBacklog >= Time.fixedDeltaTime; fixedBacklog -= Time.fixedDeltaTime)
+				foreach (MonoBehaviour b in behaviours.ToArray())
+					if (b.live && b.started) Messages.Call(b, "FixedUpdate", null, false);
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live && b.started) Messages.Call(b, "Update", null, false);
 			Invokes.Run();
