@@ -123,12 +123,7 @@ namespace Server
 			});
 			On(r => r.reqPlayersToAttack, (c, q) =>
 			{
-				RespPlayersToAttack resp = new RespPlayersToAttack();
-				foreach (Player p in players.Values.Where(p => p != c.player))
-				{
-					resp.otherPlayers.Add(new PlayerRivalTO { playerState = StateOf(p) });
-				}
-				c.resp.respPlayersToAttack = resp;
+				c.resp.respPlayersToAttack = PlayersToAttack(c.player);
 			});
 			On(r => r.reqAttackPlayer, (c, q) =>
 			{
@@ -137,7 +132,7 @@ namespace Server
 				{
 					canBeAttacked = p != null && p != c.player && p.profile.shieldExpiry <= Now(),
 					sheildExpiry = p == null ? 0 : p.profile.shieldExpiry,
-					playerRival = p == null ? null : new PlayerRivalTO { playerState = StateOf(p) }
+					playerRival = p == null ? null : Rival(c.player, p)
 				};
 			});
 			On(r => r.reqGetBattleReplay, (c, q) =>

@@ -1,0 +1,115 @@
+// Stands in for the game's server, battle area: matchmaking (PlayersToAttack, AttackPlayer), the battles
+// saved by attackers (the replay, kept for this run with the defender's village as it was handed out, and
+// the result in the defender's battle log), the loot taken from the defender and revenge.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using com.torvinex.panda.proto;
+
+namespace Server
+{
+	public partial class Answers
+	{
+		/// <summary>Defender clide -> the attacker it is handed to, from matchmaking until the battle is saved or released.</summary>
+		private readonly Dictionary<string, string> heldBy = new Dictionary<string, string>();
+
+		/// <summary>Attacker clide -> the defender's state as handed out (the replay's defenderState).</summary>
+		private readonly Dictionary<string, PlayerStateTO> defenderAtStart = new Dictionary<string, PlayerStateTO>();
+
+		/// <summary>Attacker clide -> the last defender matchmaking gave it (a "next" search gives another).</summary>
+		private readonly Dictionary<string, string> lastOpponent = new Dictionary<string, string>();
+
+		/// <summary>Matchmaking: the player nearest in trophies among those without a shield and not held by another
+		/// attacker (not the one just given, if there is another).</summary>
+		private RespPlayersToAttack PlayersToAttack(Player attacker)
+		{
+			string clide = attacker.profile.clide;
+			foreach (string held in heldBy.Where(h => h.Value == clide).Select(h => h.Key).ToList())
+			{
+				heldBy.Remove(held);
+			}
+			string last;
+			lastOpponent.TryGetValue(clide, out last);
+			List<Player> free = players.Values.Where(p => p != attacker && p.profile.shieldExpiry <= Now() && !heldBy.ContainsKey(p.profile.clide)).ToList();
+			Player pick = free.Where(p => free.Count == 1 || p.profile.clide != last)
+				.OrderBy(p => Math.Abs(p.profile.trophy - attacker.profile.trophy)).ThenBy(p => p.profile.clide, StringComparer.Ordinal).FirstOrDefault();
+			RespPlayersToAttack resp = new RespPlayersToAttack();
+			if (pick != null)
+			{
+				resp.otherPlayers.Add(Rival(attacker, pick));
+			}
+			return resp;
+		}
+
+		/// <summary>The defender handed to the attacker: held for it, its state kept for the replay.</summary>
+		private PlayerRivalTO Rival(Player attacker, Player defender)
+		{
+			heldBy[defender.profile.clide] = attacker.profile.clide;
+			lastOpponent[attacker.profile.clide] = defender.profile.clide;
+			defenderAtStart[attacker.profile.clide] = Copy(StateOf(defender));
+			return new PlayerRivalTO { playerState = StateOf(defender) };
+		}
+
+		private static T Copy<T>(T to)
+		{
+			PersistenceSerializer serializer = new PersistenceSerializer();
+			using (MemoryStream ms = new MemoryStream())
+			{
+				serializer.Serialize(ms, to);
+				ms.Position = 0;
+				return (T)serializer.Deserialize(ms, null, typeof(T));
+			}
+		}
+
+		partial void ApplyBattle(Player p, BaseAuditChange change)
+		{
+			if (change.payForBattle != null)
+			{
+				foreach (string released in change.payForBattle.defendersToRelease)
+				{
+					heldBy.Remove(released);
+				}
+			}
+			SaveBattleAuditChange save = change.saveBattle;
+			if (save == null || save.battleResult == null || save.battleReplay == null)
+			{
+				return;
+			}
+			BattleResultTO result = save.battleResult;
+			Player defender = Find(result.defenderClide);
+			PlayerStateTO atStart;
+			if (defenderAtStart.TryGetValue(p.profile.clide, out atStart) && atStart.profile.clide == result.defenderClide)
+			{
+				save.battleReplay.defenderState = atStart;
+				defenderAtStart.Remove(p.profile.clide);
+			}
+			string id = "replay-" + nextId++;
+			save.battleReplay.replayId = id;
+			result.replayID = id;
+			replays[id] = save.battleReplay;
+			if (defender == null)
+			{
+				return;
+			}
+			heldBy.Remove(defender.profile.clide);
+			// The defender loses what the attacker took from its buildings.
+			Take(defender.profile, ResourceTypeTO.Solid, result.stolenSolid.Sum(t => t.amount));
+			Take(defender.profile, ResourceTypeTO.Liquid, result.stolenLiquid.Sum(t => t.amount));
+			// Attacking back the one who attacked you is the revenge on those attacks.
+			foreach (BattleResultTO defended in p.state.battleResults.Where(b => b.attackerClide == defender.profile.clide))
+			{
+				defended.revenged = true;
+			}
+		}
+
+		private static void Take(ProfileTO profile, ResourceTypeTO type, int amount)
+		{
+			ResourceTO resource = profile.resources.FirstOrDefault(r => r.resourceType == type);
+			if (resource != null)
+			{
+				resource.amount = Math.Max(0, resource.amount - amount);
+			}
+		}
+	}
+}
