@@ -204,8 +204,8 @@ public class ProductionComponent
 
     public virtual void Update(float deltaTime)
     {
-        // Production only advances in Visiting mode; in other modes the queue stays frozen.
-        if (worldMode == TileWorldMode.Visiting)
+        // Production only advances in the player's own village; in other modes the queue stays frozen.
+        if (worldMode == TileWorldMode.Canvas)
         {
             DoUpdate(false);
         }
@@ -310,7 +310,7 @@ public class ProductionComponent
     /// </summary>
     public ProductionItem UnqueueNext(DateTime lastEndTime)
     {
-        if (worldMode == TileWorldMode.Visiting)
+        if (worldMode == TileWorldMode.Canvas)
         {
             if (prodQueue.Count > 0)
             {

@@ -23,7 +23,7 @@ public class TroopProductionComponent : ProductionComponent
 
     public override void Update(float deltaTime)
     {
-        if (worldMode == TileWorldMode.Visiting)
+        if (worldMode == TileWorldMode.Canvas)
         {
             timeSinceSpawn += deltaTime;
             // While the building should look destroyed, spawns are held and the visual queue keeps

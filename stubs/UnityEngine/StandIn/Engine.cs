@@ -16,6 +16,7 @@ namespace UnityEngine.StandIn
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Type[]> scenes = new Dictionary<string, Type[]>();
 		static readonly List<string> sceneOrder = new List<string>();
+		static float fixedTimeLeft;
 		internal static readonly Stopwatch Clock = Stopwatch.StartNew();
 		static string pendingLevel;
 		static List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
@@ -64,12 +65,15 @@ namespace UnityEngine.StandIn
 		/// <summary>Runs one frame with the time passed since the last frame (at most Time.maximumDeltaTime).</summary>
 		public static void Step() { Step(null); }
 
-		/// <summary>Runs one frame: Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
+		/// <summary>Runs one frame: Start, FixedUpdate (once for each Time.fixedDeltaTime the frame's time covers), Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
 		/// loads. deltaTime (unscaled), if given, is the frame's length instead of the time passed.</summary>
 		public static void Step(float? deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
 			foreach (MonoBehaviour b in behaviours.ToArray()) CallStart(b);
+			for (fixedTimeLeft += Time.deltaTime; Time.fixedDeltaTime > 0f && fixedTimeLeft >= Time.fixedDeltaTime; fixedTimeLeft -= Time.fixedDeltaTime)
+				foreach (MonoBehaviour b in behaviours.ToArray())
+					if (b.live && b.started) Messages.Call(b, "FixedUpdate", null, false);
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live && b.started) Messages.Call(b, "Update", null, false);
 			Invokes.Run();
