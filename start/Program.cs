@@ -1,6 +1,7 @@
 // Plays the engine's part: sets the engine stand-in's resource folder and persistent data folder, adds the
 // game's scenes ("Login" holds LoginSequence, which drives the rest; "BlankScene" is empty), opens "Login"
-// and runs frames until the game quits or the program is stopped.
+// and runs frames until the game quits or the program is stopped. Between frames it acts on the player's input
+// lines read from standard input (see InputLines); the end of input leaves the game running.
 // Usage: dotnet run --project start [-- <resources folder> <persistent data folder>]
 using System;
 using System.IO;
@@ -15,7 +16,7 @@ public static class Program
 		Engine.AddScene("Login", typeof(LoginSequence));
 		Engine.AddScene("BlankScene");
 		Engine.OpenScene("Login");
-		Engine.Run();
+		new InputLines(Console.Out).Run(Console.In);
 		return 0;
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for NGUI 2.x (UICamera): the UI's event camera. It keeps the UI cameras, the selected, hovered
-// object and current touch. Nothing is drawn and no touch is read from the screen, so a raycast hits no
-// widget; a click reaches the game as the OnClick message sent to the object (SendMessage).
+// object and current touch. Nothing is drawn and no touch is read from the screen: the start program's
+// input sets hoveredObject to the widget it touches and sends it the messages (OnPress, OnClick, ...), and
+// a raycast hits that widget while it is set.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -45,7 +46,10 @@ public class UICamera : MonoBehaviour
 	public static bool Raycast(Vector3 inPos, out RaycastHit hit)
 	{
 		hit = new RaycastHit();
-		return false;
+		if (hoveredObject == null || !hoveredObject.activeInHierarchy) return false;
+		hit.collider = hoveredObject.GetComponent<Collider>();
+		hit.transformValue = hoveredObject.transform;
+		return true;
 	}
 
 	void Awake()

@@ -23,6 +23,13 @@ namespace UnityEngine
 		}
 
 
+		/// <summary>The enabled cameras of active objects.</summary>
+		public static Camera[] allCameras
+		{
+			get { cameras.RemoveAll(c => !c); return cameras.FindAll(c => c.gameObject != null && c.gameObject.inScene && c.isActiveAndEnabled).ToArray(); }
+		}
+
+		public float depth { get; set; }
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float fieldOfView { get; set; } = 60f;

@@ -32,6 +32,10 @@ namespace UnityEngine.StandIn
 			set { Application.persistentDataPathValue = value; Directory.CreateDirectory(value); }
 		}
 
+		/// <summary>Called each frame once input is read, before Start and Update: where Unity sends the OnMouse*
+		/// messages and NGUI's camera its touch messages (the start program's input sends them from here).</summary>
+		public static event Action InputEvents;
+
 		/// <summary>True once Application.Quit was called.</summary>
 		public static bool QuitRequested { get { return quitRequested; } }
 
@@ -69,6 +73,7 @@ namespace UnityEngine.StandIn
 		public static void Step(float? deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
+			InputEvents?.Invoke();
 			foreach (MonoBehaviour b in behaviours.ToArray()) CallStart(b);
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live && b.started) Messages.Call(b, "Update", null, false);
