@@ -1,7 +1,8 @@
 // Plays the player's part of the engine: the touch screen and the display. Input lines act on the game
 // between frames, as Unity and NGUI deliver a player's touches; `screen` prints what would be drawn.
 // The start program reads them from standard input; the tests feed them the same way.
-//   tap PATH         press and release on the object at PATH (as GameObject.Find resolves it)
+//   tap PATH         press and release on the object at PATH (as GameObject.Find resolves it, from a root; among
+//                    active siblings of one name, `Name#2` is the second, as `screen` prints it)
 //   touch X Y        press and release at screen point (X, Y) (1280x720, origin bottom left)
 //   drag PATH X Y    press on the object, move to (X, Y) over a few frames, release there
 //   type PATH TEXT   TEXT typed into the UIInput at PATH (selected, OnInput, submitted)
@@ -123,8 +124,34 @@ public class InputLines
 	{
 		float start = Time.realtimeSinceStartup;
 		GameObject go;
-		while ((go = GameObject.Find(path)) == null && !Engine.QuitRequested && Time.realtimeSinceStartup - start < MaxWaitSeconds) Frame();
+		while ((go = Find(path)) == null && !Engine.QuitRequested && Time.realtimeSinceStartup - start < MaxWaitSeconds) Frame();
 		return go;
+	}
+
+	// The active object at a path from a root; `Name#k` is the k-th active one of that name among its siblings.
+	static GameObject Find(string path)
+	{
+		List<Transform> level = Roots();
+		Transform found = null;
+		foreach (string part in path.Trim('/').Split('/'))
+		{
+			int hash = part.LastIndexOf('#'), k = 1;
+			string name = part;
+			if (hash > 0 && int.TryParse(part.Substring(hash + 1), out k)) name = part.Substring(0, hash);
+			else k = 1;
+			found = level.FindAll(t => t.name == name).Find(t => --k == 0);
+			if (found == null) return null;
+			level = new List<Transform>();
+			foreach (Transform c in found) if (c.gameObject.activeSelf) level.Add(c);
+		}
+		return found != null ? found.gameObject : null;
+	}
+
+	static List<Transform> Roots()
+	{
+		List<Transform> roots = new List<Transform>();
+		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>()) if (t.parent == null) roots.Add(t);
+		return roots;
 	}
 
 	// ---- touches ----
@@ -247,16 +274,28 @@ public class InputLines
 	void Screen()
 	{
 		output.WriteLine("== screen ==");
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-			if (t.parent == null) Print(t, 0, t.GetComponent<UIRoot>() != null);
+		PrintAll(Roots(), 0, false);
 		output.WriteLine("== end ==");
 		output.Flush();
 	}
 
-	void Print(Transform t, int depth, bool ui)
+	// Active objects only; the second and later of one name among siblings get `#k`.
+	void PrintAll(IEnumerable<Transform> siblings, int depth, bool ui)
 	{
-		if (!t.gameObject.activeSelf) return;
+		Dictionary<string, int> seen = new Dictionary<string, int>();
+		foreach (Transform t in siblings)
+		{
+			if (!t.gameObject.activeSelf) continue;
+			int k;
+			seen[t.name] = k = seen.TryGetValue(t.name, out k) ? k + 1 : 1;
+			Print(t, k, depth, ui || t.GetComponent<UIRoot>() != null);
+		}
+	}
+
+	void Print(Transform t, int k, int depth, bool ui)
+	{
 		StringBuilder line = new StringBuilder(new string(' ', depth * 2)).Append(t.name);
+		if (k > 1) line.Append('#').Append(k);
 		UILabel label = t.GetComponent<UILabel>();
 		tk2dTextMesh text = t.GetComponent<tk2dTextMesh>();
 		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) line.Append("  \"").Append(label.text.Replace("\n", "\\n")).Append('"');
@@ -269,6 +308,8 @@ public class InputLines
 			line.Append(string.Format(CultureInfo.InvariantCulture, "  @({0:0},{1:0})", p.x, p.y));
 		}
 		output.WriteLine(line.ToString());
-		foreach (Transform child in t) Print(child, depth + 1, ui);
+		List<Transform> children = new List<Transform>();
+		foreach (Transform child in t) children.Add(child);
+		PrintAll(children, depth + 1, ui);
 	}
 }

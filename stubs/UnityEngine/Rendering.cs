@@ -308,10 +308,12 @@ namespace UnityEngine
 		}
 
 
+		// A renderer without a material gets a blank placeholder one, as art is a placeholder here.
 		public Material material
 		{
 			get
 			{
+				if (materials.Length == 0) sharedMaterial = new Material(Shader.Find("Diffuse")) { name = "Default-Material" };
 				if (materials.Length > 0 && materials[0] != null && !materials[0].name.EndsWith(" (Instance)"))
 				{
 					materials[0] = new Material(materials[0]);

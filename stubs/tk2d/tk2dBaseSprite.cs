@@ -2,6 +2,7 @@
 // scale and flips. Nothing is drawn.
 using UnityEngine;
 
+[RequireComponent(typeof(MeshRenderer))]
 public abstract class tk2dBaseSprite : MonoBehaviour
 {
 	[SerializeField] tk2dSpriteCollectionData collection;
