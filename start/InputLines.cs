@@ -300,6 +300,8 @@ public class InputLines
 		tk2dTextMesh text = t.GetComponent<tk2dTextMesh>();
 		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) line.Append("  \"").Append(label.text.Replace("\n", "\\n")).Append('"');
 		if (text != null && !string.IsNullOrEmpty(text.text)) line.Append("  \"").Append(text.text.Replace("\n", "\\n")).Append('"');
+		UISprite sprite = t.GetComponent<UISprite>();
+		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) line.Append("  <").Append(sprite.spriteName).Append('>');
 		if (t.GetComponent<UIInput>() != null) line.Append("  [input]");
 		else if (ui && (t.GetComponent<UIButtonMessage>() != null || t.GetComponent<UIButton>() != null || t.GetComponent<UIEventListener>() != null || t.GetComponent<UIImageButton>() != null)) line.Append("  [button]");
 		if (!ui && t.GetComponent<Collider>() != null)

@@ -538,6 +538,12 @@ namespace Server
 			return string.IsNullOrEmpty(ticket) ? null : players.Values.FirstOrDefault(p => p.ticket == ticket);
 		}
 
+		internal PlayerStateTO StateOf(string clide)
+		{
+			Player p = Find(clide);
+			return p == null ? null : p.state;
+		}
+
 		private Player Find(string clide)
 		{
 			Player p;

@@ -38,6 +38,16 @@ namespace Server
 			new Thread(AcceptLoop) { IsBackground = true }.Start();
 		}
 
+		/// <summary>For tests: a copy of the state this server holds for the player (by clide), or null.</summary>
+		public PlayerStateTO PlayerState(string clide)
+		{
+			lock (answers)
+			{
+				PlayerStateTO state = answers.StateOf(clide);
+				return state == null ? null : (PlayerStateTO)serializer.DeepClone(state);
+			}
+		}
+
 		public void Dispose()
 		{
 			listener.Stop();

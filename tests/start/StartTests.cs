@@ -1,84 +1,39 @@
 // Start: from the "Login" scene (a GameObject holding LoginSequence) to the home village, against the game
-// server stand-in on 127.0.0.1; and the access-code gate.
-using System;
-using System.IO;
+// server stand-in on 127.0.0.1, driven by the player's input lines; and the access-code gate.
 using System.Linq;
 using com.torvinex.panda.proto;
-using Newtonsoft.Json.Linq;
-using Server;
 using UnityEngine;
-using UnityEngine.StandIn;
 using Xunit;
 
 namespace Game.Tests.Start
 {
 	public class StartTests
 	{
-		// A copy of the project's Resources/ whose envconfig points at the given port (and asks for the code or not).
-		static string ResourcesFor(int port, bool codeRequired)
-		{
-			string source = FindResources();
-			string copy = Path.Combine(Path.GetTempPath(), "start-res-" + Guid.NewGuid().ToString("N"));
-			foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-			{
-				string target = Path.Combine(copy, Path.GetRelativePath(source, file));
-				Directory.CreateDirectory(Path.GetDirectoryName(target));
-				File.Copy(file, target);
-			}
-			string envconfig = Path.Combine(copy, "envconfig.json");
-			JObject env = JObject.Parse(File.ReadAllText(envconfig));
-			env["socket"]["port"] = port;
-			env["codeRequired"] = codeRequired;
-			File.WriteAllText(envconfig, env.ToString());
-			return copy;
-		}
-
-		static string FindResources()
-		{
-			for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-			{
-				string path = Path.Combine(dir.FullName, "Resources");
-				if (File.Exists(Path.Combine(path, "envconfig.json"))) return path;
-			}
-			throw new DirectoryNotFoundException("Resources");
-		}
-
-		// What start/Program.cs does, with a fresh engine and game, until the condition holds or 60 s pass.
-		static void RunUntil(string resources, Func<bool> until)
-		{
-			// The engine stays up between runs (a quit would end the app-lifetime singletons); only the game starts afresh.
-			GameManager.DestroyForTestsOnly();
-			// A fresh start has no loggers yet (the old ones would reach the destroyed GameManager).
-			Logger.loggers.Clear();
-			Engine.ResourcesPath = resources;
-			Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "start-data-" + Guid.NewGuid().ToString("N"));
-			// The player has accepted the privacy notice on an earlier start (PlayerPrefs live in the data folder).
-			PlayerPrefs.SetInt("pref.gdprAccepted", 1);
-			Engine.AddScene("Login", typeof(LoginSequence));
-			Engine.AddScene("BlankScene");
-			Engine.OpenScene("Login");
-			DateTime end = DateTime.UtcNow.AddSeconds(60);
-			Engine.Run(() => until() || DateTime.UtcNow > end, 0);
-		}
-
 		[Fact]
-		public void ReachesHomeVillageWithTheServersBuildings()
+		public void AcceptingThePrivacyNoticeReachesTheHomeHudWithTheServersPlayer()
 		{
-			using (GameServer server = new GameServer(0))
+			using (PlayerRun run = new PlayerRun(gdprAccepted: false))
 			{
-				server.Start();
-				RunUntil(ResourcesFor(server.Port, false), () => WorldView.current != null && WorldView.current.Hud != null);
+				string notice = run.Lines("screen");
+				Assert.Contains("NewUserGDPR(Clone)", notice);
+				Assert.DoesNotContain("CanvasHUD", notice);
 
-				GameWorld world = GameManager.instance.activeWorld;
-				Assert.NotNull(world);
-				Assert.Equal(TileWorldMode.Canvas, world.mode);
+				string home = run.Lines("tap UIRootInst/Camera/NewUserGDPR(Clone)/AcceptButton", "wait 5", "screen");
+
 				Assert.NotNull(WorldView.current.Hud.GetComponent<CanvasHUD>());
-				var placed = world.tilemap.getAllEntitiesByOwnerType(OwnerType.Owner_Defence);
-				foreach (BuildingTO building in GameData.StartState().world.buildings)
+				PlayerStateTO state = run.ServerState();
+				Assert.Contains("PlayerName  \"" + state.profile.username + "\"", home);
+				Assert.Contains("Level  \"" + state.profile.level + "\"", home);
+				int coins = state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount;
+				Assert.Equal(coins, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
+				Assert.Contains("Amount  \"" + StringUtils.AddCommasToNumber(coins) + " / ", home);
+				// The server's buildings stand in the world, each with its screen point.
+				foreach (BuildingTO b in state.world.buildings)
 				{
-					Assert.Contains(placed, e => e.GetId() == building.id && e.template.id == building.refID
-						&& e.GetTilePos().x == building.x && e.GetTilePos().y == building.y);
+					TileEntity e = GameManager.instance.activeWorld.tilemap.getAllEntitiesByOwnerType(OwnerType.Owner_Defence).Find(x => x.GetId() == b.id);
+					Assert.True(e != null && e.template.id == b.refID && e.GetTilePos().x == b.x && e.GetTilePos().y == b.y, b.refID);
 				}
+				Assert.Matches(@"\n    BLD_castle_1  @\(\d+,\d+\)", home);
 			}
 		}
 
@@ -86,10 +41,11 @@ namespace Game.Tests.Start
 		public void CodeRequiredWithoutSavedCodeStopsAtTheAccessCodeScreen()
 		{
 			// Port 1: nothing listens there, and with no code the game must not try to log in.
-			RunUntil(ResourcesFor(1, true), () => UnityEngine.Object.FindObjectOfType<AuthCodeLogin>() != null);
-
-			Assert.NotNull(UnityEngine.Object.FindObjectOfType<AuthCodeLogin>());
-			Assert.Null(GameManager.instance.activeWorld);
+			using (PlayerRun run = new PlayerRun(port: 1, codeRequired: true))
+			{
+				Assert.True(run.RunUntil(() => Object.FindObjectOfType<AuthCodeLogin>() != null));
+				Assert.Null(GameManager.instance.activeWorld);
+			}
 		}
 	}
 }
