@@ -403,13 +403,13 @@ public class TroopPanel : GameUiPanel
 
     public void NextClicked()
     {
-        TroopProductionComponent comp = GameManager.instance.profile.GetNextTroopProductionComponent(component);
+        TroopProductionComponent comp = GameManager.instance.profile.GetNextTroopProductionComponent(component, true);
         SwapToComponent(comp, true);
     }
 
     public void PrevClicked()
     {
-        TroopProductionComponent comp = GameManager.instance.profile.GetPrevTroopProductionComponent(component);
+        TroopProductionComponent comp = GameManager.instance.profile.GetPrevTroopProductionComponent(component, true);
         SwapToComponent(comp, false);
     }
 

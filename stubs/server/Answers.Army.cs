@@ -18,6 +18,7 @@ namespace Server
 		partial void ApplyArmy(Player p, BaseAuditChange change)
 		{
 			ApplyArmyChange(p, change);
+			KeepTroopUpgrades(p);
 			if (ArmyTypes.Contains(change.type))
 			{
 				Console.WriteLine("  " + p.profile.clide + " " + change.type + ": " + ArmySummary(p));
@@ -91,10 +92,23 @@ namespace Server
 			{
 				FinishUpgradingTroopAuditChange c = change.finishUpgradeTroop;
 				Finish(p, change, c.productionBuildingId, c.targetRefType);
-				TroopTO owned = p.state.troops.Find(t => t.type == c.targetRefType);
-				if (c.upgradeType == UpgradeType.LEVEL_UPGRADE && owned != null)
+				if (c.upgradeType == UpgradeType.VARIATION_UPGRADE)
 				{
-					owned.level = c.newLevel;
+					// As OwnedTroop.LevelUpVariationByType: the owner's variant of that type goes a level up (or is had at level 1).
+					EntityVariationTemplate first = Variation(c.targetRefType, 1);
+					TroopTO owner = first == null || first.ownerTypes.Count == 0 ? null : TroopOf(p, first.ownerTypes[0]);
+					string current = owner == null ? null : owner.variantIds.Find(id => config.troopVariations.Exists(v => v.id == id && v.type == c.targetRefType));
+					EntityVariationTemplate next = current == null ? first : Variation(c.targetRefType, config.troopVariations.Find(v => v.id == current).level + 1);
+					if (owner == null || next == null)
+					{
+						Refuse(p, change, "no variant " + c.targetRefType + " to upgrade");
+					}
+					owner.variantIds.Remove(current);
+					owner.variantIds.Add(next.id);
+				}
+				else
+				{
+					TroopOf(p, c.targetRefType).level = c.newLevel;
 				}
 			}
 			if (change.RemoveItemFromProductionQueue != null)
@@ -232,6 +246,46 @@ namespace Server
 				CheckSkipCost(p, change, cost == null ? 0 : cost.amount, SkipCostFor(hero.rechargeFinishTime - Now(), 1f));
 				hero.rechargeFinishTime = 0;
 			}
+		}
+
+		/// <summary>Troop levels and variants each player has reached: kept when the troops the client reports leave out a type it has none of.</summary>
+		private readonly Dictionary<string, Dictionary<string, TroopTO>> troopUpgrades = new Dictionary<string, Dictionary<string, TroopTO>>();
+
+		private void KeepTroopUpgrades(Player p)
+		{
+			Dictionary<string, TroopTO> kept;
+			if (!troopUpgrades.TryGetValue(p.profile.clide, out kept))
+			{
+				troopUpgrades[p.profile.clide] = kept = new Dictionary<string, TroopTO>();
+			}
+			foreach (TroopTO t in p.state.troops.Where(t => t.level > 1 || t.variantIds.Count > 0))
+			{
+				kept[t.type] = t;
+			}
+			foreach (TroopTO t in kept.Values.ToList().Where(k => !p.state.troops.Exists(t => t.type == k.type)))
+			{
+				TroopTO none = new TroopTO { type = t.type, count = 0, level = t.level, activeVariantId = t.activeVariantId };
+				none.variantIds.AddRange(t.variantIds);
+				p.state.troops.Add(none);
+				kept[t.type] = none;
+			}
+		}
+
+		/// <summary>The player's troops of a type (none of them yet: count 0 at level 1).</summary>
+		private TroopTO TroopOf(Player p, string type)
+		{
+			TroopTO troop = p.state.troops.Find(t => t.type == type);
+			if (troop == null)
+			{
+				troop = new TroopTO { type = type, count = 0, level = 1 };
+				p.state.troops.Add(troop);
+			}
+			return troop;
+		}
+
+		private EntityVariationTemplate Variation(string type, int level)
+		{
+			return config.troopVariations.Find(v => v.type == type && v.level == level && v.hideInShop == 0);
 		}
 
 		/// <summary>The production queue of one of the player's buildings (made when it has none yet).</summary>
