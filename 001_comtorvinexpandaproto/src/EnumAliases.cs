@@ -176,7 +176,7 @@ public static class ClanRoleTOAliases
     public static ClanRoleTO LEADER => ClanRoleTO.Leader;
     public static ClanRoleTO MEMBER => ClanRoleTO.None;
     public static ClanRoleTO OFFICER => ClanRoleTO.Elder;
-    public static ClanRoleTO PRIV => ClanRoleTO.None;
+    public static ClanRoleTO PRIV => ClanRoleTO.Elder;
     public static ClanRoleTO REGULAR => ClanRoleTO.None;
     public static ClanRoleTO Reporter => ClanRoleTO.None;
   }
@@ -186,8 +186,8 @@ public static class ClanTypeTOAliases
   extension(ClanTypeTO)
   {
     public static ClanTypeTO CLAN_OPEN => ClanTypeTO.OpenClan;
-    public static ClanTypeTO CLAN_TYPE_INVITE_ONLY => ClanTypeTO.ApprovalOnlyClan;
-    public static ClanTypeTO CLOSED => ClanTypeTO.NoRequestClan;
+    public static ClanTypeTO CLAN_TYPE_INVITE_ONLY => ClanTypeTO.NoRequestClan;
+    public static ClanTypeTO CLOSED => ClanTypeTO.ApprovalOnlyClan;
     public static ClanTypeTO CT_OPENED => ClanTypeTO.OpenClan;
     public static ClanTypeTO FULLY_CLOSED => ClanTypeTO.NoRequestClan;
     public static ClanTypeTO INVITE_ONLY => ClanTypeTO.ApprovalOnlyClan;
@@ -339,7 +339,7 @@ public static class NotificationTypeAliases
     public static NotificationType ADMIN_SKILL_POINTS => NotificationType.AdminSkillPointsAdjust;
     public static NotificationType ADMIN_TOPUP_REWARD => NotificationType.AdminTopup;
     public static NotificationType ADMIN_TROPHY_ADJUST => NotificationType.AdminTrophyAdjust;
-    public static NotificationType ALLIANCE_CHAT_MESSAGE => NotificationType.ClanChat;
+    public static NotificationType ALLIANCE_CHAT_MESSAGE => NotificationType.GlobalChat;
     public static NotificationType ALLIANCE_CONTEST_STARTED => NotificationType.ContestStarted;
     public static NotificationType ATTACKER_WAR_CHEST_CHANGE => NotificationType.WarChestUpdate;
     public static NotificationType BONUS_CARD => NotificationType.BonusBundleReward;

@@ -1,5 +1,5 @@
 // Stand-in for NGUI 2.x (UICheckbox): an on/off box (startsChecked at first) toggled by a click; tells
-// onStateChange of each change.
+// onStateChange and eventReceiver's functionName (with the state) of each change.
 using UnityEngine;
 
 public class UICheckbox : MonoBehaviour
@@ -8,6 +8,8 @@ public class UICheckbox : MonoBehaviour
 
 	public bool startsChecked = true;
 	public OnStateChange onStateChange;
+	public GameObject eventReceiver;
+	public string functionName = "OnActivate";
 
 	bool mChecked;
 
@@ -38,5 +40,6 @@ public class UICheckbox : MonoBehaviour
 		if (!force && mChecked == state) return;
 		mChecked = state;
 		if (onStateChange != null) onStateChange(state);
+		if (eventReceiver != null && !string.IsNullOrEmpty(functionName)) eventReceiver.SendMessage(functionName, state, SendMessageOptions.DontRequireReceiver);
 	}
 }

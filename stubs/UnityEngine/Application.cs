@@ -189,11 +189,12 @@ namespace UnityEngine
 		public static int graphicsDeviceVendorID { get { return 0; } }
 		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
 
+		/// <summary>One device a data folder: two starts with two data folders are two devices.</summary>
 		public static string deviceUniqueIdentifier
 		{
 			get
 			{
-				byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
+				byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName + "/" + Path.GetFullPath(Application.persistentDataPath)));
 				return Convert.ToHexString(hash).ToLowerInvariant();
 			}
 		}

@@ -92,7 +92,7 @@ namespace Server
 					playerState = StateOf(c.player),
 					serverTime = Now(),
 					gameContent = new GameContentTO { rawGameConfig = rawGameConfig },
-					historicNotifications = new NotificationsTO()
+					historicNotifications = Historic(c.player)
 				};
 				c.resp.notifications = c.resp.notifications ?? new NotificationsTO();
 			});
@@ -108,6 +108,7 @@ namespace Server
 					Apply(c.player, change);
 				}
 				c.resp.respAuditChange = new RespAuditChange();
+				Deliver(c);
 			});
 			On(r => r.reqSaveFullName, (c, q) =>
 			{
@@ -308,15 +309,11 @@ namespace Server
 			});
 			On(r => r.reqCreateClan, (c, q) =>
 			{
-				Leave(c.player);
-				ClanTO clan = new ClanTO { id = "clan-" + nextId++, name = q.name, level = 1, clanSettings = q.clanSettings };
-				clans[clan.id] = clan;
-				Join(c.player, clan, ClanRoleTO.Leader);
-				c.resp.respCreateClan = new RespCreateClan { clan = clan };
+				CreateClan(c, q);
 			});
 			On(r => r.reqLeaveClan, (c, q) =>
 			{
-				Leave(c.player);
+				LeaveAndTell(c.player);
 				c.resp.respLeaveClan = new RespLeaveClan();
 			});
 			On(r => r.reqSearchClan, (c, q) =>
@@ -328,17 +325,12 @@ namespace Server
 			On(r => r.reqRecommendClan, (c, q) =>
 			{
 				RespRecommendClan resp = new RespRecommendClan();
-				resp.clans.AddRange(clans.Values.Where(k => k.id != c.player.profile.clanId));
+				resp.clans.AddRange(Recommended(c.player));
 				c.resp.respRecommendClan = resp;
 			});
 			On(r => r.reqDonateTroop, (c, q) =>
 			{
-				Player requester = Find(q.requesterClide);
-				TroopDonationStatus status = requester == null ? TroopDonationStatus.RequesterNotFound
-					: ClanOf(requester) == null ? TroopDonationStatus.RequesterNotInClan
-					: requester.profile.clanId != c.player.profile.clanId ? TroopDonationStatus.RequesterInDiffClan
-					: TroopDonationStatus.RequestAccepted;
-				c.resp.respDonateTroop = new RespDonateTroop { acceptStatus = status };
+				c.resp.respDonateTroop = new RespDonateTroop { acceptStatus = Donate(c.player, q.requesterClide, q.troopRefID, q.variationRefId) };
 			});
 			On(r => r.reqDonateWarChest, (c, q) =>
 			{
@@ -390,14 +382,7 @@ namespace Server
 			});
 			On(r => r.reqGetNotifications, (c, q) =>
 			{
-				NotificationsTO notifications = new NotificationsTO();
-				List<ChatTO> chats;
-				if (c.player.profile.clanId != null && clanChats.TryGetValue(c.player.profile.clanId, out chats))
-				{
-					notifications.notifications.AddRange(chats.Select(chat => new NotificationTO { notificationType = NotificationType.ClanChat, timestamp = chat.timestamp, sequencedTimestamp = chat.timestamp.ToString(), chat = chat }));
-				}
-				notifications.notifications.AddRange(globalChat.Select(chat => new NotificationTO { notificationType = NotificationType.GlobalChat, globalChat = chat }));
-				c.resp.respGetNotifications = new RespGetNotifications { startTime = 0, historicNotifications = notifications };
+				c.resp.respGetNotifications = new RespGetNotifications { startTime = 0, historicNotifications = Historic(c.player) };
 			});
 			On(r => r.reqAttachFacebook, (c, q) =>
 			{
@@ -731,47 +716,35 @@ namespace Server
 			}
 			if (change.requestJoinClan != null)
 			{
-				ClanTO clan;
-				if (clans.TryGetValue(change.requestJoinClan.clanId ?? "", out clan))
-				{
-					Join(p, clan, ClanRoleTO.None);
-				}
+				RequestJoin(p, change.requestJoinClan.clanId);
 			}
 			if (change.kickFronmClan != null)
 			{
-				Player target = Find(change.kickFronmClan.targetClide);
-				if (target != null && target.profile.clanId == profile.clanId)
-				{
-					Leave(target);
-				}
+				Kick(p, change.kickFronmClan.targetClide);
 			}
 			if (change.changeRole != null)
 			{
-				SetRole(profile, change.changeRole.targetClide, change.changeRole.role);
+				ChangeRole(p, change.changeRole.targetClide, change.changeRole.role);
 			}
 			if (change.promoteToElder != null)
 			{
-				SetRole(profile, change.promoteToElder.targetClide, ClanRoleTO.Elder);
+				ChangeRole(p, change.promoteToElder.targetClide, ClanRoleTO.Elder);
 			}
 			if (change.demoteFromElder != null)
 			{
-				SetRole(profile, change.demoteFromElder.targetClide, ClanRoleTO.None);
+				ChangeRole(p, change.demoteFromElder.targetClide, ClanRoleTO.None);
 			}
-			if (change.updateClanSettings != null && ClanOf(p) != null)
+			if (change.updateClanSettings != null)
 			{
-				ClanOf(p).clanSettings = change.updateClanSettings.clanSettings;
+				UpdateSettings(p, change.updateClanSettings.clanSettings);
 			}
-			if (change.sendChat != null && profile.clanId != null)
+			if (change.sendChat != null)
 			{
-				if (!clanChats.ContainsKey(profile.clanId))
-				{
-					clanChats[profile.clanId] = new List<ChatTO>();
-				}
-				clanChats[profile.clanId].Add(new ChatTO { timestamp = Now(), message = change.sendChat.message, senderClide = profile.clide, senderName = profile.username });
+				SendClanChat(p, change.sendChat.message);
 			}
 			if (change.sendGlobalChat != null)
 			{
-				globalChat.Add(new GlobalChatTO { id = (nextId++).ToString(), message = change.sendGlobalChat.message, senderClide = profile.clide, senderName = profile.username, timestamp = Now() });
+				SendGlobalChat(p, change.sendGlobalChat.message);
 			}
 			ApplyHome(p, change);
 			ApplyArmy(p, change);
