@@ -71,7 +71,7 @@ public class UIInput : MonoBehaviour
 	void OnSelect(bool isSelected)
 	{
 		Init();
-		UpdateLabel();
+		UpdateLabel(isSelected);
 	}
 
 	void OnInput(string input)
@@ -109,8 +109,13 @@ public class UIInput : MonoBehaviour
 
 	void UpdateLabel()
 	{
+		UpdateLabel(selected);
+	}
+	// The selection is told as it changes: OnSelect(false) comes while the object is still the selected one.
+	void UpdateLabel(bool isSelected)
+	{
 		if (label == null) return;
-		if (selected) label.text = mText + caratChar;
+		if (isSelected) label.text = mText + caratChar;
 		else label.text = string.IsNullOrEmpty(mText) ? mDefaultText : mText;
 	}
 }
