@@ -143,6 +143,7 @@ namespace Server
 			n.timestamp = now;
 			n.sequencedTimestamp = now.ToString("D13") + noteSeq.ToString("D6");
 			notes.Add(new Note { seq = noteSeq, clanId = clanId, history = history, to = new HashSet<string>(to), n = n });
+			Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " " + n.notificationType + " of " + clanId + " for " + string.Join(",", notes[notes.Count - 1].to));
 		}
 
 		private static IEnumerable<string> Members(ClanTO clan)
