@@ -47,6 +47,11 @@ namespace Server
 			});
 		}
 
+		internal List<GlobalChatTO> ReportedChats()
+		{
+			return new List<GlobalChatTO>(reportedChats);
+		}
+
 		partial void ApplySocial(Player p, BaseAuditChange change)
 		{
 			if (change.approveJoinClan != null)

@@ -48,6 +48,24 @@ namespace Server
 			}
 		}
 
+		/// <summary>For tests: answers a request as it does a client's, for the player with this ticket (none for a login).</summary>
+		public BaseResp Answer(BaseReq request, string ticket = null)
+		{
+			lock (answers)
+			{
+				return answers.Answer(new ClientServerMessageHeader { service = "test", authentication = ticket }, request);
+			}
+		}
+
+		/// <summary>For tests: the global chat messages players have reported.</summary>
+		public System.Collections.Generic.List<GlobalChatTO> ReportedChats()
+		{
+			lock (answers)
+			{
+				return answers.ReportedChats();
+			}
+		}
+
 		public void Dispose()
 		{
 			listener.Stop();
