@@ -382,7 +382,8 @@ namespace Server
 			});
 			On(r => r.reqGetNotifications, (c, q) =>
 			{
-				c.resp.respGetNotifications = new RespGetNotifications { startTime = 0, historicNotifications = Historic(c.player) };
+				// What the client was told live before this answer stays: its feed is cleared from now on only.
+				c.resp.respGetNotifications = new RespGetNotifications { startTime = Now(), historicNotifications = Historic(c.player) };
 			});
 			On(r => r.reqAttachFacebook, (c, q) =>
 			{
