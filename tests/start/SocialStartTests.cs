@@ -96,10 +96,13 @@ namespace Game.Tests.Start
 				string refused = run.Lines("tap " + Side + "/AllianceButton", "tap " + Alliance + "/TabContents/SideBarJoinClanTab(Clone)/CreateButton", "tap " + settings + "/SaveButton", "screen");
 				Assert.Contains("ClanSettingsPanel(Clone)", refused);
 				Assert.True(string.IsNullOrEmpty(run.ServerState().profile.clanId));
-				run.Lines("type " + settings + "/Content/ClanSettingsGeneral(Clone)/Name Wolves", "tap " + settings + "/Content/ClanSettingsGeneral(Clone)/Closed",
-					"tap " + settings + "/SaveButton", "tap " + Root + "WelcomeToClanPanel(Clone)/CloseButton");
+				run.Lines("type " + settings + "/Content/ClanSettingsGeneral(Clone)/Name Wolves", "tap " + settings + "/SaveButton", "tap " + Root + "WelcomeToClanPanel(Clone)/CloseButton");
 				string clanId = run.ServerState().profile.clanId;
 				Assert.Equal("Wolves", GameManager.instance.profile.GetClan().GetName());
+				Assert.Equal(ClanTypeTO.OpenClan, bob.Clan(clanId).clanSettings.clanType);
+				// Its settings: from now on joining asks for approval.
+				run.Lines("tap " + Alliance + "/SettingsButton", "tap " + Root + "ClanDetailsPanel(Clone)/SettingsButton", "tap " + settings + "/Content/ClanSettingsGeneral(Clone)/Closed",
+					"tap " + settings + "/SaveButton", "wait 6", "tap " + Root + "ClanDetailsPanel(Clone)/BackButton");
 				Assert.Equal(ClanTypeTO.ApprovalOnlyClan, bob.Clan(clanId).clanSettings.clanType);
 
 				// Bob asks to join; the request shows in the clan's chat and is approved there.
