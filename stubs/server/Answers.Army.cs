@@ -134,14 +134,14 @@ namespace Server
 			{
 				PayToSkipProductionQueueAuditChange c = change.payToSkipProductionQueue;
 				// The client prices the time before adding the extra second it skips for its tick.
-				CheckSkipCost(p, change, c.premiumSpend, TimeCostAlgorithm.GetCostForTime(c.timeToSkip - 1, config.globalSettings));
+				CheckPremium(p, change, c.premiumSpend, TimeCostAlgorithm.GetCostForTime(c.timeToSkip - 1, config.globalSettings));
 				SkipQueue(p, change, c.productionBuildingId, c.timeToSkip, 0);
 			}
 			if (change.payToSkipSharedProductionQueue != null)
 			{
 				PayToSkipSharedProductionQueueAuditChange c = change.payToSkipSharedProductionQueue;
 				// One price for the buildings' times together; each running item skips an extra second for the tick.
-				CheckSkipCost(p, change, c.premiumSpend, TimeCostAlgorithm.GetCostForTime(c.productionBuildings.Sum(b => b.timeToSkip), config.globalSettings));
+				CheckPremium(p, change, c.premiumSpend, TimeCostAlgorithm.GetCostForTime(c.productionBuildings.Sum(b => b.timeToSkip), config.globalSettings));
 				foreach (PayToSkipProduction skip in c.productionBuildings)
 				{
 					SkipQueue(p, change, skip.productionBuildingId, skip.timeToSkip, 1);
@@ -157,6 +157,28 @@ namespace Server
 				}
 				owned.activeVariantId = c.variantId;
 			}
+			if (change.topUpTroops != null)
+			{
+				// As TopUpTroopsAlgorithm prices it: the troops' training prices added up per resource, bought with premium.
+				Dictionary<ResourceTypes, int> totals = new Dictionary<ResourceTypes, int>();
+				foreach (TroopTO bought in change.topUpTroops.troops)
+				{
+					TroopTemplateTo troop = Troop(bought.type, bought.level);
+					if (troop == null)
+					{
+						Refuse(p, change, "no troop " + bought.type + " at level " + bought.level);
+					}
+					ResourceTypes resource = ResourceTypesUtil.ResourceFromString(troop.entityTo.purchaseResource);
+					int total;
+					totals.TryGetValue(resource, out total);
+					totals[resource] = total + troop.entityTo.purchasePrice * bought.count;
+				}
+				CheckPremium(p, change, change.topUpTroops.premiumSpent, totals.Sum(t => BuyResourceAlgorithm.GetCostToBuyResource(t.Key, t.Value, config.globalSettings)));
+				foreach (TroopTO bought in change.topUpTroops.troops)
+				{
+					TroopOf(p, bought.type).count += bought.count;
+				}
+			}
 			if (change.skipCampCooldown != null)
 			{
 				BuildingTO camp = p.state.world.buildings.Find(b => b.id == change.skipCampCooldown.buildingId);
@@ -165,7 +187,7 @@ namespace Server
 					Refuse(p, change, "no camp " + change.skipCampCooldown.buildingId);
 				}
 				long left = Math.Max(0, camp.cooldownFinishTime - Now());
-				CheckSkipCost(p, change, change.skipCampCooldown.costToSkip == null ? 0 : change.skipCampCooldown.costToSkip.amount, SkipCostFor(left, config.globalSettings.campCooldownSkipCostFactor));
+				CheckPremium(p, change, change.skipCampCooldown.costToSkip == null ? 0 : change.skipCampCooldown.costToSkip.amount, SkipCostFor(left, config.globalSettings.campCooldownSkipCostFactor));
 				camp.cooldownFinishTime = Now();
 			}
 			if (change.completeNode != null)
@@ -220,7 +242,7 @@ namespace Server
 					Refuse(p, change, "hero " + hero.type + " is not upgrading");
 				}
 				ResourceTO cost = change.skipUpgradingHero.costToSkip;
-				CheckSkipCost(p, change, cost == null ? 0 : cost.amount, SkipCostFor(hero.upgradeFinishTime - Now(), 1f));
+				CheckPremium(p, change, cost == null ? 0 : cost.amount, SkipCostFor(hero.upgradeFinishTime - Now(), 1f));
 				hero.upgradeFinishTime = Math.Min(hero.upgradeFinishTime, Now());
 			}
 			if (change.finishUpgradingHero != null)
@@ -243,7 +265,7 @@ namespace Server
 					Refuse(p, change, "no hero " + change.skipHeroRecharge.heroId);
 				}
 				ResourceTO cost = change.skipHeroRecharge.costToSkip;
-				CheckSkipCost(p, change, cost == null ? 0 : cost.amount, SkipCostFor(hero.rechargeFinishTime - Now(), 1f));
+				CheckPremium(p, change, cost == null ? 0 : cost.amount, SkipCostFor(hero.rechargeFinishTime - Now(), 1f));
 				hero.rechargeFinishTime = 0;
 			}
 		}
@@ -355,8 +377,8 @@ namespace Server
 			return (int)Math.Ceiling(TimeCostAlgorithm.GetCostForTime(seconds, config.globalSettings) * (factor == 0f ? 1f : factor));
 		}
 
-		/// <summary>The client prices a skip by the time its clock shows; it may pay up to a minute's worth less or more.</summary>
-		private void CheckSkipCost(Player p, BaseAuditChange change, int paid, int expected)
+		/// <summary>The client prices a skip by the time its clock shows: what it paid may be a minute's price off what this side computes.</summary>
+		private void CheckPremium(Player p, BaseAuditChange change, int paid, int expected)
 		{
 			if (Math.Abs(paid - expected) > Math.Max(1, config.globalSettings.timeSkipMin))
 			{
