@@ -10,6 +10,14 @@ public class HeroRechargeAlgorithm
 {
 	public static int GetNumberOfSecondsToRecharge(HeroTemplate template, int healthRemaining)
 	{
+		return template == null ? 0 : GetNumberOfSecondsToRecharge(template, healthRemaining, healthRemaining <= 0 ? 0 : GetMaxHealth(template));
+	}
+
+	/// <summary>
+	/// The same for a hero whose full health is known (the hero's troop template's HP).
+	/// </summary>
+	public static int GetNumberOfSecondsToRecharge(HeroTemplate template, int healthRemaining, int maxHealth)
+	{
 		if (template == null)
 		{
 			return 0;
@@ -18,7 +26,7 @@ public class HeroRechargeAlgorithm
 		{
 			return template.rechargeTimeForDeath;
 		}
-		int missingHealth = GetMaxHealth(template) - healthRemaining;
+		int missingHealth = maxHealth - healthRemaining;
 		if (missingHealth <= 0)
 		{
 			return 0;

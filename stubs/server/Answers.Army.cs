@@ -202,6 +202,21 @@ namespace Server
 					}
 				}
 			}
+			BattleResultTO battle = change.saveBattle == null ? null : change.saveBattle.battleResult;
+			if (battle != null && battle.attackerClide == p.profile.clide)
+			{
+				// The attacker's heroes recharge as HeroRechargeAlgorithm times it from the health they came back with.
+				foreach (HeroDamageTO damage in battle.attackerHeroDamage)
+				{
+					HeroTemplate template = config.heroes.Find(h => h.id == damage.heroId);
+					TroopTemplateTo troop = template == null ? null : config.troops.Find(t => t.entityTo.id == template.troopTemplateId);
+					int seconds = troop == null ? 0 : HeroRechargeAlgorithm.GetNumberOfSecondsToRecharge(template, damage.healthRemaining, troop.entityTo.HP);
+					if (seconds > 0)
+					{
+						HeroOf(p, template.heroType).rechargeFinishTime = Now() + seconds * 1000L;
+					}
+				}
+			}
 			if (change.selectHero != null)
 			{
 				SelectHeroAuditChange c = change.selectHero;
