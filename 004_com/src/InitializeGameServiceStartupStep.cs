@@ -14,6 +14,7 @@ public class InitializeGameServiceStartupStep
             // duplicates.
             GameServiceManager.Destroy();
             GameServiceManager.RegisterService<ViralsGameService>(new ViralsGameService());
+            GameServiceManager.RegisterService<TapjoyGameService>(new TapjoyGameService());
             VideoAds();
         }
         catch(Exception e)

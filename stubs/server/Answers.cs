@@ -108,6 +108,7 @@ namespace Server
 					Apply(c.player, change);
 				}
 				c.resp.respAuditChange = new RespAuditChange();
+				c.resp.notifications = TakeStoreNotes(c.player);
 			});
 			On(r => r.reqSaveFullName, (c, q) =>
 			{
@@ -286,8 +287,7 @@ namespace Server
 			});
 			On(r => r.reqClaimGacha, (c, q) =>
 			{
-				GachaRewardTemplate reward = config.gachaRewards.FirstOrDefault(g => g.gachaId == q.gachaId);
-				c.resp.respClaimGacha = new RespClaimGacha { gachaRewardTemplateId = reward == null ? null : reward.id };
+				c.resp.respClaimGacha = ClaimGacha(c, q.gachaId);
 			});
 			On(r => r.reqClaimVideoAdReward, (c, q) =>
 			{
