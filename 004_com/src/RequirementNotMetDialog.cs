@@ -159,7 +159,9 @@ public class RequirementNotMetDialog : GameUiPanel
 	{
 		bool shouldBreak;
 		bool shouldSucceed;
-		reason.OnButtonClicked(index, out shouldBreak, out shouldSucceed);
+		// Close forgets the reason; the action is the clicked reason's.
+		RequirementFailedReason clicked = reason;
+		clicked.OnButtonClicked(index, out shouldBreak, out shouldSucceed);
 		Close();
 
 		if (shouldBreak)
@@ -168,7 +170,7 @@ public class RequirementNotMetDialog : GameUiPanel
 			{
 				onBreak();
 			}
-			reason.DoAction(index);
+			clicked.DoAction(index);
 		}
 		else if (shouldSucceed)
 		{
