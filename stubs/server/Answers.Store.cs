@@ -41,6 +41,7 @@ namespace Server
 				profile.shieldExpiry = Now() + shield.shieldMinutes * 60000L;
 				profile.shieldBuyTimes.RemoveAll(s => s.shieldId == shield.id);
 				profile.shieldBuyTimes.Add(new ShieldPurchaseTO { shieldId = shield.id, purchaseTime = Now() });
+				StoreLog(p, "shield " + shield.id + " bought, up for " + shield.shieldMinutes + " min");
 			}
 			if (change.buyRewardToken != null)
 			{
@@ -51,6 +52,7 @@ namespace Server
 				}
 				StoreSpend(profile, change, new Cost(token.purchasePrice, ResourceTypesUtil.ResourceFromString(token.purchaseResource)));
 				data.rewardTokenIds.Add(token.id);
+				StoreLog(p, "token " + token.id + " bought");
 			}
 			if (change.claimViral != null)
 			{
@@ -61,6 +63,7 @@ namespace Server
 					throw new InvalidOperationException("viral " + viral.id + " is claimed");
 				}
 				profile.claimedViralIds.Add(viral.id);
+				StoreLog(p, "viral " + viral.id + " claimed");
 				if (!string.IsNullOrEmpty(viral.rewardResource) && viral.rewardAmount > 0)
 				{
 					StoreSpend(profile, change, new Cost(-viral.rewardAmount, ResourceTypesUtil.ResourceFromString(viral.rewardResource)));
@@ -79,6 +82,7 @@ namespace Server
 				details.lastSessionStartTime = Now();
 				details.unlockedTime = details.lastSessionStartTime + pack.starterPackAvailableMinutes * 60000L;
 				details.lastPopUpTime = 0;
+				StoreLog(p, "starter pack " + pack.id + " unlocked for " + pack.starterPackAvailableMinutes + " min");
 			}
 			if (change.setPackLastPopUpTime != null)
 			{
@@ -89,6 +93,7 @@ namespace Server
 					throw new InvalidOperationException("pack " + pack.id + " was never unlocked");
 				}
 				details.lastPopUpTime = Now();
+				StoreLog(p, "starter pack " + pack.id + " popped up before its end");
 			}
 			if (change.claimCollectionReward != null)
 			{
@@ -99,6 +104,7 @@ namespace Server
 			{
 				storeRewards.Remove(change.processQueuedNotification.sequencedTimestamp);
 				StoreSpend(profile, change, new Cost(-reward.amount, ResourceTypesUtil.FromTransferObject(reward.resourceType)));
+				StoreLog(p, "reward taken: " + reward.amount + " " + reward.resourceType);
 			}
 		}
 
@@ -147,6 +153,7 @@ namespace Server
 					resourceRewardNotification = new ResourceRewardNotificationTO { resource = resource, autoConsume = true }
 				});
 			}
+			StoreLog(c.player, "gacha " + gacha.id + " gave " + prize.id);
 			return new RespClaimGacha { gachaRewardTemplateId = prize.id };
 		}
 
@@ -186,6 +193,7 @@ namespace Server
 			owned.RemoveAll(id => group.collectables.Exists(k => k.id == id));
 			Replace(p.state.world.buildings, building);
 			p.state.world.nextItemId = Math.Max(p.state.world.nextItemId, building.id + 1);
+			StoreLog(p, "collection " + group.id + " claimed: " + building.refID + " placed");
 		}
 
 		/// <summary>Takes the rewards waiting for the player, for the audit answer (null when none).</summary>
@@ -227,6 +235,11 @@ namespace Server
 			}
 			profile.resources.RemoveAll(r => r.resourceType == type);
 			profile.resources.Add(new ResourceTO { resourceType = type, amount = held - cost.amount });
+		}
+
+		private static void StoreLog(Player p, string what)
+		{
+			Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " store " + p.profile.clide + ": " + what + " (premium " + p.profile.resources.Where(r => r.resourceType == ResourceTypeTO.Premium).Sum(r => r.amount) + ")");
 		}
 
 		/// <summary>As ShopItemShield prices it: liquid or solid by name, any other currency premium.</summary>
