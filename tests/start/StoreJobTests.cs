@@ -14,9 +14,9 @@ namespace Game.Tests.Start
 		const string Shop = Ui + "ShopPanel(Clone)/";
 		const string Items = Shop + "Content/ShopPanelItems(Clone)/Grid/";
 
-		static PlayerRun Home(int? port = null)
+		static PlayerRun Home(int? port = null, string data = null)
 		{
-			PlayerRun run = new PlayerRun(port: port);
+			PlayerRun run = new PlayerRun(port: port, data: data);
 			Assert.True(run.ReachHome());
 			run.Lines("wait 2");
 			return run;
@@ -75,7 +75,8 @@ namespace Game.Tests.Start
 				run.Lines("tap " + Items + Object.FindObjectOfType<ShopItemToken>().name + "/Buy", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton", "wait 4");
 				Assert.Contains("token_archer", run.ServerState().profileData.rewardTokenIds);
 
-				using (PlayerRun again = Home(run.Server.Port))
+				// The same device starts again (its data folder), so the same player.
+				using (PlayerRun again = Home(run.Server.Port, UnityEngine.StandIn.Engine.PersistentDataPath))
 				{
 					string offer = again.Lines("screen");
 					Assert.Contains("Title  \"Starter pack\"", offer);

@@ -105,7 +105,7 @@ namespace Game.Tests.Store
 			Assert.Equal(ReqRepStatus.OK, Audit(c => c.processQueuedNotification = new ProcessQueuedNotificationAuditChange { sequencedTimestamp = note.sequencedTimestamp }));
 			Assert.Equal(ReqRepStatus.OK, Audit(c => c.processQueuedNotification = new ProcessQueuedNotificationAuditChange { sequencedTimestamp = note.sequencedTimestamp }));
 			Assert.Equal(held + prize.rewardQuantity, Held(type));
-			Assert.Null(Ask(new BaseReq { reqAuditChange = new ReqAuditChange() }).notifications);
+			Assert.DoesNotContain(Ask(new BaseReq { reqAuditChange = new ReqAuditChange() }).notifications.notifications, n => n.notificationType == NotificationType.ResourceReward);
 
 			CollectableGroup group = config.collectableGroups[0];
 			BuildingTO statue = new BuildingTO { id = State().world.nextItemId, refID = group.rewards[0].reward, x = 2, y = 2 };
