@@ -25,8 +25,9 @@ namespace Game.Tests.Start
 		public InputLines Input { get; }
 
 		/// <summary>Starts the server stand-in (or uses the given port) and the game from its "Login" scene;
-		/// gdprAccepted: the player accepted the privacy notice on an earlier start.</summary>
-		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false)
+		/// gdprAccepted: the player accepted the privacy notice on an earlier start; data: the data folder of an
+		/// earlier start on this device (default: a new one, a new device).</summary>
+		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, string data = null)
 		{
 			if (port == null)
 			{
@@ -39,7 +40,7 @@ namespace Game.Tests.Start
 			// A fresh start has no loggers yet (the old ones would reach the destroyed GameManager).
 			Logger.loggers.Clear();
 			Engine.ResourcesPath = resources;
-			Engine.PersistentDataPath = Path.Combine(resources, "data");
+			Engine.PersistentDataPath = data ?? Path.Combine(resources, "data");
 			if (gdprAccepted) PlayerPrefs.SetInt("pref.gdprAccepted", 1);
 			Engine.AddScene("Login", typeof(LoginSequence));
 			Engine.AddScene("BlankScene");

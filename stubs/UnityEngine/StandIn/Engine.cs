@@ -16,7 +16,6 @@ namespace UnityEngine.StandIn
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Type[]> scenes = new Dictionary<string, Type[]>();
 		static readonly List<string> sceneOrder = new List<string>();
-		static float fixedTimeLeft;
 		internal static readonly Stopwatch Clock = Stopwatch.StartNew();
 		static string pendingLevel;
 		static List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
@@ -69,14 +68,17 @@ namespace UnityEngine.StandIn
 		/// <summary>Runs one frame with the time passed since the last frame (at most Time.maximumDeltaTime).</summary>
 		public static void Step() { Step(null); }
 
-		/// <summary>Runs one frame: Start, FixedUpdate (once for each Time.fixedDeltaTime the frame's time covers), Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
+		static float fixedTimeLeft;
+
+		/// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
 		/// loads. deltaTime (unscaled), if given, is the frame's length instead of the time passed.</summary>
 		public static void Step(float? deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
 			InputEvents?.Invoke();
 			foreach (MonoBehaviour b in behaviours.ToArray()) CallStart(b);
-			for (fixedTimeLeft += Time.deltaTime; Time.fixedDeltaTime > 0f && fixedTimeLeft >= Time.fixedDeltaTime; fixedTimeLeft -= Time.fixedDeltaTime)
+			// FixedUpdate as often as whole fixed steps have passed in game time.
+			for (fixedTimeLeft += Time.deltaTime; fixedTimeLeft >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; fixedTimeLeft -= Time.fixedDeltaTime)
 				foreach (MonoBehaviour b in behaviours.ToArray())
 					if (b.live && b.started) Messages.Call(b, "FixedUpdate", null, false);
 			foreach (MonoBehaviour b in behaviours.ToArray())
