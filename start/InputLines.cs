@@ -304,6 +304,8 @@ public class InputLines
 		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) line.Append("  <").Append(sprite.spriteName).Append('>');
 		if (t.GetComponent<UIInput>() != null) line.Append("  [input]");
 		else if (ui && (t.GetComponent<UIButtonMessage>() != null || t.GetComponent<UIButton>() != null || t.GetComponent<UIEventListener>() != null || t.GetComponent<UIImageButton>() != null)) line.Append("  [button]");
+		UICheckbox box = t.GetComponent<UICheckbox>();
+		if (box != null) line.Append(box.isChecked ? "  [x]" : "  [ ]");
 		if (!ui && t.GetComponent<Collider>() != null)
 		{
 			Vector3 p = ScreenPoint(t.gameObject);

@@ -1,5 +1,6 @@
 // Stand-in for NGUI 2.x (UICheckbox): an on/off box (startsChecked at first) toggled by a click; tells
-// onStateChange of each change.
+// onStateChange and eventReceiver (SendMessage(functionName, state)) of each change; in a radio group
+// (radioButtonRoot) checking one unchecks the others and a checked box stays checked when clicked.
 using UnityEngine;
 
 public class UICheckbox : MonoBehaviour
@@ -8,13 +9,17 @@ public class UICheckbox : MonoBehaviour
 
 	public bool startsChecked = true;
 	public OnStateChange onStateChange;
+	public Transform radioButtonRoot;
+	public bool optionCanBeNone;
+	public GameObject eventReceiver;
+	public string functionName = "OnActivate";
 
 	bool mChecked;
 
 	public bool isChecked
 	{
 		get { return mChecked; }
-		set { Set(value, false); }
+		set { if (radioButtonRoot == null || value || optionCanBeNone) Set(value, false); }
 	}
 
 	void Awake()
@@ -36,7 +41,15 @@ public class UICheckbox : MonoBehaviour
 	void Set(bool state, bool force)
 	{
 		if (!force && mChecked == state) return;
+		if (radioButtonRoot != null && state)
+		{
+			foreach (UICheckbox other in radioButtonRoot.GetComponentsInChildren<UICheckbox>(true))
+			{
+				if (other != this && other.radioButtonRoot == radioButtonRoot) other.Set(false, false);
+			}
+		}
 		mChecked = state;
 		if (onStateChange != null) onStateChange(state);
+		if (eventReceiver != null && !string.IsNullOrEmpty(functionName)) eventReceiver.SendMessage(functionName, state, SendMessageOptions.DontRequireReceiver);
 	}
 }

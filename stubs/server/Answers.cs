@@ -45,8 +45,8 @@ namespace Server
 		private readonly List<GlobalChatTO> globalChat = new List<GlobalChatTO>();
 		private readonly Dictionary<string, List<PlayerTournamentTO>> tournamentRooms = new Dictionary<string, List<PlayerTournamentTO>>();
 		private readonly Dictionary<string, HashSet<string>> contestClans = new Dictionary<string, HashSet<string>>();
-		private readonly GameConfigTo config = GameData.Config();
-		private readonly string rawGameConfig;
+		private GameConfigTo config = GameData.Config();
+		private string rawGameConfig;
 		private long clockOffset;
 		private int nextId = 1;
 		private readonly List<Entry> table = new List<Entry>();
@@ -92,7 +92,7 @@ namespace Server
 					playerState = StateOf(c.player),
 					serverTime = Now(),
 					gameContent = new GameContentTO { rawGameConfig = rawGameConfig },
-					historicNotifications = new NotificationsTO()
+					historicNotifications = HeldNotifications(c.player)
 				};
 				c.resp.notifications = c.resp.notifications ?? new NotificationsTO();
 			});
@@ -111,14 +111,23 @@ namespace Server
 			});
 			On(r => r.reqSaveFullName, (c, q) =>
 			{
+				if (!NameAllowed(q.name))
+				{
+					c.resp.status = ReqRepStatus.ERROR;
+					return;
+				}
 				c.player.profile.username = q.name;
 				c.resp.respSaveFullName = new RespSaveFullName();
 			});
 			On(r => r.reqSetLocaleConfig, (c, q) =>
 			{
+				LocaleTO locale = Locale(q.localeKey);
+				if (locale == null)
+				{
+					c.resp.status = ReqRepStatus.NOT_FOUND;
+					return;
+				}
 				c.player.profile.localeKey = q.localeKey;
-				LocaleTO locale = config.defaultLocale ?? new LocaleTO { name = q.localeKey, version = "0" };
-				locale.localeKey = q.localeKey;
 				c.resp.respSetLocaleConfig = new RespSetLocaleConfig { localeConfig = locale };
 			});
 			On(r => r.reqPlayersToAttack, (c, q) =>
@@ -386,7 +395,7 @@ namespace Server
 			});
 			On(r => r.reqGetNewsFeed, (c, q) =>
 			{
-				c.resp.respGetNewsFeed = new RespGetNewsFeed { newNewsFeedExists = false };
+				c.resp.respGetNewsFeed = NewsFeed(q.currentVersion);
 			});
 			On(r => r.reqGetNotifications, (c, q) =>
 			{
@@ -456,7 +465,7 @@ namespace Server
 			});
 			On(r => r.reqDebugAddNotification, (c, q) =>
 			{
-				c.resp.respDebugAddNotification = new RespDebugAddNotification { timestamp = Now().ToString() };
+				c.resp.respDebugAddNotification = new RespDebugAddNotification { timestamp = Hold(c.player, q.notification) };
 				c.resp.notifications = new NotificationsTO();
 				c.resp.notifications.notifications.Add(q.notification);
 			});

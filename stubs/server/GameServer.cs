@@ -48,6 +48,23 @@ namespace Server
 			}
 		}
 
+		/// <summary>The server's settings (the gates; serverData.json "settings"): tests may change them.</summary>
+		public ServerSettings Settings
+		{
+			get { return answers.Settings; }
+		}
+
+		/// <summary>For tests: serves a changed game config from now on.</summary>
+		public void ChangeConfig(Action<GameConfigTo> change)
+		{
+			lock (answers)
+			{
+				GameConfigTo config = GameData.Config();
+				change(config);
+				answers.ChangeConfig(config);
+			}
+		}
+
 		public void Dispose()
 		{
 			listener.Stop();
@@ -103,7 +120,7 @@ namespace Server
 							{
 								using (MemoryStream ms = new MemoryStream())
 								{
-									serializer.Serialize(ms, answers.Answer(header, request));
+									serializer.Serialize(ms, answers.Gate(header, request, reply) ?? answers.Answer(header, request));
 									payload = ms.ToArray();
 								}
 							}
