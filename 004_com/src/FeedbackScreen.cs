@@ -247,8 +247,9 @@ public class FeedbackScreen : GameUiPanel
         //Send to logstash (unless we don't have it started then dont need to send to us)
         com.torvinex.logging.Loggable logger = null;
 
-        // Only the first three reasons are logged. The "other" reason (3) only goes out by e-mail.
-        if (selection <= 2)
+        // Only the first three reasons are logged, and only while logstash is on (as in
+        // SendLogstashReport). The "other" reason (3) only goes out by e-mail.
+        if (selection <= 2 && GameManager.instance.gameConfig.globalSettings.logstashEnabled == 1)
         {
             logger = GetLogstashLogger();
         }

@@ -40,6 +40,7 @@ namespace Server
 
 		private static readonly JsonSerializer dataJson = JsonSerializer.Create(new JsonSerializerSettings { Converters = { new StringEnumConverter() } });
 		private readonly Dictionary<string, List<NotificationTO>> held = new Dictionary<string, List<NotificationTO>>();
+		private readonly HashSet<string> delivered = new HashSet<string>();
 		private readonly List<ReportToCSAgentAuditChange> reports = new List<ReportToCSAgentAuditChange>();
 		private DateTime dataTime;
 		private DateTime configTime;
@@ -173,11 +174,23 @@ namespace Server
 			return n.sequencedTimestamp;
 		}
 
+		/// <summary>All notifications held for the player (the sync's history).</summary>
 		private NotificationsTO HeldNotifications(Player p)
 		{
 			NotificationsTO to = new NotificationsTO();
 			to.notifications.AddRange(Held(p));
+			delivered.UnionWith(to.notifications.Select(n => n.sequencedTimestamp));
 			return to;
+		}
+
+		/// <summary>Adds the held notifications the client has not had yet to an answer (live, as audit answers bring them).</summary>
+		private void Deliver(Player p, BaseResp resp)
+		{
+			foreach (NotificationTO n in Held(p).Where(n => delivered.Add(n.sequencedTimestamp)))
+			{
+				resp.notifications = resp.notifications ?? new NotificationsTO();
+				resp.notifications.notifications.Add(n);
+			}
 		}
 
 		/// <summary>A name the game's rules take: at least 2 characters (a Japanese one counting 3), at most the config's maximum.</summary>

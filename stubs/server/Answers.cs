@@ -108,6 +108,7 @@ namespace Server
 					Apply(c.player, change);
 				}
 				c.resp.respAuditChange = new RespAuditChange();
+				Deliver(c.player, c.resp);
 			});
 			On(r => r.reqSaveFullName, (c, q) =>
 			{

@@ -71,6 +71,8 @@ namespace Game.Tests.Start
 
 		public void Dispose()
 		{
+			// The game's connection closes first, so no late answer of this server reaches the next run's game.
+			if (GameManager.HasInstance()) GameManager.instance.CloseConnection();
 			Server?.Dispose();
 			try { Directory.Delete(resources, true); } catch (IOException) { }
 		}
