@@ -40,7 +40,7 @@ namespace Server
 
 		private static readonly JsonSerializer dataJson = JsonSerializer.Create(new JsonSerializerSettings { Converters = { new StringEnumConverter() } });
 		private readonly Dictionary<string, List<NotificationTO>> held = new Dictionary<string, List<NotificationTO>>();
-		private readonly HashSet<string> delivered = new HashSet<string>();
+		private readonly HashSet<string> deliveredHeld = new HashSet<string>();
 		private readonly List<ReportToCSAgentAuditChange> reports = new List<ReportToCSAgentAuditChange>();
 		private DateTime dataTime;
 		private DateTime configTime;
@@ -174,19 +174,18 @@ namespace Server
 			return n.sequencedTimestamp;
 		}
 
-		/// <summary>All notifications held for the player (the sync's history).</summary>
-		private NotificationsTO HeldNotifications(Player p)
+		/// <summary>The sync's history with all notifications held for the player.</summary>
+		private NotificationsTO WithHeld(Player p, NotificationsTO to)
 		{
-			NotificationsTO to = new NotificationsTO();
 			to.notifications.AddRange(Held(p));
-			delivered.UnionWith(to.notifications.Select(n => n.sequencedTimestamp));
+			deliveredHeld.UnionWith(Held(p).Select(n => n.sequencedTimestamp));
 			return to;
 		}
 
 		/// <summary>Adds the held notifications the client has not had yet to an answer (live, as audit answers bring them).</summary>
-		private void Deliver(Player p, BaseResp resp)
+		private void DeliverHeld(Player p, BaseResp resp)
 		{
-			foreach (NotificationTO n in Held(p).Where(n => delivered.Add(n.sequencedTimestamp)))
+			foreach (NotificationTO n in Held(p).Where(n => deliveredHeld.Add(n.sequencedTimestamp)))
 			{
 				resp.notifications = resp.notifications ?? new NotificationsTO();
 				resp.notifications.notifications.Add(n);
