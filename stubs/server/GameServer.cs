@@ -48,6 +48,23 @@ namespace Server
 			}
 		}
 
+		/// <summary>The server's settings (the gates; serverData.json "settings"): tests may change them.</summary>
+		public ServerSettings Settings
+		{
+			get { return answers.Settings; }
+		}
+
+		/// <summary>For tests: serves a changed game config from now on.</summary>
+		public void ChangeConfig(Action<GameConfigTo> change)
+		{
+			lock (answers)
+			{
+				GameConfigTo config = GameData.Config();
+				change(config);
+				answers.ChangeConfig(config);
+			}
+		}
+
 		/// <summary>For tests: answers a request as it does a client's, for the player with this ticket (none for a login).</summary>
 		public BaseResp Answer(BaseReq request, string ticket = null)
 		{
@@ -121,7 +138,7 @@ namespace Server
 							{
 								using (MemoryStream ms = new MemoryStream())
 								{
-									serializer.Serialize(ms, answers.Answer(header, request));
+									serializer.Serialize(ms, answers.Gate(header, request, reply) ?? answers.Answer(header, request));
 									payload = ms.ToArray();
 								}
 							}
