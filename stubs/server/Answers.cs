@@ -479,6 +479,7 @@ namespace Server
 		partial void Store();
 		partial void Progress();
 		partial void Account();
+		partial void CheckHome(Player p, BaseAuditChange change);
 		partial void ApplyHome(Player p, BaseAuditChange change);
 		partial void ApplyArmy(Player p, BaseAuditChange change);
 		partial void ApplyBattle(Player p, BaseAuditChange change);
@@ -634,6 +635,7 @@ namespace Server
 		/// <summary>Keeps what later answers need: resources, xp, troops, buildings, clan changes, chats, replays.</summary>
 		private void Apply(Player p, BaseAuditChange change)
 		{
+			CheckHome(p, change);
 			ProfileTO profile = p.profile;
 			List<BuildingTO> buildings = p.state.world.buildings;
 			profile.lastActiveTime = Now();
@@ -678,7 +680,7 @@ namespace Server
 				{
 					b.upgradeId = change.upgradeBuilding.targetRefId;
 					b.buildFinishTime = change.upgradeBuilding.finishTime;
-					b.isBeingBuilt = true;
+					b.upgradeType = change.upgradeBuilding.upgradeType;
 				}
 			}
 			if (change.finishUpgradeBuilding != null)
