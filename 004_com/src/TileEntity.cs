@@ -2666,7 +2666,8 @@ public class TileEntity : ITileEntityTarget {
 	{
 		BuildingTemplate bt = template as BuildingTemplate;
 		if (bt != null) {
-			Cost refillCost = bt.refillTrapCost;
+			// A copy: the template's cached cost must keep its full price.
+			Cost refillCost = new Cost(bt.refillTrapCost.amount, bt.refillTrapCost.resource);
 			// A building with zero trap recharges would divide zero by zero here.
 			int totalCharges = (template as BuildingTemplate).trapRecharges;
 			int missingCharges = totalCharges - trapChargesAvailable;
