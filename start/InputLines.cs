@@ -67,6 +67,11 @@ public class InputLines
 		string[] w = line.Trim().Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
 		string cmd = w[0].ToLowerInvariant();
+		// A path may hold spaces (NGUITools.AddChild names its objects "New Game Object"): tap takes the rest of the
+		// line as the path, drag all of it but the last two words.
+		string[] all = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (cmd == "tap" && all.Length > 2) w = new[] { all[0], string.Join(" ", all, 1, all.Length - 1) };
+		if (cmd == "drag" && all.Length > 4) w = new[] { all[0], string.Join(" ", all, 1, all.Length - 3), all[all.Length - 2] + " " + all[all.Length - 1] };
 		float x = 0, y = 0, seconds = 0;
 		bool ok = cmd switch
 		{
