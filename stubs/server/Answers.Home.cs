@@ -118,7 +118,15 @@ namespace Server
 			return slots - used;
 		}
 
-		/// <summary>The game's placement rule: inside the canvas without its edge tiles, and on no other building.</summary>
+		/// <summary>Whether a building keeps others off its tiles, as the game's tile map reads its entity type (types at
+		/// or below DefensiveBuilding): walls, decorations and obstacles don't.</summary>
+		private static bool StandsInTheWay(BuildingTemplate t)
+		{
+			return t.category != BuildingTemplate.Category_WALL && t.category != BuildingTemplate.Category_DECOR && t.category != BuildingTemplate.Category_OBSTACLE
+				&& t.category != BuildingTemplate.Category_FAKE_DECOR && !t.HasTag(EntityTemplateTags.ignoredByAttackers);
+		}
+
+		/// <summary>The game's placement rule: inside the canvas without its edge tiles, and on no building that stands in the way.</summary>
 		private void Fits(Player p, BuildingTemplate t, int x, int y, int movingId)
 		{
 			CanvasSizeTemplate canvas = config.canvasSizes.Find(c => c.id == p.profile.canvasSize) ?? config.canvasSizes.FirstOrDefault();
@@ -129,7 +137,7 @@ namespace Server
 			foreach (BuildingTO b in p.state.world.buildings)
 			{
 				BuildingTemplate o = b.id == movingId ? null : Rules.getBuildingTemplate(b.refID, false);
-				if (o != null && x < b.x + o.tileWidth && b.x < x + t.tileWidth && y < b.y + o.tileHeight && b.y < y + t.tileHeight)
+				if (o != null && StandsInTheWay(o) && x < b.x + o.tileWidth && b.x < x + t.tileWidth && y < b.y + o.tileHeight && b.y < y + t.tileHeight)
 				{
 					Refuse(t.id + " at " + x + "," + y + " overlaps building " + b.id);
 				}
@@ -173,6 +181,10 @@ namespace Server
 				if (b.buildFinishTime > 0)
 				{
 					FinishesBy(b.buildFinishTime, t.buildSec);
+				}
+				if (t.HasExpiryTime())
+				{
+					FinishesBy(b.buildingDestroyTime, (int)(t.expireTimeMilliseconds / 1000));
 				}
 			}
 			if (change.moveBuilding != null)
@@ -372,6 +384,30 @@ namespace Server
 			}
 		}
 
+		/// <summary>What a home change did, for the server's log.</summary>
+		private static string HomeChange(Player p, BaseAuditChange c)
+		{
+			Func<int, string> at = id => { BuildingTO b = p.state.world.buildings.Find(x => x.id == id); return b == null ? "#" + id + " (gone)" : b.refID + " #" + id + " at " + b.x + "," + b.y; };
+			if (c.buyBuilding != null) return "bought " + at(c.buyBuilding.building.id) + (c.buyBuilding.building.buildingDestroyTime > 0 ? ", lasting until " + c.buyBuilding.building.buildingDestroyTime : "");
+			if (c.moveBuilding != null) return "moved " + at(c.moveBuilding.buildingId);
+			if (c.upgradeBuilding != null) return "upgrading " + at(c.upgradeBuilding.buildingId) + " to " + c.upgradeBuilding.targetRefId;
+			if (c.finishUpgradeBuilding != null) return "finished " + at(c.finishUpgradeBuilding.buildingAfter.id);
+			if (c.payToSkipBuilding != null) return "skipped for " + c.payToSkipBuilding.premiumSpend + " premium: " + at(c.payToSkipBuilding.buildingAfterPay.id);
+			if (c.sellBuilding != null) return "sold " + at(c.sellBuilding.buildingID);
+			if (c.destroyBuilding != null && c.destroyBuilding.buildingToDestroy != null) return "destroyed " + at(c.destroyBuilding.buildingToDestroy.id);
+			if (c.startRemovingObstacle != null) return "clearing " + at(c.startRemovingObstacle.buildingId);
+			if (c.removeObstacle != null) return "cleared " + at(c.removeObstacle.buildingId);
+			if (c.refillTrap != null) return "refilled " + at(c.refillTrap.trapId);
+			if (c.resourceCollect != null) return "collected " + c.resourceCollect.resourceDistributed.amount + " from " + at(c.resourceCollect.mineBuildingId);
+			if (c.buyResource != null) return "bought " + c.buyResource.amountToBuy + " " + c.buyResource.resourceType;
+			if (c.boostBuilding != null) return "boosted " + at(c.boostBuilding.buildingId);
+			if (c.StartConversion != null) return "converting in " + at(c.StartConversion.buildingId);
+			if (c.SkipConversion != null) return "conversion skipped in " + at(c.SkipConversion.buildingId);
+			if (c.ClaimConversion != null) return "conversion claimed from " + at(c.ClaimConversion.buildingId);
+			if (c.switchBuildingVariant != null) return "variant " + c.switchBuildingVariant.variantId + " on " + at(c.switchBuildingVariant.buildingId);
+			return null;
+		}
+
 		private ConversionTemplate ConversionOf(BuildingTO b)
 		{
 			BuildingTemplate t = TemplateOf(b);
@@ -399,6 +435,11 @@ namespace Server
 
 		partial void ApplyHome(Player p, BaseAuditChange change)
 		{
+			string done = HomeChange(p, change);
+			if (done != null)
+			{
+				Console.WriteLine("  home " + p.profile.clide + ": " + done + "; " + string.Join(", ", p.profile.resources.Select(r => r.resourceType + " " + r.amount)));
+			}
 			if (change.startRemovingObstacle != null)
 			{
 				BuildingTO b = Building(p, change.startRemovingObstacle.buildingId);

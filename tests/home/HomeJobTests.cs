@@ -18,16 +18,24 @@ namespace Game.Tests.Home
 			return state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount;
 		}
 
-		// The shop's item for a building template, as the player finds it in the list.
-		static string ShopItem(string templateId)
+		static TileEntity Building(System.Func<TileEntity, bool> which)
 		{
-			ShopItemBuilding item = Object.FindObjectsOfType<ShopItemBuilding>().First(i => i.GetBuildingTemplate().id == templateId);
+			return GameManager.instance.activeWorld.tilemap.getAllEntitiesByOwnerType(OwnerType.Owner_Defence).FirstOrDefault(which);
+		}
+
+		// The shop's item for a building template, as the player finds it in the list.
+		static string ShopItem(PlayerRun run, string templateId)
+		{
+			System.Func<ShopItemBuilding> find = () => Object.FindObjectsOfType<ShopItemBuilding>().FirstOrDefault(i => i.GetBuildingTemplate().id == templateId);
+			Assert.True(run.RunUntil(() => find() != null, 10));
+			ShopItemBuilding item = find();
 			return Shop + "ShopPanelItems(Clone)/Grid/" + item.name;
 		}
 
 		// The path of a tracking UI (under the HUD's TileWorldUI) of a component type, as `screen` prints it (Name#k).
-		static string WorldUi<T>() where T : Component
+		static string WorldUi<T>(PlayerRun run) where T : Component
 		{
+			Assert.True(run.RunUntil(() => Object.FindObjectOfType<T>() != null, 10));
 			string path = null;
 			for (Transform t = Object.FindObjectOfType<T>().transform; t != null; t = t.parent)
 			{
@@ -46,23 +54,62 @@ namespace Game.Tests.Home
 		}
 
 		[Fact]
-		public void BuyAndPlaceABuildingFromTheShop()
+		public void BuyPlaceMoveSellAndLoseBuildings()
 		{
 			using (PlayerRun run = new PlayerRun())
 			{
 				Assert.True(run.ReachHome());
 				int solid = Solid(run.ServerState());
-				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", "tap " + Shop + "ShopCategories(Clone)/catResource/Button");
-				string placing = run.Lines("tap " + ShopItem("BLD_liquidmine_1"), "screen");
-				Assert.Contains("ConstructBuildingOverlayUI(Clone)", placing);
-				string placed = run.Lines("tap " + WorldUi<ConstructBuildingUI>() + "/Confirm", "wait 3", "screen");
+				string shop = "tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton";
 
-				TileEntity mine = GameManager.instance.activeWorld.tilemap.getAllEntitiesByOwnerType(OwnerType.Owner_Defence).Single(e => e.template.id == "BLD_liquidmine_1" && e.GetId() >= 17);
+				// Bought from the shop, placed where the game puts it: it stands in the world, paid, held by the server.
+				run.Lines(shop, "tap " + Shop + "ShopCategories(Clone)/catResource/Button");
+				run.Lines("tap " + ShopItem(run, "BLD_liquidmine_1"));
+				string placed = run.Lines("tap " + WorldUi<ConstructBuildingUI>(run) + "/Confirm", "wait 2", "screen");
 				Assert.Contains("\n    BLD_liquidmine_1#2  @(", placed);
-				BuildingTO held = run.ServerState().world.buildings.Single(b => b.id == mine.GetId());
-				Assert.Equal(mine.GetTilePos().x, held.x);
+				TileEntity mine = Building(e => e.template.id == "BLD_liquidmine_1" && e.GetId() > 16);
+				Assert.Contains(run.ServerState().world.buildings, b => b.id == mine.GetId() && b.x == mine.GetTilePos().x && b.isBeingBuilt);
 				Assert.Equal(solid - 150, Solid(run.ServerState()));
 				Assert.Equal(solid - 150, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
+
+				// Moved by dragging it: the server holds the new place.
+				run.Lines("tap " + PlayerRun.World + "/BLD_converter_1", "drag " + PlayerRun.World + "/BLD_converter_1 1000 600", "wait 3");
+				TileEntity converter = Building(e => e.GetId() == 16);
+				Assert.NotEqual(28, converter.GetTilePos().x);
+				Assert.Contains(run.ServerState().world.buildings, b => b.id == 16 && b.x == converter.GetTilePos().x && b.y == converter.GetTilePos().y);
+
+				// Edit mode: the walls stored, one placed back from the table, saved; the server holds where it went.
+				string edit = PlayerRun.Hud + "/EditModeContainer/EditHud/";
+				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/EditButton", "tap " + edit + "RemoveWallsButton");
+				Assert.Equal(3, GameManager.instance.activeWorld.GetHoldingArea()["DEF_wall_1"].Count);
+				run.Lines("tap " + edit + "ItemTable/EditModeBuildingItem(Clone)", "tap " + edit + "ItemTable/EditModeBuildingItem(Clone)", "tap " + edit + "ItemTable/EditModeBuildingItem(Clone)", "tap " + edit + "SaveButton", "wait 3");
+				TileEntity wall = Building(e => e.GetId() == 10);
+				Assert.NotEqual(18, wall.GetTilePos().x);
+				Assert.Contains(run.ServerState().world.buildings, b => b.id == 10 && b.x == wall.GetTilePos().x && b.y == wall.GetTilePos().y);
+
+				// Too dear: the can't-afford panel, nothing bought.
+				run.Lines(shop, "tap " + Shop + "ShopCategories(Clone)/catDeco/Button");
+				Assert.Contains("CantAffordPanel(Clone)", run.Lines("tap " + ShopItem(run, "DEC_statue_1"), "screen"));
+				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.refID == "DEC_statue_1");
+
+				// A banner bought and sold: its sell price comes back, the server no longer holds it.
+				run.Lines("tap " + Ui + "CantAffordPanel(Clone)/CancelButton");
+				run.Lines("tap " + ShopItem(run, "DEC_banner_1"));
+				run.Lines("tap " + WorldUi<ConstructBuildingUI>(run) + "/Confirm", "wait 3");
+				int banner = Building(e => e.template.id == "DEC_banner_1").GetId();
+				run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "tap " + PlayerRun.World + "/DEC_banner_1", "tap " + PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
+				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.id == banner);
+				Assert.Equal(solid - 150 - 100 + 50, Solid(run.ServerState()));
+
+				// Another banner lasts its 15 s, then the game destroys it and so does the server.
+				run.Lines(shop, "tap " + Shop + "ShopCategories(Clone)/catDeco/Button");
+				run.Lines("tap " + ShopItem(run, "DEC_banner_1"));
+				run.Lines("tap " + WorldUi<ConstructBuildingUI>(run) + "/Confirm", "wait 3");
+				banner = Building(e => e.template.id == "DEC_banner_1").GetId();
+				Assert.Contains(run.ServerState().world.buildings, b => b.id == banner && b.buildingDestroyTime > 0);
+				run.Lines("wait 17");
+				Assert.Null(Building(e => e.GetId() == banner));
+				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.id == banner);
 			}
 		}
 	}

@@ -68,13 +68,23 @@ namespace UnityEngine.StandIn
 		/// <summary>Runs one frame with the time passed since the last frame (at most Time.maximumDeltaTime).</summary>
 		public static void Step() { Step(null); }
 
-		/// <summary>Runs one frame: Start, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
+		static float fixedTimeDue;
+
+		/// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
 		/// loads. deltaTime (unscaled), if given, is the frame's length instead of the time passed.</summary>
 		public static void Step(float? deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
 			InputEvents?.Invoke();
 			foreach (MonoBehaviour b in behaviours.ToArray()) CallStart(b);
+			// FixedUpdate as Unity runs it, before Update: once for each Time.fixedDeltaTime of game time the frame holds.
+			fixedTimeDue += Time.deltaTime;
+			while (Time.fixedDeltaTime > 0f && fixedTimeDue >= Time.fixedDeltaTime)
+			{
+				fixedTimeDue -= Time.fixedDeltaTime;
+				foreach (MonoBehaviour b in behaviours.ToArray())
+					if (b.live && b.started) Messages.Call(b, "FixedUpdate", null, false);
+			}
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.live && b.started) Messages.Call(b, "Update", null, false);
 			Invokes.Run();
