@@ -32,12 +32,11 @@ namespace Game.Tests.Home
 			return Shop + "ShopPanelItems(Clone)/Grid/" + item.name;
 		}
 
-		// The path of a tracking UI (under the HUD's TileWorldUI) of a component type, as `screen` prints it (Name#k).
-		static string WorldUi<T>(PlayerRun run) where T : Component
+		// The path of an object as `screen` prints it (Name#k for the k-th active sibling of that name).
+		static string PathOf(Transform t)
 		{
-			Assert.True(run.RunUntil(() => Object.FindObjectOfType<T>() != null, 10));
 			string path = null;
-			for (Transform t = Object.FindObjectOfType<T>().transform; t != null; t = t.parent)
+			for (; t != null; t = t.parent)
 			{
 				int k = 1;
 				if (t.parent != null)
@@ -51,6 +50,23 @@ namespace Game.Tests.Home
 				path = t.name + (k > 1 ? "#" + k : "") + (path == null ? "" : "/" + path);
 			}
 			return path;
+		}
+
+		// The tracking UI (under the HUD's TileWorldUI) of a component type, once it is there.
+		static string WorldUi<T>(PlayerRun run) where T : Component
+		{
+			Assert.True(run.RunUntil(() => Object.FindObjectOfType<T>() != null, 10));
+			return PathOf(Object.FindObjectOfType<T>().transform);
+		}
+
+		// A tap on the selected building's action button that shows the icon.
+		static string Action(PlayerRun run, string icon)
+		{
+			// The buttons of the building selected before go at the end of a frame: the player looks once the HUD is still.
+			run.Lines("wait 0.5");
+			System.Func<UISprite> find = () => Object.FindObjectsOfType<UISprite>().FirstOrDefault(s => s.spriteName == icon && s.name == "Icon" && s.transform.parent.parent.name == "ActionButtons");
+			Assert.True(run.RunUntil(() => find() != null, 10), icon);
+			return "tap " + PathOf(find().transform.parent);
 		}
 
 		[Fact]
@@ -97,7 +113,8 @@ namespace Game.Tests.Home
 				run.Lines("tap " + ShopItem(run, "DEC_banner_1"));
 				run.Lines("tap " + WorldUi<ConstructBuildingUI>(run) + "/Confirm", "wait 3");
 				int banner = Building(e => e.template.id == "DEC_banner_1").GetId();
-				run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "tap " + PlayerRun.World + "/DEC_banner_1", "tap " + PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
+				run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "tap " + PlayerRun.World + "/DEC_banner_1");
+				run.Lines(Action(run, "_IconCross"), "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
 				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.id == banner);
 				Assert.Equal(solid - 150 - 100 + 50, Solid(run.ServerState()));
 
@@ -110,6 +127,66 @@ namespace Game.Tests.Home
 				run.Lines("wait 17");
 				Assert.Null(Building(e => e.GetId() == banner));
 				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.id == banner);
+			}
+		}
+
+		[Fact]
+		public void UpgradeWithBuildersSkipBoostVariantAndInfo()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string world = "tap " + PlayerRun.World + "/";
+				string upgrade = "tap " + Ui + "UpgradeEntityPanel(Clone)/UpgradeButton", diamonds = "tap " + Ui + "DiamondConfirm(Clone)/OkButton";
+
+				// A producer boosted for premium (its boost button, the boost dialog).
+				run.Lines(world + "BLD_liquidmine_1");
+				run.Lines(Action(run, "boost_mine"), "tap " + Ui + "BoostDialog(Clone)/ConfirmButton", "wait 3");
+				Assert.True(run.ServerState().world.buildings.Single(b => b.id == 4).boostFinishTime > 0);
+
+				// The town hall's upgrade panel lists what its next level unlocks.
+				string castle = run.Lines(world + "BLD_castle_1") + run.Lines(Action(run, "upgradebuilding"), "screen");
+				Assert.Contains("UpgradeCastlePanel(Clone)", castle);
+				run.Lines("tap " + Ui + "UpgradeCastlePanel(Clone)/Dialog/Close");
+
+				// A mine upgraded: its price paid, the timer runs on the server.
+				run.Lines(world + "BLD_solidmine_1");
+				run.Lines(Action(run, "upgradebuilding"), upgrade, "wait 3");
+				Assert.Equal("BLD_solidmine_2", run.ServerState().world.buildings.Single(b => b.id == 3).upgradeId);
+				Assert.True(Building(e => e.GetId() == 3).StructureComponent.IsUpgrading);
+
+				// The one builder is busy: the builders' panel; a second builder bought (the hut's next level) and the storage's upgrade goes on.
+				run.Lines(world + "BLD_liquidstorage_1");
+				run.Lines(Action(run, "upgradebuilding"), upgrade);
+				Assert.Contains("CarpenterDialog(Clone)", run.Lines("screen"));
+				run.Lines("tap " + Ui + "CarpenterDialog(Clone)/Slot1/Button", diamonds, "wait 3");
+				PlayerStateTO state = run.ServerState();
+				Assert.Equal("BLD_carpenter_2", state.world.buildings.Single(b => b.id == 2).refID);
+				Assert.Equal("BLD_liquidstorage_2", state.world.buildings.Single(b => b.id == 6).upgradeId);
+
+				// The mine's info, its upgrade while it upgrades: the busy panel, skipped for premium.
+				run.Lines(world + "BLD_solidmine_1");
+				run.Lines(Action(run, "info"), "tap " + Ui + "BuildingInfoPanel(Clone)/UpgradeButton");
+				Assert.Contains("UpgradeBusyPanel(Clone)", run.Lines("screen"));
+				int premium = state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount;
+				run.Lines("tap " + Ui + "UpgradeBusyPanel(Clone)/SkipButton", diamonds, "wait 3");
+				state = run.ServerState();
+				Assert.Contains(state.world.buildings, b => b.id == 3 && b.refID == "BLD_solidmine_2" && b.buildFinishTime == 0);
+				Assert.True(state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount < premium);
+				Assert.Equal("BLD_solidmine_2", Building(e => e.GetId() == 3).template.id);
+
+				// The cannon's fire variant bought, built, then switched off and on again.
+				string variants = Ui + "EntityVariantPanel(Clone)/Grid/VariantItemSymbol(Clone)";
+				run.Lines("tap " + Ui + "BuildingInfoPanel(Clone)/Dialog/Close", world + "DEF_cannon_1");
+				run.Lines(Action(run, "_IconSwitch"), "tap " + variants + "#2", "tap " + Ui + "EntityVariantPanel(Clone)/UpgradeButton",
+					"tap " + Ui + "VariationUpgradeDialog(Clone)/Button", "wait 13");
+				Assert.Contains("VAR_cannon_fire_1", run.ServerState().world.buildings.Single(b => b.id == 9).variantIds);
+				run.Lines(world + "DEF_cannon_1");
+				run.Lines(Action(run, "_IconSwitch"), "tap " + variants, "wait 3");
+				Assert.True(string.IsNullOrEmpty(run.ServerState().world.buildings.Single(b => b.id == 9).activeVariantId));
+				run.Lines("tap " + variants + "#2", "wait 3");
+				Assert.Equal("VAR_cannon_fire_1", run.ServerState().world.buildings.Single(b => b.id == 9).activeVariantId);
+				Assert.Equal("VAR_cannon_fire_1", Building(e => e.GetId() == 9).Variation.id);
 			}
 		}
 	}
