@@ -100,7 +100,7 @@ public class GatherResourceComponent : ResourceComponent
     public override void PopulateComponentsForGameObject(UnityEngine.GameObject gameObject, TileWorldMode mode)
     {
         base.PopulateComponentsForGameObject(gameObject, mode);
-        if (mode == TileWorldMode.Visiting)
+        if (mode == TileWorldMode.Canvas)
         {
             gatherableComponent = gameObject.AddComponent<GatherableComponent>() as GatherableComponent;
             gatherableComponent.owner = this;

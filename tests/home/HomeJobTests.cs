@@ -189,5 +189,83 @@ namespace Game.Tests.Home
 				Assert.Equal("VAR_cannon_fire_1", Building(e => e.GetId() == 9).Variation.id);
 			}
 		}
+
+		static int Amount(PlayerStateTO state, ResourceTypeTO type)
+		{
+			return state.profile.resources.Single(r => r.resourceType == type).amount;
+		}
+
+		[Fact]
+		public void ClearAnObstacleAndRefillATrap()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				PlayerStateTO before = run.ServerState();
+				// The tree is cleared for its price and a builder's 10 s, then gone with its reward.
+				run.Lines("tap " + PlayerRun.World + "/OBS_tree_1");
+				run.Lines(Action(run, "restartIcon"), "wait 3");
+				Assert.True(run.ServerState().world.buildings.Single(b => b.id == 14).buildingDestroyTime > 0);
+				Assert.Equal(Amount(before, ResourceTypeTO.Solid) - 100, Amount(run.ServerState(), ResourceTypeTO.Solid));
+				run.Lines("wait 11");
+				Assert.Null(Building(e => e.GetId() == 14));
+				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.id == 14);
+				Assert.Equal(Amount(before, ResourceTypeTO.Premium) + 1, Amount(run.ServerState(), ResourceTypeTO.Premium));
+
+				// The trap that went off is refilled for its recharge price.
+				run.Lines("tap " + PlayerRun.World + "/DEF_bombs_1");
+				run.Lines(Action(run, "restartIcon"), "wait 3");
+				Assert.Equal(1, run.ServerState().world.buildings.Single(b => b.id == 13).trapChargesRemaining);
+				Assert.Equal(Amount(before, ResourceTypeTO.Solid) - 150, Amount(run.ServerState(), ResourceTypeTO.Solid));
+				Assert.False(Building(e => e.GetId() == 13).NeedsTrapRefill());
+			}
+		}
+
+		[Fact]
+		public void CollectConvertAndBuyResources()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string world = "tap " + PlayerRun.World + "/", diamonds = "tap " + Ui + "DiamondConfirm(Clone)/OkButton";
+				UserProfile profile = GameManager.instance.profile;
+
+				// A mine's stock collected by tapping its icon: the server's balance grows as the game's.
+				int solid = Amount(run.ServerState(), ResourceTypeTO.Solid), liquid = Amount(run.ServerState(), ResourceTypeTO.Liquid);
+				run.Lines("tap " + WorldUi<ResourceCollectUI>(run), "wait 3");
+				Assert.True(profile.GetResource(ResourceTypes.Solid) + profile.GetResource(ResourceTypes.Liquid) > solid + liquid);
+				Assert.Equal(profile.GetResource(ResourceTypes.Solid), Amount(run.ServerState(), ResourceTypeTO.Solid));
+				Assert.Equal(profile.GetResource(ResourceTypes.Liquid), Amount(run.ServerState(), ResourceTypeTO.Liquid));
+
+				// Gather-all from a mine being upgraded collects the other mines.
+				run.Lines(world + "BLD_liquidmine_1");
+				run.Lines(Action(run, "upgradebuilding"), "tap " + Ui + "UpgradeEntityPanel(Clone)/UpgradeButton", "wait 4", world + "BLD_liquidmine_1");
+				solid = profile.GetResource(ResourceTypes.Solid);
+				run.Lines(Action(run, "Icon_Add"), "wait 3");
+				Assert.True(profile.GetResource(ResourceTypes.Solid) > solid);
+				Assert.Equal(profile.GetResource(ResourceTypes.Solid), Amount(run.ServerState(), ResourceTypeTO.Solid));
+
+				// The converter turns 200 solid into 150 liquid; skipped for premium and claimed.
+				PlayerStateTO before = run.ServerState();
+				run.Lines(world + "BLD_converter_1");
+				run.Lines(Action(run, "Icon_Essence"), "wait 3");
+				Assert.True(run.ServerState().world.buildings.Single(b => b.id == 16).conversionFinishTime > 0);
+				run.Lines(world + "BLD_castle_1", world + "BLD_converter_1");
+				run.Lines(Action(run, "skip"), diamonds, "wait 3");
+				PlayerStateTO after = run.ServerState();
+				Assert.Equal(0, after.world.buildings.Single(b => b.id == 16).conversionFinishTime);
+				Assert.Equal(Amount(before, ResourceTypeTO.Solid) - 200, Amount(after, ResourceTypeTO.Solid));
+				Assert.Equal(Amount(before, ResourceTypeTO.Liquid) + 150, Amount(after, ResourceTypeTO.Liquid));
+				Assert.True(Amount(after, ResourceTypeTO.Premium) < Amount(before, ResourceTypeTO.Premium));
+
+				// Solid bought for premium from the shop, at the game's price.
+				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", "tap " + Shop + "ShopCategories(Clone)/catPrem/Button", "wait 1");
+				ShopItemResource fill = Object.FindObjectsOfType<ShopItemResource>().Where(i => i.buyResource == ResourceTypes.Solid).OrderBy(i => i.name).First();
+				run.Lines("tap " + PathOf(fill.transform), "tap " + Ui + "BuyResourceDialog(Clone)/BuyButton", "wait 3");
+				int bought = Amount(run.ServerState(), ResourceTypeTO.Solid) - Amount(after, ResourceTypeTO.Solid);
+				Assert.True(bought > 0);
+				Assert.Equal(Amount(after, ResourceTypeTO.Premium) - BuyResourceAlgorithm.GetCostToBuyResource(ResourceTypes.Solid, bought), Amount(run.ServerState(), ResourceTypeTO.Premium));
+			}
+		}
 	}
 }
