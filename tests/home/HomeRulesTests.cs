@@ -94,5 +94,46 @@ namespace Game.Tests.Home
 			// Premium buys no more resources than the game's price allows.
 			Assert.False(Change(new BaseAuditChange { buyResource = new BuyResourceAuditChange { resourceType = ResourceTypeTO.Solid, amountToBuy = 100000 } }).ok);
 		}
+
+		// The game's own village rules on the starting village: where a building may stand, how many builders are
+		// free, how much the storages take.
+		[Fact]
+		public void PlacementBuildersAndStorageFollowTheVillage()
+		{
+			GameManager.DestroyForTestsOnly();
+			Logger.Init(new System.Collections.Generic.List<com.torvinex.logging.Loggable> { new UnityLogger() });
+			GameManager.EnsureInit(new GameConfig(GameData.Config()));
+			PlayerStateTO state = GameData.StartState();
+			// The barracks (8) is being built.
+			state.world.buildings.Single(b => b.id == 8).isBeingBuilt = true;
+			state.world.buildings.Single(b => b.id == 8).buildFinishTime = Now(60);
+			GameWorld world = new GameWorld(WorldSetup.FromTransferObject(state));
+			world.PopulateFromTransferObject(state);
+			TileMap map = world.tilemap;
+			BuildingTemplate mine = GameManager.instance.gameConfig.getBuildingTemplate("BLD_solidmine_1");
+			try
+			{
+				// Not on the town hall (19..22) nor on the canvas' edge row; on free ground, or over a wall (walls stand in no one's way).
+				Assert.False(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(20, 20)));
+				Assert.False(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(0, 5)));
+				Assert.True(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(30, 30)));
+				Assert.True(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(18, 12)));
+
+				// One hut, one slot, taken by the barracks' construction.
+				Assert.Equal(1, map.GetCarpenterSlots());
+				Assert.Equal(1, map.GetCarpenterSlotsUsed());
+
+				// The town hall and the solid storage hold 1000 + 5000 and already keep the starting 1000: of 10000 collected
+				// they take the 5000 they have room for, then nothing.
+				Assert.Equal(6000, map.GetTotalResourceStorageCap(ResourceTypes.Solid));
+				Assert.Equal(1000, map.GetAmountAvailableToSpend(ResourceTypes.Solid));
+				Assert.Equal(5000, map.DistributeResourceAmongStorages(ResourceTypes.Solid, 10000));
+				Assert.Equal(0, map.DistributeResourceAmongStorages(ResourceTypes.Solid, 10));
+			}
+			finally
+			{
+				GameManager.DestroyForTestsOnly();
+			}
+		}
 	}
 }
