@@ -83,16 +83,16 @@ namespace Game.Tests.Home
 				run.Lines("tap " + ShopItem(run, "BLD_liquidmine_1"));
 				string placed = run.Lines("tap " + WorldUi<ConstructBuildingUI>(run) + "/Confirm", "wait 2", "screen");
 				Assert.Contains("\n    BLD_liquidmine_1#2  @(", placed);
-				TileEntity mine = Building(e => e.template.id == "BLD_liquidmine_1" && e.GetId() > 16);
+				TileEntity mine = Building(e => e.template.id == "BLD_liquidmine_1" && e.GetId() > 18);
 				Assert.Contains(run.ServerState().world.buildings, b => b.id == mine.GetId() && b.x == mine.GetTilePos().x && b.isBeingBuilt);
 				Assert.Equal(solid - 150, Solid(run.ServerState()));
 				Assert.Equal(solid - 150, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
 
 				// Moved by dragging it: the server holds the new place.
 				run.Lines("tap " + PlayerRun.World + "/BLD_converter_1", "drag " + PlayerRun.World + "/BLD_converter_1 1000 600", "wait 3");
-				TileEntity converter = Building(e => e.GetId() == 16);
+				TileEntity converter = Building(e => e.GetId() == 18);
 				Assert.NotEqual(28, converter.GetTilePos().x);
-				Assert.Contains(run.ServerState().world.buildings, b => b.id == 16 && b.x == converter.GetTilePos().x && b.y == converter.GetTilePos().y);
+				Assert.Contains(run.ServerState().world.buildings, b => b.id == 18 && b.x == converter.GetTilePos().x && b.y == converter.GetTilePos().y);
 
 				// Edit mode: the walls stored, one placed back from the table, saved; the server holds where it went.
 				string edit = PlayerRun.Hud + "/EditModeContainer/EditHud/";
@@ -105,8 +105,8 @@ namespace Game.Tests.Home
 
 				// Too dear: the can't-afford panel, nothing bought.
 				run.Lines(shop, "tap " + Shop + "ShopCategories(Clone)/catDeco/Button");
-				Assert.Contains("CantAffordPanel(Clone)", run.Lines("tap " + ShopItem(run, "DEC_statue_1"), "screen"));
-				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.refID == "DEC_statue_1");
+				Assert.Contains("CantAffordPanel(Clone)", run.Lines("tap " + ShopItem(run, "DEC_monument_1"), "screen"));
+				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.refID == "DEC_monument_1");
 
 				// A banner bought and sold: its sell price comes back, the server no longer holds it.
 				run.Lines("tap " + Ui + "CantAffordPanel(Clone)/CancelButton");
@@ -249,11 +249,11 @@ namespace Game.Tests.Home
 				PlayerStateTO before = run.ServerState();
 				run.Lines(world + "BLD_converter_1");
 				run.Lines(Action(run, "Icon_Essence"), "wait 3");
-				Assert.True(run.ServerState().world.buildings.Single(b => b.id == 16).conversionFinishTime > 0);
+				Assert.True(run.ServerState().world.buildings.Single(b => b.id == 18).conversionFinishTime > 0);
 				run.Lines(world + "BLD_castle_1", world + "BLD_converter_1");
 				run.Lines(Action(run, "skip"), diamonds, "wait 3");
 				PlayerStateTO after = run.ServerState();
-				Assert.Equal(0, after.world.buildings.Single(b => b.id == 16).conversionFinishTime);
+				Assert.Equal(0, after.world.buildings.Single(b => b.id == 18).conversionFinishTime);
 				Assert.Equal(Amount(before, ResourceTypeTO.Solid) - 200, Amount(after, ResourceTypeTO.Solid));
 				Assert.Equal(Amount(before, ResourceTypeTO.Liquid) + 150, Amount(after, ResourceTypeTO.Liquid));
 				Assert.True(Amount(after, ResourceTypeTO.Premium) < Amount(before, ResourceTypeTO.Premium));

@@ -26,6 +26,7 @@ namespace Game.Tests.Home
 		// One change as the client sends it: the balances after it are the server's own, less what is spent.
 		ReqStatus Change(BaseAuditChange change, int solidSpent = 0, int premiumSpent = 0, int liquidSpent = 0)
 		{
+			change.resourcesAfter.Clear();
 			foreach (ResourceTO r in State().profile.resources)
 			{
 				int spent = r.resourceType == ResourceTypeTO.Solid ? solidSpent : r.resourceType == ResourceTypeTO.Premium ? premiumSpent : liquidSpent;
@@ -58,21 +59,21 @@ namespace Game.Tests.Home
 			header.authentication = Send(new BaseReq { reqAllInOneLogin = new ReqAllInOneLogin { deviceId = "home-rules" } }).respAllInOneLogin.authenticationTicket;
 
 			// Placement: on the town hall, on the canvas' edge row, or claiming a balance the price doesn't give.
-			Assert.False(Change(Buy(20, "BLD_guildhall_1", 19, 19, 10), 500).ok);
-			Assert.False(Change(Buy(20, "BLD_guildhall_1", 0, 5, 10), 500).ok);
-			Assert.False(Change(Buy(20, "BLD_guildhall_1", 30, 30, 10), 400).ok);
-			Assert.Equal(1000, State().profile.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount);
+			Assert.False(Change(Buy(20, "BLD_blacksmith_1", 19, 19, 10), 0, 0, 500).ok);
+			Assert.False(Change(Buy(20, "BLD_blacksmith_1", 0, 5, 10), 0, 0, 500).ok);
+			Assert.False(Change(Buy(20, "BLD_blacksmith_1", 30, 30, 10), 0, 0, 400).ok);
+			Assert.Equal(1000, State().profile.resources.Single(r => r.resourceType == ResourceTypeTO.Liquid).amount);
 
 			// A free place and the price paid: the server holds the building, under construction, and the balance.
-			Assert.True(Change(Buy(20, "BLD_guildhall_1", 30, 30, 10), 500).ok);
+			Assert.True(Change(Buy(20, "BLD_blacksmith_1", 30, 30, 10), 0, 0, 500).ok);
 			PlayerStateTO state = State();
-			Assert.Contains(state.world.buildings, b => b.id == 20 && b.refID == "BLD_guildhall_1" && b.isBeingBuilt);
-			Assert.Equal(500, state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount);
+			Assert.Contains(state.world.buildings, b => b.id == 20 && b.refID == "BLD_blacksmith_1" && b.isBeingBuilt);
+			Assert.Equal(500, state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Liquid).amount);
 
 			// The one builder is busy: no second construction, no upgrade; a wall needs no builder.
 			Assert.False(Change(Buy(21, "DEF_cannon_1", 30, 5, 10), 250).ok);
-			BaseAuditChange upgrade = new BaseAuditChange { upgradeBuilding = new UpgradeBuildingAuditChange { buildingId = 3, targetRefId = "BLD_solidmine_2", upgradeType = UpgradeType.Level, finishTime = Now(30) } };
-			Assert.False(Change(upgrade, 0, 0, 300).ok);
+			BaseAuditChange upgrade = new BaseAuditChange { upgradeBuilding = new UpgradeBuildingAuditChange { buildingId = 4, targetRefId = "BLD_liquidmine_2", upgradeType = UpgradeType.Level, finishTime = Now(30) } };
+			Assert.False(Change(upgrade, 300).ok);
 			Assert.True(Change(Buy(21, "DEF_wall_1", 30, 5, 0), 50).ok);
 
 			// Moving onto another building is refused, onto free ground taken.
@@ -81,15 +82,15 @@ namespace Game.Tests.Home
 			Assert.Contains(State().world.buildings, b => b.id == 21 && b.x == 31 && b.y == 5);
 
 			// Not finished before its time; skipping it costs at least the game's price for the seconds left.
-			BuildingTO done = new BuildingTO { id = 20, refID = "BLD_guildhall_1", x = 30, y = 30 };
+			BuildingTO done = new BuildingTO { id = 20, refID = "BLD_blacksmith_1", x = 30, y = 30 };
 			Assert.False(Change(new BaseAuditChange { finishUpgradeBuilding = new FinishUpgradeBuildingAuditChange { buildingAfter = done } }).ok);
 			Assert.False(Change(new BaseAuditChange { payToSkipBuilding = new PayToSkipBuildingUpgradeAuditChange { buildingAfterPay = done, premiumSpend = 0 } }).ok);
 			int cost = TimeCostAlgorithm.GetCostForTime(10, GameData.Config().globalSettings);
 			Assert.True(Change(new BaseAuditChange { payToSkipBuilding = new PayToSkipBuildingUpgradeAuditChange { buildingAfterPay = done, premiumSpend = cost } }, 0, cost).ok);
 			Assert.Contains(State().world.buildings, b => b.id == 20 && !b.isBeingBuilt && b.buildFinishTime == 0);
 			// The builder is free again: the mine's upgrade to the next level is taken, its price paid.
-			Assert.True(Change(upgrade, 0, 0, 300).ok);
-			Assert.Contains(State().world.buildings, b => b.id == 3 && b.upgradeId == "BLD_solidmine_2" && !b.isBeingBuilt);
+			Assert.True(Change(upgrade, 300).ok);
+			Assert.Contains(State().world.buildings, b => b.id == 4 && b.upgradeId == "BLD_liquidmine_2" && !b.isBeingBuilt);
 
 			// Premium buys no more resources than the game's price allows.
 			Assert.False(Change(new BaseAuditChange { buyResource = new BuyResourceAuditChange { resourceType = ResourceTypeTO.Solid, amountToBuy = 100000 } }).ok);
