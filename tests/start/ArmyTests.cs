@@ -2,6 +2,7 @@
 // skip, refusal), troop upgrades and variants at the smith, the hero altar; then the queue and camp rules.
 using System.Linq;
 using com.torvinex.panda.proto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.Start
@@ -56,6 +57,85 @@ namespace Game.Tests.Start
 			}
 		}
 
+		// An object's path as `screen` prints it (Name#k: the k-th active sibling of that name).
+		static string PathOf(Transform t)
+		{
+			string path = null;
+			for (; t != null; t = t.parent)
+			{
+				int k = 1 + (t.parent == null ? 0 : t.parent.Cast<Transform>().TakeWhile(s => s != t).Count(s => s.name == t.name && s.gameObject.activeSelf));
+				path = t.name + (k > 1 ? "#" + k : "") + (path == null ? "" : "/" + path);
+			}
+			return path;
+		}
+
+		// A new player's blacksmith, bought in the shop's army tab and placed where the game puts it, built.
+		static void BuyBlacksmith(PlayerRun run)
+		{
+			string shop = Ui + "ShopPanel(Clone)/Content/";
+			run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", "tap " + shop + "ShopCategories(Clone)/catArmy/Button");
+			Assert.True(run.RunUntil(() => Object.FindObjectsOfType<ShopItemBuilding>().Any(i => i.GetBuildingTemplate().id == "BLD_blacksmith_1"), 10));
+			run.Lines("tap " + shop + "ShopPanelItems(Clone)/Grid/" + Object.FindObjectsOfType<ShopItemBuilding>().First(i => i.GetBuildingTemplate().id == "BLD_blacksmith_1").name);
+			Assert.True(run.RunUntil(() => Object.FindObjectOfType<ConstructBuildingUI>() != null, 10));
+			run.Lines("tap " + PathOf(Object.FindObjectOfType<ConstructBuildingUI>().transform) + "/Confirm");
+			Assert.True(run.RunUntil(() => GameManager.instance.profile.FindSmith() != null && run.ServerState().world.buildings.Exists(b => b.refID == "BLD_blacksmith_1" && !b.isBeingBuilt), 30));
+		}
+
+		[Fact]
+		public void ASwordsmanUpgradeAtTheSmithIsSkippedAndAnAxeVariantUnlockedAndTakenUp()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				BuyBlacksmith(run);
+				run.Lines("tap " + PlayerRun.World + "/BLD_blacksmith_1", "tap " + PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)",
+					"tap " + Ui + "SmithPanel(Clone)/Troops/TroopDisplaySymbol(Clone)", "tap " + Ui + "TroopInfoPanel(Clone)/UpgradeButton",
+					"tap " + Ui + "UpgradeEntityPanel(Clone)/UpgradeButton", "tap " + Ui + "TroopInfoPanel(Clone)/UpgradeButton",
+					"tap " + Ui + "UpgradeBusyPanel(Clone)/SkipButton");
+				UserProfile profile = GameManager.instance.profile;
+				Assert.True(run.RunUntil(() => run.ServerState().troops.Exists(t => t.type == "swordsman" && t.level == 2), 10));
+				Assert.Equal(2, profile.GetTroopTypeUpgradeLevel("swordsman"));
+				Assert.Equal(200, profile.GetResource(ResourceTypes.Liquid));
+				Assert.Equal(99, profile.GetResource(ResourceTypes.Premium));
+
+				string variants = Ui + "EntityVariantPanel(Clone)/";
+				run.Lines("tap " + Ui + "TroopInfoPanel(Clone)/SwitchWeaponButton", "tap " + variants + "Grid/VariantItemSymbol(Clone)#2",
+					"tap " + variants + "UpgradeButton", "tap " + Ui + "VariationUpgradeDialog(Clone)/Button");
+				Assert.Equal(100, profile.GetResource(ResourceTypes.Liquid));
+				Assert.True(run.RunUntil(() => run.ServerState().troops.Exists(t => t.type == "swordsman" && t.activeVariantId == "VAR_swordsman_axe_1"), 45));
+				Assert.Equal("VAR_swordsman_axe_1", profile.GetOwnedTroopByType("swordsman").GetActiveVariation().id);
+				Assert.True(string.IsNullOrEmpty(Building(run.ServerState(), "BLD_blacksmith_1").productionQueue.id));
+			}
+		}
+
+		[Fact]
+		public void TheAltarsHeroIsUpgradedSkippedSwitchedAndSetToDefend()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string action = PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)";
+				// Upgrade (500 essence), then the altar's finish-now button and its diamond price.
+				run.Lines("tap " + PlayerRun.World + "/BLD_heroPlinth_1", "tap " + action, "tap " + Ui + "UpgradeEntityPanel(Clone)/UpgradeButton",
+					"tap " + PlayerRun.World + "/BLD_heroPlinth_1", "tap " + action, "tap " + Ui + "DiamondConfirm(Clone)/OkButton", "wait 1");
+				OwnedHero commander = GameManager.instance.profile.GetOwnedHero("commander");
+				Assert.Equal(2, commander.GetHeroLevel());
+				Assert.True(run.RunUntil(() => run.ServerState().heroes.Exists(h => h.type == "commander" && h.level == 2 && h.upgradeFinishTime == 0), 10));
+				Assert.True(run.ServerState().profile.resources.Find(r => r.resourceType == ResourceTypeTO.Premium).amount < 100);
+
+				// The switch button puts the other hero on the altar; the defence button turns its defence on, then off.
+				run.Lines("tap " + PlayerRun.World + "/BLD_heroPlinth_1", "tap " + action, "tap " + PlayerRun.World + "/BLD_heroPlinth_1", "tap " + action + "#2");
+				HeroBuildingComponent altar = GameManager.instance.profile.world.tilemap.getAllEntitiesByOwnerType(OwnerType.Owner_Defence)
+					.Single(e => e.template.type == "heroPlinth").FindComponentType<HeroBuildingComponent>();
+				Assert.Equal("warlord", altar.GetSelectedHeroType());
+				Assert.True(altar.IsDefenceEnabled());
+				Assert.True(run.RunUntil(() => Building(run.ServerState(), "BLD_heroPlinth_1").heroType == "warlord" && Building(run.ServerState(), "BLD_heroPlinth_1").heroDefenceEnabled, 10));
+				run.Lines("tap " + action + "#2");
+				Assert.True(run.RunUntil(() => !Building(run.ServerState(), "BLD_heroPlinth_1").heroDefenceEnabled, 10));
+				Assert.Contains("HeroInfoPanel(Clone)", run.Lines("tap " + action + "#3", "screen"));
+			}
+		}
+
 		[Fact]
 		public void QueuesCountTheirSpaceCampsHoldFinishedTroopsAndUpgradesFollowTheNextLevel()
 		{
@@ -95,13 +175,13 @@ namespace Game.Tests.Start
 				Assert.True(run.RunUntil(() => profile.GetTroopCount() == 16, 5));
 				Assert.Null(barracks.GetCurrentProduction());
 
-				// A troop's next level is paid at that level's price and needs that level's smith; a hero's upgrade
+				// A troop's next level is paid at that level's price and needs a smith (a new player has none); a hero's upgrade
 				// is the next hero level's, and a hero already upgrading can't start another.
 				profile.AddResource(new Cost(1000, ResourceTypes.Liquid));
 				TroopTemplate next = profile.GetNextLevelTroopTemplate("swordsman");
 				Assert.Equal(2, next.level);
-				Assert.Equal(500, next.upgradeCost.amount);
-				Assert.True(RequirementChecker.CanUpgradeToTroop(profile, next).success);
+				Assert.Equal(300, next.upgradeCost.amount);
+				Assert.Equal("NoBlacksmithReason", RequirementChecker.CanUpgradeToTroop(profile, next).reason.GetType().Name);
 				OwnedHero hero = profile.GetOwnedHero("commander");
 				hero.StartUpgrading();
 				Assert.True(hero.IsCurrentlyUpgrading());
