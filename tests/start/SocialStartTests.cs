@@ -153,7 +153,10 @@ namespace Game.Tests.Start
 
 				string global = run.Lines("tap " + Side + "/GlobalChatButton", "type " + Global + "/Input Hi all", "screen");
 				Assert.Contains("Label  \"rude words\"", global);
-				Assert.Contains(bob.Audit().notifications, n => n.notificationType == NotificationType.GlobalChat && FromBase64(n.globalChat.message) == "Hi all");
+				// The message goes out with the next audit batch.
+				bool heard = false;
+				run.RunUntil(() => heard = heard || bob.Audit().notifications.Any(n => n.notificationType == NotificationType.GlobalChat && FromBase64(n.globalChat.message) == "Hi all"), 20);
+				Assert.True(heard);
 
 				// Bob's message (the older one) is reported.
 				run.Lines("tap " + Global + "/Table/000001/Sender", "tap " + Root + "GlobalChatContextMenuRight(Clone)/Report", "tap " + Root + "GlobalChatReportConfirm(Clone)/ConfirmButton", "wait 6");
