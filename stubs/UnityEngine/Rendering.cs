@@ -23,6 +23,13 @@ namespace UnityEngine
 		}
 
 
+		/// <summary>The enabled cameras of active objects.</summary>
+		public static Camera[] allCameras
+		{
+			get { cameras.RemoveAll(c => !c); return cameras.FindAll(c => c.gameObject != null && c.gameObject.inScene && c.isActiveAndEnabled).ToArray(); }
+		}
+
+		public float depth { get; set; }
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float fieldOfView { get; set; } = 60f;
@@ -301,10 +308,12 @@ namespace UnityEngine
 		}
 
 
+		// A renderer without a material gets a blank placeholder one, as art is a placeholder here.
 		public Material material
 		{
 			get
 			{
+				if (materials.Length == 0) sharedMaterial = new Material(Shader.Find("Diffuse")) { name = "Default-Material" };
 				if (materials.Length > 0 && materials[0] != null && !materials[0].name.EndsWith(" (Instance)"))
 				{
 					materials[0] = new Material(materials[0]);

@@ -45,8 +45,8 @@ namespace Server
 		private readonly List<GlobalChatTO> globalChat = new List<GlobalChatTO>();
 		private readonly Dictionary<string, List<PlayerTournamentTO>> tournamentRooms = new Dictionary<string, List<PlayerTournamentTO>>();
 		private readonly Dictionary<string, HashSet<string>> contestClans = new Dictionary<string, HashSet<string>>();
-		private readonly GameConfigTo config = GameData.Config();
-		private readonly string rawGameConfig;
+		private GameConfigTo config = GameData.Config();
+		private string rawGameConfig;
 		private long clockOffset;
 		private int nextId = 1;
 		private readonly List<Entry> table = new List<Entry>();
@@ -92,7 +92,7 @@ namespace Server
 					playerState = StateOf(c.player),
 					serverTime = Now(),
 					gameContent = new GameContentTO { rawGameConfig = rawGameConfig },
-					historicNotifications = new NotificationsTO()
+					historicNotifications = WithHeld(c.player, Historic(c.player))
 				};
 				c.resp.notifications = c.resp.notifications ?? new NotificationsTO();
 			});
@@ -108,17 +108,29 @@ namespace Server
 					Apply(c.player, change);
 				}
 				c.resp.respAuditChange = new RespAuditChange();
+				c.resp.notifications = TakeStoreNotes(c.player);
+				Deliver(c);
+				DeliverHeld(c.player, c.resp);
 			});
 			On(r => r.reqSaveFullName, (c, q) =>
 			{
+				if (!NameAllowed(q.name))
+				{
+					c.resp.status = ReqRepStatus.ERROR;
+					return;
+				}
 				c.player.profile.username = q.name;
 				c.resp.respSaveFullName = new RespSaveFullName();
 			});
 			On(r => r.reqSetLocaleConfig, (c, q) =>
 			{
+				LocaleTO locale = Locale(q.localeKey);
+				if (locale == null)
+				{
+					c.resp.status = ReqRepStatus.NOT_FOUND;
+					return;
+				}
 				c.player.profile.localeKey = q.localeKey;
-				LocaleTO locale = config.defaultLocale ?? new LocaleTO { name = q.localeKey, version = "0" };
-				locale.localeKey = q.localeKey;
 				c.resp.respSetLocaleConfig = new RespSetLocaleConfig { localeConfig = locale };
 			});
 			On(r => r.reqPlayersToAttack, (c, q) =>
@@ -281,8 +293,7 @@ namespace Server
 			});
 			On(r => r.reqClaimGacha, (c, q) =>
 			{
-				GachaRewardTemplate reward = config.gachaRewards.FirstOrDefault(g => g.gachaId == q.gachaId);
-				c.resp.respClaimGacha = new RespClaimGacha { gachaRewardTemplateId = reward == null ? null : reward.id };
+				c.resp.respClaimGacha = ClaimGacha(c, q.gachaId);
 			});
 			On(r => r.reqClaimVideoAdReward, (c, q) =>
 			{
@@ -303,15 +314,11 @@ namespace Server
 			});
 			On(r => r.reqCreateClan, (c, q) =>
 			{
-				Leave(c.player);
-				ClanTO clan = new ClanTO { id = "clan-" + nextId++, name = q.name, level = 1, clanSettings = q.clanSettings };
-				clans[clan.id] = clan;
-				Join(c.player, clan, ClanRoleTO.Leader);
-				c.resp.respCreateClan = new RespCreateClan { clan = clan };
+				CreateClan(c, q);
 			});
 			On(r => r.reqLeaveClan, (c, q) =>
 			{
-				Leave(c.player);
+				LeaveAndTell(c.player);
 				c.resp.respLeaveClan = new RespLeaveClan();
 			});
 			On(r => r.reqSearchClan, (c, q) =>
@@ -323,17 +330,12 @@ namespace Server
 			On(r => r.reqRecommendClan, (c, q) =>
 			{
 				RespRecommendClan resp = new RespRecommendClan();
-				resp.clans.AddRange(clans.Values.Where(k => k.id != c.player.profile.clanId));
+				resp.clans.AddRange(Recommended(c.player));
 				c.resp.respRecommendClan = resp;
 			});
 			On(r => r.reqDonateTroop, (c, q) =>
 			{
-				Player requester = Find(q.requesterClide);
-				TroopDonationStatus status = requester == null ? TroopDonationStatus.RequesterNotFound
-					: ClanOf(requester) == null ? TroopDonationStatus.RequesterNotInClan
-					: requester.profile.clanId != c.player.profile.clanId ? TroopDonationStatus.RequesterInDiffClan
-					: TroopDonationStatus.RequestAccepted;
-				c.resp.respDonateTroop = new RespDonateTroop { acceptStatus = status };
+				c.resp.respDonateTroop = new RespDonateTroop { acceptStatus = Donate(c.player, q.requesterClide, q.troopRefID, q.variationRefId) };
 			});
 			On(r => r.reqDonateWarChest, (c, q) =>
 			{
@@ -381,18 +383,12 @@ namespace Server
 			});
 			On(r => r.reqGetNewsFeed, (c, q) =>
 			{
-				c.resp.respGetNewsFeed = new RespGetNewsFeed { newNewsFeedExists = false };
+				c.resp.respGetNewsFeed = NewsFeed(q.currentVersion);
 			});
 			On(r => r.reqGetNotifications, (c, q) =>
 			{
-				NotificationsTO notifications = new NotificationsTO();
-				List<ChatTO> chats;
-				if (c.player.profile.clanId != null && clanChats.TryGetValue(c.player.profile.clanId, out chats))
-				{
-					notifications.notifications.AddRange(chats.Select(chat => new NotificationTO { notificationType = NotificationType.ClanChat, timestamp = chat.timestamp, sequencedTimestamp = chat.timestamp.ToString(), chat = chat }));
-				}
-				notifications.notifications.AddRange(globalChat.Select(chat => new NotificationTO { notificationType = NotificationType.GlobalChat, globalChat = chat }));
-				c.resp.respGetNotifications = new RespGetNotifications { startTime = 0, historicNotifications = notifications };
+				// What the client was told live before this answer stays: its feed is cleared from now on only.
+				c.resp.respGetNotifications = new RespGetNotifications { startTime = Now(), historicNotifications = Historic(c.player) };
 			});
 			On(r => r.reqAttachFacebook, (c, q) =>
 			{
@@ -451,7 +447,7 @@ namespace Server
 			});
 			On(r => r.reqDebugAddNotification, (c, q) =>
 			{
-				c.resp.respDebugAddNotification = new RespDebugAddNotification { timestamp = Now().ToString() };
+				c.resp.respDebugAddNotification = new RespDebugAddNotification { timestamp = Hold(c.player, q.notification) };
 				c.resp.notifications = new NotificationsTO();
 				c.resp.notifications.notifications.Add(q.notification);
 			});
@@ -474,6 +470,7 @@ namespace Server
 		partial void Store();
 		partial void Progress();
 		partial void Account();
+		partial void CheckHome(Player p, BaseAuditChange change);
 		partial void ApplyHome(Player p, BaseAuditChange change);
 		partial void ApplyArmy(Player p, BaseAuditChange change);
 		partial void ApplyBattle(Player p, BaseAuditChange change);
@@ -531,6 +528,12 @@ namespace Server
 		private Player Authenticated(string ticket)
 		{
 			return string.IsNullOrEmpty(ticket) ? null : players.Values.FirstOrDefault(p => p.ticket == ticket);
+		}
+
+		internal PlayerStateTO StateOf(string clide)
+		{
+			Player p = Find(clide);
+			return p == null ? null : p.state;
 		}
 
 		private Player Find(string clide)
@@ -629,6 +632,7 @@ namespace Server
 		/// <summary>Keeps what later answers need: resources, xp, troops, buildings, clan changes, chats, replays.</summary>
 		private void Apply(Player p, BaseAuditChange change)
 		{
+			CheckHome(p, change);
 			ProfileTO profile = p.profile;
 			List<BuildingTO> buildings = p.state.world.buildings;
 			profile.lastActiveTime = Now();
@@ -673,7 +677,7 @@ namespace Server
 				{
 					b.upgradeId = change.upgradeBuilding.targetRefId;
 					b.buildFinishTime = change.upgradeBuilding.finishTime;
-					b.isBeingBuilt = true;
+					b.upgradeType = change.upgradeBuilding.upgradeType;
 				}
 			}
 			if (change.finishUpgradeBuilding != null)
@@ -726,47 +730,35 @@ namespace Server
 			}
 			if (change.requestJoinClan != null)
 			{
-				ClanTO clan;
-				if (clans.TryGetValue(change.requestJoinClan.clanId ?? "", out clan))
-				{
-					Join(p, clan, ClanRoleTO.None);
-				}
+				RequestJoin(p, change.requestJoinClan.clanId);
 			}
 			if (change.kickFronmClan != null)
 			{
-				Player target = Find(change.kickFronmClan.targetClide);
-				if (target != null && target.profile.clanId == profile.clanId)
-				{
-					Leave(target);
-				}
+				Kick(p, change.kickFronmClan.targetClide);
 			}
 			if (change.changeRole != null)
 			{
-				SetRole(profile, change.changeRole.targetClide, change.changeRole.role);
+				ChangeRole(p, change.changeRole.targetClide, change.changeRole.role);
 			}
 			if (change.promoteToElder != null)
 			{
-				SetRole(profile, change.promoteToElder.targetClide, ClanRoleTO.Elder);
+				ChangeRole(p, change.promoteToElder.targetClide, ClanRoleTO.Elder);
 			}
 			if (change.demoteFromElder != null)
 			{
-				SetRole(profile, change.demoteFromElder.targetClide, ClanRoleTO.None);
+				ChangeRole(p, change.demoteFromElder.targetClide, ClanRoleTO.None);
 			}
-			if (change.updateClanSettings != null && ClanOf(p) != null)
+			if (change.updateClanSettings != null)
 			{
-				ClanOf(p).clanSettings = change.updateClanSettings.clanSettings;
+				UpdateSettings(p, change.updateClanSettings.clanSettings);
 			}
-			if (change.sendChat != null && profile.clanId != null)
+			if (change.sendChat != null)
 			{
-				if (!clanChats.ContainsKey(profile.clanId))
-				{
-					clanChats[profile.clanId] = new List<ChatTO>();
-				}
-				clanChats[profile.clanId].Add(new ChatTO { timestamp = Now(), message = change.sendChat.message, senderClide = profile.clide, senderName = profile.username });
+				SendClanChat(p, change.sendChat.message);
 			}
 			if (change.sendGlobalChat != null)
 			{
-				globalChat.Add(new GlobalChatTO { id = (nextId++).ToString(), message = change.sendGlobalChat.message, senderClide = profile.clide, senderName = profile.username, timestamp = Now() });
+				SendGlobalChat(p, change.sendGlobalChat.message);
 			}
 			ApplyHome(p, change);
 			ApplyArmy(p, change);

@@ -38,6 +38,51 @@ namespace Server
 			new Thread(AcceptLoop) { IsBackground = true }.Start();
 		}
 
+		/// <summary>For tests: a copy of the state this server holds for the player (by clide), or null.</summary>
+		public PlayerStateTO PlayerState(string clide)
+		{
+			lock (answers)
+			{
+				PlayerStateTO state = answers.StateOf(clide);
+				return state == null ? null : (PlayerStateTO)serializer.DeepClone(state);
+			}
+		}
+
+		/// <summary>The server's settings (the gates; serverData.json "settings"): tests may change them.</summary>
+		public ServerSettings Settings
+		{
+			get { return answers.Settings; }
+		}
+
+		/// <summary>For tests: serves a changed game config from now on.</summary>
+		public void ChangeConfig(Action<GameConfigTo> change)
+		{
+			lock (answers)
+			{
+				GameConfigTo config = GameData.Config();
+				change(config);
+				answers.ChangeConfig(config);
+			}
+		}
+
+		/// <summary>For tests: answers a request as it does a client's, for the player with this ticket (none for a login).</summary>
+		public BaseResp Answer(BaseReq request, string ticket = null)
+		{
+			lock (answers)
+			{
+				return answers.Answer(new ClientServerMessageHeader { service = "test", authentication = ticket }, request);
+			}
+		}
+
+		/// <summary>For tests: the global chat messages players have reported.</summary>
+		public System.Collections.Generic.List<GlobalChatTO> ReportedChats()
+		{
+			lock (answers)
+			{
+				return answers.ReportedChats();
+			}
+		}
+
 		public void Dispose()
 		{
 			listener.Stop();
@@ -93,7 +138,7 @@ namespace Server
 							{
 								using (MemoryStream ms = new MemoryStream())
 								{
-									serializer.Serialize(ms, answers.Answer(header, request));
+									serializer.Serialize(ms, answers.Gate(header, request, reply) ?? answers.Answer(header, request));
 									payload = ms.ToArray();
 								}
 							}

@@ -32,6 +32,10 @@ namespace UnityEngine.StandIn
 			set { Application.persistentDataPathValue = value; Directory.CreateDirectory(value); }
 		}
 
+		/// <summary>Called each frame once input is read, before Start and Update: where Unity sends the OnMouse*
+		/// messages and NGUI's camera its touch messages (the start program's input sends them from here).</summary>
+		public static event Action InputEvents;
+
 		/// <summary>True once Application.Quit was called.</summary>
 		public static bool QuitRequested { get { return quitRequested; } }
 
@@ -64,16 +68,17 @@ namespace UnityEngine.StandIn
 		/// <summary>Runs one frame with the time passed since the last frame (at most Time.maximumDeltaTime).</summary>
 		public static void Step() { Step(null); }
 
-		static float fixedBacklog;
+		static float fixedTimeLeft;
 
 		/// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, end of frame, destroys, level
 		/// loads. deltaTime (unscaled), if given, is the frame's length instead of the time passed.</summary>
 		public static void Step(float? deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
+			InputEvents?.Invoke();
 			foreach (MonoBehaviour b in behaviours.ToArray()) CallStart(b);
-			// FixedUpdate as often as whole fixed steps (Time.fixedDeltaTime) fit in the game time passed.
-			for (fixedBacklog += Time.deltaTime; Time.fixedDeltaTime > 0f && fixedBacklog >= Time.fixedDeltaTime; fixedBacklog -= Time.fixedDeltaTime)
+			// FixedUpdate as often as whole fixed steps have passed in game time.
+			for (fixedTimeLeft += Time.deltaTime; fixedTimeLeft >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f; fixedTimeLeft -= Time.fixedDeltaTime)
 				foreach (MonoBehaviour b in behaviours.ToArray())
 					if (b.live && b.started) Messages.Call(b, "FixedUpdate", null, false);
 			foreach (MonoBehaviour b in behaviours.ToArray())
