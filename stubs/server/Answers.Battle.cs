@@ -88,14 +88,17 @@ namespace Server
 			save.battleReplay.replayId = id;
 			result.replayID = id;
 			replays[id] = save.battleReplay;
+			int solid = result.stolenSolid.Sum(t => t.amount);
+			int liquid = result.stolenLiquid.Sum(t => t.amount);
+			Console.WriteLine("battle " + p.profile.clide + " attacked " + result.defenderClide + ": " + result.damagePercent + "%, took Solid " + solid + ", Liquid " + liquid + "; " + id);
 			if (defender == null)
 			{
 				return;
 			}
 			heldBy.Remove(defender.profile.clide);
 			// The defender loses what the attacker took from its buildings.
-			Take(defender.profile, ResourceTypeTO.Solid, result.stolenSolid.Sum(t => t.amount));
-			Take(defender.profile, ResourceTypeTO.Liquid, result.stolenLiquid.Sum(t => t.amount));
+			Take(defender.profile, ResourceTypeTO.Solid, solid);
+			Take(defender.profile, ResourceTypeTO.Liquid, liquid);
 			// Attacking back the one who attacked you is the revenge on those attacks.
 			foreach (BattleResultTO defended in p.state.battleResults.Where(b => b.attackerClide == defender.profile.clide))
 			{

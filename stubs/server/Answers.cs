@@ -646,7 +646,8 @@ namespace Server
 				profile.level = change.levelAfter;
 				profile.xp = change.xpAfter;
 			}
-			if (change.troopsAfter.Count > 0)
+			// A battle's change lists the troops left: none left is an empty list.
+			if (change.troopsAfter.Count > 0 || change.saveBattle != null || change.completeNode != null)
 			{
 				p.state.troops.Clear();
 				p.state.troops.AddRange(change.troopsAfter);

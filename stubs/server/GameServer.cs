@@ -48,6 +48,15 @@ namespace Server
 			}
 		}
 
+		/// <summary>For tests: changes the state the server holds for a player (as earlier play would have left it).</summary>
+		public void ChangePlayer(string clide, Action<PlayerStateTO> change)
+		{
+			lock (answers)
+			{
+				change(answers.StateOf(clide));
+			}
+		}
+
 		/// <summary>The server's settings (the gates; serverData.json "settings"): tests may change them.</summary>
 		public ServerSettings Settings
 		{

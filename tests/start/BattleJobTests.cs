@@ -1,0 +1,206 @@
+// Battle jobs from the start with the input lines: a campaign node won (13), another player attacked (12),
+// the battle log's replay and revenge (14).
+using System;
+using System.IO;
+using System.Linq;
+using com.torvinex.panda.proto;
+using Server;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Start
+{
+	public class BattleJobTests
+	{
+		const string Ui = "UIRootInst/Camera/";
+		const string Deploy = Ui + "BattleHUD(Clone)/DeployBar/Grid/BattleDeployTroopItem(Clone)";
+
+		// The screen point of a ground tile, where the player touches to deploy.
+		static string Touch(int x, int z)
+		{
+			Vector3 p = WorldView.current.Camera.WorldToScreenPoint(new Vector3(x, 0, z));
+			return "touch " + (int)p.x + " " + (int)p.y;
+		}
+
+		// Every troop of the start's army on the ground west of the village: the commander first (the defence
+		// shoots at it alone for a while), then swordsmen and archers.
+		static string[] DeployAll()
+		{
+			return new[] { "tap " + Deploy, Touch(12, 16), "tap " + Deploy + "#2" }.Concat(Enumerable.Range(18, 10).Select(z => Touch(12, z)))
+				.Concat(new[] { "tap " + Deploy + "#3" }).Concat(Enumerable.Range(10, 5).Select(z => Touch(14, z))).ToArray();
+		}
+
+		// A few swordsmen on the free edge of a start village, the battle run a while, then given up.
+		static string[] AttackAndGiveUp()
+		{
+			return new[] { "tap " + Deploy + "#2" }.Concat(Enumerable.Range(12, 4).Select(z => Touch(3, z)))
+				.Concat(new[] { "wait 15", "tap " + Ui + "BattleHUD(Clone)/DoneButton", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton" }).ToArray();
+		}
+
+		static bool ResultShown(PlayerRun run)
+		{
+			return run.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleResultOverlay>() != null, 150);
+		}
+
+		[Fact]
+		public void CampaignNodeWonAndCompleted()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string map = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3", "tap MapView(Clone)/MapNodeView(Clone)", "screen");
+				Assert.Contains("MapNodeView(Clone)#2", map);
+				Assert.Contains("Label  \"Attack\"", map);
+				run.Lines("tap " + Ui + "WorldMapUI(Clone)/NodeInfoPanel/GoButton", "wait 3", "screen");
+				run.Lines(DeployAll());
+				Assert.True(ResultShown(run));
+				string result = run.Lines("screen");
+				Assert.Contains("Number  \"300 / 300\"", result);
+				Assert.Equal(3, UnityEngine.Object.FindObjectOfType<BattleResultOverlay>().starsEarnedViewComp.starsGOs.Count(s => s.activeSelf));
+				run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 4");
+
+				Assert.NotNull(MapView.current);
+				NodeProgress progress = GameManager.instance.profile.NodeProgression.GetNodeProgress("node_1");
+				Assert.True(progress.completed);
+				Assert.Equal(3, progress.stars);
+				Assert.Equal(1300, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
+				run.Lines("wait 3");
+				PlayerStateTO state = run.ServerState();
+				Assert.Contains(state.nodeProgress, n => n.nodeId == "node_1" && n.completed && n.stars == 3);
+				Assert.Equal(1300, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
+				Assert.All(state.troops, t => Assert.Equal(0, t.count));
+			}
+		}
+
+		// A player whose first node (the onboarding battle before other players) is already won, on a fresh
+		// server; the data folder is the device's, for later starts of the same player.
+		static string PlayerPastOnboarding(GameServer server, string data)
+		{
+			string clide;
+			using (PlayerRun first = new PlayerRun(port: server.Port, data: data))
+			{
+				Assert.True(first.ReachHome());
+				clide = GameManager.instance.profile.clide;
+			}
+			server.ChangePlayer(clide, s => s.nodeProgress.Add(new NodeProgressTO { nodeId = "node_1", completed = true, stars = 3 }));
+			return clide;
+		}
+
+		[Fact]
+		public void AnotherPlayerAttackedAndLooted()
+		{
+			string data = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
+			using (GameServer server = new GameServer(0))
+			{
+				server.Start();
+				string clide = PlayerPastOnboarding(server, data);
+				int defenderSolid = server.PlayerState("npc-2").profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount;
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
+				{
+					Assert.True(run.ReachHome());
+					string hud = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3",
+						"tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 4", "screen");
+					// Matchmaking gives the player nearest in trophies: Brienne (npc-2).
+					Assert.Contains("Opponent  \"Brienne\"", hud);
+					// On the castle's tiles nothing is deployed: the no-deploy effect shows.
+					string refused = run.Lines("tap " + Deploy + "#2", Touch(20, 20), "screen");
+					Assert.Contains("nodeploy(Clone)", refused);
+					Assert.Contains("Count  \"10\"", refused);
+					run.Lines(DeployAll());
+					Assert.True(ResultShown(run));
+					BattleOutcome outcome = WorldView.current.battleManager.GetOutcome();
+					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
+					Assert.True(loot > 0);
+					Assert.True(WorldView.current.battleManager.GetStarsEarned() > 0);
+					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 5", "screen");
+
+					Assert.Equal(TileWorldMode.Canvas, GameManager.instance.activeWorld.mode);
+					// The search cost 50 coins; the loot is in the player's resources, the troops used are gone.
+					Assert.Equal(1000 - 50 + loot, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
+					Assert.Equal(0, GameManager.instance.profile.GetTroopCount());
+					run.Lines("wait 3");
+					PlayerStateTO state = server.PlayerState(clide);
+					Assert.Equal(1000 - 50 + loot, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
+					PlayerStateTO defender = server.PlayerState("npc-2");
+					Assert.Equal(defenderSolid - loot, defender.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
+					BattleResultTO saved = Assert.Single(defender.battleResults);
+					Assert.Equal(clide, saved.attackerClide);
+					Assert.StartsWith("replay-", saved.replayID);
+					Assert.Empty(state.troops);
+
+					// The commander came back hurt: the altar's heal button skips its recharge for premium.
+					OwnedHero hero = GameManager.instance.profile.GetOwnedHero("commander");
+					Assert.False(hero.IsFullyCharged());
+					Assert.Contains("Icon  <Icon_HeroHealth>", run.Lines("tap " + PlayerRun.World + "/BLD_heroPlinth_1", "screen"));
+					int premium = GameManager.instance.profile.GetResource(ResourceTypes.Premium);
+					int heal = hero.GetCostToSkipHeal().amount;
+					run.Lines("tap " + PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)#3", "tap " + Ui + "DiamondConfirm(Clone)/OkButton", "wait 3");
+					Assert.True(hero.IsFullyCharged());
+					Assert.True(server.PlayerState(clide).heroes.Single(h => h.type == "commander").rechargeFinishTime <= DateUtils.DateTimeToUnixMSTimestamp(DateTime.UtcNow));
+					// Fewer troops than a battle asks: the top-up panel buys the army again for premium and goes on.
+					string topUp = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3",
+						"tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 2", "screen");
+					Assert.Contains("Amount  \"40\"", topUp);
+					run.Lines("tap " + Ui + "TopUpTroopPanel(Clone)/TopUpButton", "wait 5");
+					Assert.Equal(15, GameManager.instance.profile.GetTroopCount());
+					state = server.PlayerState(clide);
+					Assert.Equal(15, state.troops.Sum(t => t.count));
+					Assert.Equal(premium - heal - 40, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Premium).amount);
+				}
+			}
+		}
+
+		[Fact]
+		public void DefenceReplayedAndRevenged()
+		{
+			string dataA = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
+			string dataB = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
+			using (GameServer server = new GameServer(0))
+			{
+				server.Start();
+				string defender;
+				using (PlayerRun first = new PlayerRun(port: server.Port, data: dataA))
+				{
+					Assert.True(first.ReachHome());
+					defender = GameManager.instance.profile.clide;
+				}
+				string attacker = PlayerPastOnboarding(server, dataB);
+				server.ChangePlayer(attacker, s => s.profile.username = "Bran");
+				// The other player attacks the first: nearest in trophies (both 0).
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: dataB))
+				{
+					Assert.True(run.ReachHome());
+					run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3",
+						"tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 4");
+					run.Lines(AttackAndGiveUp());
+					Assert.True(ResultShown(run));
+					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 4");
+				}
+				BattleResultTO saved = Assert.Single(server.PlayerState(defender).battleResults);
+				Assert.Equal(attacker, saved.attackerClide);
+
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: dataA))
+				{
+					Assert.True(run.ReachHome());
+					string log = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleLogButton", "screen");
+					Assert.Contains("AttackerName  \"Bran\"", log);
+					string row = Ui + "BattleLogPanel(Clone)/BattleLog/Content/Grid/000000/";
+					run.Lines("tap " + row + "ReplayButton");
+					Assert.True(run.RunUntil(() => WorldView.current != null && WorldView.current.battleManager != null
+						&& WorldView.current.battleManager.GetState() == BattleState.BattleState_PostBattle, 150));
+					// The replay reaches the recorded result.
+					Assert.Equal(saved.damagePercent, (int)WorldView.current.battleManager.GetPercentageComplete100());
+					Assert.Contains("Complete  \"" + saved.damagePercent + "% destroyed\"", run.Lines("screen"));
+					string home = run.Lines("tap " + Ui + "BattleReplayPanel(Clone)/QuitButton", "wait 4",
+						"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleLogButton", "tap " + row + "RevengeButton", "wait 4", "screen");
+					Assert.Contains("Opponent  \"Bran\"", home);
+					run.Lines(AttackAndGiveUp());
+					Assert.True(ResultShown(run));
+					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 4");
+					Assert.True(Assert.Single(server.PlayerState(defender).battleResults).revenged);
+					Assert.Equal(defender, Assert.Single(server.PlayerState(attacker).battleResults).attackerClide);
+				}
+			}
+		}
+	}
+}
