@@ -297,6 +297,18 @@ namespace Server
 			});
 			On(r => r.reqClearPersonalPerks, (c, q) =>
 			{
+				ProfileTO profile = c.player.profile;
+				// The game's reset price (PersonalPerkUtils.GetCostToResetAllPerks) in premium; every spent point comes back.
+				int cost = config.globalSettings.baseCostToRespecSkillPoints + profile.skillPointsSpent * config.globalSettings.costToRespecPerSkillPoint;
+				ResourceTO premium = profile.resources.Find(r => r.resourceType == ResourceTypeTO.Premium);
+				if (premium == null || premium.amount < cost)
+				{
+					c.resp.status = ReqRepStatus.FORBIDDEN;
+					return;
+				}
+				premium.amount -= cost;
+				profile.skillPointsAvailable += profile.skillPointsSpent;
+				profile.skillPointsSpent = 0;
 				c.player.state.personalPerks.Clear();
 				c.resp.respClearPersonalPerks = new RespClearPersonalPerks();
 			});
@@ -565,6 +577,7 @@ namespace Server
 			p.profile.username = string.IsNullOrEmpty(name) ? clide : name;
 			p.profile.createdTime = Now();
 			players[clide] = p;
+			Onboard(p);
 			Console.WriteLine("new player " + clide + " for " + kind + " " + key);
 			return p;
 		}

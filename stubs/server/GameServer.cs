@@ -25,6 +25,12 @@ namespace Server
 			this.port = port;
 		}
 
+		/// <summary>What the server holds and answers from (its players' states, its options).</summary>
+		public Answers Answers
+		{
+			get { return answers; }
+		}
+
 		public int Port
 		{
 			get { return port; }
