@@ -67,6 +67,8 @@ namespace Game.Tests.Start
 			using (GameServer server = new GameServer(0))
 			{
 				server.Start();
+				// A player who has done the onboarding (its first start leaves home for the tutorial battle).
+				server.Answers.NewPlayersOnboarded = true;
 				RunUntil(ResourcesFor(server.Port, false), () => WorldView.current != null && WorldView.current.Hud != null);
 
 				GameWorld world = GameManager.instance.activeWorld;
