@@ -1,0 +1,75 @@
+// The server stand-in's progress answers: perks bought with skill points, the perk reset's price, map
+// expansions, and new players who have done the onboarding.
+using System.Linq;
+using com.torvinex.network.proto;
+using com.torvinex.panda.proto;
+using Server;
+using Xunit;
+
+namespace Game.Tests.Server
+{
+	public class ProgressAnswersTests
+	{
+		private readonly Answers answers = new Answers();
+		private string ticket;
+
+		private PlayerStateTO Login(string device)
+		{
+			RespAllInOneLogin login = answers.Answer(new ClientServerMessageHeader(), new BaseReq { reqAllInOneLogin = new ReqAllInOneLogin { deviceId = device } }).respAllInOneLogin;
+			ticket = login.authenticationTicket;
+			return answers.PlayerState(login.clide);
+		}
+
+		private BaseResp Send(BaseReq req)
+		{
+			return answers.Answer(new ClientServerMessageHeader { authentication = ticket }, req);
+		}
+
+		private void Audit(BaseAuditChange change)
+		{
+			Send(new BaseReq { reqAuditChange = new ReqAuditChange { auditChanges = { change } } });
+		}
+
+		private static BaseAuditChange Gain(string type, int level)
+		{
+			return new BaseAuditChange { gainPerk = new GainPerkAuditChange { perkType = type, level = level } };
+		}
+
+		[Fact]
+		public void PerksTakeASkillPointEachAndTheResetChargesPremium()
+		{
+			PlayerStateTO state = Login("perks");
+			Assert.Equal(1, state.profile.skillPointsAvailable);
+			Audit(Gain("perk_cannonhp", 1));
+			// No point left, and no such level: both refused.
+			Audit(Gain("perk_wallhp", 1));
+			state.profile.skillPointsAvailable = 1;
+			Audit(Gain("perk_cannonhp", 9));
+			Assert.Equal(new[] { "perk_cannonhp:1" }, state.personalPerks.ConvertAll(p => p.type + ":" + p.level).ToArray());
+			Assert.Equal(1, state.profile.skillPointsSpent);
+
+			// 10 + 10 a spent point, from 100 premium; every point back.
+			Assert.Equal(ReqRepStatus.OK, Send(new BaseReq { reqClearPersonalPerks = new ReqClearPersonalPerks() }).status);
+			Assert.Equal(80, state.profile.resources.Find(r => r.resourceType == ResourceTypeTO.Premium).amount);
+			Assert.Equal(2, state.profile.skillPointsAvailable);
+			Assert.Equal(0, state.profile.skillPointsSpent);
+			Assert.Empty(state.personalPerks);
+			state.profile.resources.Find(r => r.resourceType == ResourceTypeTO.Premium).amount = 5;
+			Assert.Equal(ReqRepStatus.FORBIDDEN, Send(new BaseReq { reqClearPersonalPerks = new ReqClearPersonalPerks() }).status);
+		}
+
+		[Fact]
+		public void TheMapOnlyGrowsAndOnboardedPlayersStartWithTheFlags()
+		{
+			PlayerStateTO state = Login("map");
+			Assert.Empty(state.profile.onboardingFlags);
+			Audit(new BaseAuditChange { upgradeCanvasSize = new UpgradeCanvasSizeAuditChange { canvasSizeTemplateId = "large" } });
+			Assert.Equal("large", state.profile.canvasSize);
+			Audit(new BaseAuditChange { upgradeCanvasSize = new UpgradeCanvasSizeAuditChange { canvasSizeTemplateId = "default" } });
+			Assert.Equal("large", state.profile.canvasSize);
+
+			answers.NewPlayersOnboarded = true;
+			Assert.Equal(new[] { 1, 101, 102 }, Login("onboarded").profile.onboardingFlags.OrderBy(f => f).ToArray());
+		}
+	}
+}
