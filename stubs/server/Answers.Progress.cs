@@ -19,13 +19,6 @@ namespace Server
 			return lists.Where(s => !string.IsNullOrEmpty(s)).SelectMany(s => s.Split(',')).Select(int.Parse).Where(f => f >= 0).Distinct();
 		}
 
-		/// <summary>The state the server holds for a player (null for an unknown id).</summary>
-		public PlayerStateTO PlayerState(string clide)
-		{
-			Player p = Find(clide);
-			return p == null ? null : p.state;
-		}
-
 		partial void Progress()
 		{
 		}
