@@ -46,18 +46,20 @@ public static class RequirementsHelper
 	}
 
 	/// <summary>
-	/// Takes the next level of the perk for a skill point; false when no point is left.
+	/// Takes the next level of the perk for a skill point; false (after the requirement dialog) when no point is left.
 	/// </summary>
 	public static bool DoUpgradePersonalPerk(PerkDefinition perkDef)
 	{
 		UserProfile profile = GameManager.instance.profile;
-		if (!RequirementChecker.CanSpendSkillPoints(profile, 1).success)
+		bool gained = false;
+		// Without a skill point the requirement dialog tells the player so (NotEnoughSkillPointsReason).
+		RequirementNotMetDialog.TryOperation(() => RequirementChecker.CanSpendSkillPoints(profile, 1), null, null, () =>
 		{
-			return false;
-		}
-		int level = PersonalPerkUtils.GetCurrentLevelOfPerkByType(perkDef.Name) + 1;
-		new GainPerkCommand(profile, perkDef.Name, level).execute();
-		return true;
+			int level = PersonalPerkUtils.GetCurrentLevelOfPerkByType(perkDef.Name) + 1;
+			new GainPerkCommand(profile, perkDef.Name, level).execute();
+			gained = true;
+		});
+		return gained;
 	}
 
 	/// <summary>

@@ -26,6 +26,18 @@ namespace Server
 		partial void ApplyProgress(Player p, BaseAuditChange change)
 		{
 			ProfileTO profile = p.profile;
+			if (change.levelUp != null)
+			{
+				Console.WriteLine("levelUp to level " + profile.level + ", xp " + profile.xp);
+			}
+			if (change.SaveOnboardingFlags != null)
+			{
+				Console.WriteLine("onboarding flags " + string.Join(",", profile.onboardingFlags));
+			}
+			if (change.changeHomeland != null)
+			{
+				Console.WriteLine("changeHomeland " + profile.homeland);
+			}
 			if (change.gainPerk != null)
 			{
 				GainPerkAuditChange gain = change.gainPerk;
@@ -39,6 +51,7 @@ namespace Server
 				p.state.personalPerks.Add(new PersonalPerkTO { type = gain.perkType, level = gain.level });
 				profile.skillPointsAvailable--;
 				profile.skillPointsSpent++;
+				Console.WriteLine("gainPerk " + gain.perkType + ":" + gain.level + ", skill points " + profile.skillPointsAvailable + " left");
 			}
 			if (change.upgradeCanvasSize != null)
 			{
@@ -47,6 +60,7 @@ namespace Server
 				if (size != null && size.level > (current == null ? 0 : current.level))
 				{
 					profile.canvasSize = size.id;
+					Console.WriteLine("upgradeCanvasSize " + size.id + " (" + size.width + "x" + size.height + ")");
 				}
 			}
 		}

@@ -1,0 +1,90 @@
+// Progress jobs as a player runs them from the start: skill points and perks, homeland skins and map
+// expansions, the onboarding of a new player.
+using System.Linq;
+using com.torvinex.panda.proto;
+using Server;
+using Xunit;
+
+namespace Game.Tests.Start
+{
+	public class ProgressStartTests
+	{
+		const string Actions = PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)";
+		const string Branch = "UIRootInst/Camera/PerkBranchDialog(Clone)";
+		const string Homeland = "UIRootInst/Camera/HomelandPanel(Clone)";
+
+		[Fact]
+		public void ASkillPointBuysAPerkTheNextIsRefusedAndTheResetGivesItBack()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string branch = run.Lines("tap " + PlayerRun.World + "/BLD_kamitree_1", "tap " + Actions,
+					"tap UIRootInst/Camera/PerkTreeDialog(Clone)/Grid/PerkCategory(Clone)/Button", "tap " + Branch + "/Grid/0000/Button", "screen");
+				Assert.Contains("\"Sturdy cannons 1/2\"", branch);
+				Assert.Contains("\"No skill point left. Win battles to earn more.\"", run.Lines("tap " + Branch + "/Grid/0001/Button", "screen"));
+				Assert.Equal(1, GameManager.instance.profile.SkillPoints.SkillPointsSpent);
+				// The perk's effect: a cannon made now has 10 % more hit points.
+				BuildingTemplate cannon = GameManager.instance.gameConfig.getBuildingTemplate("DEF_cannon_1");
+				Assert.Equal((int)System.Math.Round(cannon.HP * 1.1), EntityParameters.Create(cannon, OwnerType.Owner_Defence, null).HP);
+				Assert.True(run.RunUntil(() => run.ServerState().personalPerks.Count == 1, 10));
+				PlayerStateTO state = run.ServerState();
+				Assert.Equal("perk_cannonhp:1", state.personalPerks[0].type + ":" + state.personalPerks[0].level);
+				Assert.Equal(0, state.profile.skillPointsAvailable);
+
+				run.Lines("tap UIRootInst/Camera/ReqNotMetDialog(Clone)/OkButton", "tap " + Branch + "/CloseButton",
+					"tap UIRootInst/Camera/PerkTreeDialog(Clone)/CloseButton", "tap " + PlayerRun.World + "/BLD_castle_1",
+					"tap " + PlayerRun.World + "/BLD_kamitree_1", "tap " + Actions + "#2",
+					"tap UIRootInst/Camera/BasicDialogTwoBtn(Clone)/OkButton", "wait 1");
+				state = run.ServerState();
+				Assert.Empty(state.personalPerks);
+				Assert.Equal(1, state.profile.skillPointsAvailable);
+				Assert.Equal(80, state.profile.resources.Find(r => r.resourceType == ResourceTypeTO.Premium).amount);
+				Assert.Equal(80, GameManager.instance.profile.GetPremiumResourceAmount());
+			}
+		}
+
+		[Fact]
+		public void TheHomelandPanelChangesTheSkinAndBuysABiggerMap()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string skins = run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "tap " + Actions + "#2", "screen");
+				Assert.Contains("HomelandItem(Clone)#2", skins);
+				run.Lines("tap " + Homeland + "/Skins/Grid/HomelandItem(Clone)#2/Button", "tap UIRootInst/Camera/HomelandConfirm(Clone)/ConfirmButton",
+					"tap " + PlayerRun.World + "/BLD_castle_1", "tap " + Actions + "#2", "tap " + Homeland + "/Tabs/ExpansionsTab",
+					"tap " + Homeland + "/Expansions/UpgradeButton", "wait 3");
+				Assert.Equal("snow", GameManager.instance.profile.Homeland);
+				Assert.Equal(50, GameManager.instance.activeWorld.tilemap.size.x);
+				Assert.True(run.RunUntil(() => run.ServerState().profile.canvasSize == "large", 10));
+				PlayerStateTO state = run.ServerState();
+				Assert.Equal("snow", state.profile.homeland);
+				Assert.Equal(500, state.profile.resources.Find(r => r.resourceType == ResourceTypeTO.Solid).amount);
+			}
+		}
+
+		[Fact]
+		public void ANewPlayersFirstStartRunsTheOnboardingAndTheNextStartDoesNotRepeatIt()
+		{
+			using (GameServer server = new GameServer(0))
+			{
+				server.Start();
+				using (PlayerRun run = new PlayerRun(port: server.Port))
+				{
+					// The intro takes over the screen before the home village is shown.
+					string intro = run.Lines("wait 3", "screen");
+					Assert.Contains("\"Welcome, chief!\"", intro);
+					Assert.DoesNotContain("CanvasHUD", intro);
+					run.Lines("tap UIRootInst/Camera/InfoPrompt(Clone)/Pane/CloseButton");
+					Assert.True(run.RunUntil(() => server.PlayerState(GameManager.instance.profile.clide).profile.onboardingFlags.Contains(1), 10));
+				}
+				using (PlayerRun run = new PlayerRun(port: server.Port))
+				{
+					Assert.True(run.ReachHome());
+					Assert.DoesNotContain("InfoPrompt", run.Lines("screen"));
+				}
+			}
+		}
+	}
+}
