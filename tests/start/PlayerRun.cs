@@ -28,7 +28,7 @@ namespace Game.Tests.Start
 		/// gdprAccepted: the player accepted the privacy notice on an earlier start; onboarded: the new player has
 		/// done the onboarding (its flags saved on the server, as after the game's tutorial), so the first start
 		/// goes straight to the home village (a server on a given port needs its --onboarded option).</summary>
-		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, bool onboarded = true)
+		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, bool onboarded = true, string dataFolder = null)
 		{
 			if (port == null)
 			{
@@ -42,7 +42,8 @@ namespace Game.Tests.Start
 			// A fresh start has no loggers yet (the old ones would reach the destroyed GameManager).
 			Logger.loggers.Clear();
 			Engine.ResourcesPath = resources;
-			Engine.PersistentDataPath = Path.Combine(resources, "data");
+			// A data folder of an earlier run is the same device (its id and PlayerPrefs): the same player again.
+			Engine.PersistentDataPath = dataFolder ?? Path.Combine(resources, "data");
 			if (gdprAccepted) PlayerPrefs.SetInt("pref.gdprAccepted", 1);
 			Engine.AddScene("Login", typeof(LoginSequence));
 			Engine.AddScene("BlankScene");

@@ -67,10 +67,11 @@ namespace Game.Tests.Start
 		[Fact]
 		public void ANewPlayersFirstStartRunsTheOnboardingAndTheNextStartDoesNotRepeatIt()
 		{
+			string device = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "progress-device-" + System.Guid.NewGuid().ToString("N"));
 			using (GameServer server = new GameServer(0))
 			{
 				server.Start();
-				using (PlayerRun run = new PlayerRun(port: server.Port))
+				using (PlayerRun run = new PlayerRun(port: server.Port, dataFolder: device))
 				{
 					// The intro takes over the screen before the home village is shown.
 					string intro = run.Lines("wait 3", "screen");
@@ -79,12 +80,13 @@ namespace Game.Tests.Start
 					run.Lines("tap UIRootInst/Camera/InfoPrompt(Clone)/Pane/CloseButton");
 					Assert.True(run.RunUntil(() => server.PlayerState(GameManager.instance.profile.clide).profile.onboardingFlags.Contains(1), 10));
 				}
-				using (PlayerRun run = new PlayerRun(port: server.Port))
+				using (PlayerRun run = new PlayerRun(port: server.Port, dataFolder: device))
 				{
 					Assert.True(run.ReachHome());
 					Assert.DoesNotContain("InfoPrompt", run.Lines("screen"));
 				}
 			}
+			System.IO.Directory.Delete(device, true);
 		}
 	}
 }
