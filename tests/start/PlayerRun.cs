@@ -25,10 +25,11 @@ namespace Game.Tests.Start
 		public InputLines Input { get; }
 
 		/// <summary>Starts the server stand-in (or uses the given port) and the game from its "Login" scene;
-		/// gdprAccepted: the player accepted the privacy notice on an earlier start; onboarded: the new player has
-		/// done the onboarding (its flags saved on the server, as after the game's tutorial), so the first start
-		/// goes straight to the home village (a server on a given port needs its --onboarded option).</summary>
-		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, bool onboarded = true, string dataFolder = null)
+		/// gdprAccepted: the player accepted the privacy notice on an earlier start; data: the data folder of an
+		/// earlier start on this device (default: a new one, a new device); onboarded: a new player has done the
+		/// onboarding (its flags saved on the server, as after the game's tutorial), so the first start goes straight
+		/// to the home village (a server on a given port needs its --onboarded option).</summary>
+		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, string data = null, bool onboarded = true)
 		{
 			if (port == null)
 			{
@@ -42,8 +43,7 @@ namespace Game.Tests.Start
 			// A fresh start has no loggers yet (the old ones would reach the destroyed GameManager).
 			Logger.loggers.Clear();
 			Engine.ResourcesPath = resources;
-			// A data folder of an earlier run is the same device (its id and PlayerPrefs): the same player again.
-			Engine.PersistentDataPath = dataFolder ?? Path.Combine(resources, "data");
+			Engine.PersistentDataPath = data ?? Path.Combine(resources, "data");
 			if (gdprAccepted) PlayerPrefs.SetInt("pref.gdprAccepted", 1);
 			Engine.AddScene("Login", typeof(LoginSequence));
 			Engine.AddScene("BlankScene");

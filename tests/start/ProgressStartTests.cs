@@ -71,7 +71,7 @@ namespace Game.Tests.Start
 			using (GameServer server = new GameServer(0))
 			{
 				server.Start();
-				using (PlayerRun run = new PlayerRun(port: server.Port, dataFolder: device))
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: device))
 				{
 					// The intro takes over the screen before the home village is shown.
 					string intro = run.Lines("wait 3", "screen");
@@ -80,7 +80,7 @@ namespace Game.Tests.Start
 					run.Lines("tap UIRootInst/Camera/InfoPrompt(Clone)/Pane/CloseButton");
 					Assert.True(run.RunUntil(() => server.PlayerState(GameManager.instance.profile.clide).profile.onboardingFlags.Contains(1), 10));
 				}
-				using (PlayerRun run = new PlayerRun(port: server.Port, dataFolder: device))
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: device))
 				{
 					Assert.True(run.ReachHome());
 					Assert.DoesNotContain("InfoPrompt", run.Lines("screen"));
