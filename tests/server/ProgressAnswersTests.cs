@@ -6,7 +6,7 @@ using com.torvinex.panda.proto;
 using Server;
 using Xunit;
 
-namespace Game.Tests.Server
+namespace Game.Tests.server
 {
 	public class ProgressAnswersTests
 	{
