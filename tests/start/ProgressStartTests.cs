@@ -45,6 +45,33 @@ namespace Game.Tests.Start
 		}
 
 		[Fact]
+		public void UpgradingTheCastleRaisesTheLevelAndCompletesItsAchievementWhichNobodySignedInSees()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				string castle = "tap " + PlayerRun.World + "/BLD_castle_1";
+				// The HUD counts its level check down by each 0.1 s tick's frame time, as a device does at 60 frames a second.
+				run.Input.FrameMilliseconds = 16;
+				// Upgrade, then finish it now for premium: the castle's level 2 gives 7 experience, level 2 needs 5.
+				string home = run.Lines(castle, "tap " + Actions, "tap UIRootInst/Camera/UpgradeCastlePanel(Clone)/UpgradeButton", castle,
+					"tap " + Actions, "tap UIRootInst/Camera/DiamondConfirm(Clone)/OkButton", "wait 8", "screen");
+				Assert.Contains("\"You reached level 2!\"", home);
+				Assert.Equal(2, GameManager.instance.profile.Level.Level);
+				Assert.True(run.RunUntil(() => run.ServerState().profile.level == 2, 10));
+				Assert.Equal(2, run.ServerState().profile.xp);
+				// The achievement's progress is the game's (Achievements); its platform has nobody signed in.
+				object list = typeof(Achievements).GetField("progress", Private).GetValue(typeof(Achievements).GetField("instance", Private | System.Reflection.BindingFlags.Static).GetValue(null));
+				object progress = list.GetType().GetMethod("GetProgress").Invoke(list, new object[] { "ach_castle_2" });
+				Assert.True((bool)progress.GetType().GetField("completed").GetValue(progress));
+				string menu = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/AchievementsButton", "screen");
+				Assert.DoesNotContain("LoginDialog", menu);
+			}
+		}
+
+		const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+		[Fact]
 		public void TheHomelandPanelChangesTheSkinAndBuysABiggerMap()
 		{
 			using (PlayerRun run = new PlayerRun())
