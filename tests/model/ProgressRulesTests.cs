@@ -39,8 +39,8 @@ namespace Game.Tests.model
 			Assert.Equal(new[] { "tut_firstbattle" }, Met(StateContext.battleresult, null, "1"));
 			Assert.Equal(new[] { "tut_firstbattle" }, Met(StateContext.battleresult, null, "1", "102", "-1000"));
 			Assert.Equal(new[] { "tut_tapcastle" }, Met(StateContext.canvas, null, "1", "102", "-1000"));
-			Assert.Equal(new[] { "tut_taphomeland" }, Met(StateContext.selected, "castle", "1", "102", "-1000"));
-			Assert.Empty(Met(StateContext.selected, "cannon", "1", "102", "-1000"));
+			Assert.Equal(new[] { "tut_taphomeland" }, Met(StateContext.editmode, "castle", "1", "102", "-1000"));
+			Assert.Empty(Met(StateContext.editmode, "cannon", "1", "102", "-1000"));
 			Assert.Equal(new[] { "tut_whatnext" }, Met(StateContext.homeland, null, "1", "102", "-1000"));
 			// A later start has lost the session flag (-1000): the unfinished tour does not take over the home screen.
 			Assert.Empty(Met(StateContext.canvas, null, "1", "102"));

@@ -64,8 +64,9 @@ namespace Game.Tests.Start
 				object list = typeof(Achievements).GetField("progress", Private).GetValue(typeof(Achievements).GetField("instance", Private | System.Reflection.BindingFlags.Static).GetValue(null));
 				object progress = list.GetType().GetMethod("GetProgress").Invoke(list, new object[] { "ach_castle_2" });
 				Assert.True((bool)progress.GetType().GetField("completed").GetValue(progress));
-				string menu = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/AchievementsButton", "screen");
-				Assert.DoesNotContain("LoginDialog", menu);
+				string menu = run.Lines("tap UIRootInst/Camera/LevelUpPanel(Clone)/CloseButton", "tap " + PlayerRun.Hud + "/NormalContainer/Buttons/MenuButton",
+					"tap " + PlayerRun.Hud + "/MenuBottomSlide/AchievementsButton", "screen");
+				Assert.Contains("\"Login with google play to see your achievements.\"", menu);
 			}
 		}
 
