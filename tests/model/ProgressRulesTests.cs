@@ -36,8 +36,12 @@ namespace Game.Tests.model
 		{
 			Assert.Equal(new[] { "intro_welcome" }, Met(StateContext.canvas, null));
 			Assert.Empty(Met(StateContext.canvas, null, "1"));
-			Assert.Equal(new[] { "tut_firstbattle" }, Met(StateContext.battleresult, null, "1"));
-			Assert.Equal(new[] { "tut_firstbattle" }, Met(StateContext.battleresult, null, "1", "102", "-1000"));
+			// The intro's battle (node_1) shows the next step, which stays met with its own flags set.
+			Assert.Empty(Met(StateContext.pvebattle, "node_1", "1"));
+			GameManager.instance.activeWorld = new GameWorld(new WorldSetup(TileWorldMode.Battle)) { battleNode = (BattleNode)NodeTemplateHelper.CreateNode(config.GetNodeTemplate("node_1")) };
+			Assert.Equal(new[] { "tut_firstbattle" }, Met(StateContext.pvebattle, "node_1", "1"));
+			Assert.Equal(new[] { "tut_firstbattle" }, Met(StateContext.pvebattle, "node_1", "1", "102", "-1000"));
+			GameManager.instance.activeWorld = null;
 			Assert.Equal(new[] { "tut_tapcastle" }, Met(StateContext.canvas, null, "1", "102", "-1000"));
 			Assert.Equal(new[] { "tut_taphomeland" }, Met(StateContext.editmode, "castle", "1", "102", "-1000"));
 			Assert.Empty(Met(StateContext.editmode, "cannon", "1", "102", "-1000"));
