@@ -321,6 +321,7 @@ namespace Server
 				profile.skillPointsAvailable += profile.skillPointsSpent;
 				profile.skillPointsSpent = 0;
 				c.player.state.personalPerks.Clear();
+				Console.WriteLine("clearPersonalPerks for " + cost + " premium, skill points " + profile.skillPointsAvailable + " available");
 				c.resp.respClearPersonalPerks = new RespClearPersonalPerks();
 			});
 			On(r => r.reqGetClan, (c, q) =>

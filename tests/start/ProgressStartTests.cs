@@ -105,13 +105,30 @@ namespace Game.Tests.Start
 					string intro = run.Lines("wait 3", "screen");
 					Assert.Contains("\"Welcome, chief!\"", intro);
 					Assert.DoesNotContain("CanvasHUD", intro);
-					run.Lines("tap UIRootInst/Camera/InfoPrompt(Clone)/Pane/CloseButton");
-					Assert.True(run.RunUntil(() => server.PlayerState(GameManager.instance.profile.clide).profile.onboardingFlags.Contains(1), 10));
+					const string Prompt = "tap UIRootInst/Camera/InfoPrompt(Clone)/Pane/CloseButton";
+					// Its macro opens the campaign's first battle, whose step sends the player home.
+					Assert.Contains("\"Your first battle\"", run.Lines(Prompt, "wait 3", "screen"));
+					System.Func<int[]> flags = () => server.PlayerState(GameManager.instance.profile.clide).profile.onboardingFlags.ToArray();
+					Assert.True(run.RunUntil(() => flags().SequenceEqual(new[] { 1 }), 10));
+					// Home: a hand on the castle, then an arrow on the castle's homeland button, then what next.
+					run.Lines(Prompt);
+					Assert.True(run.ReachHome());
+					string home = run.Lines("wait 1", "screen");
+					Assert.Contains("UIPointerHand(Clone)", home);
+					Assert.Contains("\"Tap your castle.\"", home);
+					string castle = run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "wait 1", "screen");
+					Assert.Contains("UIPointerArrow(Clone)", castle);
+					Assert.Contains("\"Tap the homeland button to dress your land.\"", castle);
+					Assert.Contains("\"What next? Sign in to keep your village safe.\"", run.Lines("tap " + Actions + "#2", "wait 1", "screen"));
+					Assert.DoesNotContain("WhatNext", run.Lines("tap UIRootInst/Camera/WhatNext(Clone)/Pane/SkipButton", "wait 1", "screen"));
+					Assert.True(run.RunUntil(() => flags().SequenceEqual(new[] { 1, 102, 101 }), 10));
 				}
 				using (PlayerRun run = new PlayerRun(port: server.Port, data: device))
 				{
 					Assert.True(run.ReachHome());
-					Assert.DoesNotContain("InfoPrompt", run.Lines("screen"));
+					string again = run.Lines("screen");
+					Assert.DoesNotContain("Prompt(Clone)", again);
+					Assert.DoesNotContain("UIPointer", again);
 				}
 			}
 			System.IO.Directory.Delete(device, true);
