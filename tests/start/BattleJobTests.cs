@@ -92,6 +92,7 @@ namespace Game.Tests.Start
 			string data = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
 			using (GameServer server = new GameServer(0))
 			{
+				server.Answers.NewPlayersOnboarded = true;
 				server.Start();
 				string clide = PlayerPastOnboarding(server, data);
 				int defenderSolid = server.PlayerState("npc-2").profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount;
@@ -157,6 +158,7 @@ namespace Game.Tests.Start
 			string dataB = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
 			using (GameServer server = new GameServer(0))
 			{
+				server.Answers.NewPlayersOnboarded = true;
 				server.Start();
 				string defender;
 				using (PlayerRun first = new PlayerRun(port: server.Port, data: dataA))

@@ -26,12 +26,15 @@ namespace Game.Tests.Start
 
 		/// <summary>Starts the server stand-in (or uses the given port) and the game from its "Login" scene;
 		/// gdprAccepted: the player accepted the privacy notice on an earlier start; data: the data folder of an
-		/// earlier start on this device (default: a new one, a new device).</summary>
-		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, string data = null)
+		/// earlier start on this device (default: a new one, a new device); onboarded: a new player has done the
+		/// onboarding (its flags saved on the server, as after the game's tutorial), so the first start goes straight
+		/// to the home village (a server on a given port needs its --onboarded option).</summary>
+		public PlayerRun(bool gdprAccepted = true, int? port = null, bool codeRequired = false, string data = null, bool onboarded = true)
 		{
 			if (port == null)
 			{
 				Server = new GameServer(0);
+				Server.Answers.NewPlayersOnboarded = onboarded;
 				Server.Start();
 			}
 			resources = ResourcesFor(port ?? Server.Port, codeRequired);
