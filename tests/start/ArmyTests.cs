@@ -30,6 +30,8 @@ namespace Game.Tests.Start
 			{
 				Assert.True(run.ReachHome());
 				UserProfile profile = GameManager.instance.profile;
+				// A new player holds the start's troops (#17): the trained ones come on top of them.
+				int held = profile.GetTroopCount(), swordsmen = Count(run.ServerState(), "swordsman");
 				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/TroopButton", "tap " + Ui + "TroopCampPanel(Clone)/TrainButton",
 					"tap " + Train + "Troops/0001TroopTrainSymbol(Clone)/TrainButton", "tap " + Train + "Troops/0001TroopTrainSymbol(Clone)/TrainButton",
 					"tap " + Train + "Troops/0002TroopTrainSymbol(Clone)/TrainButton");
@@ -37,8 +39,8 @@ namespace Game.Tests.Start
 				// The archer is taken out of the queue (its price back), the two swordsmen skipped for premium.
 				run.Lines("tap " + Train + "Queue/Queued/TroopQueueSymbol(Clone)#2/RemoveButton", "tap " + Train + "SkipButton",
 					"tap " + Ui + "DiamondConfirm(Clone)/OkButton");
-				Assert.True(run.RunUntil(() => Count(run.ServerState(), "swordsman") == 2, 20));
-				Assert.Equal(2, profile.GetTroopCount());
+				Assert.True(run.RunUntil(() => Count(run.ServerState(), "swordsman") == swordsmen + 2, 20));
+				Assert.Equal(held + 2, profile.GetTroopCount());
 				Assert.Equal(950, profile.GetResource(ResourceTypes.Liquid));
 				Assert.Equal(99, profile.GetResource(ResourceTypes.Premium));
 				BuildingTO barracks = Building(run.ServerState(), "BLD_barracks_1");
@@ -162,7 +164,7 @@ namespace Game.Tests.Start
 
 				// With one place left in the camps only the first of two swordsmen is priced for a skip; skipping both
 				// training times, the second is done but waits while the camps are full.
-				profile.AddTroop("archer", 19);
+				profile.AddTroop("archer", 19 - profile.GetTroopCount());
 				barracks.QueueProductionFromId("swordsman");
 				barracks.QueueProductionFromId("swordsman");
 				Assert.Equal(TimeCostAlgorithm.GetCostForTime(barracks.GetCurrentProductionSecondsRemaining()), barracks.GetCostToSkip());
