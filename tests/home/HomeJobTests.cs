@@ -180,6 +180,9 @@ namespace Game.Tests.Home
 				run.Lines("tap " + Ui + "BuildingInfoPanel(Clone)/Dialog/Close", world + "DEF_cannon_1");
 				run.Lines(Action(run, "_IconSwitch"), "tap " + variants + "#2", "tap " + Ui + "EntityVariantPanel(Clone)/UpgradeButton",
 					"tap " + Ui + "VariationUpgradeDialog(Clone)/Button", "wait 13");
+				// The storage finished meanwhile, and its xp took the player to level 2.
+				Assert.Contains("LevelUpPanel(Clone)", run.Lines("screen"));
+				run.Lines("tap " + Ui + "LevelUpPanel(Clone)/CloseButton");
 				Assert.Contains("VAR_cannon_fire_1", run.ServerState().world.buildings.Single(b => b.id == 9).variantIds);
 				run.Lines(world + "DEF_cannon_1");
 				run.Lines(Action(run, "_IconSwitch"), "tap " + variants, "wait 3");
