@@ -296,7 +296,10 @@ namespace UnityEngine.StandIn
 			if (go != null)
 			{
 				foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
-				foreach (Component c in go.components.ToArray()) DestroyComponent(c);
+				// As Unity does, every component's OnDestroy runs while its siblings still stand.
+				Component[] components = go.components.ToArray();
+				foreach (Component c in components) DestroyComponent(c);
+				foreach (Component c in components) c.destroyed = true;
 				go.destroyed = true;
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 				roots.Remove(go);
@@ -308,6 +311,7 @@ namespace UnityEngine.StandIn
 			{
 				if (comp is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
 				DestroyComponent(comp);
+				comp.destroyed = true;
 				comp.gameObject.components.Remove(comp);
 				return;
 			}
@@ -325,7 +329,6 @@ namespace UnityEngine.StandIn
 				if (b.awoken) Messages.Call(b, "OnDestroy", null, false);
 				behaviours.Remove(b);
 			}
-			c.destroyed = true;
 		}
 
 		// ---- Instantiate ----
