@@ -54,7 +54,8 @@ namespace Game.Tests.Start
 				run.Lines("tap " + Ui + "WorldMapUI(Clone)/NodeInfoPanel/GoButton", "wait 3", "screen");
 				run.Lines(DeployAll());
 				Assert.True(ResultShown(run));
-				string result = run.Lines("screen");
+				// The loot counts up to its amount.
+				string result = run.Lines("wait 3", "screen");
 				Assert.Contains("Number  \"300 / 300\"", result);
 				Assert.Equal(3, UnityEngine.Object.FindObjectOfType<BattleResultOverlay>().starsEarnedViewComp.starsGOs.Count(s => s.activeSelf));
 				run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 4");
