@@ -46,7 +46,7 @@ namespace Server
 		private readonly Dictionary<string, List<PlayerTournamentTO>> tournamentRooms = new Dictionary<string, List<PlayerTournamentTO>>();
 		private readonly Dictionary<string, HashSet<string>> contestClans = new Dictionary<string, HashSet<string>>();
 		private readonly GameConfigTo config = GameData.Config();
-		private readonly string rawGameConfig;
+		private string rawGameConfig;
 		private long clockOffset;
 		private int nextId = 1;
 		private readonly List<Entry> table = new List<Entry>();
@@ -161,20 +161,18 @@ namespace Server
 			On(r => r.reqGetTerritoryWarLeaderboard, (c, q) =>
 			{
 				RespGetTerritoryWarLeaderboard resp = new RespGetTerritoryWarLeaderboard();
-				resp.topClans.AddRange(Page(RankedClans(clans.Values), q.startIndex, q.numOfClans));
+				resp.topClans.AddRange(Page(ConquestStandings(), q.startIndex, q.numOfClans));
 				c.resp.respGetTerritoryWarLeaderboard = resp;
 			});
 			On(r => r.reqGetContestLeaderboard, (c, q) =>
 			{
-				HashSet<string> enrolled;
-				contestClans.TryGetValue(q.contestId ?? "", out enrolled);
 				RespGetContestLeaderboard resp = new RespGetContestLeaderboard();
-				resp.topClans.AddRange(Page(RankedClans(clans.Values.Where(k => enrolled != null && enrolled.Contains(k.id))), q.startIndex, q.numOfClans));
+				resp.topClans.AddRange(Page(ContestStandings(q.contestId), q.startIndex, q.numOfClans));
 				c.resp.respGetContestLeaderboard = resp;
 			});
 			On(r => r.reqGetClanTournamentLeaderboard, (c, q) =>
 			{
-				List<ClanLeaderboardTO> ranked = RankedClans(clans.Values).ToList();
+				List<ClanLeaderboardTO> ranked = TournamentStandings().ToList();
 				RespGetClanTournamentLeaderboard resp = new RespGetClanTournamentLeaderboard { clanTournamentId = q.clanTournamentId };
 				resp.topClans.AddRange(Page(ranked, q.startIndex, q.numOfClans));
 				FillClanPosition(c.player, ranked, (id, score, position) =>
@@ -188,7 +186,7 @@ namespace Server
 			On(r => r.reqGetClanTournamentLeaderBoardPosition, (c, q) =>
 			{
 				RespGetClanTournamentLeaderBoardPosition resp = new RespGetClanTournamentLeaderBoardPosition { clanTournamentId = q.clanTournamentId };
-				FillClanPosition(c.player, RankedClans(clans.Values).ToList(), (id, score, position) =>
+				FillClanPosition(c.player, TournamentStandings().ToList(), (id, score, position) =>
 				{
 					resp.currentPlayerClanId = id;
 					resp.currentPlayerClanScore = score;
@@ -231,24 +229,19 @@ namespace Server
 			});
 			On(r => r.reqEnrollContest, (c, q) =>
 			{
-				ClanTO clan = ClanOf(c.player);
-				if (clan != null)
-				{
-					string contestId = q.contestId ?? "";
-					if (!contestClans.ContainsKey(contestId))
-					{
-						contestClans[contestId] = new HashSet<string>();
-					}
-					contestClans[contestId].Add(clan.id);
-				}
-				c.resp.respEnrollContest = new RespEnrollContest();
+				c.resp.respEnrollContest = new RespEnrollContest { status = EnrollContest(c.player, q.contestId) };
 			});
 			On(r => r.reqEnrollTournament, (c, q) =>
 			{
 				string roomId = q.contestId + "-room";
+				if (!InEnrollPhase(config.contests.FirstOrDefault(k => k.id == q.contestId && k.contestType == ContestType.PERSONAL_TOURNAMENT)))
+				{
+					c.resp.respEnrollTournament = new RespEnrollTournament { status = 1 };
+					return;
+				}
 				if (!tournamentRooms.ContainsKey(roomId))
 				{
-					tournamentRooms[roomId] = new List<PlayerTournamentTO>();
+					tournamentRooms[roomId] = SeededRoom(q.contestId, roomId);
 				}
 				List<PlayerTournamentTO> room = tournamentRooms[roomId];
 				if (!room.Any(t => t.clide == c.player.profile.clide))
@@ -256,6 +249,7 @@ namespace Server
 					ProfileTO profile = c.player.profile;
 					room.Add(new PlayerTournamentTO { clide = profile.clide, username = profile.username, level = profile.level, clanId = profile.clanId, clanName = profile.clanName, contestId = q.contestId, tournamentRoomId = roomId });
 				}
+				c.player.state.playerTournamentTO = room.First(t => t.clide == c.player.profile.clide);
 				c.resp.respEnrollTournament = new RespEnrollTournament { tournamentRoomId = roomId };
 			});
 			On(r => r.reqGetTournamentRoom, (c, q) =>
@@ -304,7 +298,7 @@ namespace Server
 			{
 				ClanTO clan;
 				clans.TryGetValue(q.clanId ?? "", out clan);
-				c.resp.respGetClan = new RespGetClan { clan = clan };
+				c.resp.respGetClan = new RespGetClan { clan = clan, clanwar = WarOf(clan), territoryWar = TerritoryWarOf(clan) };
 			});
 			On(r => r.reqCreateClan, (c, q) =>
 			{
@@ -353,8 +347,7 @@ namespace Server
 						chest = new ResourceChestTO { resourceType = q.resourceToDonate.resourceType };
 						clan.warChest.resources.Add(chest);
 					}
-					chest.amount += q.resourceToDonate.amount;
-					resp.resourceTaken = q.resourceToDonate;
+					resp.resourceTaken = TakeForWarChest(c.player, chest, q.resourceToDonate);
 					resp.latestWarChest = clan.warChest;
 				}
 				c.resp.respDonateWarChest = resp;
