@@ -334,7 +334,7 @@ namespace Server
 			}
 			ProfileTO profile = p.profile;
 			profile.enrolledInLeague = true;
-			profile.currentLeagueId = profile.currentLeagueId ?? (string)league["leagueId"];
+			profile.currentLeagueId = string.IsNullOrEmpty(profile.currentLeagueId) ? (string)league["leagueId"] : profile.currentLeagueId;
 			profile.leagueRoomId = (string)league["roomId"];
 			profile.leagueStartTime = Now();
 			profile.totalLeaguePoints = 0;
@@ -351,7 +351,8 @@ namespace Server
 			}
 			List<ProfileTO> room = players.Values.Select(k => k.profile).Where(k => k.enrolledInLeague && k.leagueRoomId == profile.leagueRoomId).OrderByDescending(k => k.totalLeaguePoints).ToList();
 			int rank = RankOf(room, k => k.clide, profile.clide);
-			LeagueRewardTemplate reward = LeagueHelper.GetRewardForRank(rank, config.leagueRewards.Where(r => r.leagueId == league.id).ToList());
+			// As the room shows it: a player without points is unranked and earns nothing.
+			LeagueRewardTemplate reward = profile.totalLeaguePoints > 0 ? LeagueHelper.GetRewardForRank(rank, config.leagueRewards.Where(r => r.leagueId == league.id).ToList()) : null;
 			int score = profile.totalLeaguePoints;
 			profile.enrolledInLeague = false;
 			profile.leagueRoomId = null;
