@@ -291,7 +291,11 @@ namespace Server
 			}
 			List<PlayerTournamentTO> room;
 			tournamentRooms.TryGetValue(entry.tournamentRoomId ?? "", out room);
-			int rank = RankOf(RankedRoom(room ?? new List<PlayerTournamentTO> { entry }), t => t.clide, p.profile.clide);
+			List<PlayerTournamentTO> ranked = RankedRoom(room ?? new List<PlayerTournamentTO> { entry }).ToList();
+			int rank = RankOf(ranked, t => t.clide, p.profile.clide);
+			// The room's winner goes into the player's hall of fame.
+			p.state.contestResults.RemoveAll(r => r.contestId == contest.id);
+			p.state.contestResults.Add(new ContestResultTO { contestId = contest.id, clide = ranked[0].clide, playerName = ranked[0].username, clanId = ranked[0].clanId, clanName = ranked[0].clanName, score = ranked[0].score });
 			entry.rewardId.Clear();
 			entry.rewardId.AddRange(TournamentRewards(contest, rank).Select(r => r.id));
 			entry.rewarded = true;
@@ -574,11 +578,11 @@ namespace Server
 					k.warStreak = won ? k.warStreak + 1 : 0;
 					k.warBestStreak = Math.Max(k.warBestStreak, k.warStreak);
 				}
-				ClanWarRewardV2Template reward = config.warRewardsV2.FirstOrDefault(r => r.winningPosition == rival.finishPosition);
+				ClanWarRewardV2Template reward = WarReward(rival.startTrophies, rival.finishPosition);
 				ResourceTO resource = new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = 0 };
 				if (reward != null)
 				{
-					resource = new ResourceTO { resourceType = (ResourceTypeTO)Enum.Parse(typeof(ResourceTypeTO), reward.resourceType, true), amount = (int)(reward.resourceAmount * war.rewardMultiplier) };
+					resource = new ResourceTO { resourceType = (ResourceTypeTO)Enum.Parse(typeof(ResourceTypeTO), reward.resourceType, true), amount = (int)(reward.resourceAmount * Math.Max(war.rewardMultiplier, 1f)) };
 					k.xp += reward.clanXP;
 				}
 				foreach (Player member in MembersOf(k).Select(Find).Where(m => m != null))
@@ -617,6 +621,20 @@ namespace Server
 			}
 			chest.amount += taken;
 			return new ResourceTO { resourceType = asked.resourceType, amount = taken };
+		}
+
+		/// <summary>The game's choice (GameConfig.GetRewardForClanWar): among the place's rewards by honour tier, the first, then any paying more whose tier the clan's honour reaches.</summary>
+		private ClanWarRewardV2Template WarReward(int clanHonour, int position)
+		{
+			ClanWarRewardV2Template result = null;
+			foreach (ClanWarRewardV2Template r in config.warRewardsV2.Where(r => r.winningPosition == position).OrderBy(r => r.honourLevel))
+			{
+				if (result == null || (r.resourceAmount > result.resourceAmount && r.honourLevel <= clanHonour))
+				{
+					result = r;
+				}
+			}
+			return result;
 		}
 
 		private int TerritoryPoints(TerritoryWarTO territory, string clanId)
