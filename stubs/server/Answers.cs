@@ -534,7 +534,7 @@ namespace Server
 		internal PlayerStateTO StateOf(string clide)
 		{
 			Player p = Find(clide);
-			return p == null ? null : p.state;
+			return p == null ? null : StateOf(p);
 		}
 
 		private Player Find(string clide)

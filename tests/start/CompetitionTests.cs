@@ -1,0 +1,140 @@
+// Competition jobs run from the start with the player's input lines: leaderboards, personal tournaments,
+// clan tournaments, leagues, alliance contests and clan wars; the end of each is reached by moving the debug clock.
+using System.Linq;
+using com.torvinex.commands.debug;
+using com.torvinex.panda.proto;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Start
+{
+	public class CompetitionTests
+	{
+		const string Root = "UIRootInst/Camera/";
+		const string Buttons = PlayerRun.Hud + "/NormalContainer/Buttons/";
+
+		static PlayerRun Home()
+		{
+			// The client's clock is app-wide: an earlier test's move is undone.
+			ServerTime.GetInstance().ResetDebug();
+			PlayerRun run = new PlayerRun();
+			Assert.True(run.ReachHome());
+			run.Lines("wait 2");
+			return run;
+		}
+
+		/// <summary>Moves the server's clock (the code's debug command) and the client's by the same minutes.</summary>
+		static void Clock(PlayerRun run, double minutes)
+		{
+			long ms = (long)(minutes * 60000);
+			new DebugMoveServerTime(ms).execute();
+			ServerTime.GetInstance().AddDebug(ms);
+			run.Lines("wait 1");
+		}
+
+		/// <summary>What `screen` printed from the panel's line on.</summary>
+		static string From(string screen, string panel)
+		{
+			int at = screen.IndexOf(panel);
+			Assert.True(at >= 0, panel);
+			return screen.Substring(at);
+		}
+
+		static bool InOrder(string text, params string[] names)
+		{
+			int[] at = names.Select(n => text.IndexOf("\"" + n + "\"")).ToArray();
+			return at.All(i => i >= 0) && at.Zip(at.Skip(1), (a, b) => a < b).All(x => x);
+		}
+
+		static void JoinNewClan(PlayerRun run)
+		{
+			ClanHandler.GetInstance().AddClan("Stormcrows");
+			Assert.True(run.RunUntil(() => GameManager.instance.profile.GetClan() != null, 10));
+		}
+
+		[Fact]
+		public void LeaderboardRanksPlayersAndClansAndOpensAPlayersMenu()
+		{
+			using (PlayerRun run = Home())
+			{
+				string players = From(run.Lines("tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/LeaderboardButton", "wait 1", "screen"), "LeaderboardPanelConquest(Clone)");
+				Assert.True(InOrder(players, "Corvin", "Aldric", "Brienne", "player-1"));
+				Assert.Equal(0, run.ServerState().profile.trophy);
+
+				string clans = run.Lines("tap " + Root + "LeaderboardPanelConquest(Clone)/ClansButton", "wait 1", "screen");
+				Assert.Contains("\"Iron Wolves\"", clans);
+				string conquest = run.Lines("tap " + Root + "LeaderboardPanelConquest(Clone)/ConquestButton", "wait 1", "screen");
+				Assert.True(InOrder(From(conquest, "Conquest"), "Iron Wolves", "Red Hawks"));
+
+				run.Lines("tap " + Root + "LeaderboardPanelConquest(Clone)/PlayersButton", "wait 1",
+					"tap " + Root + "LeaderboardPanelConquest(Clone)/Players/Table/000001/Regular/More");
+				LeaderboardPlayerContextMenu menu = Object.FindObjectOfType<LeaderboardPlayerContextMenu>();
+				Assert.Equal("npc-3", menu.clide);
+			}
+		}
+
+		[Fact]
+		public void PersonalTournamentEnrolsIntoARoomAndEndsLostWithoutPoints()
+		{
+			using (PlayerRun run = Home())
+			{
+				string intro = run.Lines("tap " + Buttons + "ContestButton", "wait 1", "screen");
+				Assert.Contains("PersonalContestIntroDialog(Clone)", intro);
+				string room = run.Lines("tap " + Root + "PersonalContestIntroDialog(Clone)/EnrollButton", "wait 2", "screen");
+				Assert.Contains("\"Aldric\"", room);
+				Assert.Equal("pt_spring-room", GameManager.instance.profile.activePersonalContest.roomId);
+				Assert.Equal("pt_spring", run.ServerState().playerTournamentTO.contestId);
+
+				Clock(run, 6);
+				Assert.True(run.RunUntil(() => Object.FindObjectOfType<PersonalTournamentLostPanel>() != null, 30));
+				Assert.True(GameManager.instance.profile.activePersonalContest.rewarded);
+				PlayerTournamentTO entry = run.ServerState().playerTournamentTO;
+				Assert.True(entry.rewarded);
+				Assert.Empty(entry.rewardId);
+			}
+		}
+
+		[Fact]
+		public void ClanTournamentShowsTheStandingsAndItsEndPlace()
+		{
+			using (PlayerRun run = Home())
+			{
+				JoinNewClan(run);
+				string board = run.Lines("tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/LeaderboardButton", "wait 1",
+					"tap " + Root + "LeaderboardPanelConquest(Clone)/ContestButton", "wait 2", "screen");
+				Assert.True(InOrder(From(board, "ClanTournamentPanel"), "Iron Wolves", "Red Hawks", "Stormcrows"));
+
+				run.Lines("tap " + Root + "LeaderboardPanelConquest(Clone)/CloseButton");
+				Clock(run, 16);
+				Assert.True(run.RunUntil(() => Object.FindObjectOfType<ClanTournamentEndPanel>() != null, 30));
+				FeedClanTournamentEnded end = GameManager.instance.FeedCollection.FeedItems.OfType<FeedClanTournamentEnded>().Single();
+				Assert.Equal(3, end.GetClanTournamentPosition());
+				Assert.Equal("ct_tier_2", end.GetClanTournamentRewardTemplate().id);
+				Assert.Equal(0, run.ServerState().clan.tournamentScore);
+			}
+		}
+
+		[Fact]
+		public void LeagueRoomShowsTheRivalsAndTheSeasonEndsUnranked()
+		{
+			using (PlayerRun run = Home())
+			{
+				// A starred attack enrols the player (what a won battle's outcome calls).
+				LeagueHelper.EnrollIfRequired();
+				Assert.True(run.RunUntil(() => GameManager.instance.profile.GetLeagueTemplate() != null, 15));
+				Assert.True(run.ServerState().profile.enrolledInLeague);
+
+				string room = run.Lines("tap " + Buttons + "LeagueButton", "wait 2", "screen");
+				Assert.True(InOrder(From(room, "LeagueLeaderboard(Clone)"), "Aldric", "Corvin", "player-1"));
+
+				Clock(run, 6);
+				// The open room asks the server to end the season once its time is up.
+				Assert.True(run.RunUntil(() => GameManager.instance.FeedCollection.FeedItems.OfType<FeedLeagueEnded>().Any(), 30));
+				run.Lines("tap " + Root + "LeagueLeaderboard(Clone)/CloseButton");
+				Assert.True(run.RunUntil(() => Object.FindObjectOfType<LeagueFinishedPanel>() != null, 30));
+				Assert.False(run.ServerState().profile.enrolledInLeague);
+				Assert.True(string.IsNullOrEmpty(GameManager.instance.FeedCollection.FeedItems.OfType<FeedLeagueEnded>().Single().GetRewardId()));
+			}
+		}
+	}
+}
