@@ -224,6 +224,22 @@ namespace Server
 			List<float> shares = config.globalSettings.warPointGainPercentages.Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToList();
 			int points = Math.Max(1, (int)Math.Floor(WarPointsPerAttack() * shares[Math.Min(stars, shares.Count) - 1]));
 			ClanWarTO war = WarOf(clan);
+			TerritoryNodeTO node = NodeOf(TerritoryWarOf(clan), result.territoryNodeId);
+			if (node != null && war.clanwarStatus == ClanWarStatusTO.InProgress && now < war.endtime && CanAttack(TerritoryWarOf(clan), node, clan.id))
+			{
+				TerritoryNodeClanTO held = node.clans.FirstOrDefault(k => k.clanId == clan.id);
+				if (held == null)
+				{
+					node.clans.Add(held = new TerritoryNodeClanTO { clanId = clan.id });
+				}
+				held.points += points;
+				if (!held.clides.Contains(p.profile.clide))
+				{
+					held.clides.Add(p.profile.clide);
+				}
+				TellCompetition(war.rivals.Select(r => clans[r.clanId]).SelectMany(MembersOf), NotificationType.TerritoryNodeClanChange, n => n.territoryNodeClanChange = new TerritoryNodeClanChangeNotificationTO { clanId = clan.id, nodeId = node.nodeId, points = held.points });
+				return;
+			}
 			Player defender = Find(result.defenderClide);
 			if (war != null && war.clanwarStatus == ClanWarStatusTO.InProgress && now < war.endtime && defender != null
 				&& war.rivals.Any(r => r.clanId == defender.profile.clanId && r.clanId != clan.id))
@@ -502,7 +518,7 @@ namespace Server
 			};
 			foreach (ClanTO k in new[] { clan }.Concat(rivals))
 			{
-				war.rivals.Add(new ClanWarRivalTO { clanId = k.id, clanName = k.name, level = k.level, startTrophies = k.trophies, clanFlagSetting = k.clanSettings == null ? null : k.clanSettings.flagSetting, warPoints = k == clan ? 0 : Seed("war", k.id), chestInWar = k.warChest, lastPointsUpdateTime = now.ToString() });
+				war.rivals.Add(new ClanWarRivalTO { clanId = k.id, clanName = k.name, level = k.level, startTrophies = k.trophies, clanFlagSetting = k.clanSettings == null || k.clanSettings.flagSetting == null ? new ClanFlagSettingTO() : k.clanSettings.flagSetting, warPoints = k == clan ? 0 : Seed("war", k.id), chestInWar = k.warChest, lastPointsUpdateTime = now.ToString() });
 				wars[k.id] = war;
 			}
 			if (template != null)
@@ -600,7 +616,9 @@ namespace Server
 				}
 				if (war.isTerritoryWar)
 				{
-					TellCompetition(MembersOf(k), NotificationType.TerritoryWarFinished, n => n.territoryWarFinished = new TerritoryWarFinishedNotificationTO { clanWar = war, resourceReward = resource, topPlayersResourceReward = resource });
+					TerritoryWarFinishedResultsTO results = new TerritoryWarFinishedResultsTO { maxTerritoryPoints = territory.nodes.Sum(n => config.territoryNodes.Where(t => t.id == n.nodeId).Select(t => t.territoryPoints).FirstOrDefault()) };
+					results.clanResults.AddRange(war.rivals.Select(r => new TerritoryWarFinishedClanResultTO { clanId = r.clanId, territoryPoints = TerritoryPoints(territory, r.clanId), finishPosition = r.finishPosition }));
+					TellCompetition(MembersOf(k), NotificationType.TerritoryWarFinished, n => n.territoryWarFinished = new TerritoryWarFinishedNotificationTO { clanWar = war, territoryWarFinishedResults = results, resourceReward = resource, topPlayersResourceReward = resource });
 				}
 				else
 				{
@@ -656,8 +674,98 @@ namespace Server
 			});
 		}
 
+		private static TerritoryNodeTO NodeOf(TerritoryWarTO territory, string nodeId)
+		{
+			return territory == null || string.IsNullOrEmpty(nodeId) ? null : territory.nodes.FirstOrDefault(n => n.nodeId == nodeId);
+		}
+
+		/// <summary>The game's adjacency rule (TerritoryNode.CanClanAttack): an unowned node next to one the clan owns.</summary>
+		private bool CanAttack(TerritoryWarTO territory, TerritoryNodeTO node, string clanId)
+		{
+			TerritoryNodeTemplate template = config.territoryNodes.FirstOrDefault(t => t.id == node.nodeId);
+			return string.IsNullOrEmpty(node.ownedClanId) && template != null
+				&& template.neighbours.Any(id => NodeOf(territory, id) != null && NodeOf(territory, id).ownedClanId == clanId);
+		}
+
+		/// <summary>A node whose leading clan has the points it requires becomes that clan's; every clan of the war is told.</summary>
 		private void FinaliseNode(Player p, string warId, string nodeId)
 		{
+			ClanWarTO war = WarOf(ClanOf(p));
+			TerritoryNodeTO node = war == null || war.warId != warId ? null : NodeOf(TerritoryWarOf(ClanOf(p)), nodeId);
+			TerritoryNodeTemplate template = node == null ? null : config.territoryNodes.FirstOrDefault(t => t.id == nodeId);
+			TerritoryNodeClanTO leader = node == null ? null : node.clans.OrderByDescending(k => k.points).FirstOrDefault();
+			if (template == null || leader == null || !string.IsNullOrEmpty(node.ownedClanId) || leader.points < template.pointsRequired || war.clanwarStatus != ClanWarStatusTO.InProgress)
+			{
+				return;
+			}
+			node.ownedClanId = leader.clanId;
+			war.rivals.First(r => r.clanId == leader.clanId).lastPointsUpdateTime = Now().ToString();
+			TellCompetition(war.rivals.Select(r => clans[r.clanId]).SelectMany(MembersOf), NotificationType.TerritoryNodeClanChange, n => n.territoryNodeClanChange = new TerritoryNodeClanChangeNotificationTO { clanId = leader.clanId, nodeId = nodeId, points = leader.points, owned = true });
+		}
+
+		/// <summary>A war weapon bought from the clan's chest in the war, refused as the client's tactics panel would refuse it.</summary>
+		private RespPlaceWarWeapon PlaceWarWeapon(Player p, ReqPlaceWarWeapon q)
+		{
+			ClanTO clan = ClanOf(p);
+			ClanWarTO war = WarOf(clan);
+			TerritoryWarTO territory = TerritoryWarOf(clan);
+			WarWeaponTemplate weapon = config.warWeapons.FirstOrDefault(w => w.id == q.weaponId);
+			TerritoryNodeTO node = NodeOf(territory, q.territoryNodeId);
+			ClanWarRivalTO rival = war == null ? null : war.rivals.FirstOrDefault(r => r.clanId == clan.id);
+			Func<WarWeaponPlaceResult, RespPlaceWarWeapon> answer = r =>
+			{
+				RespPlaceWarWeapon resp = new RespPlaceWarWeapon { placementResult = r };
+				if (war != null)
+				{
+					resp.activeWarWeapons.AddRange(war.rivals.SelectMany(k => k.placedWeapons));
+				}
+				return resp;
+			};
+			if (clan == null)
+			{
+				return answer(WarWeaponPlaceResult.notInClan);
+			}
+			if (p.profile.clanRole == ClanRoleTO.None)
+			{
+				return answer(WarWeaponPlaceResult.notRightRole);
+			}
+			if (territory == null || war.warId != q.territoryWarId || war.clanwarStatus != ClanWarStatusTO.InProgress || Now() >= war.endtime)
+			{
+				return answer(WarWeaponPlaceResult.warNotFound);
+			}
+			if (weapon == null)
+			{
+				return answer(WarWeaponPlaceResult.weaponTemplateNotFound);
+			}
+			if (node == null || (weapon.onlyAdjacentTerritories && !CanAttack(territory, node, clan.id)))
+			{
+				return answer(WarWeaponPlaceResult.invalidNodeId);
+			}
+			if (!string.IsNullOrEmpty(node.ownedClanId) || (weapon.exclusivePerNode && war.rivals.SelectMany(k => k.placedWeapons).Any(w => w.nodeId == node.nodeId && config.warWeapons.Any(t => t.id == w.weaponId && t.weaponType == weapon.weaponType))))
+			{
+				return answer(WarWeaponPlaceResult.nodeAlreadyTaken);
+			}
+			// Each use of a weapon type is the template with that usage number (TerritoryWarHelper.GetWeaponAvailableToAlliance).
+			int used = rival.placedWeapons.Count(w => config.warWeapons.Any(t => t.id == w.weaponId && t.weaponType == weapon.weaponType));
+			if (used > weapon.usageNumber)
+			{
+				return answer(WarWeaponPlaceResult.placedRecently);
+			}
+			ResourceTypeTO resource = (ResourceTypeTO)Enum.Parse(typeof(ResourceTypeTO), weapon.purchaseResource, true);
+			rival.chestInWar = rival.chestInWar ?? new WarChestTO();
+			ResourceChestTO chest = rival.chestInWar.resources.FirstOrDefault(r => r.resourceType == resource);
+			if (chest == null || chest.amount < weapon.purchasePrice)
+			{
+				return answer(WarWeaponPlaceResult.warChestCantAfford);
+			}
+			chest.amount -= weapon.purchasePrice;
+			rival.placedWeapons.Add(new ActiveWarWeaponTO { weaponId = weapon.id, nodeId = node.nodeId, ownerClanId = clan.id });
+			TellCompetition(war.rivals.Select(r => clans[r.clanId]).SelectMany(MembersOf), NotificationType.TerritoryNodeWeaponChange, n =>
+			{
+				n.territoryNodeWeaponChange = new TerritoryNodeWeaponChangeNotificationTO();
+				n.territoryNodeWeaponChange.weapons.AddRange(war.rivals.SelectMany(k => k.placedWeapons));
+			});
+			return answer(WarWeaponPlaceResult.success);
 		}
 	}
 }

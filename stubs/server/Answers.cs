@@ -354,13 +354,7 @@ namespace Server
 			});
 			On(r => r.reqPlaceWarWeapon, (c, q) =>
 			{
-				ClanTO clan = ClanOf(c.player);
-				RespPlaceWarWeapon resp = new RespPlaceWarWeapon { placementResult = clan == null ? WarWeaponPlaceResult.notInClan : WarWeaponPlaceResult.success };
-				if (clan != null)
-				{
-					resp.activeWarWeapons.Add(new ActiveWarWeaponTO { weaponId = q.weaponId, nodeId = q.territoryNodeId, ownerClanId = clan.id });
-				}
-				c.resp.respPlaceWarWeapon = resp;
+				c.resp.respPlaceWarWeapon = PlaceWarWeapon(c.player, q);
 			});
 			On(r => r.reqGetNodeProgress, (c, q) =>
 			{
