@@ -30,7 +30,7 @@ namespace Server
 			Schedule();
 			foreach (JToken k in competition["clans"] ?? new JArray())
 			{
-				ClanTO clan = new ClanTO { id = (string)k["id"], name = (string)k["name"], level = (int?)k["level"] ?? 1, clanSettings = new ClanSettingsTO { clanType = ClanTypeTO.OpenClan, flagSetting = new ClanFlagSettingTO() } };
+				ClanTO clan = new ClanTO { id = (string)k["id"], name = (string)k["name"], level = (int?)k["level"] ?? 1, clanSettings = new ClanSettingsTO { clanType = ClanTypeTO.NoRequestClan, flagSetting = new ClanFlagSettingTO() } };
 				clans[clan.id] = clan;
 				foreach (string clide in k["members"] ?? new JArray())
 				{

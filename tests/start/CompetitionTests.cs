@@ -12,15 +12,26 @@ namespace Game.Tests.Start
 	{
 		const string Root = "UIRootInst/Camera/";
 		const string Buttons = PlayerRun.Hud + "/NormalContainer/Buttons/";
+		const string Side = PlayerRun.Hud + "/DynamicPanel/SideBar(Clone)";
+		const string Alliance = Side + "/Holder/AlliancePanel";
 
-		static PlayerRun Home()
+		/// <summary>From the home village; the client's clock is app-wide, so a move made here is undone after.</summary>
+		static void Home(System.Action<PlayerRun> job)
 		{
-			// The client's clock is app-wide: an earlier test's move is undone.
 			ServerTime.GetInstance().ResetDebug();
-			PlayerRun run = new PlayerRun();
-			Assert.True(run.ReachHome());
-			run.Lines("wait 2");
-			return run;
+			try
+			{
+				using (PlayerRun run = new PlayerRun())
+				{
+					Assert.True(run.ReachHome());
+					run.Lines("wait 2");
+					job(run);
+				}
+			}
+			finally
+			{
+				ServerTime.GetInstance().ResetDebug();
+			}
 		}
 
 		/// <summary>Moves the server's clock (the code's debug command) and the client's by the same minutes.</summary>
@@ -46,16 +57,19 @@ namespace Game.Tests.Start
 			return at.All(i => i >= 0) && at.Zip(at.Skip(1), (a, b) => a < b).All(x => x);
 		}
 
+		/// <summary>The player makes a clan through the side bar (the social jobs' lines) and leads it.</summary>
 		static void JoinNewClan(PlayerRun run)
 		{
-			ClanHandler.GetInstance().AddClan("Stormcrows");
-			Assert.True(run.RunUntil(() => GameManager.instance.profile.GetClan() != null, 10));
+			run.Lines("tap " + Side + "/AllianceButton", "tap " + Alliance + "/TabContents/SideBarJoinClanTab(Clone)/CreateButton",
+				"type " + Root + "ClanSettingsPanel(Clone)/Content/ClanSettingsGeneral(Clone)/Name Stormcrows", "tap " + Root + "ClanSettingsPanel(Clone)/SaveButton",
+				"wait 3", "tap " + Root + "WelcomeToClanPanel(Clone)/CloseButton");
+			Assert.Equal("Stormcrows", GameManager.instance.profile.GetClanName());
 		}
 
 		[Fact]
 		public void LeaderboardRanksPlayersAndClansAndOpensAPlayersMenu()
 		{
-			using (PlayerRun run = Home())
+			Home(run =>
 			{
 				string players = From(run.Lines("tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/LeaderboardButton", "wait 1", "screen"), "LeaderboardPanelConquest(Clone)");
 				Assert.True(InOrder(players, "Corvin", "Aldric", "Brienne", "player-1"));
@@ -70,13 +84,13 @@ namespace Game.Tests.Start
 					"tap " + Root + "LeaderboardPanelConquest(Clone)/Players/Table/000001/Regular/More");
 				LeaderboardPlayerContextMenu menu = Object.FindObjectOfType<LeaderboardPlayerContextMenu>();
 				Assert.Equal("npc-3", menu.clide);
-			}
+			});
 		}
 
 		[Fact]
 		public void PersonalTournamentEnrolsIntoARoomAndEndsLostWithoutPoints()
 		{
-			using (PlayerRun run = Home())
+			Home(run =>
 			{
 				string intro = run.Lines("tap " + Buttons + "ContestButton", "wait 1", "screen");
 				Assert.Contains("PersonalContestIntroDialog(Clone)", intro);
@@ -91,13 +105,13 @@ namespace Game.Tests.Start
 				PlayerTournamentTO entry = run.ServerState().playerTournamentTO;
 				Assert.True(entry.rewarded);
 				Assert.Empty(entry.rewardId);
-			}
+			});
 		}
 
 		[Fact]
 		public void ClanTournamentShowsTheStandingsAndItsEndPlace()
 		{
-			using (PlayerRun run = Home())
+			Home(run =>
 			{
 				JoinNewClan(run);
 				string board = run.Lines("tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/LeaderboardButton", "wait 1",
@@ -111,13 +125,13 @@ namespace Game.Tests.Start
 				Assert.Equal(3, end.GetClanTournamentPosition());
 				Assert.Equal("ct_tier_2", end.GetClanTournamentRewardTemplate().id);
 				Assert.Equal(0, run.ServerState().clan.tournamentScore);
-			}
+			});
 		}
 
 		[Fact]
 		public void LeagueRoomShowsTheRivalsAndTheSeasonEndsUnranked()
 		{
-			using (PlayerRun run = Home())
+			Home(run =>
 			{
 				// A starred attack enrols the player (what a won battle's outcome calls).
 				LeagueHelper.EnrollIfRequired();
@@ -134,7 +148,7 @@ namespace Game.Tests.Start
 				Assert.True(run.RunUntil(() => Object.FindObjectOfType<LeagueFinishedPanel>() != null, 30));
 				Assert.False(run.ServerState().profile.enrolledInLeague);
 				Assert.True(string.IsNullOrEmpty(GameManager.instance.FeedCollection.FeedItems.OfType<FeedLeagueEnded>().Single().GetRewardId()));
-			}
+			});
 		}
 	}
 }
