@@ -62,10 +62,29 @@ namespace Server
 			Action<Call, object> inner = audit.answer;
 			audit.answer = (c, q) =>
 			{
+				Reschedule();
 				inner(c, q);
 				EndClanTournaments();
 				DeliverCompetition(c);
 			};
+			// A game config read again while the server runs gets the schedule too, before a client syncs it.
+			Entry sync = table.First(e => e.name == typeof(ReqSyncProfile).Name);
+			Action<Call, object> syncInner = sync.answer;
+			sync.answer = (c, q) =>
+			{
+				Reschedule();
+				syncInner(c, q);
+			};
+		}
+
+		private GameConfigTo scheduledConfig;
+
+		private void Reschedule()
+		{
+			if (config != scheduledConfig)
+			{
+				Schedule();
+			}
 		}
 
 		/// <summary>Sets the config's contest, clan tournament, territory war and armistice times from the schedule, then re-encodes the config sent at sync.</summary>
@@ -106,6 +125,7 @@ namespace Server
 				config.globalSettings.territoryWarEndUnixTime = at(schedule["territoryWar"], 1);
 			}
 			clanWarMinutes = (int?)schedule["clanWarMinutes"] ?? 60;
+			scheduledConfig = config;
 			using (MemoryStream ms = new MemoryStream())
 			{
 				new PersistenceSerializer().Serialize(ms, config);
@@ -737,19 +757,24 @@ namespace Server
 			{
 				return answer(WarWeaponPlaceResult.weaponTemplateNotFound);
 			}
-			if (node == null || (weapon.onlyAdjacentTerritories && !CanAttack(territory, node, clan.id)))
+			if (node == null)
 			{
 				return answer(WarWeaponPlaceResult.invalidNodeId);
+			}
+			// In the tactics panel's order: uses of the type (each use is the template with that usage number), the type
+			// already on the node, the node out of reach, then the chest.
+			int used = rival.placedWeapons.Count(w => config.warWeapons.Any(t => t.id == w.weaponId && t.weaponType == weapon.weaponType));
+			if (used > weapon.usageNumber)
+			{
+				return answer(WarWeaponPlaceResult.placedRecently);
 			}
 			if (!string.IsNullOrEmpty(node.ownedClanId) || (weapon.exclusivePerNode && war.rivals.SelectMany(k => k.placedWeapons).Any(w => w.nodeId == node.nodeId && config.warWeapons.Any(t => t.id == w.weaponId && t.weaponType == weapon.weaponType))))
 			{
 				return answer(WarWeaponPlaceResult.nodeAlreadyTaken);
 			}
-			// Each use of a weapon type is the template with that usage number (TerritoryWarHelper.GetWeaponAvailableToAlliance).
-			int used = rival.placedWeapons.Count(w => config.warWeapons.Any(t => t.id == w.weaponId && t.weaponType == weapon.weaponType));
-			if (used > weapon.usageNumber)
+			if (weapon.onlyAdjacentTerritories && !CanAttack(territory, node, clan.id))
 			{
-				return answer(WarWeaponPlaceResult.placedRecently);
+				return answer(WarWeaponPlaceResult.invalidNodeId);
 			}
 			ResourceTypeTO resource = (ResourceTypeTO)Enum.Parse(typeof(ResourceTypeTO), weapon.purchaseResource, true);
 			rival.chestInWar = rival.chestInWar ?? new WarChestTO();

@@ -125,6 +125,7 @@ namespace Game.Tests.Start
 				Assert.Equal(3, end.GetClanTournamentPosition());
 				Assert.Equal("ct_tier_2", end.GetClanTournamentRewardTemplate().id);
 				Assert.Equal(0, run.ServerState().clan.tournamentScore);
+				run.Lines("tap " + Root + "AllianceTournamentWonPanel(Clone)/ContinueButton", "wait 3");
 			});
 		}
 
@@ -148,6 +149,130 @@ namespace Game.Tests.Start
 				Assert.True(run.RunUntil(() => Object.FindObjectOfType<LeagueFinishedPanel>() != null, 30));
 				Assert.False(run.ServerState().profile.enrolledInLeague);
 				Assert.True(string.IsNullOrEmpty(GameManager.instance.FeedCollection.FeedItems.OfType<FeedLeagueEnded>().Single().GetRewardId()));
+			});
+		}
+	
+		static T Shown<T>(PlayerRun run) where T : Object
+		{
+			Assert.True(run.RunUntil(() => Object.FindObjectOfType<T>() != null, 30), typeof(T).Name);
+			return Object.FindObjectOfType<T>();
+		}
+
+		/// <summary>Fills the clan's war chest from the side bar's war chest tab (the donation's third option).</summary>
+		static void DonateToWarChest(PlayerRun run)
+		{
+			run.Lines("tap " + Alliance + "/Tabs/WarchestTab", "tap " + Alliance + "/TabContents/SideBarWarchestTab(Clone)/DonateButton", "wait 1",
+				"tap " + Root + "DonateWarChest(Clone)/Donate/Solid3", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 2",
+				"tap " + Root + "DonateWarChest(Clone)/CancelButton");
+		}
+
+		/// <summary>Moves to the territory war's window: the clan tournament has ended meanwhile and its panel is closed.</summary>
+		static void ToWarTime(PlayerRun run)
+		{
+			Clock(run, 16);
+			Shown<ClanTournamentEndPanel>(run);
+			run.Lines("tap " + Root + "AllianceTournamentWonPanel(Clone)/ContinueButton");
+		}
+
+		static string DeclareFromWarTab(PlayerRun run, string choice)
+		{
+			string offered = run.Lines("tap " + Alliance + "/Tabs/WarTab", "tap " + Alliance + "/TabContents/ClanWarTab(Clone)/DeclareWarButton", "wait 1", "screen");
+			run.Lines("tap " + Root + "DeclareWarOrConquest(Clone)/" + choice + "/DeclareButton");
+			return offered;
+		}
+
+		[Fact]
+		public void ClanWarIsDeclaredAgainstTheOtherClansAndEndsWithItsPlacesAndContributions()
+		{
+			Home(run =>
+			{
+				JoinNewClan(run);
+				DonateToWarChest(run);
+				Assert.Equal(500, run.ServerState().clan.warChest.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount);
+				ToWarTime(run);
+				Assert.Contains("DeclareWarOrConquest(Clone)", DeclareFromWarTab(run, "War"));
+				run.Lines("tap " + Root + "BasicDialog(Clone)/OkButton");
+				Shown<ClanWarStartedPanel>(run);
+				Assert.True(InOrder(From(run.Lines("screen"), "ClanWarStartedPanel(Clone)"), "Stormcrows", "Iron Wolves", "Red Hawks"));
+				Assert.Equal(ClanWarStatusTO.InProgress, GameManager.instance.profile.GetClanWar().Status);
+				Assert.Equal(3, run.ServerState().clanWar.rivals.Count);
+
+				run.Lines("tap " + Root + "ClanWarStartedPanel(Clone)/ContinueButton");
+				Clock(run, 6);
+				// The war tab, opened again, asks the server to end the war.
+				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
+				Shown<ClanWarFinishedPanel>(run);
+				string board = run.Lines("tap " + Root + "ClanWarFinished(Clone)/ContributionsButton", "wait 1", "screen");
+				Assert.Contains("\"" + GameManager.instance.profile.username + "\"", From(board, "WarContributionLeaderboard(Clone)"));
+				ClanWarTO war = run.ServerState().clanWar;
+				Assert.Equal(ClanWarStatusTO.Finished, war.clanwarStatus);
+				Assert.Equal(3, war.rivals.Single(r => r.clanName == "Stormcrows").finishPosition);
+				Assert.Equal(ClanWarStatusTO.Finished, GameManager.instance.profile.GetClanWar().Status);
+			});
+		}
+
+		[Fact]
+		public void TerritoryWarOpensTheMapWhereAWeaponIsPlacedAndEndsInAnArmistice()
+		{
+			Home(run =>
+			{
+				JoinNewClan(run);
+				DonateToWarChest(run);
+				ToWarTime(run);
+				DeclareFromWarTab(run, "Conquest");
+				run.Lines("tap " + Root + "ConquestAreYouSure(Clone)/ConfirmButton", "tap " + Root + "BasicDialog(Clone)/OkButton");
+				Assert.True(run.RunUntil(() => GameManager.instance.profile.IsInActiveTerritoryWar(), 20));
+				run.RunUntil(() => Object.FindObjectOfType<ClanWarStartedPanel>() != null, 10);
+				run.Lines("tap " + Root + "ClanWarStartedPanel(Clone)/ContinueButton", "tap " + Buttons + "ContestButton");
+				string map = From(run.Lines("wait 3", "screen"), "TerritoryMapUI(Clone)");
+				Assert.True(InOrder(map, "Stormcrows", "Iron Wolves", "Red Hawks"));
+
+				// isle_b, next to the clan's start, gets a banner from the chest.
+				string menu = From(run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Nodes/TerritoryNodeUI(Clone)", "wait 1", "screen"), "Context");
+				Assert.Contains("BattleButton", menu);
+				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Context/TacticsButton", "wait 1");
+				string tactics = Object.FindObjectOfType<TacticsPanel>().name.Replace("(Clone)", "");
+				run.Lines("tap " + Root + tactics + "(Clone)/Weapon1/BuyButton", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
+				ClanWarRivalTO mine = run.ServerState().clanWar.rivals.Single(r => r.clanName == "Stormcrows");
+				Assert.Equal("isle_b", mine.placedWeapons.Single().nodeId);
+				Assert.Equal(300, mine.chestInWar.resources.Single().amount);
+				Assert.Contains(GameManager.instance.profile.GetClanWar().GetAllWeapons(), w => w.nodeId == "isle_b");
+
+				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Hud/BottomBar/HomeButton", "wait 3");
+				Clock(run, 30);
+				// The war tab asks the server to end the war; once over, the tab shows the armistice that follows it.
+				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
+				Shown<TerritoryWarFinishedPanel>(run);
+				string armistice = run.Lines("tap " + Root + "TerritoryWarFinished(Clone)/OKButton", "tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab", "wait 2", "screen");
+				Assert.Contains("ArmisticeTab(Clone)", armistice);
+				Assert.Equal(ClanWarStatusTO.Finished, run.ServerState().clanWar.clanwarStatus);
+			});
+		}
+
+		[Fact]
+		public void AllianceContestIsEnrolledRankedAndEndsInTheHallOfFame()
+		{
+			Home(run =>
+			{
+				JoinNewClan(run);
+				Clock(run, 9);
+				run.Lines("tap " + Alliance + "/Tabs/WarTab", "tap " + Alliance + "/TabContents/AveTab(Clone)/Enrolling/EnrollButton", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
+				Assert.Equal("ave_siege", run.ServerState().clan.contest.contestId);
+				Assert.Equal(ContestStatusTO.CSInProgress, GameManager.instance.profile.GetClan().ActiveContest.GetContestStatus());
+
+				string board = run.Lines("tap " + Alliance + "/TabContents/AveTab(Clone)/Active/LeaderboardButton", "wait 2", "screen");
+				Assert.True(InOrder(From(board, "LeaderboardPanelConquest(Clone)"), "Iron Wolves", "Red Hawks", "Stormcrows"));
+				run.Lines("tap " + Root + "LeaderboardPanelConquest(Clone)/CloseButton");
+
+				Clock(run, 6);
+				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
+				Shown<ContestOverPopup>(run);
+				Assert.Equal(ContestStatusTO.CSFinished, run.ServerState().clan.contest.status);
+				run.Lines("tap " + Root + "ContestOverDialog(Clone)/ContinueButton");
+				Shown<BigImagePopup>(run);
+				string fame = run.Lines("tap " + Root + "BigImagePopup(Clone)/CloseButton", "tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/HallOfFameButton", "wait 1", "screen");
+				Assert.Contains("HallOfFameItem(Clone)", From(fame, "HallOfFamePanel(Clone)"));
+				Assert.Equal("Iron Wolves", run.ServerState().contestResults.Single().clanName);
 			});
 		}
 	}
