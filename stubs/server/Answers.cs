@@ -462,6 +462,7 @@ namespace Server
 		partial void Store();
 		partial void Progress();
 		partial void Account();
+		partial void CheckHome(Player p, BaseAuditChange change);
 		partial void ApplyHome(Player p, BaseAuditChange change);
 		partial void ApplyArmy(Player p, BaseAuditChange change);
 		partial void ApplyBattle(Player p, BaseAuditChange change);
@@ -623,6 +624,7 @@ namespace Server
 		/// <summary>Keeps what later answers need: resources, xp, troops, buildings, clan changes, chats, replays.</summary>
 		private void Apply(Player p, BaseAuditChange change)
 		{
+			CheckHome(p, change);
 			ProfileTO profile = p.profile;
 			List<BuildingTO> buildings = p.state.world.buildings;
 			profile.lastActiveTime = Now();
@@ -667,7 +669,7 @@ namespace Server
 				{
 					b.upgradeId = change.upgradeBuilding.targetRefId;
 					b.buildFinishTime = change.upgradeBuilding.finishTime;
-					b.isBeingBuilt = true;
+					b.upgradeType = change.upgradeBuilding.upgradeType;
 				}
 			}
 			if (change.finishUpgradeBuilding != null)

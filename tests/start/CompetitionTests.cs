@@ -154,15 +154,32 @@ namespace Game.Tests.Start
 	
 		static T Shown<T>(PlayerRun run) where T : Object
 		{
-			Assert.True(run.RunUntil(() => Object.FindObjectOfType<T>() != null, 30), typeof(T).Name);
+			Assert.True(run.RunUntil(() => Object.FindObjectOfType<T>() != null, 30), typeof(T).Name + " not shown; panels open " + RootUI.HasPanels + ", feed "
+				+ string.Join(",", GameManager.instance.FeedCollection.FeedItems.Select(f => f.GetType().Name)) + ", war " + (GameManager.instance.profile.GetClanWar() == null ? "-" : GameManager.instance.profile.GetClanWar().Status.ToString()));
 			return Object.FindObjectOfType<T>();
 		}
 
-		/// <summary>Fills the clan's war chest from the side bar's war chest tab (the donation's third option).</summary>
+		/// <summary>Closes each of the panels (view name, close button) as it shows, in whatever order they come.</summary>
+		static void ClosePanels(PlayerRun run, params (string view, string button)[] panels)
+		{
+			System.Collections.Generic.List<string> left = panels.Select(p => p.view).ToList();
+			for (int i = 0; i < 60 && left.Count > 0; i++)
+			{
+				run.Lines("wait 1");
+				foreach ((string view, string button) in panels.Where(p => left.Contains(p.view) && GameObject.Find(Root + p.view + "(Clone)") != null))
+				{
+					run.Lines("tap " + Root + view + "(Clone)/" + button);
+					left.Remove(view);
+				}
+			}
+			Assert.Empty(left);
+		}
+
+		/// <summary>Fills the clan's war chest from the side bar's war chest tab (the second option: 10 % of the storage cap, 600).</summary>
 		static void DonateToWarChest(PlayerRun run)
 		{
 			run.Lines("tap " + Alliance + "/Tabs/WarchestTab", "tap " + Alliance + "/TabContents/SideBarWarchestTab(Clone)/DonateButton", "wait 1",
-				"tap " + Root + "DonateWarChest(Clone)/Donate/Solid3", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 2",
+				"tap " + Root + "DonateWarChest(Clone)/Donate/Solid2", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 2", "tap " + Root + "BasicDialogImage(Clone)/OkButton",
 				"tap " + Root + "DonateWarChest(Clone)/CancelButton");
 		}
 
@@ -188,7 +205,7 @@ namespace Game.Tests.Start
 			{
 				JoinNewClan(run);
 				DonateToWarChest(run);
-				Assert.Equal(500, run.ServerState().clan.warChest.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount);
+				Assert.Equal(600, run.ServerState().clan.warChest.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount);
 				ToWarTime(run);
 				Assert.Contains("DeclareWarOrConquest(Clone)", DeclareFromWarTab(run, "War"));
 				run.Lines("tap " + Root + "BasicDialog(Clone)/OkButton");
@@ -197,16 +214,21 @@ namespace Game.Tests.Start
 				Assert.Equal(ClanWarStatusTO.InProgress, GameManager.instance.profile.GetClanWar().Status);
 				Assert.Equal(3, run.ServerState().clanWar.rivals.Count);
 
-				run.Lines("tap " + Root + "ClanWarStartedPanel(Clone)/ContinueButton");
-				Clock(run, 6);
-				// The war tab, opened again, asks the server to end the war.
-				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
-				Shown<ClanWarFinishedPanel>(run);
-				string board = run.Lines("tap " + Root + "ClanWarFinished(Clone)/ContributionsButton", "wait 1", "screen");
+				// The clan's row in the war tab (last, without points) opens its contributions.
+				string board = run.Lines("tap " + Root + "ClanWarStartedPanel(Clone)/ContinueButton", "tap " + Alliance + "/Tabs/WarTab",
+					"tap " + Alliance + "/TabContents/ClanWarTab(Clone)/ActiveHolder/ClanWarActiveTab(Clone)/Scroll/Rival3/MoreButton", "wait 1",
+					"tap " + Root + "ClanWarContextInfo(Clone)/ContributionButton", "wait 1", "screen");
 				Assert.Contains("\"" + GameManager.instance.profile.username + "\"", From(board, "WarContributionLeaderboard(Clone)"));
+
+				// Once its time is up, the war tab opened again asks the server to end the war.
+				run.Lines("tap " + Root + "WarContributionLeaderboard(Clone)/CloseButton");
+				Clock(run, 6);
+				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
+				Assert.True(run.RunUntil(() => GameManager.instance.FeedCollection.FeedItems.Any(f => f.GetType().Name == "FeedClanWarFinishedItem"), 30));
 				ClanWarTO war = run.ServerState().clanWar;
 				Assert.Equal(ClanWarStatusTO.Finished, war.clanwarStatus);
 				Assert.Equal(3, war.rivals.Single(r => r.clanName == "Stormcrows").finishPosition);
+				Assert.Equal(1, run.ServerState().clan.warsFought);
 				Assert.Equal(ClanWarStatusTO.Finished, GameManager.instance.profile.GetClanWar().Status);
 			});
 		}
@@ -235,15 +257,15 @@ namespace Game.Tests.Start
 				run.Lines("tap " + Root + tactics + "(Clone)/Weapon1/BuyButton", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
 				ClanWarRivalTO mine = run.ServerState().clanWar.rivals.Single(r => r.clanName == "Stormcrows");
 				Assert.Equal("isle_b", mine.placedWeapons.Single().nodeId);
-				Assert.Equal(300, mine.chestInWar.resources.Single().amount);
+				Assert.Equal(400, mine.chestInWar.resources.Single().amount);
 				Assert.Contains(GameManager.instance.profile.GetClanWar().GetAllWeapons(), w => w.nodeId == "isle_b");
 
-				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Hud/BottomBar/HomeButton", "wait 3");
+				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Context/CloseButton", "tap " + Root + "TerritoryMapUI(Clone)/Hud/BottomBar/HomeButton", "wait 3");
 				Clock(run, 30);
-				// The war tab asks the server to end the war; once over, the tab shows the armistice that follows it.
-				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
-				Shown<TerritoryWarFinishedPanel>(run);
-				string armistice = run.Lines("tap " + Root + "TerritoryWarFinished(Clone)/OKButton", "tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab", "wait 2", "screen");
+				// Back home the side bar is closed: its war tab asks the server to end the war; once over, it shows the armistice that follows.
+				run.Lines("tap " + Side + "/AllianceButton", "tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
+				Assert.True(run.RunUntil(() => GameManager.instance.FeedCollection.FeedItems.Any(f => f.GetType().Name == "FeedTerritoryWarFinishedItem"), 30));
+				string armistice = run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab", "wait 2", "screen");
 				Assert.Contains("ArmisticeTab(Clone)", armistice);
 				Assert.Equal(ClanWarStatusTO.Finished, run.ServerState().clanWar.clanwarStatus);
 			});
@@ -266,11 +288,10 @@ namespace Game.Tests.Start
 
 				Clock(run, 6);
 				run.Lines("tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
-				Shown<ContestOverPopup>(run);
+				// The contest's end and the clan tournament's end (both past now) come as panels, one after the other.
+				ClosePanels(run, ("ContestOverDialog", "ContinueButton"), ("BigImagePopup", "CloseButton"), ("AllianceTournamentWonPanel", "ContinueButton"));
 				Assert.Equal(ContestStatusTO.CSFinished, run.ServerState().clan.contest.status);
-				run.Lines("tap " + Root + "ContestOverDialog(Clone)/ContinueButton");
-				Shown<BigImagePopup>(run);
-				string fame = run.Lines("tap " + Root + "BigImagePopup(Clone)/CloseButton", "tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/HallOfFameButton", "wait 1", "screen");
+				string fame = run.Lines("tap " + Buttons + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/HallOfFameButton", "wait 1", "screen");
 				Assert.Contains("HallOfFameItem(Clone)", From(fame, "HallOfFamePanel(Clone)"));
 				Assert.Equal("Iron Wolves", run.ServerState().contestResults.Single().clanName);
 			});
