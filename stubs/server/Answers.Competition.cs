@@ -173,7 +173,9 @@ namespace Server
 
 		private void TellCompetition(IEnumerable<string> clides, NotificationType type, Action<NotificationTO> fill)
 		{
-			foreach (string clide in clides.ToList())
+			List<string> to = clides.ToList();
+			Console.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss") + " competition " + type + " told to " + string.Join(", ", to));
+			foreach (string clide in to)
 			{
 				long now = Math.Max(Now(), competitionNoteTime + 1);
 				competitionNoteTime = now;
