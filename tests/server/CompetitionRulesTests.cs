@@ -1,0 +1,221 @@
+// The competition rules the server stand-in answers with: reward tier by rank, war score by stars, the territory's
+// adjacency, weapon and chest rules, and the refusals the client expects.
+using System.Collections.Generic;
+using System.Linq;
+using com.torvinex.network.proto;
+using com.torvinex.panda.proto;
+using Xunit;
+
+public class CompetitionRulesTests
+{
+	private readonly Server.Answers server = new Server.Answers();
+
+	private class Client
+	{
+		public string ticket;
+		public string clide;
+	}
+
+	private BaseResp Send(Client c, BaseReq req)
+	{
+		return server.Answer(new ClientServerMessageHeader { service = "test", authentication = c == null ? null : c.ticket }, req);
+	}
+
+	private Client Login(string device)
+	{
+		RespAllInOneLogin login = Send(null, new BaseReq { reqAllInOneLogin = new ReqAllInOneLogin { deviceId = device, name = device } }).respAllInOneLogin;
+		return new Client { ticket = login.authenticationTicket, clide = login.clide };
+	}
+
+	private List<NotificationTO> Audit(Client c, BaseAuditChange change = null)
+	{
+		ReqAuditChange audit = new ReqAuditChange();
+		audit.auditChanges.Add(change ?? new BaseAuditChange());
+		return Send(c, new BaseReq { reqAuditChange = audit }).notifications.notifications;
+	}
+
+	private void Minutes(Client c, double minutes)
+	{
+		Send(c, new BaseReq { reqDebugGameClock = new ReqDebugGameClock { incrementalTime = (long)(minutes * 60000) } });
+	}
+
+	/// <summary>A three-star attack (all destroyed) on the defender, optionally on a territory node.</summary>
+	private List<NotificationTO> Attack(Client c, string defender, int trophies, string node = null, int damage = 100)
+	{
+		return Audit(c, new BaseAuditChange { saveBattle = new SaveBattleAuditChange { battleResult = new BattleResultTO { defenderClide = defender, damagePercent = damage, castleDestroyed = damage == 100, attackTrophiesEarned = trophies, territoryNodeId = node } } });
+	}
+
+	private ClanTO CreateClan(Client c, string name)
+	{
+		return Send(c, new BaseReq { reqCreateClan = new ReqCreateClan { name = name, clanSettings = new ClanSettingsTO { clanType = ClanTypeTO.OpenClan } } }).respCreateClan.clan;
+	}
+
+	private RespGetClan Clan(Client c, string id)
+	{
+		return Send(c, new BaseReq { reqGetClan = new ReqGetClan { clanId = id } }).respGetClan;
+	}
+
+	private PlayerStateTO State(Client c)
+	{
+		return Send(c, new BaseReq { reqGetProfile = new ReqGetProfile { clide = c.clide } }).respGetProfile.playerState;
+	}
+
+	[Theory]
+	[InlineData(0, 4, null)]
+	[InlineData(10, 3, "pt_spring_podium")]
+	[InlineData(20, 2, "pt_spring_podium")]
+	[InlineData(50, 1, "pt_spring_first")]
+	public void PersonalTournamentRewardsTheRoomsRankWhenItsTimeIsUp(int trophies, int rank, string reward)
+	{
+		Client me = Login("me");
+		RespEnrollTournament enrolled = Send(me, new BaseReq { reqEnrollTournament = new ReqEnrollTournament { contestId = "pt_spring" } }).respEnrollTournament;
+		Assert.Equal(0, enrolled.status);
+		Assert.Equal(1, Send(me, new BaseReq { reqEnrollTournament = new ReqEnrollTournament { contestId = "ave_siege" } }).respEnrollTournament.status);
+		if (trophies > 0)
+		{
+			Attack(me, "npc-1", trophies);
+		}
+		List<PlayerTournamentTO> room = Send(me, new BaseReq { reqGetTournamentRoom = new ReqGetTournamentRoom { roomId = enrolled.tournamentRoomId } }).respGetTournamentRoom.players;
+		Assert.Equal(4, room.Count);
+		Assert.Equal(trophies, room.Single(t => t.clide == me.clide).score);
+
+		Assert.DoesNotContain(Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }), n => n.personalTournamentEnd != null);
+		Minutes(me, 6);
+		Attack(me, "npc-1", 100);
+		NotificationTO end = Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }).Single(n => n.personalTournamentEnd != null);
+		Assert.Equal(NotificationType.QueuedPersonalTournamentEnd, end.notificationType);
+		Assert.Equal(reward == null ? new string[0] : new[] { reward }, end.personalTournamentEnd.rewardIds);
+		Assert.Equal(trophies, State(me).playerTournamentTO.score);
+		Assert.Equal(rank == 1 ? "me" : "Aldric", State(me).contestResults.Single().playerName);
+		Assert.Empty(Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }));
+	}
+
+	[Fact]
+	public void LeagueSeasonPromotesTheWinnerAndLeavesAPlayerWithoutPointsUnranked()
+	{
+		Client winner = Login("winner"), idle = Login("idle");
+		Audit(winner, new BaseAuditChange { enrollLeague = new EnrollLeagueAuditChange() });
+		Assert.Contains(Audit(idle, new BaseAuditChange { enrollLeague = new EnrollLeagueAuditChange() }), n => n.notificationType == NotificationType.LeagueStart);
+		Attack(winner, "npc-1", 40);
+		Assert.DoesNotContain(Audit(winner, new BaseAuditChange { validateEndOfLeague = new ValidateEndOfLeagueAuditChange() }), n => n.leagueEnd != null);
+
+		Minutes(winner, 6);
+		LeagueEndNotificationTO first = Audit(winner, new BaseAuditChange { validateEndOfLeague = new ValidateEndOfLeagueAuditChange() }).Single(n => n.leagueEnd != null).leagueEnd;
+		Assert.Equal(1, first.position);
+		Assert.Equal("league_bronze_1", first.rewardId);
+		Assert.Equal("league_silver", State(winner).profile.currentLeagueId);
+		Assert.Equal(1, State(winner).profile.currentLeagueStreakScore);
+		LeagueEndNotificationTO unranked = Audit(idle, new BaseAuditChange { validateEndOfLeague = new ValidateEndOfLeagueAuditChange() }).Single(n => n.leagueEnd != null).leagueEnd;
+		Assert.True(string.IsNullOrEmpty(unranked.rewardId));
+		Assert.Equal("league_bronze", State(idle).profile.currentLeagueId);
+		Assert.False(State(idle).profile.enrolledInLeague);
+	}
+
+	[Fact]
+	public void ClanWarScoresStarredAttacksOnRivalsAndRewardsTheWinnerByPlaceWhenItEnds()
+	{
+		Client leader = Login("leader"), member = Login("member");
+		ClanTO clan = CreateClan(leader, "Stormcrows");
+		Audit(member, new BaseAuditChange { requestJoinClan = new RequestJoinClan { clanId = clan.id } });
+		Audit(member, new BaseAuditChange { declareWar = new DeclareWar { declareType = DeclareTypeTO.DeclareTypeWar } });
+		Assert.Null(Clan(leader, clan.id).clanwar);
+
+		List<NotificationTO> told = Audit(leader, new BaseAuditChange { declareWar = new DeclareWar { declareType = DeclareTypeTO.DeclareTypeWar } });
+		Assert.Contains(told, n => n.notificationType == NotificationType.WarDeclared);
+		ClanWarTO war = told.Single(n => n.notificationType == NotificationType.WarStarted).warStarted;
+		Assert.Equal(new[] { clan.id, "npc-clan-1", "npc-clan-2" }, war.rivals.Select(r => r.clanId));
+		Assert.Equal(ClanWarStatusTO.InProgress, war.clanwarStatus);
+
+		// Stars share the war points (warPointGainPercentages 0.33, 0.66, 1 of 10): 3 stars 10, 1 star 3; a clan mate earns none.
+		Attack(leader, "npc-3", 5);
+		Attack(leader, "npc-2", 5);
+		Attack(member, "npc-1", 5, null, 50);
+		Attack(member, leader.clide, 5);
+		RespGetClan now = Clan(leader, clan.id);
+		Assert.Equal(23, now.clanwar.rivals.Single(r => r.clanId == clan.id).warPoints);
+		Assert.Equal(new[] { 20, 3 }, new[] { leader, member }.Select(c => now.clan.members.Single(m => m.clide == c.clide).pointsContributed));
+
+		Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() });
+		Assert.Equal(ClanWarStatusTO.InProgress, Clan(leader, clan.id).clanwar.clanwarStatus);
+		Minutes(leader, 6);
+		int premium = State(leader).profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount;
+		ClanWarFinishedTO finished = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() }).Single(n => n.warFinished != null).warFinished;
+		Assert.Equal(new[] { 1, 2, 3 }, new[] { clan.id, "npc-clan-1", "npc-clan-2" }.Select(id => finished.clanwar.rivals.Single(r => r.clanId == id).finishPosition));
+		Assert.Equal(20, finished.resourceReward.amount);
+		Assert.Equal(premium + 20, State(leader).profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount);
+		Assert.Equal(1, Clan(leader, clan.id).clan.warsWon);
+	}
+
+	[Fact]
+	public void TerritoryNodesAreWonNextToOwnedOnesAndWeaponsAreBoughtFromTheChestInTheWar()
+	{
+		Client leader = Login("leader");
+		ClanTO clan = CreateClan(leader, "Stormcrows");
+		RespDonateWarChest donated = Send(leader, new BaseReq { reqDonateWarChest = new ReqDonateWarChest { resourceToDonate = new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = 900 } } }).respDonateWarChest;
+		Assert.Equal(900, donated.resourceTaken.amount);
+		Assert.Equal(100, State(leader).profile.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount);
+		Assert.Equal(100, Send(leader, new BaseReq { reqDonateWarChest = new ReqDonateWarChest { resourceToDonate = new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = 500 } } }).respDonateWarChest.resourceTaken.amount);
+
+		Audit(leader, new BaseAuditChange { declareWar = new DeclareWar { declareType = DeclareTypeTO.DeclareTypeTerritoryWar } });
+		Assert.Null(Clan(leader, clan.id).clanwar);
+		Minutes(leader, 16);
+		Audit(leader, new BaseAuditChange { declareWar = new DeclareWar { declareType = DeclareTypeTO.DeclareTypeTerritoryWar } });
+		RespGetClan at = Clan(leader, clan.id);
+		Assert.True(at.clanwar.isTerritoryWar);
+		Assert.Equal(clan.id, at.territoryWar.nodes.Single(n => n.nodeId == "isle_a").ownedClanId);
+		string warId = at.clanwar.warId;
+
+		// isle_b borders the clan's isle_a; isle_c is another clan's.
+		Attack(leader, "npc-1", 5, "isle_c");
+		Assert.Empty(Clan(leader, clan.id).territoryWar.nodes.Single(n => n.nodeId == "isle_c").clans);
+		Attack(leader, "npc-1", 5, "isle_b", 50);
+		Audit(leader, new BaseAuditChange { finaliseTerritoryNode = new FinaliseTerritoryNodeAuditChange { warId = warId, nodeId = "isle_b" } });
+		Assert.Null(Clan(leader, clan.id).territoryWar.nodes.Single(n => n.nodeId == "isle_b").ownedClanId);
+		Attack(leader, "npc-1", 5, "isle_b");
+		List<NotificationTO> owned = Audit(leader, new BaseAuditChange { finaliseTerritoryNode = new FinaliseTerritoryNodeAuditChange { warId = warId, nodeId = "isle_b" } });
+		Assert.Contains(owned, n => n.territoryNodeClanChange != null && n.territoryNodeClanChange.nodeId == "isle_b" && n.territoryNodeClanChange.owned);
+		Assert.Equal(clan.id, Clan(leader, clan.id).territoryWar.nodes.Single(n => n.nodeId == "isle_b").ownedClanId);
+
+		ReqPlaceWarWeapon banner = new ReqPlaceWarWeapon { weaponId = "weapon_banner", territoryNodeId = "isle_z", territoryWarId = warId };
+		Assert.Equal(WarWeaponPlaceResult.invalidNodeId, Send(leader, new BaseReq { reqPlaceWarWeapon = banner }).respPlaceWarWeapon.placementResult);
+		banner.territoryNodeId = "isle_e";
+		Assert.Equal(WarWeaponPlaceResult.nodeAlreadyTaken, Send(leader, new BaseReq { reqPlaceWarWeapon = banner }).respPlaceWarWeapon.placementResult);
+		banner.territoryNodeId = "isle_d";
+		Assert.Equal(WarWeaponPlaceResult.success, Send(leader, new BaseReq { reqPlaceWarWeapon = banner }).respPlaceWarWeapon.placementResult);
+		Assert.Equal(WarWeaponPlaceResult.placedRecently, Send(leader, new BaseReq { reqPlaceWarWeapon = banner }).respPlaceWarWeapon.placementResult);
+		ReqPlaceWarWeapon wall = new ReqPlaceWarWeapon { weaponId = "weapon_wall", territoryNodeId = "isle_d", territoryWarId = warId };
+		Assert.Equal(WarWeaponPlaceResult.warChestCantAfford, Send(leader, new BaseReq { reqPlaceWarWeapon = wall }).respPlaceWarWeapon.placementResult);
+		wall.territoryNodeId = "isle_b";
+		Assert.Equal(WarWeaponPlaceResult.nodeAlreadyTaken, Send(leader, new BaseReq { reqPlaceWarWeapon = wall }).respPlaceWarWeapon.placementResult);
+		Assert.Equal(800, Clan(leader, clan.id).clanwar.rivals.Single(r => r.clanId == clan.id).chestInWar.resources.Single().amount);
+
+		Minutes(leader, 6);
+		TerritoryWarFinishedNotificationTO end = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() }).Single(n => n.territoryWarFinished != null).territoryWarFinished;
+		Assert.Equal(30, end.territoryWarFinishedResults.clanResults.Single(r => r.clanId == clan.id).territoryPoints);
+		Assert.Equal(1, end.territoryWarFinishedResults.clanResults.Single(r => r.clanId == clan.id).finishPosition);
+	}
+
+	[Fact]
+	public void AllianceContestEnrolsInItsWindowRanksTheClansAndEndsWithTheWinner()
+	{
+		Client leader = Login("leader");
+		ClanTO clan = CreateClan(leader, "Stormcrows");
+		ReqEnrollContest contest = new ReqEnrollContest { contestId = "ave_siege" };
+		Assert.Equal(1, Send(leader, new BaseReq { reqEnrollContest = contest }).respEnrollContest.status);
+		Minutes(leader, 9);
+		Assert.Equal(0, Send(leader, new BaseReq { reqEnrollContest = contest }).respEnrollContest.status);
+		for (int i = 0; i < 3; i++)
+		{
+			Attack(leader, "npc-3", 5);
+		}
+		List<ClanLeaderboardTO> standings = Send(leader, new BaseReq { reqGetContestLeaderboard = new ReqGetContestLeaderboard { contestId = "ave_siege", numOfClans = 10 } }).respGetContestLeaderboard.topClans;
+		Assert.Equal(new[] { clan.id, "npc-clan-1", "npc-clan-2" }, standings.Select(k => k.id));
+		Assert.Equal(new[] { 30, 25, 10 }, standings.Select(k => k.score));
+
+		Minutes(leader, 6);
+		List<NotificationTO> end = Audit(leader, new BaseAuditChange { validateEndOfContest = new ValidateEndOfContestAuditChange() });
+		Assert.Equal(ContestStatusTO.CSFinished, end.Single(n => n.notificationType == NotificationType.ContestFinished).contestFinished.status);
+		Assert.Equal("Stormcrows", end.Single(n => n.notificationType == NotificationType.ContestResult).contestResult.clanName);
+		Assert.Equal("Stormcrows", State(leader).contestResults.Single().clanName);
+	}
+}
