@@ -114,7 +114,8 @@ namespace Game.Tests.Start
 					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
 					Assert.True(loot > 0);
 					Assert.True(WorldView.current.battleManager.GetStarsEarned() > 0);
-					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 5", "screen");
+					// Home again, the running tournament's intro asks the player in; closed.
+					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 5", "tap " + Ui + "PersonalContestIntroDialog(Clone)/CloseButton");
 
 					Assert.Equal(TileWorldMode.Canvas, GameManager.instance.activeWorld.mode);
 					// The search cost 50 coins; the loot is in the player's resources, the troops used are gone.
@@ -194,7 +195,7 @@ namespace Game.Tests.Start
 					// The replay reaches the recorded result.
 					Assert.Equal(saved.damagePercent, (int)WorldView.current.battleManager.GetPercentageComplete100());
 					Assert.Contains("Complete  \"" + saved.damagePercent + "% destroyed\"", run.Lines("screen"));
-					string home = run.Lines("tap " + Ui + "BattleReplayPanel(Clone)/QuitButton", "wait 4",
+					string home = run.Lines("tap " + Ui + "BattleReplayPanel(Clone)/QuitButton", "wait 4", "tap " + Ui + "PersonalContestIntroDialog(Clone)/CloseButton",
 						"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleLogButton", "tap " + row + "RevengeButton", "wait 4", "screen");
 					Assert.Contains("Opponent  \"Bran\"", home);
 					run.Lines(AttackAndGiveUp());
