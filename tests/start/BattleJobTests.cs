@@ -52,7 +52,8 @@ namespace Game.Tests.Start
 				Assert.Contains("MapNodeView(Clone)#2", map);
 				Assert.Contains("Label  \"Attack\"", map);
 				run.Lines("tap " + Ui + "WorldMapUI(Clone)/NodeInfoPanel/GoButton", "wait 3", "screen");
-				run.Lines(DeployAll());
+				// The bonus camp's archers go in too (the bar's fourth slot).
+				run.Lines(DeployAll().Concat(new[] { "tap " + Deploy + "#4", Touch(14, 16) }).ToArray());
 				Assert.True(ResultShown(run));
 				// The loot counts up to its amount.
 				string result = run.Lines("wait 3", "screen");
@@ -70,6 +71,22 @@ namespace Game.Tests.Start
 				Assert.Contains(state.nodeProgress, n => n.nodeId == "node_1" && n.completed && n.stars == 3);
 				Assert.Equal(1300, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
 				Assert.All(state.troops, t => Assert.Equal(0, t.count));
+
+				// The bonus camp spent: its cooldown runs (client and server); home, its skip action and the diamond
+				// confirm end it for the game's price.
+				TroopCampComponent camp = GameManager.instance.profile.world.FindTileEntityById(24).FindComponentType<TroopCampComponent>();
+				Assert.False(camp.IsCampAvailable());
+				Assert.True(state.world.buildings.Find(b => b.id == 24).cooldownFinishTime > ServerTime.GetInstance().GetCurrentTimeLong() + 500000L);
+				run.Lines("tap " + Ui + "WorldMapUI(Clone)/BackButton", "wait 4", "tap " + Ui + "LevelUpPanel(Clone)/CloseButton", "tap " + PlayerRun.World + "/BLD_bonuscamp_1");
+				int premium = GameManager.instance.profile.GetResource(ResourceTypes.Premium), cost = camp.GetCostForTimeSkipCooldown().amount;
+				Assert.True(cost > 0);
+				Assert.Contains("Label  \"Ready now\"", run.Lines("screen"));
+				run.Lines("tap " + PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)", "tap " + Ui + "DiamondConfirm(Clone)/OkButton", "wait 3");
+				Assert.True(camp.IsCampAvailable());
+				Assert.Equal(premium - cost, GameManager.instance.profile.GetResource(ResourceTypes.Premium));
+				state = run.ServerState();
+				Assert.True(state.world.buildings.Find(b => b.id == 24).cooldownFinishTime <= ServerTime.GetInstance().GetCurrentTimeLong());
+				Assert.Equal(premium - cost, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Premium).amount);
 			}
 		}
 
