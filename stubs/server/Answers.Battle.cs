@@ -25,6 +25,7 @@ namespace Server
 		private RespPlayersToAttack PlayersToAttack(Player attacker)
 		{
 			string clide = attacker.profile.clide;
+			EndShield(attacker);
 			foreach (string held in heldBy.Where(h => h.Value == clide).Select(h => h.Key).ToList())
 			{
 				heldBy.Remove(held);
@@ -40,6 +41,13 @@ namespace Server
 				resp.otherPlayers.Add(Rival(attacker, pick));
 			}
 			return resp;
+		}
+
+		/// <summary>An attack ends the attacker's shield, as the client's RemoveShield does.</summary>
+		private void EndShield(Player attacker)
+		{
+			if (attacker.profile.shieldExpiry > Now()) Console.WriteLine("shield of " + attacker.profile.clide + " ended");
+			attacker.profile.shieldExpiry = 0;
 		}
 
 		/// <summary>The defender handed to the attacker: held for it, its state kept for the replay.</summary>

@@ -146,6 +146,7 @@ namespace Server
 					sheildExpiry = p == null ? 0 : p.profile.shieldExpiry,
 					playerRival = p == null ? null : Rival(c.player, p)
 				};
+				if (c.resp.respAttackPlayer.canBeAttacked) EndShield(c.player);
 			});
 			On(r => r.reqGetBattleReplay, (c, q) =>
 			{

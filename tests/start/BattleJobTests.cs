@@ -199,6 +199,7 @@ namespace Game.Tests.Start
 				}
 				BattleResultTO saved = Assert.Single(server.PlayerState(defender).battleResults);
 				Assert.Equal(attacker, saved.attackerClide);
+				server.ChangePlayer(defender, s => s.profile.shieldExpiry = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 3600000);
 
 				using (PlayerRun run = new PlayerRun(port: server.Port, data: dataA))
 				{
@@ -213,8 +214,12 @@ namespace Game.Tests.Start
 					Assert.Equal(saved.damagePercent, (int)WorldView.current.battleManager.GetPercentageComplete100());
 					Assert.Contains("Complete  \"" + saved.damagePercent + "% destroyed\"", run.Lines("screen"));
 					string home = run.Lines("tap " + Ui + "BattleReplayPanel(Clone)/QuitButton", "wait 4", "tap " + Ui + "PersonalContestIntroDialog(Clone)/CloseButton",
-						"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleLogButton", "tap " + row + "RevengeButton", "wait 4", "screen");
+						"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleLogButton", "tap " + row + "RevengeButton", "screen");
+					// Shielded: revenge asks first, and attacking ends the shield.
+					Assert.Matches(@"Label  ""Attacking ends your shield \(\d+m \d+s left\)\. Attack anyway\?""", home);
+					home = run.Lines("tap " + Ui + "ShieldAreYouSure(Clone)/YesButton", "wait 4", "screen");
 					Assert.Contains("Opponent  \"Bran\"", home);
+					Assert.Equal(0, server.PlayerState(defender).profile.shieldExpiry);
 					run.Lines(AttackAndGiveUp());
 					Assert.True(ResultShown(run));
 					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 4");
