@@ -1,6 +1,7 @@
 // Stands in for the game's server, battle area: matchmaking (PlayersToAttack, AttackPlayer), the battles
 // saved by attackers (the replay, kept for this run with the defender's village as it was handed out, and
-// the result in the defender's battle log), the loot taken from the defender and revenge.
+// the result in the defender's battle log), the loot taken from the defender, revenge and the last battle
+// shared with the attacker's clan.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,9 @@ namespace Server
 
 		/// <summary>Attacker clide -> the last defender matchmaking gave it (a "next" search gives another).</summary>
 		private readonly Dictionary<string, string> lastOpponent = new Dictionary<string, string>();
+
+		/// <summary>Attacker clide -> the result of its last battle saved (the one it can share).</summary>
+		private readonly Dictionary<string, BattleResultTO> lastAttack = new Dictionary<string, BattleResultTO>();
 
 		/// <summary>Matchmaking: the player nearest in trophies among those without a shield and not held by another
 		/// attacker (not the one just given, if there is another).</summary>
@@ -71,6 +75,10 @@ namespace Server
 					heldBy.Remove(released);
 				}
 			}
+			if (change.shareLastBattle != null)
+			{
+				ShareLastBattle(p, change.shareLastBattle.message);
+			}
 			SaveBattleAuditChange save = change.saveBattle;
 			if (save == null || save.battleResult == null || save.battleReplay == null)
 			{
@@ -88,6 +96,7 @@ namespace Server
 			save.battleReplay.replayId = id;
 			result.replayID = id;
 			replays[id] = save.battleReplay;
+			lastAttack[p.profile.clide] = result;
 			int solid = result.stolenSolid.Sum(t => t.amount);
 			int liquid = result.stolenLiquid.Sum(t => t.amount);
 			Console.WriteLine("battle " + p.profile.clide + " attacked " + result.defenderClide + ": " + result.damagePercent + "%, took Solid " + solid + ", Liquid " + liquid + "; " + id);
@@ -104,6 +113,25 @@ namespace Server
 			{
 				defended.revenged = true;
 			}
+		}
+
+		/// <summary>The player's last battle told to its clan (the clan feed) with the player's message (Base64, as sent);
+		/// without a clan or a battle saved nothing is shared.</summary>
+		private void ShareLastBattle(Player p, string message)
+		{
+			ClanTO clan = ClanOf(p);
+			BattleResultTO last;
+			if (clan == null || !lastAttack.TryGetValue(p.profile.clide, out last))
+			{
+				return;
+			}
+			SharedBattleTO shared = new SharedBattleTO
+			{
+				replayID = last.replayID, senderClide = p.profile.clide, senderName = p.profile.username, message = message,
+				timestamp = Now(), battleContentVersion = last.contentVersion, contentTime = last.contentTime
+			};
+			Console.WriteLine("battle " + p.profile.clide + " shared " + last.replayID + " with " + clan.id);
+			Tell(clan.id, true, Members(clan), new NotificationTO { notificationType = NotificationType.SharedBattle, sharedBattle = shared });
 		}
 
 		private static void Take(ProfileTO profile, ResourceTypeTO type, int amount)

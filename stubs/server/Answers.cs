@@ -530,6 +530,12 @@ namespace Server
 			return string.IsNullOrEmpty(ticket) ? null : players.Values.FirstOrDefault(p => p.ticket == ticket);
 		}
 
+		internal string TicketOf(string clide)
+		{
+			Player p = Find(clide);
+			return p == null ? null : p.ticket;
+		}
+
 		internal PlayerStateTO StateOf(string clide)
 		{
 			Player p = Find(clide);

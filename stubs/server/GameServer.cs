@@ -89,6 +89,15 @@ namespace Server
 			}
 		}
 
+		/// <summary>For tests: the ticket of a player (by clide), to send requests as its client does.</summary>
+		public string Ticket(string clide)
+		{
+			lock (answers)
+			{
+				return answers.TicketOf(clide);
+			}
+		}
+
 		/// <summary>For tests: the global chat messages players have reported.</summary>
 		public System.Collections.Generic.List<GlobalChatTO> ReportedChats()
 		{

@@ -114,6 +114,9 @@ namespace Game.Tests.Start
 				server.Start();
 				string clide = PlayerPastOnboarding(server, data);
 				int defenderSolid = server.PlayerState("npc-2").profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount;
+				// The player leads a clan of its own, so it can share its replay there.
+				string ticket = server.Ticket(clide);
+				Assert.NotNull(server.Answer(new BaseReq { reqCreateClan = new ReqCreateClan { name = "Bears" } }, ticket).respCreateClan.clan);
 				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
 				{
 					Assert.True(run.ReachHome());
@@ -131,8 +134,20 @@ namespace Game.Tests.Start
 					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
 					Assert.True(loot > 0);
 					Assert.True(WorldView.current.battleManager.GetStarsEarned() > 0);
-					// Home again, the running tournament's intro asks the player in; closed.
-					run.Lines("tap " + Ui + "BattleResult(Clone)/DoneButton", "wait 5", "tap " + Ui + "PersonalContestIntroDialog(Clone)/CloseButton");
+					// The replay of the battle is shared with the clan, with a message.
+					string replay = run.Lines("tap " + Ui + "BattleResult(Clone)/ReplayButton", "wait 3", "tap " + Ui + "BattleReplayPanel(Clone)/ShareButton",
+						"type " + Ui + "ShareReplayPanel(Clone)/Input Look at this", "tap " + Ui + "ShareReplayPanel(Clone)/ConfirmButton", "wait 6", "screen");
+					Assert.DoesNotContain("ShareButton", replay);
+					string replayId = server.PlayerState("npc-2").battleResults.Single().replayID;
+					FeedShareReplayItem item = GameManager.instance.FeedCollection.FeedItems.OfType<FeedShareReplayItem>().Single();
+					Assert.Equal(replayId, item.replayId);
+					Assert.Equal("Look at this", item.Message);
+					SharedBattleTO shared = server.Answer(new BaseReq { reqGetNotifications = new ReqGetNotifications() }, ticket).respGetNotifications.historicNotifications
+						.notifications.Single(n => n.notificationType == NotificationType.SharedBattle).sharedBattle;
+					Assert.Equal(replayId, shared.replayID);
+					Assert.Equal(clide, shared.senderClide);
+					// Home again by the replay's quit, the running tournament's intro asks the player in; closed.
+					run.Lines("tap " + Ui + "BattleReplayPanel(Clone)/QuitButton", "wait 5", "tap " + Ui + "PersonalContestIntroDialog(Clone)/CloseButton");
 
 					Assert.Equal(TileWorldMode.Canvas, GameManager.instance.activeWorld.mode);
 					// The search cost 50 coins; the loot is in the player's resources, the troops used are gone.
