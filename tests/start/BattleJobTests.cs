@@ -37,6 +37,18 @@ namespace Game.Tests.Start
 				.Concat(new[] { "wait 15", "tap " + Ui + "BattleHUD(Clone)/DoneButton", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton" }).ToArray();
 		}
 
+		// Siege mode starts once no defence stands, often while the army still goes in: a touch while its banner holds
+		// the battle is ignored, and the camera zooms out after it (the touch points were taken before). What is left
+		// of the swordsmen and archers goes in then.
+		static void DeployLeft(PlayerRun run)
+		{
+			BattleManager battle = WorldView.current.battleManager;
+			Assert.True(run.RunUntil(() => battle.IsInSiegeMode() && UnityEngine.Object.FindObjectOfType<SiegeModeDialog>() == null, 150));
+			run.Lines("wait 1");
+			foreach (string[] left in new[] { new[] { "#2", "TRP_swordsman_1" }, new[] { "#3", "TRP_archer_1" } })
+				for (int n = battle.GetTroopTypeAvailable(left[1]); n > 0; n--) run.Lines("tap " + Deploy + left[0], Touch(12, 16 + n));
+		}
+
 		static bool ResultShown(PlayerRun run)
 		{
 			return run.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleResultOverlay>() != null, 150);
@@ -52,8 +64,25 @@ namespace Game.Tests.Start
 				Assert.Contains("MapNodeView(Clone)#2", map);
 				Assert.Contains("Label  \"Attack\"", map);
 				run.Lines("tap " + Ui + "WorldMapUI(Clone)/NodeInfoPanel/GoButton", "wait 3", "screen");
+				// Siege mode once the cannon is down: the battle paused under the SiegeMode banner, then on with the
+				// siege swordsmen walking in by themselves (2 as set, the code sends one more).
+				BattleManager battle = WorldView.current.battleManager;
+				int added = -1;
+				battle.onSiegeModeStarted += () =>
+				{
+					SiegeModeDialog banner = UnityEngine.Object.FindObjectOfType<SiegeModeDialog>();
+					int before = WorldView.current.world.tilemap.GetNumAttackersAlive();
+					Action resume = banner.OnClose;
+					banner.OnClose = () => { added = WorldView.current.world.tilemap.GetNumAttackersAlive() - before; resume(); };
+				};
 				// The bonus camp's archers go in too (the bar's fourth slot).
 				run.Lines(DeployAll().Concat(new[] { "tap " + Deploy + "#4", Touch(14, 16) }).ToArray());
+				Assert.True(run.RunUntil(() => added >= 0, 150));
+				Assert.True(battle.IsInSiegeMode());
+				Assert.Equal(3, added);
+				Assert.DoesNotContain("SiegeMode(Clone)", run.Lines("screen"));
+				DeployLeft(run);
+				if (!battle.HasSpentBonusAttackingTroops()) run.Lines("tap " + Deploy + "#4", Touch(12, 16));
 				Assert.True(ResultShown(run));
 				// The loot counts up to its amount.
 				string result = run.Lines("wait 3", "screen");
@@ -126,6 +155,7 @@ namespace Game.Tests.Start
 					Assert.Contains("nodeploy(Clone)", refused);
 					Assert.Contains("Count  \"10\"", refused);
 					run.Lines(DeployAll());
+					DeployLeft(run);
 					Assert.True(ResultShown(run));
 					BattleOutcome outcome = WorldView.current.battleManager.GetOutcome();
 					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
