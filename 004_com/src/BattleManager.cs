@@ -1726,11 +1726,7 @@ public class BattleManager {
                         if (deployedSiegeTroops.ContainsKey(pair.Key)) {
                             deployedSiegeTroops[pair.Key] = deployedSiegeTroops[pair.Key] + 1;
                         } else {
-                            // The first spawn of a type records 0, not 1, so each type with a
-                            // positive count spawns one more unit than its count before the loop
-                            // stops offering it. Example: with a count of 2, spawns are recorded
-                            // as 0, 1, 2, giving three units if slots allow.
-                            deployedSiegeTroops[pair.Key] = 0;
+                            deployedSiegeTroops[pair.Key] = 1;
                         }
 					}
 				}                
