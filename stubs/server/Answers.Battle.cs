@@ -1,7 +1,7 @@
 // Stands in for the game's server, battle area: matchmaking (PlayersToAttack, AttackPlayer), the battles
 // saved by attackers (the replay, kept for this run with the defender's village as it was handed out, and
 // the result in the defender's battle log), the loot taken from the defender, revenge and the last battle
-// shared with the attacker's clan.
+// shared with the attacker's clan, the battle under way (the attacker's ongoing battle and session, for its recovery).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,6 +83,23 @@ namespace Server
 					heldBy.Remove(released);
 				}
 			}
+			// The battle under way is kept for the attacker's next login (its recovery) until its result is saved,
+			// or a new search's payment gives it up.
+			PlayerStateTO atStart;
+			if (change.battleStart != null && defenderAtStart.TryGetValue(p.profile.clide, out atStart) && atStart.profile.clide == change.battleStart.defenderClide)
+			{
+				p.profile.ongingBattle = new OngoingBattleTO { defenderClide = atStart.profile.clide, startTime = Now() };
+				p.state.battleSession = new PlayerRivalTO { playerState = atStart };
+			}
+			if (change.battleUpdate != null && p.profile.ongingBattle != null && p.profile.ongingBattle.defenderClide == change.battleUpdate.defenderClide)
+			{
+				p.profile.ongingBattle.battleInputs.AddRange(change.battleUpdate.battleInputs);
+			}
+			if (change.saveBattle != null || change.payForBattle != null)
+			{
+				p.profile.ongingBattle = null;
+				p.state.battleSession = null;
+			}
 			if (change.shareLastBattle != null)
 			{
 				ShareLastBattle(p, change.shareLastBattle.message);
@@ -94,7 +111,6 @@ namespace Server
 			}
 			BattleResultTO result = save.battleResult;
 			Player defender = Find(result.defenderClide);
-			PlayerStateTO atStart;
 			if (defenderAtStart.TryGetValue(p.profile.clide, out atStart) && atStart.profile.clide == result.defenderClide)
 			{
 				save.battleReplay.defenderState = atStart;

@@ -273,5 +273,41 @@ namespace Game.Tests.Start
 				}
 			}
 		}
+
+		[Fact]
+		public void BattleRecoveredAfterQuit()
+		{
+			string data = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
+			using (GameServer server = new GameServer(0))
+			{
+				server.Answers.NewPlayersOnboarded = true;
+				server.Start();
+				string clide = PlayerPastOnboarding(server, data);
+				int defenderSolid = server.PlayerState("npc-2").profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount;
+				// The swordsmen go in, the inputs reach the server (every 5 s of battle), the game ends mid-battle.
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
+				{
+					Assert.True(run.ReachHome());
+					run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3", "tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 4",
+						"tap " + Deploy + "#2");
+					run.Lines(Enumerable.Range(16, 10).Select(z => Touch(12, z)).ToArray());
+					Assert.True(run.RunUntil(() => server.PlayerState(clide).profile.ongingBattle?.battleInputs.Count > 0, 30));
+					Assert.Equal("npc-2", server.PlayerState(clide).battleSession.playerState.profile.clide);
+				}
+				// The next start finishes the battle, saves it and tells the player.
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
+				{
+					Assert.True(run.ReachHome());
+					Assert.True(run.RunUntil(() => UnityEngine.Object.FindObjectOfType<BasicDialog>() != null, 60));
+					Assert.Matches(@"Message  ""Your battle against Brienne was finished while you were away: \d stars, \d+ Solid", run.Lines("screen"));
+					run.Lines("tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
+					BattleResultTO saved = Assert.Single(server.PlayerState("npc-2").battleResults);
+					Assert.Equal(clide, saved.attackerClide);
+					Assert.Equal(defenderSolid - saved.stolenSolid.Sum(t => t.amount), server.PlayerState("npc-2").profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
+					Assert.Null(server.PlayerState(clide).profile.ongingBattle);
+					Assert.Null(server.PlayerState(clide).battleSession);
+				}
+			}
+		}
 	}
 }
