@@ -719,6 +719,14 @@ namespace Server
 				p.state.nodeProgress.RemoveAll(n => n.nodeId == change.completeNode.nodeProgress.nodeId);
 				p.state.nodeProgress.Add(change.completeNode.nodeProgress);
 			}
+			// A completed node's reward token the client found missing at login (RefreshNodeRewardCommand).
+			NodeTemplate rewarded = change.refreshNodeReward == null ? null : config.nodes.Find(n => n.id == change.refreshNodeReward.nodeId);
+			if (rewarded != null && !string.IsNullOrEmpty(rewarded.rewardTokenId) && p.state.nodeProgress.Exists(n => n.nodeId == rewarded.id && n.completed))
+			{
+				ProfileDataTO data = p.state.profileData = p.state.profileData ?? new ProfileDataTO();
+				if (!data.rewardTokenIds.Contains(rewarded.rewardTokenId)) data.rewardTokenIds.Add(rewarded.rewardTokenId);
+				Console.WriteLine("node " + rewarded.id + " of " + profile.clide + ": reward token " + rewarded.rewardTokenId);
+			}
 			if (change.changeHomeland != null)
 			{
 				profile.homeland = change.changeHomeland.homeland;

@@ -142,6 +142,8 @@ namespace Game.Tests.Start
 				server.Answers.NewPlayersOnboarded = true;
 				server.Start();
 				string clide = PlayerPastOnboarding(server, data);
+				// The second node won too: the next start finds its reward token missing and refreshes it (RefreshNodeReward).
+				server.ChangePlayer(clide, s => s.nodeProgress.Add(new NodeProgressTO { nodeId = "node_2", completed = true, stars = 1 }));
 				int defenderSolid = server.PlayerState("npc-2").profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount;
 				// The player leads a clan of its own, so it can share its replay there.
 				string ticket = server.Ticket(clide);
@@ -149,6 +151,10 @@ namespace Game.Tests.Start
 				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
 				{
 					Assert.True(run.ReachHome());
+					Assert.True(GameManager.instance.profile.HasRewardToken("token_archer"));
+					// The archer token is what the starter pack asks for: the game offers it; declined.
+					Assert.Contains("StarterPackPanel(Clone)", run.Lines("wait 2", "screen"));
+					run.Lines("tap " + Ui + "StarterPackPanel(Clone)/Cancel");
 					string hud = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3",
 						"tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 4", "screen");
 					// Matchmaking gives the player nearest in trophies: Brienne (npc-2).
@@ -185,6 +191,7 @@ namespace Game.Tests.Start
 					Assert.Equal(0, GameManager.instance.profile.GetTroopCount());
 					run.Lines("wait 3");
 					PlayerStateTO state = server.PlayerState(clide);
+					Assert.Contains("token_archer", state.profileData.rewardTokenIds);
 					Assert.Equal(1000 - 50 + loot, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
 					PlayerStateTO defender = server.PlayerState("npc-2");
 					Assert.Equal(defenderSolid - loot, defender.profile.resources.First(r => r.resourceType == ResourceTypeTO.Solid).amount);
