@@ -1,7 +1,8 @@
 // Stands in for the game's server, battle area: matchmaking (PlayersToAttack, AttackPlayer), the battles
 // saved by attackers (the replay, kept for this run with the defender's village as it was handed out, and
 // the result in the defender's battle log), the loot taken from the defender, revenge and the last battle
-// shared with the attacker's clan, the battle under way (the attacker's ongoing battle and session, for its recovery).
+// shared with the attacker's clan, the battle under way (the attacker's ongoing battle and session, for its recovery),
+// a territory node's battle (a rival clan's member, the war energy it spends).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,8 +26,9 @@ namespace Server
 		private readonly Dictionary<string, BattleResultTO> lastAttack = new Dictionary<string, BattleResultTO>();
 
 		/// <summary>Matchmaking: the player nearest in trophies among those without a shield and not held by another
-		/// attacker (not the one just given, if there is another).</summary>
-		private RespPlayersToAttack PlayersToAttack(Player attacker)
+		/// attacker (not the one just given, if there is another); for a territory node of the attacker's war, among the members of
+		/// the war's other clans (those with points on the node, if any).</summary>
+		private RespPlayersToAttack PlayersToAttack(Player attacker, string territoryNodeId)
 		{
 			string clide = attacker.profile.clide;
 			EndShield(attacker);
@@ -37,6 +39,13 @@ namespace Server
 			string last;
 			lastOpponent.TryGetValue(clide, out last);
 			List<Player> free = players.Values.Where(p => p != attacker && p.profile.shieldExpiry <= Now() && !heldBy.ContainsKey(p.profile.clide)).ToList();
+			ClanTO clan = ClanOf(attacker);
+			TerritoryNodeTO node = NodeOf(TerritoryWarOf(clan), territoryNodeId);
+			if (node != null)
+			{
+				List<string> holders = node.clans.Where(k => k.clanId != clan.id).SelectMany(k => k.clides).ToList();
+				free = free.Where(p => holders.Count > 0 ? holders.Contains(p.profile.clide) : p.profile.clanId != clan.id && WarOf(clan).rivals.Any(r => r.clanId == p.profile.clanId)).ToList();
+			}
 			Player pick = free.Where(p => free.Count == 1 || p.profile.clide != last)
 				.OrderBy(p => Math.Abs(p.profile.trophy - attacker.profile.trophy)).ThenBy(p => p.profile.clide, StringComparer.Ordinal).FirstOrDefault();
 			RespPlayersToAttack resp = new RespPlayersToAttack();
@@ -76,6 +85,25 @@ namespace Server
 
 		partial void ApplyBattle(Player p, BaseAuditChange change)
 		{
+			// A territory node's battle spends the war's energy, refused without enough as the client's RequirementChecker
+			// refuses it (EnergyState.CanSpend); the server keeps the energy as the client reports it after the spend or a recharge.
+			BattleStartAuditChange start = change.battleStart;
+			if (start != null && !string.IsNullOrEmpty(start.territoryNodeId))
+			{
+				EnergyStateTO held = p.profile.energy != null && start.energyBefore != null && p.profile.energy.warId == start.energyBefore.warId ? p.profile.energy : start.energyBefore;
+				EnergyTemplate energy = held == null ? null : config.energy.FirstOrDefault(e => e.id == held.id);
+				if (energy == null || held.quantity < energy.spendingNumber || start.energyAfter == null)
+				{
+					Refuse(p, change, "no energy for territory node " + start.territoryNodeId);
+				}
+				p.profile.energy = start.energyAfter;
+				Console.WriteLine("battle " + p.profile.clide + " on territory node " + start.territoryNodeId + ": energy " + held.quantity + " -> " + start.energyAfter.quantity);
+			}
+			if (change.rechargeEnergy != null && change.rechargeEnergy.newEnergyState != null)
+			{
+				p.profile.energy = change.rechargeEnergy.newEnergyState;
+				Console.WriteLine("energy of " + p.profile.clide + " recharged to " + p.profile.energy.quantity);
+			}
 			if (change.payForBattle != null)
 			{
 				foreach (string released in change.payForBattle.defendersToRelease)

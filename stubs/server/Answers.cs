@@ -135,7 +135,7 @@ namespace Server
 			});
 			On(r => r.reqPlayersToAttack, (c, q) =>
 			{
-				c.resp.respPlayersToAttack = PlayersToAttack(c.player);
+				c.resp.respPlayersToAttack = PlayersToAttack(c.player, q.territoryNodeId);
 			});
 			On(r => r.reqAttackPlayer, (c, q) =>
 			{

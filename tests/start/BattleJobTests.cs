@@ -31,7 +31,7 @@ namespace Game.Tests.Start
 		}
 
 		// A few swordsmen on the free edge of a start village, the battle run a while, then given up.
-		static string[] AttackAndGiveUp()
+		internal static string[] AttackAndGiveUp()
 		{
 			return new[] { "tap " + Deploy + "#2" }.Concat(Enumerable.Range(12, 4).Select(z => Touch(3, z)))
 				.Concat(new[] { "wait 15", "tap " + Ui + "BattleHUD(Clone)/DoneButton", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton" }).ToArray();

@@ -238,6 +238,11 @@ namespace Game.Tests.Start
 		{
 			Home(run =>
 			{
+				// Past the onboarding's battle, where the game sends a player's first searches: node_1 completed, logged in again.
+				run.Server.ChangePlayer(GameManager.instance.profile.clide, s => s.nodeProgress.Add(new NodeProgressTO { nodeId = "node_1", completed = true, stars = 3 }));
+				GameManager.instance.GotoLogin();
+				run.Lines("wait 3");
+				Assert.True(run.ReachHome());
 				JoinNewClan(run);
 				DonateToWarChest(run);
 				ToWarTime(run);
@@ -260,7 +265,17 @@ namespace Game.Tests.Start
 				Assert.Equal(400, mine.chestInWar.resources.Single().amount);
 				Assert.Contains(GameManager.instance.profile.GetClanWar().GetAllWeapons(), w => w.nodeId == "isle_b");
 
-				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Context/CloseButton", "tap " + Root + "TerritoryMapUI(Clone)/Hud/BottomBar/HomeButton", "wait 3");
+				// The node's battle from its context, against a rival clan's member: one energy spent, on the client and at the server.
+				int energy = GameManager.instance.profile.GetEnergyCountForCurrentWar();
+				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Context/BattleButton", "wait 4");
+				run.Lines(BattleJobTests.AttackAndGiveUp());
+				Assert.True(run.RunUntil(() => Object.FindObjectOfType<BattleResultOverlay>() != null, 150));
+				Assert.Equal(energy - 1, GameManager.instance.profile.GetEnergyCountForCurrentWar());
+				Assert.Equal(energy - 1, run.ServerState().profile.energy.quantity);
+				Assert.Contains(WorldView.current.battleManager.GetOutcome().defenderClide, new[] { "npc-1", "npc-2", "npc-3" });
+				string back = run.Lines("tap " + Root + "BattleResult(Clone)/DoneButton", "wait 4", "screen");
+				Assert.Contains("\"" + (energy - 1) + " attacks\"", From(back, "TerritoryMapUI(Clone)"));
+				run.Lines("tap " + Root + "TerritoryMapUI(Clone)/Hud/BottomBar/HomeButton", "wait 3");
 				Clock(run, 30);
 				// Back home the side bar is closed: its war tab asks the server to end the war; once over, it shows the armistice that follows.
 				run.Lines("tap " + Side + "/AllianceButton", "tap " + Alliance + "/Tabs/ChatTab", "tap " + Alliance + "/Tabs/WarTab");
