@@ -119,10 +119,10 @@ namespace Server
 		}
 
 		/// <summary>Whether a building keeps others off its tiles, as the game's tile map reads its entity type (types at
-		/// or below DefensiveBuilding): walls, decorations and obstacles don't.</summary>
+		/// or below DefensiveBuilding, walls among them): decorations and obstacles don't.</summary>
 		private static bool StandsInTheWay(BuildingTemplate t)
 		{
-			return t.category != BuildingTemplate.Category_WALL && t.category != BuildingTemplate.Category_DECOR && t.category != BuildingTemplate.Category_OBSTACLE
+			return t.category != BuildingTemplate.Category_DECOR && t.category != BuildingTemplate.Category_OBSTACLE
 				&& t.category != BuildingTemplate.Category_FAKE_DECOR && !t.HasTag(EntityTemplateTags.ignoredByAttackers);
 		}
 

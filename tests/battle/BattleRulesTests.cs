@@ -51,11 +51,11 @@ namespace Game.Tests.Battle
 
 				// Slot of its own type, the wall slot and the catch-all (5) take every building at or below them;
 				// walls are no target of the non-wall maps, only defences of the defence map; a tree is no target.
-				Assert.Equal("0---45n-", Targets(Building("BLD_solidmine_1")));
-				Assert.Equal("---345nd", Targets(Building("DEF_cannon_1")));
-				Assert.Equal("----45--", Targets(Building("DEF_wall_1")));
+				Assert.Equal("0--3-5n-", Targets(Building("BLD_solidmine_1")));
+				Assert.Equal("----45nd", Targets(Building("DEF_cannon_1")));
+				Assert.Equal("---3-5--", Targets(Building("DEF_wall_1")));
 				Assert.Equal("------", Targets(Building("OBS_tree_1")).Substring(0, 6));
-				Assert.Equal("-1--45n-", Targets(Building("BLD_barracks_1")));
+				Assert.Equal("-1-3-5n-", Targets(Building("BLD_barracks_1")));
 			}
 			finally
 			{

@@ -94,7 +94,7 @@ namespace Game.Tests.Home
 				Assert.NotEqual(28, converter.GetTilePos().x);
 				Assert.Contains(run.ServerState().world.buildings, b => b.id == 18 && b.x == converter.GetTilePos().x && b.y == converter.GetTilePos().y);
 
-				// Edit mode: the walls stored, one placed back from the table, saved; the server holds where it went.
+				// Edit mode: the walls stored, placed back from the table, each on its own tile, saved; the server holds where they went.
 				string edit = PlayerRun.Hud + "/EditModeContainer/EditHud/";
 				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/EditButton", "tap " + edit + "RemoveWallsButton");
 				Assert.Equal(3, GameManager.instance.activeWorld.GetHoldingArea()["DEF_wall_1"].Count);
@@ -102,6 +102,7 @@ namespace Game.Tests.Home
 				TileEntity wall = Building(e => e.GetId() == 10);
 				Assert.NotEqual(18, wall.GetTilePos().x);
 				Assert.Contains(run.ServerState().world.buildings, b => b.id == 10 && b.x == wall.GetTilePos().x && b.y == wall.GetTilePos().y);
+				Assert.Equal(3, run.ServerState().world.buildings.Where(b => b.refID == "DEF_wall_1").Select(b => b.x * 100 + b.y).Distinct().Count());
 
 				// Too dear: the can't-afford panel, nothing bought.
 				run.Lines(shop, "tap " + Shop + "ShopCategories(Clone)/catDeco/Button");

@@ -76,8 +76,9 @@ namespace Game.Tests.Home
 			Assert.False(Change(upgrade, 300).ok);
 			Assert.True(Change(Buy(21, "DEF_wall_1", 30, 5, 0), 50).ok);
 
-			// Moving onto another building is refused, onto free ground taken.
+			// Moving onto another building or a wall is refused, onto free ground taken.
 			Assert.False(Change(new BaseAuditChange { moveBuilding = new MoveBuildingsAuditChange { buildingId = 21, targetX = 20, targetY = 20 } }).ok);
+			Assert.False(Change(new BaseAuditChange { moveBuilding = new MoveBuildingsAuditChange { buildingId = 21, targetX = 18, targetY = 14 } }).ok);
 			Assert.True(Change(new BaseAuditChange { moveBuilding = new MoveBuildingsAuditChange { buildingId = 21, targetX = 31, targetY = 5 } }).ok);
 			Assert.Contains(State().world.buildings, b => b.id == 21 && b.x == 31 && b.y == 5);
 
@@ -114,11 +115,15 @@ namespace Game.Tests.Home
 			BuildingTemplate mine = GameManager.instance.gameConfig.getBuildingTemplate("BLD_solidmine_1");
 			try
 			{
-				// Not on the town hall (19..22) nor on the canvas' edge row; on free ground, or over a wall (walls stand in no one's way).
+				// Not on the town hall (19..22), the canvas' edge row or a wall (18..20,14); on free ground. A wall neither
+				// on a wall nor on a building.
 				Assert.False(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(20, 20)));
 				Assert.False(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(0, 5)));
 				Assert.True(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(30, 30)));
-				Assert.True(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(18, 12)));
+				Assert.False(map.CanPlaceEntityTypeAtPosition(mine, OwnerType.Owner_Defence, new TilePosition(18, 12)));
+				BuildingTemplate wall = GameManager.instance.gameConfig.getBuildingTemplate("DEF_wall_1");
+				Assert.False(map.CanPlaceEntityTypeAtPosition(wall, OwnerType.Owner_Defence, new TilePosition(18, 14)));
+				Assert.False(map.CanPlaceEntityTypeAtPosition(wall, OwnerType.Owner_Defence, new TilePosition(20, 20)));
 
 				// One hut, one slot, taken by the barracks' construction.
 				Assert.Equal(1, map.GetCarpenterSlots());
