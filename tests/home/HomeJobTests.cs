@@ -159,7 +159,8 @@ namespace Game.Tests.Home
 				run.Lines(world + "BLD_liquidstorage_1");
 				run.Lines(Action(run, "upgradebuilding"), upgrade);
 				Assert.Contains("CarpenterDialog(Clone)", run.Lines("screen"));
-				run.Lines("tap " + Ui + "CarpenterDialog(Clone)/Slot1/Button", diamonds, "wait 3");
+				Assert.Contains("\"Spend 50 Premium?\"", run.Lines("tap " + Ui + "CarpenterDialog(Clone)/Slot1/Button", "screen"));
+				run.Lines(diamonds, "wait 3");
 				PlayerStateTO state = run.ServerState();
 				Assert.Equal("BLD_carpenter_2", state.world.buildings.Single(b => b.id == 2).refID);
 				Assert.Equal("BLD_liquidstorage_2", state.world.buildings.Single(b => b.id == 6).upgradeId);
