@@ -41,7 +41,8 @@ public class BattleResultOverlay : BaseWorldComponent
     private int numOfSlides;  // holds how many slides to show
     /// <summary>
     /// Indices of optional slides default to 0, the score slide, when that slide is not shown. So
-    /// OnArrivingAtSlide and CheckSlideIsComplete can match slide 0 against an absent slide.
+    /// OnArrivingAtSlide can match slide 0 against an absent slide; CheckSlideIsComplete waits
+    /// only for a skill XP slide that is shown.
     /// </summary>
     private int territoryWarSlideIndex;
     private int lootSlideIndex;
@@ -441,7 +442,7 @@ public class BattleResultOverlay : BaseWorldComponent
 
     private bool CheckSlideIsComplete()
     {
-        if (currentSlideIndex == skillXpSlideIndex)
+        if (currentSlideIndex == skillXpSlideIndex && SkillXpSlide.gameObject.activeSelf)
         {
             return SkillXpSlide.SlideComplete;
         }

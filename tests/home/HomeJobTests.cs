@@ -168,6 +168,7 @@ namespace Game.Tests.Home
 				run.Lines(world + "BLD_solidmine_1");
 				run.Lines(Action(run, "info"), "tap " + Ui + "BuildingInfoPanel(Clone)/UpgradeButton");
 				Assert.Contains("UpgradeBusyPanel(Clone)", run.Lines("screen"));
+				Assert.Equal("1", GameObject.Find(Ui + "UpgradeBusyPanel(Clone)/Level/Label").GetComponent<UILabel>().text);
 				int premium = state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount;
 				run.Lines("tap " + Ui + "UpgradeBusyPanel(Clone)/SkipButton", diamonds, "wait 3");
 				state = run.ServerState();
@@ -177,7 +178,7 @@ namespace Game.Tests.Home
 
 				// The cannon's fire variant bought, built, then switched off and on again.
 				string variants = Ui + "EntityVariantPanel(Clone)/Grid/VariantItemSymbol(Clone)";
-				run.Lines("tap " + Ui + "BuildingInfoPanel(Clone)/Dialog/Close", world + "DEF_cannon_1");
+				run.Lines(world + "DEF_cannon_1");
 				run.Lines(Action(run, "_IconSwitch"), "tap " + variants + "#2", "tap " + Ui + "EntityVariantPanel(Clone)/UpgradeButton",
 					"tap " + Ui + "VariationUpgradeDialog(Clone)/Button", "wait 13");
 				// The storage finished meanwhile, and its xp took the player to level 2.

@@ -122,6 +122,7 @@ namespace Game.Tests.Start
 					"tap " + PlayerRun.World + "/BLD_heroPlinth_1", "tap " + action, "tap " + Ui + "DiamondConfirm(Clone)/OkButton", "wait 1");
 				OwnedHero commander = GameManager.instance.profile.GetOwnedHero("commander");
 				Assert.Equal(2, commander.GetHeroLevel());
+				Assert.Equal(2, commander.GetTroopTemplate().level);
 				Assert.True(run.RunUntil(() => run.ServerState().heroes.Exists(h => h.type == "commander" && h.level == 2 && h.upgradeFinishTime == 0), 10));
 				Assert.True(run.ServerState().profile.resources.Find(r => r.resourceType == ResourceTypeTO.Premium).amount < 100);
 

@@ -170,6 +170,10 @@ namespace Game.Tests.Start
 					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
 					Assert.True(loot > 0);
 					Assert.True(WorldView.current.battleManager.GetStarsEarned() > 0);
+					// The relic taken is the result's second slide: the slides turn to it by themselves.
+					Assert.NotNull(outcome.stolenCollectable);
+					Transform slides = UnityEngine.Object.FindObjectOfType<BattleResultOverlay>().SlidesDraggablePanel.transform;
+					Assert.True(run.RunUntil(() => slides.localPosition.x < 0, 10));
 					// The replay of the battle is shared with the clan, with a message.
 					string replay = run.Lines("tap " + Ui + "BattleResult(Clone)/ReplayButton", "wait 3", "tap " + Ui + "BattleReplayPanel(Clone)/ShareButton",
 						"type " + Ui + "ShareReplayPanel(Clone)/Input Look at this", "tap " + Ui + "ShareReplayPanel(Clone)/ConfirmButton", "wait 6", "screen");
