@@ -489,8 +489,8 @@ public static class ResourceTypeTOAliases
     public static ResourceTypeTO RESOURCE_GOLD => ResourceTypeTO.Gold;
     public static ResourceTypeTO RESOURCE_LIQUID => ResourceTypeTO.Liquid;
     public static ResourceTypeTO RESOURCE_PREMIUM => ResourceTypeTO.Premium;
-    public static ResourceTypeTO ResourceTypeFood => ResourceTypeTO.Liquid;
-    public static ResourceTypeTO ResourceTypeWood => ResourceTypeTO.Solid;
+    public static ResourceTypeTO ResourceTypeFood => ResourceTypeTO.Solid;
+    public static ResourceTypeTO ResourceTypeWood => ResourceTypeTO.Liquid;
     public static ResourceTypeTO Resource_Gas => ResourceTypeTO.Gas;
     public static ResourceTypeTO currency3 => ResourceTypeTO.Premium;
   }

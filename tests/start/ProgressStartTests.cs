@@ -60,6 +60,9 @@ namespace Game.Tests.Start
 				Assert.Equal(2, GameManager.instance.profile.Level.Level);
 				Assert.True(run.RunUntil(() => run.ServerState().profile.level == 2, 10));
 				Assert.Equal(2, run.ServerState().profile.xp);
+				// The town hall stores both resources: each keeps its amount through the copy its finished upgrade makes.
+				Assert.Equal(new[] { 0, 1000 }, new[] { ResourceTypeTO.Solid, ResourceTypeTO.Liquid }.Select(t => run.ServerState().profile.resources.Find(r => r.resourceType == t).amount));
+				Assert.Equal(1000, GameManager.instance.profile.GetResource(ResourceTypes.Liquid));
 				// The achievement's progress is the game's (Achievements); its platform has nobody signed in.
 				object list = typeof(Achievements).GetField("progress", Private).GetValue(typeof(Achievements).GetField("instance", Private | System.Reflection.BindingFlags.Static).GetValue(null));
 				object progress = list.GetType().GetMethod("GetProgress").Invoke(list, new object[] { "ach_castle_2" });
