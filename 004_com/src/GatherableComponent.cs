@@ -32,8 +32,10 @@ public class GatherableComponent : BaseWorldComponent
         }
         else
         {
-            // MaxValue keeps the icon hidden until a later gather sets a real show time.
+            // MaxValue keeps the icon hidden until the build finishes (its state change event) and
+            // sets a real show time.
             this.iconShowTime = DateTime.MaxValue;
+            this.owner.parentEntity.StructureComponent.onAnyStateChange += this.UpdateIconShowTime;
         }
 	}
 

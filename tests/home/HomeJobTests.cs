@@ -127,6 +127,9 @@ namespace Game.Tests.Home
 				run.Lines("wait 17");
 				Assert.Null(Building(e => e.GetId() == banner));
 				Assert.DoesNotContain(run.ServerState().world.buildings, b => b.id == banner);
+
+				// The mine built in this run offers its collect icon now that it is built.
+				Assert.True(Object.FindObjectsOfType<GatherableComponent>().Single(g => g.owner.parentEntity == mine).CanGatherNow());
 			}
 		}
 
