@@ -485,6 +485,7 @@ public class SettingsDialog : GameUiPanel
                     else
                     {
                         Logger.WarnCh("lang", "Failed to change language to " + selectedLanguage);
+                        transition.TransitionOut();
                         BasicDialog.Show(Lang.GetString("LanguageLoadError"));
                     }
                 }

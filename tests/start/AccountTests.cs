@@ -110,6 +110,21 @@ namespace Game.Tests.Start
 		}
 
 		[Fact]
+		public void ALanguageTheServerCannotServeLeavesTheGameUsable()
+		{
+			using (PlayerRun run = Start())
+			{
+				Assert.True(run.ReachHome());
+				// The config lists a language the server has no locale for.
+				Lang.LocaleInfos.Add(new LocaleInfoTO { localeKey = "fr", name = "Francais" });
+				string failed = run.Lines("tap " + Hud + "MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/SettingsButton", "tap " + Settings + "Languages/fr", "wait 3", "screen");
+				Assert.Contains("\"The language could not be loaded.\"", failed);
+				Assert.DoesNotContain("UI input is off", run.Lines("tap " + Ui + "BasicDialog(Clone)/OkButton", "tap " + Settings + "OkButton"));
+				Assert.DoesNotContain("settingsPanel(Clone)", run.Lines("screen"));
+			}
+		}
+
+		[Fact]
 		public void AnAdminSeesTheDeveloperButtonsAndADebugNotificationIsShownAndProcessed()
 		{
 			using (PlayerRun run = Start())
