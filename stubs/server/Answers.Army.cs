@@ -151,7 +151,7 @@ namespace Server
 			{
 				SwitchTroopVariantAuditChange c = change.switchTroopVariant;
 				TroopTO owned = p.state.troops.Find(t => t.type == c.troopType);
-				if (owned == null || (c.variantId != null && !owned.variantIds.Contains(c.variantId)))
+				if (owned == null || (!string.IsNullOrEmpty(c.variantId) && !owned.variantIds.Contains(c.variantId)))
 				{
 					Refuse(p, change, "variant " + c.variantId + " of " + c.troopType + " is not unlocked");
 				}
@@ -203,10 +203,11 @@ namespace Server
 				}
 			}
 			BattleResultTO battle = change.saveBattle == null ? null : change.saveBattle.battleResult;
-			if (battle != null && battle.attackerClide == p.profile.clide)
+			List<HeroDamageTO> heroDamage = change.completeNode != null ? change.completeNode.heroDamageTaken : battle != null && battle.attackerClide == p.profile.clide ? battle.attackerHeroDamage : null;
+			if (heroDamage != null)
 			{
-				// The attacker's heroes recharge as HeroRechargeAlgorithm times it from the health they came back with.
-				foreach (HeroDamageTO damage in battle.attackerHeroDamage)
+				// The attacker's heroes (a player's battle or a campaign node's) recharge as HeroRechargeAlgorithm times it from the health they came back with.
+				foreach (HeroDamageTO damage in heroDamage)
 				{
 					HeroTemplate template = config.heroes.Find(h => h.id == damage.heroId);
 					TroopTemplateTo troop = template == null ? null : config.troops.Find(t => t.entityTo.id == template.troopTemplateId);

@@ -160,6 +160,12 @@ namespace Server
 			// The defender loses what the attacker took from its buildings.
 			Take(defender.profile, ResourceTypeTO.Solid, solid);
 			Take(defender.profile, ResourceTypeTO.Liquid, liquid);
+			// The defender's traps keep the charges the battle left them (BattleOutcome's trapsRemaining, by building id).
+			foreach (BuildingTrapRemainingTO trap in result.trapsRemaining == null ? new List<BuildingTrapRemainingTO>() : result.trapsRemaining.trapsRemaining)
+			{
+				BuildingTO b = defender.state.world.buildings.Find(x => x.id == trap.buildingId);
+				if (b != null) b.trapChargesRemaining = trap.trapCharges;
+			}
 			// Attacking back the one who attacked you is the revenge on those attacks.
 			foreach (BattleResultTO defended in p.state.battleResults.Where(b => b.attackerClide == defender.profile.clide))
 			{

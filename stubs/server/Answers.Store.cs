@@ -124,14 +124,40 @@ namespace Server
 				c.resp.errorMessage = gacha == null ? "no running gacha " + gachaId : "gacha " + gachaId + " is recharging";
 				return null;
 			}
-			List<GachaRewardTemplate> prizes = config.gachaRewards.FindAll(r => r.gachaId == gacha.id && !(r.winOnce && data.claimedGachaRewardIds.Contains(r.id)));
-			GachaRewardTemplate prize = DrawPrize(prizes, prizeDraw.Next(1, prizes.Sum(r => r.probabilityPoints) + 1));
 			if (claim == null)
 			{
 				claim = new GachaClaimTimeTO { gachaTemplateId = gacha.id };
 				data.gachaClaimTimes.Add(claim);
 			}
 			claim.lastClaimedTime = Now();
+			return GivePrize(c, gacha.id);
+		}
+
+		/// <summary>
+		/// A video watched (ClaimVideoAdRewardCommand): at most the video gacha's amount of videos in its period
+		/// (VideoGachaCap), the prize drawn from its reward group as a gacha's.
+		/// </summary>
+		private RespClaimGacha ClaimVideoGacha(Call c)
+		{
+			VideoGachaTemplate video = config.videoGacha;
+			ProfileDataTO data = c.player.state.profileData = c.player.state.profileData ?? new ProfileDataTO();
+			data.videoGachaClaimTimes.RemoveAll(t => video != null && t + (long)(video.overPeriodOfHours * 3600000) < Now());
+			if (video == null || data.videoGachaClaimTimes.Count >= video.amountOfVideos)
+			{
+				c.resp.status = ReqRepStatus.ERROR;
+				c.resp.errorMessage = video == null ? "no video gacha" : "no more videos in " + video.overPeriodOfHours + " hours";
+				return null;
+			}
+			data.videoGachaClaimTimes.Add(Now());
+			return GivePrize(c, video.gachaRewardGroupId);
+		}
+
+		/// <summary>The prize of a gacha's reward group drawn by the rewards' probability points, a won win-once prize left out.</summary>
+		private RespClaimGacha GivePrize(Call c, string gachaId)
+		{
+			ProfileDataTO data = c.player.state.profileData;
+			List<GachaRewardTemplate> prizes = config.gachaRewards.FindAll(r => r.gachaId == gachaId && !(r.winOnce && data.claimedGachaRewardIds.Contains(r.id)));
+			GachaRewardTemplate prize = DrawPrize(prizes, prizeDraw.Next(1, prizes.Sum(r => r.probabilityPoints) + 1));
 			if (prize == null)
 			{
 				return new RespClaimGacha();
@@ -153,7 +179,7 @@ namespace Server
 					resourceRewardNotification = new ResourceRewardNotificationTO { resource = resource, autoConsume = true }
 				});
 			}
-			StoreLog(c.player, "gacha " + gacha.id + " gave " + prize.id);
+			StoreLog(c.player, "gacha " + gachaId + " gave " + prize.id);
 			return new RespClaimGacha { gachaRewardTemplateId = prize.id };
 		}
 

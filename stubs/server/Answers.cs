@@ -292,9 +292,8 @@ namespace Server
 			});
 			On(r => r.reqClaimVideoAdReward, (c, q) =>
 			{
-				GachaRewardTemplate reward = config.videoGacha == null ? null : config.gachaRewards.FirstOrDefault(g => g.gachaId == config.videoGacha.gachaRewardGroupId);
 				c.resp.respClaimVideoAdReward = new RespClaimVideoAdReward();
-				c.resp.respClaimGacha = new RespClaimGacha { gachaRewardTemplateId = reward == null ? null : reward.id };
+				c.resp.respClaimGacha = ClaimVideoGacha(c);
 			});
 			On(r => r.reqClearPersonalPerks, (c, q) =>
 			{
