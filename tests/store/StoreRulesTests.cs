@@ -116,6 +116,11 @@ namespace Game.Tests.Store
 			Assert.Contains(State().world.buildings, b => b.id == statue.id && b.refID == statue.refID);
 			Assert.Equal(statue.id + 1, State().world.nextItemId);
 			Assert.Equal(ReqRepStatus.ERROR, Audit(c => c.claimCollectionReward = new ClaimCollectionRewardAuditChange { collectionId = group.id, buildingAdded = statue }));
+
+			// A watched video draws from the video gacha's group, as many times as its videos in the period (3), no more.
+			for (int i = 0; i < config.videoGacha.amountOfVideos; i++)
+				Assert.Equal("video_gacha_premium", Ask(new BaseReq { reqClaimVideoAdReward = new ReqClaimVideoAdReward() }).respClaimGacha.gachaRewardTemplateId);
+			Assert.Equal(ReqRepStatus.ERROR, Ask(new BaseReq { reqClaimVideoAdReward = new ReqClaimVideoAdReward() }).status);
 		}
 
 		[Fact]
