@@ -569,6 +569,15 @@ namespace Server
 			p.profile.clide = clide;
 			p.profile.username = string.IsNullOrEmpty(name) ? clide : name;
 			p.profile.createdTime = Now();
+			// The starting mines make their stock from the player's creation on (their gather time, as a bought mine's).
+			foreach (BuildingTO b in p.state.world.buildings)
+			{
+				BuildingTemplate t = Rules.getBuildingTemplate(b.refID, false);
+				if (t != null && t.resourceProductionPerSec > 0)
+				{
+					b.resources.Add(new BuildingResourceTO { resource = new ResourceTO { resourceType = ResourceTypesUtil.ToTransferObject(ResourceTypesUtil.ResourceFromString(t.productionResource)) }, gatherTime = p.profile.createdTime });
+				}
+			}
 			players[clide] = p;
 			Onboard(p);
 			Console.WriteLine("new player " + clide + " for " + kind + " " + key);

@@ -41,6 +41,8 @@ public class ServerLoginTests
 			PlayerStateTO state = Await(sync).respSyncProfile.playerState;
 			Assert.Equal(loggedIn.clide, state.profile.clide);
 			Assert.NotEmpty(state.world.buildings);
+			// A starting mine holds its gather time from the player's creation: a new start goes on with its stock.
+			Assert.Contains(state.world.buildings, b => b.refID == "BLD_liquidmine_1" && b.resources.Exists(r => r.resource.resourceType == ResourceTypeTO.Liquid && r.gatherTime == state.profile.createdTime));
 
 			GameWorld world = new GameWorld(WorldSetup.FromTransferObject(state));
 			world.PopulateFromTransferObject(state);
