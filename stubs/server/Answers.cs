@@ -105,7 +105,18 @@ namespace Server
 			{
 				foreach (BaseAuditChange change in q.auditChanges)
 				{
-					Apply(c.player, change);
+					// A refused change (it throws: an ERROR answer) leaves the resources as they were before it.
+					List<ResourceTO> before = c.player.profile.resources.Select(r => new ResourceTO { resourceType = r.resourceType, amount = r.amount }).ToList();
+					try
+					{
+						Apply(c.player, change);
+					}
+					catch
+					{
+						c.player.profile.resources.Clear();
+						c.player.profile.resources.AddRange(before);
+						throw;
+					}
 				}
 				c.resp.respAuditChange = new RespAuditChange();
 				c.resp.notifications = TakeStoreNotes(c.player);

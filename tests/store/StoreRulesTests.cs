@@ -56,8 +56,12 @@ namespace Game.Tests.Store
 			Assert.Equal(premium - shield.amount, Held(ResourceTypeTO.Premium));
 			long shieldLeft = State().profile.shieldExpiry - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			Assert.InRange(shieldLeft, shield.shieldMinutes * 60000L - 5000, shield.shieldMinutes * 60000L);
-			// Bought again at once: still cooling down (and a longer shield is up), nothing spent.
-			Assert.Equal(ReqRepStatus.ERROR, Audit(c => c.buyShield = new BuyShieldAuditChange { shieldId = shield.id }));
+			// Bought again at once: still cooling down (and a longer shield is up), nothing spent though the client charged it.
+			Assert.Equal(ReqRepStatus.ERROR, Audit(c =>
+			{
+				c.buyShield = new BuyShieldAuditChange { shieldId = shield.id };
+				c.resourcesAfter.Add(new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = premium - 2 * shield.amount });
+			}));
 			Assert.Equal(premium - shield.amount, Held(ResourceTypeTO.Premium));
 
 			// The token costs more than is left: refused; a second player who can pay owns it after, and only once.
