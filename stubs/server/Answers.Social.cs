@@ -376,7 +376,7 @@ namespace Server
 			TellRole(clan, target);
 		}
 
-		/// <summary>The settings the client changed (it sends the unchanged texts as null); the type by the leader only.</summary>
+		/// <summary>The settings the client changed (it sends the unchanged texts as null, which arrive empty); the type by the leader only.</summary>
 		private void UpdateSettings(Player actor, ClanSettingsTO settings)
 		{
 			ClanTO clan = ClanOf(actor);
@@ -386,11 +386,11 @@ namespace Server
 			}
 			clan.clanSettings = clan.clanSettings ?? new ClanSettingsTO();
 			ClanSettingsTO to = clan.clanSettings;
-			to.clanMotD = settings.clanMotD ?? to.clanMotD;
+			to.clanMotD = string.IsNullOrEmpty(settings.clanMotD) ? to.clanMotD : settings.clanMotD;
 			if (actor.profile.clanRole == ClanRoleTO.Leader)
 			{
-				to.clanDescription = settings.clanDescription ?? to.clanDescription;
-				to.clanWebsite = settings.clanWebsite ?? to.clanWebsite;
+				to.clanDescription = string.IsNullOrEmpty(settings.clanDescription) ? to.clanDescription : settings.clanDescription;
+				to.clanWebsite = string.IsNullOrEmpty(settings.clanWebsite) ? to.clanWebsite : settings.clanWebsite;
 				to.clanType = settings.clanType;
 				to.flagSetting = settings.flagSetting ?? to.flagSetting;
 			}

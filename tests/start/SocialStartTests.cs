@@ -96,7 +96,7 @@ namespace Game.Tests.Start
 				string refused = run.Lines("tap " + Side + "/AllianceButton", "tap " + Alliance + "/TabContents/SideBarJoinClanTab(Clone)/CreateButton", "tap " + settings + "/SaveButton", "screen");
 				Assert.Contains("ClanSettingsPanel(Clone)", refused);
 				Assert.True(string.IsNullOrEmpty(run.ServerState().profile.clanId));
-				run.Lines("type " + settings + "/Content/ClanSettingsGeneral(Clone)/Name Wolves", "tap " + settings + "/SaveButton", "tap " + Root + "WelcomeToClanPanel(Clone)/CloseButton");
+				run.Lines("type " + settings + "/Content/ClanSettingsGeneral(Clone)/Name Wolves", "type " + settings + "/Content/ClanSettingsGeneral(Clone)/Description Hunters of the north", "tap " + settings + "/SaveButton", "tap " + Root + "WelcomeToClanPanel(Clone)/CloseButton");
 				string clanId = run.ServerState().profile.clanId;
 				Assert.Equal("Wolves", GameManager.instance.profile.GetClan().GetName());
 				Assert.Equal(ClanTypeTO.OpenClan, bob.Clan(clanId).clanSettings.clanType);
@@ -104,6 +104,7 @@ namespace Game.Tests.Start
 				run.Lines("tap " + Alliance + "/SettingsButton", "tap " + Root + "ClanDetailsPanel(Clone)/SettingsButton", "tap " + settings + "/Content/ClanSettingsGeneral(Clone)/Closed",
 					"tap " + settings + "/SaveButton", "wait 6", "tap " + Root + "ClanDetailsPanel(Clone)/BackButton");
 				Assert.Equal(ClanTypeTO.ApprovalOnlyClan, bob.Clan(clanId).clanSettings.clanType);
+				Assert.Equal("Hunters of the north", StringUtils.FromBase64(bob.Clan(clanId).clanSettings.clanDescription));
 
 				// Bob asks to join; the request shows in the clan's chat and is approved there.
 				bob.Audit(new BaseAuditChange { requestJoinClan = new RequestJoinClan { clanId = clanId } });
