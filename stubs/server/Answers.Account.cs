@@ -26,6 +26,8 @@ namespace Server
 		/// (an optional upgrade, or a forced one when forcedUpgrade is set).</summary>
 		public string latestVersion;
 		public bool forcedUpgrade;
+		/// <summary>Where the upgrade dialog's button sends the player (VersionInfoTO.androidUpgradeUrl).</summary>
+		public string upgradeUrl;
 		/// <summary>Players (clides) whose requests the gateway denies, and the message they are shown.</summary>
 		public List<string> banned = new List<string>();
 		public string bannedMessage;
@@ -111,7 +113,7 @@ namespace Server
 			}
 			if (!string.IsNullOrEmpty(Settings.latestVersion) && header.version != Settings.latestVersion)
 			{
-				reply.newversion = new VersionInfoTO { latestVersion = Settings.latestVersion, forcedUpgrade = Settings.forcedUpgrade };
+				reply.newversion = new VersionInfoTO { latestVersion = Settings.latestVersion, forcedUpgrade = Settings.forcedUpgrade, androidUpgradeUrl = Settings.upgradeUrl };
 			}
 			BaseResp refused = new BaseResp { id = req.id, type = req.type, status = ReqRepStatus.OK };
 			string who = p == null ? "-" : p.profile.clide;

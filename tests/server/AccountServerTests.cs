@@ -55,6 +55,7 @@ public class AccountServerTests
 		Assert.NotNull(answers.Gate(admin, new BaseReq { reqSaveFullName = new ReqSaveFullName { name = "Renamed" } }, reply));
 		Assert.Equal(GatewayStatus.MAINTENANCE, reply.status);
 		Assert.Contains("maintenance", reply.messages[0].text);
+		Assert.Equal("https://example.invalid/game/upgrade", reply.newversion.androidUpgradeUrl);
 		answers.Settings.maintenance = false;
 		Assert.Equal(new string('x', 16), Ask(answers, ticket, new BaseReq { reqGetProfile = new ReqGetProfile { clide = "player-1" } }).respGetProfile.playerState.profile.username);
 	}
