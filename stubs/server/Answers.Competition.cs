@@ -488,7 +488,25 @@ namespace Server
 					ClanTournamentRewardTemplate reward = ClanTournamentHelper.GetRewardForRank(i + 1, rewards);
 					ClanTournamentEndNotificationTO end = new ClanTournamentEndNotificationTO { clanTournamentId = tournament.id, position = i + 1, score = ranked[i].score, rewardId = reward == null ? null : reward.id };
 					TellCompetition(MembersOf(clans[ranked[i].id]), NotificationType.ClanTournamentEnd, n => n.clanTournamentEnd = end);
+					foreach (Player member in reward == null ? Enumerable.Empty<Player>() : MembersOf(clans[ranked[i].id]).Select(Find).Where(m => m != null))
+					{
+						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = reward.rewardSolid });
+						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = reward.rewardLiquid });
+						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = reward.rewardGas });
+						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Gold, amount = reward.rewardGold });
+						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = reward.rewardPremium });
+					}
 				}
+			}
+		}
+
+		/// <summary>A reward the server gives reaches the player as a held resource reward the game collects at once
+		/// (its ProcessQueuedNotification adds it to the resources the client reports), as the inbox's rewards do.</summary>
+		private void HoldReward(Player p, ResourceTO resource)
+		{
+			if (resource.amount > 0)
+			{
+				Hold(p, new NotificationTO { notificationType = NotificationType.ResourceReward, resourceRewardNotification = new ResourceRewardNotificationTO { resource = new ResourceTO { resourceType = resource.resourceType, amount = resource.amount }, autoConsume = true } });
 			}
 		}
 
@@ -626,15 +644,7 @@ namespace Server
 				foreach (Player member in MembersOf(k).Select(Find).Where(m => m != null))
 				{
 					member.state.clanWar = war;
-					if (resource.amount > 0)
-					{
-						ResourceTO held = member.profile.resources.FirstOrDefault(r => r.resourceType == resource.resourceType);
-						if (held == null)
-						{
-							member.profile.resources.Add(held = new ResourceTO { resourceType = resource.resourceType });
-						}
-						held.amount += resource.amount;
-					}
+					HoldReward(member, resource);
 				}
 				if (war.isTerritoryWar)
 				{

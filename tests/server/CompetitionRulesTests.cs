@@ -138,11 +138,12 @@ public class CompetitionRulesTests
 		Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() });
 		Assert.Equal(ClanWarStatusTO.InProgress, Clan(leader, clan.id).clanwar.clanwarStatus);
 		Minutes(leader, 6);
-		int premium = State(leader).profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount;
-		ClanWarFinishedTO finished = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() }).Single(n => n.warFinished != null).warFinished;
+		List<NotificationTO> end = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() });
+		ClanWarFinishedTO finished = end.Single(n => n.warFinished != null).warFinished;
 		Assert.Equal(new[] { 1, 2, 3 }, new[] { clan.id, "npc-clan-1", "npc-clan-2" }.Select(id => finished.clanwar.rivals.Single(r => r.clanId == id).finishPosition));
 		Assert.Equal(20, finished.resourceReward.amount);
-		Assert.Equal(premium + 20, State(leader).profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount);
+		// The reward itself is a held resource reward the game collects (the client then reports it in its resources).
+		Assert.Equal(20, end.Single(n => n.notificationType == NotificationType.ResourceReward && n.resourceRewardNotification.autoConsume).resourceRewardNotification.resource.amount);
 		Assert.Equal(1, Clan(leader, clan.id).clan.warsWon);
 	}
 

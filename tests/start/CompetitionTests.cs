@@ -119,6 +119,7 @@ namespace Game.Tests.Start
 				Assert.True(InOrder(From(board, "ClanTournamentPanel"), "Iron Wolves", "Red Hawks", "Stormcrows"));
 
 				run.Lines("tap " + Root + "LeaderboardPanelConquest(Clone)/CloseButton");
+				int solid = GameManager.instance.profile.GetResource(ResourceTypes.Solid);
 				Clock(run, 16);
 				Assert.True(run.RunUntil(() => Object.FindObjectOfType<ClanTournamentEndPanel>() != null, 30));
 				FeedClanTournamentEnded end = GameManager.instance.FeedCollection.FeedItems.OfType<FeedClanTournamentEnded>().Single();
@@ -126,6 +127,9 @@ namespace Game.Tests.Start
 				Assert.Equal("ct_tier_2", end.GetClanTournamentRewardTemplate().id);
 				Assert.Equal(0, run.ServerState().clan.tournamentScore);
 				run.Lines("tap " + Root + "AllianceTournamentWonPanel(Clone)/ContinueButton", "wait 3");
+				// Its 1,000 Solid come as a held reward the game collects: the client and the server hold them.
+				Assert.True(run.RunUntil(() => run.ServerState().profile.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount == solid + 1000, 30));
+				Assert.Equal(solid + 1000, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
 			});
 		}
 
