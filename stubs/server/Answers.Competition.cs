@@ -487,9 +487,14 @@ namespace Server
 				{
 					ClanTournamentRewardTemplate reward = ClanTournamentHelper.GetRewardForRank(i + 1, rewards);
 					ClanTournamentEndNotificationTO end = new ClanTournamentEndNotificationTO { clanTournamentId = tournament.id, position = i + 1, score = ranked[i].score, rewardId = reward == null ? null : reward.id };
-					TellCompetition(MembersOf(clans[ranked[i].id]), NotificationType.ClanTournamentEnd, n => n.clanTournamentEnd = end);
-					foreach (Player member in reward == null ? Enumerable.Empty<Player>() : MembersOf(clans[ranked[i].id]).Select(Find).Where(m => m != null))
+					foreach (Player member in MembersOf(clans[ranked[i].id]).Select(Find).Where(m => m != null))
 					{
+						// Held until the game confirms it (its end panel's ProcessQueuedNotification), with the reward's resources.
+						Hold(member, new NotificationTO { notificationType = NotificationType.ClanTournamentEnd, clanTournamentEnd = end });
+						if (reward == null)
+						{
+							continue;
+						}
 						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = reward.rewardSolid });
 						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = reward.rewardLiquid });
 						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = reward.rewardGas });
