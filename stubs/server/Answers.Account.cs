@@ -31,6 +31,9 @@ namespace Server
 		public string bannedMessage;
 		/// <summary>Players (clides) given the admin permission (the game's debug user).</summary>
 		public List<string> admins = new List<string>();
+		/// <summary>The honour a battle against a player puts at stake: won at three stars (a third of it a star), lost at none.</summary>
+		public int honourGain;
+		public int honourLoss;
 	}
 
 	public partial class Answers

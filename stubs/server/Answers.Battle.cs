@@ -1,4 +1,5 @@
-// Stands in for the game's server, battle area: matchmaking (PlayersToAttack, AttackPlayer), the battles
+// Stands in for the game's server, battle area: matchmaking (PlayersToAttack, AttackPlayer) and what a battle puts at
+// stake (honour, war points), the trophies it moves, the battles
 // saved by attackers (the replay, kept for this run with the defender's village as it was handed out, and
 // the result in the defender's battle log), the loot taken from the defender, revenge and the last battle
 // shared with the attacker's clan, the battle under way (the attacker's ongoing battle and session, for its recovery),
@@ -69,7 +70,29 @@ namespace Server
 			heldBy[defender.profile.clide] = attacker.profile.clide;
 			lastOpponent[attacker.profile.clide] = defender.profile.clide;
 			defenderAtStart[attacker.profile.clide] = Copy(StateOf(defender));
-			return new PlayerRivalTO { playerState = StateOf(defender) };
+			return Staked(attacker, StateOf(defender));
+		}
+
+		/// <summary>What the battle puts at stake for the attacker, which the game scales by the stars earned (BattleManager.BuildOutcome):
+		/// the settings' honourGain at three stars (a third of it a star), honourLoss lost at none, and, in a clan, the war points of an attack.</summary>
+		private PlayerRivalTO Staked(Player attacker, PlayerStateTO defender)
+		{
+			return new PlayerRivalTO { playerState = defender, attackerHonourGain = Settings.honourGain, attackerhonourLoss = -Settings.honourLoss, attackerWarPointGain = ClanOf(attacker) == null ? 0 : WarPointsPerAttack() };
+		}
+
+		/// <summary>The player's trophies (and its clan's) moved by the honour a battle earned, as the game keeps them: never below 0.</summary>
+		private void AddTrophies(Player p, int earned)
+		{
+			int before = p.profile.trophy;
+			p.profile.trophy = Math.Max(0, before + earned);
+			Console.WriteLine("trophies of " + p.profile.clide + ": " + before + " -> " + p.profile.trophy);
+			ClanTO clan = ClanOf(p);
+			ClanMemberTO member = clan == null ? null : clan.members.FirstOrDefault(m => m.clide == p.profile.clide);
+			if (member != null)
+			{
+				member.trophies = p.profile.trophy;
+				clan.trophies = clan.members.Sum(m => m.trophies);
+			}
 		}
 
 		private static T Copy<T>(T to)
@@ -117,7 +140,7 @@ namespace Server
 			if (change.battleStart != null && defenderAtStart.TryGetValue(p.profile.clide, out atStart) && atStart.profile.clide == change.battleStart.defenderClide)
 			{
 				p.profile.ongingBattle = new OngoingBattleTO { defenderClide = atStart.profile.clide, startTime = Now() };
-				p.state.battleSession = new PlayerRivalTO { playerState = atStart };
+				p.state.battleSession = Staked(p, atStart);
 			}
 			if (change.battleUpdate != null && p.profile.ongingBattle != null && p.profile.ongingBattle.defenderClide == change.battleUpdate.defenderClide)
 			{
@@ -152,11 +175,15 @@ namespace Server
 			int solid = result.stolenSolid.Sum(t => t.amount);
 			int liquid = result.stolenLiquid.Sum(t => t.amount);
 			Console.WriteLine("battle " + p.profile.clide + " attacked " + result.defenderClide + ": " + result.damagePercent + "%, took Solid " + solid + ", Liquid " + liquid + "; " + id);
+			AddTrophies(p, result.attackTrophiesEarned);
 			if (defender == null)
 			{
 				return;
 			}
 			heldBy.Remove(defender.profile.clide);
+			// The defender's trophies move the other way (its battle log shows them).
+			result.defendTrophiesEarned = -result.attackTrophiesEarned;
+			AddTrophies(defender, result.defendTrophiesEarned);
 			// The defender loses what the attacker took from its buildings.
 			Take(defender.profile, ResourceTypeTO.Solid, solid);
 			Take(defender.profile, ResourceTypeTO.Liquid, liquid);

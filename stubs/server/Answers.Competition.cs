@@ -266,12 +266,19 @@ namespace Server
 			if (war != null && war.clanwarStatus == ClanWarStatusTO.InProgress && now < war.endtime && defender != null
 				&& war.rivals.Any(r => r.clanId == defender.profile.clanId && r.clanId != clan.id))
 			{
-				war.rivals.First(r => r.clanId == clan.id).warPoints += points;
+				ClanWarRivalTO rival = war.rivals.First(r => r.clanId == clan.id);
+				rival.warPoints += points;
 				ClanMemberTO member = clan.members.FirstOrDefault(m => m.clide == p.profile.clide);
 				if (member != null)
 				{
 					member.pointsContributed += points;
 				}
+				// The war's players are told the clan's new points as the game reads them in a war (FeedClanContestChange: the war's id as the contest).
+				TellCompetition(war.rivals.Select(r => clans[r.clanId]).SelectMany(MembersOf), NotificationType.ClanContestChange, n => n.clanContestChange = new ClanContestChangeNotificationTO
+				{
+					clanId = clan.id, contestId = war.warId, contestPoints = rival.warPoints,
+					memberContestChange = { new MemberContestChangeTO { clide = p.profile.clide, contestId = war.warId, contestPoints = member == null ? 0 : member.pointsContributed } }
+				});
 			}
 			else if (clan.contest != null && clan.contest.status == ContestStatusTO.CSInProgress && now < clan.contest.endTime)
 			{
@@ -542,6 +549,7 @@ namespace Server
 			{
 				war.rivals.Add(new ClanWarRivalTO { clanId = k.id, clanName = k.name, level = k.level, startTrophies = k.trophies, clanFlagSetting = k.clanSettings == null || k.clanSettings.flagSetting == null ? new ClanFlagSettingTO() : k.clanSettings.flagSetting, warPoints = k == clan ? 0 : Seed("war", k.id), chestInWar = k.warChest, lastPointsUpdateTime = now.ToString() });
 				wars[k.id] = war;
+				k.members.ForEach(m => m.pointsContributed = 0);
 			}
 			if (template != null)
 			{

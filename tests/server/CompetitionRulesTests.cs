@@ -42,7 +42,7 @@ public class CompetitionRulesTests
 	/// <summary>A three-star attack (all destroyed) on the defender, optionally on a territory node.</summary>
 	private List<NotificationTO> Attack(Client c, string defender, int trophies, string node = null, int damage = 100)
 	{
-		return Audit(c, new BaseAuditChange { saveBattle = new SaveBattleAuditChange { battleResult = new BattleResultTO { defenderClide = defender, damagePercent = damage, castleDestroyed = damage == 100, attackTrophiesEarned = trophies, territoryNodeId = node } } });
+		return Audit(c, new BaseAuditChange { saveBattle = new SaveBattleAuditChange { battleResult = new BattleResultTO { defenderClide = defender, damagePercent = damage, castleDestroyed = damage == 100, attackTrophiesEarned = trophies, territoryNodeId = node }, battleReplay = new BattleReplayTO() } });
 	}
 
 	private ClanTO CreateClan(Client c, string name)
@@ -91,6 +91,18 @@ public class CompetitionRulesTests
 	}
 
 	[Fact]
+	public void AStarredAttackWinsTheHonourMatchmakingPutsAtStakeInTrophiesAndTheTournament()
+	{
+		Client me = Login("me");
+		Send(me, new BaseReq { reqEnrollTournament = new ReqEnrollTournament { contestId = "pt_spring" } });
+		PlayerRivalTO rival = Send(me, new BaseReq { reqPlayersToAttack = new ReqPlayersToAttack() }).respPlayersToAttack.otherPlayers.Single();
+		Assert.Equal(new[] { 30, -10 }, new[] { rival.attackerHonourGain, rival.attackerhonourLoss });
+		Attack(me, rival.playerState.profile.clide, rival.attackerHonourGain);
+		Assert.Equal(30, State(me).profile.trophy);
+		Assert.Equal(30, State(me).playerTournamentTO.score);
+	}
+
+	[Fact]
 	public void LeagueSeasonPromotesTheWinnerAndLeavesAPlayerWithoutPointsUnranked()
 	{
 		Client winner = Login("winner"), idle = Login("idle");
@@ -128,7 +140,7 @@ public class CompetitionRulesTests
 
 		// Stars share the war points (warPointGainPercentages 0.33, 0.66, 1 of 10): 3 stars 10, 1 star 3; a clan mate earns none.
 		Attack(leader, "npc-3", 5);
-		Attack(leader, "npc-2", 5);
+		Assert.Equal(20, Attack(leader, "npc-2", 5).Single(n => n.notificationType == NotificationType.ClanContestChange).clanContestChange.contestPoints);
 		Attack(member, "npc-1", 5, null, 50);
 		Attack(member, leader.clide, 5);
 		RespGetClan now = Clan(leader, clan.id);
