@@ -242,9 +242,10 @@ namespace Server
 			{
 				return;
 			}
-			// A starred attack earns the clan war points by the share of its stars (the game's warPointGainPercentages).
+			// A starred attack earns the clan war points by the share of its stars, as the game scales them (BattleManager: the
+			// warPointGainPercentages entry at index stars below 3 stars, at least 1).
 			List<float> shares = config.globalSettings.warPointGainPercentages.Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToList();
-			int points = Math.Max(1, (int)Math.Floor(WarPointsPerAttack() * shares[Math.Min(stars, shares.Count) - 1]));
+			int points = stars < 3 && shares.Count > 2 ? Math.Max(1, (int)Math.Floor(WarPointsPerAttack() * shares[stars])) : WarPointsPerAttack();
 			ClanWarTO war = WarOf(clan);
 			TerritoryNodeTO node = NodeOf(TerritoryWarOf(clan), result.territoryNodeId);
 			if (node != null && war.clanwarStatus == ClanWarStatusTO.InProgress && now < war.endtime && CanAttack(TerritoryWarOf(clan), node, clan.id))

@@ -138,7 +138,7 @@ public class CompetitionRulesTests
 		Assert.Equal(new[] { clan.id, "npc-clan-1", "npc-clan-2" }, war.rivals.Select(r => r.clanId));
 		Assert.Equal(ClanWarStatusTO.InProgress, war.clanwarStatus);
 
-		// Stars share the war points (warPointGainPercentages 0.33, 0.66, 1 of 10): 3 stars 10, 1 star 3; a clan mate earns none.
+		// Stars share the war points (warPointGainPercentages by stars 0, 0.33, 0.66, 1 of 10): 3 stars 10, 1 star 3; a clan mate earns none.
 		Attack(leader, "npc-3", 5);
 		Assert.Equal(20, Attack(leader, "npc-2", 5).Single(n => n.notificationType == NotificationType.ClanContestChange).clanContestChange.contestPoints);
 		Attack(member, "npc-1", 5, null, 50);
