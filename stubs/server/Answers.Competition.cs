@@ -337,11 +337,14 @@ namespace Server
 			entry.rewardId.Clear();
 			entry.rewardId.AddRange(TournamentRewards(contest, rank).Select(r => r.id));
 			entry.rewarded = true;
-			TellCompetition(new[] { p.profile.clide }, NotificationType.QueuedPersonalTournamentEnd, n =>
+			// Held until the game confirms it (its claim on processing), each reward held as the tournament reward the game collects.
+			NotificationTO end = new NotificationTO { notificationType = NotificationType.QueuedPersonalTournamentEnd, personalTournamentEnd = new PersonalTournamentEndNotificationTO { contestId = contest.id, tournamentRoomId = entry.tournamentRoomId } };
+			end.personalTournamentEnd.rewardIds.AddRange(entry.rewardId);
+			Hold(p, end);
+			foreach (string id in entry.rewardId)
 			{
-				n.personalTournamentEnd = new PersonalTournamentEndNotificationTO { contestId = contest.id, tournamentRoomId = entry.tournamentRoomId };
-				n.personalTournamentEnd.rewardIds.AddRange(entry.rewardId);
-			});
+				Hold(p, new NotificationTO { notificationType = NotificationType.PersonalTournamentReward, contestThresholdReward = new ContestThresholdRewardTO { rewardRefId = id } });
+			}
 		}
 
 		/// <summary>The contest's rewards whose position range holds the rank (the game's range rule).</summary>
@@ -380,7 +383,8 @@ namespace Server
 			profile.leagueRoomId = (string)league["roomId"];
 			profile.leagueStartTime = Now();
 			profile.totalLeaguePoints = 0;
-			TellCompetition(new[] { profile.clide }, NotificationType.LeagueStart, n => n.leagueStart = new LeagueStartNotificationTO { leagueId = profile.currentLeagueId, leagueRoomId = profile.leagueRoomId, leagueStartTime = profile.leagueStartTime });
+			// Held until the game confirms it (its claim on processing).
+			Hold(p, new NotificationTO { notificationType = NotificationType.LeagueStart, leagueStart = new LeagueStartNotificationTO { leagueId = profile.currentLeagueId, leagueRoomId = profile.leagueRoomId, leagueStartTime = profile.leagueStartTime } });
 		}
 
 		private void EndLeague(Player p)
@@ -404,7 +408,16 @@ namespace Server
 			}
 			profile.currentLeagueStreakScore = rank == 1 ? profile.currentLeagueStreakScore + 1 : 0;
 			profile.maxLeagueStreakScore = Math.Max(profile.maxLeagueStreakScore, profile.currentLeagueStreakScore);
-			TellCompetition(new[] { profile.clide }, NotificationType.LeagueEnd, n => n.leagueEnd = new LeagueEndNotificationTO { leagueId = league.id, leagueRoomId = room.Count > 0 ? (string)competition["league"]["roomId"] : null, rewardId = reward == null ? null : reward.id, position = rank, score = score });
+			// Held until the game confirms it (its finished panel's ProcessQueuedNotification), with the reward's resources.
+			Hold(p, new NotificationTO { notificationType = NotificationType.LeagueEnd, leagueEnd = new LeagueEndNotificationTO { leagueId = league.id, leagueRoomId = room.Count > 0 ? (string)competition["league"]["roomId"] : null, rewardId = reward == null ? null : reward.id, position = rank, score = score } });
+			if (reward != null)
+			{
+				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = reward.rewardSolid });
+				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = reward.rewardLiquid });
+				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = reward.rewardGas });
+				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Gold, amount = reward.rewardGold });
+				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = reward.rewardPremium });
+			}
 		}
 
 		// ---- alliance contests ----

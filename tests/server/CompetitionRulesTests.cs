@@ -82,9 +82,12 @@ public class CompetitionRulesTests
 		Assert.DoesNotContain(Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }), n => n.personalTournamentEnd != null);
 		Minutes(me, 6);
 		Attack(me, "npc-1", 100);
-		NotificationTO end = Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }).Single(n => n.personalTournamentEnd != null);
+		List<NotificationTO> told = Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() });
+		NotificationTO end = told.Single(n => n.personalTournamentEnd != null);
 		Assert.Equal(NotificationType.QueuedPersonalTournamentEnd, end.notificationType);
 		Assert.Equal(reward == null ? new string[0] : new[] { reward }, end.personalTournamentEnd.rewardIds);
+		// Each reward is held as the tournament reward the game collects.
+		Assert.Equal(end.personalTournamentEnd.rewardIds, told.Where(n => n.notificationType == NotificationType.PersonalTournamentReward).Select(n => n.contestThresholdReward.rewardRefId));
 		Assert.Equal(trophies, State(me).playerTournamentTO.score);
 		Assert.Equal(rank == 1 ? "me" : "Aldric", State(me).contestResults.Single().playerName);
 		Assert.Empty(Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }));
@@ -100,8 +103,11 @@ public class CompetitionRulesTests
 		Assert.DoesNotContain(Audit(winner, new BaseAuditChange { validateEndOfLeague = new ValidateEndOfLeagueAuditChange() }), n => n.leagueEnd != null);
 
 		Minutes(winner, 6);
-		LeagueEndNotificationTO first = Audit(winner, new BaseAuditChange { validateEndOfLeague = new ValidateEndOfLeagueAuditChange() }).Single(n => n.leagueEnd != null).leagueEnd;
+		List<NotificationTO> told = Audit(winner, new BaseAuditChange { validateEndOfLeague = new ValidateEndOfLeagueAuditChange() });
+		LeagueEndNotificationTO first = told.Single(n => n.leagueEnd != null).leagueEnd;
 		Assert.Equal(1, first.position);
+		// Its 30 premium are held as a resource reward the game collects.
+		Assert.Equal(30, told.Single(n => n.resourceRewardNotification != null).resourceRewardNotification.resource.amount);
 		Assert.Equal("league_bronze_1", first.rewardId);
 		Assert.Equal("league_silver", State(winner).profile.currentLeagueId);
 		Assert.Equal(1, State(winner).profile.currentLeagueStreakScore);
