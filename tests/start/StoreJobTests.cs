@@ -80,7 +80,7 @@ namespace Game.Tests.Start
 				{
 					string offer = again.Lines("screen");
 					Assert.Contains("Title  \"Starter pack\"", offer);
-					Assert.Matches("Countdown  \"00 02 5\\d\"", offer);
+					Assert.Matches("Countdown  \"00h 02m 5\\ds\"", offer);
 					Assert.Contains("Label  \"Special offer\"", offer);
 					string unpaid = again.Lines("tap " + Ui + "StarterPackPanel(Clone)/Buy", "wait 1", "screen");
 					Assert.Contains("Message  \"The purchase failed. Nothing was charged.\"", unpaid);
@@ -95,7 +95,7 @@ namespace Game.Tests.Start
 					{
 						ServerTime.GetInstance().AddDebug(125000);
 						string popped = again.Lines("wait 4", "screen");
-						Assert.Matches("Countdown  \"00 00 [0-5]\\d\"", popped);
+						Assert.Matches("Countdown  \"00h 00m [0-5]\\ds\"", popped);
 						Assert.NotEqual(0, run.ServerState().profileData.starterPacks.Single().lastPopUpTime);
 						ServerTime.GetInstance().AddDebug(60000);
 						string expired = again.Lines("tap " + Ui + "StarterPackPanel(Clone)/Cancel", "wait 2", "screen");
