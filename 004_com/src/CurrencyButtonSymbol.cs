@@ -150,7 +150,7 @@ public class CurrencyButtonSymbol : SimpleButtonSymbol {
 
     public void SetDisabled() {
         // Nothing here turns the button back on. SetCost does not re-enable it.
-        Button.isEnabled = false;
+        SetEnabled(false);
         if (UseOutlines && Label)
         {
             Label.effectColor = DisabledOutline;
