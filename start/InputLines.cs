@@ -6,6 +6,7 @@
 //   touch X Y        press and release at screen point (X, Y) (1280x720, origin bottom left)
 //   drag PATH X Y    press on the object, move to (X, Y) over a few frames, release there
 //   type PATH TEXT   TEXT typed into the UIInput at PATH (selected, OnInput, submitted)
+//   back             the back key (Escape) pressed for one frame
 //   screen           the active objects under each UI root and in the world, one a line
 //   wait SECONDS     runs frames for that long
 //   quit             the player closes the app (Application.Quit)
@@ -75,18 +76,19 @@ public class InputLines
 		float x = 0, y = 0, seconds = 0;
 		bool ok = cmd switch
 		{
-			"tap" or "screen" or "quit" => w.Length == (cmd == "tap" ? 2 : 1),
+			"tap" or "screen" or "quit" or "back" => w.Length == (cmd == "tap" ? 2 : 1),
 			"type" => w.Length == 3,
 			"wait" => w.Length == 2 && Number(w[1], out seconds),
 			"touch" => w.Length == 3 && Number(w[1], out x) && Number(w[2], out y),
 			"drag" => w.Length == 3 && w[2].Split(' ').Length == 2 && Number(w[2].Split(' ')[0], out x) && Number(w[2].Split(' ')[1], out y),
 			_ => false
 		};
-		if (!ok) { output.WriteLine("? " + line + "  (tap PATH | touch X Y | drag PATH X Y | type PATH TEXT | screen | wait SECONDS | quit)"); return; }
+		if (!ok) { output.WriteLine("? " + line + "  (tap PATH | touch X Y | drag PATH X Y | type PATH TEXT | screen | back | wait SECONDS | quit)"); return; }
 		if (cmd == "wait") { RunFor(seconds); return; }
 		if (cmd == "quit") { Application.Quit(); return; }
 		WaitUntilStill();
 		if (cmd == "screen") { Screen(); return; }
+		if (cmd == "back") { Engine.SetKey(KeyCode.Escape, true); Frame(); Engine.SetKey(KeyCode.Escape, false); Frame(); return; }
 		if (cmd == "touch") { Press(null, new Vector3(x, y, 0f), new Vector3(x, y, 0f)); return; }
 		GameObject target = WaitFor(w[1]);
 		if (target == null) { output.WriteLine("no object at " + w[1]); return; }
@@ -163,6 +165,14 @@ public class InputLines
 
 	static bool IsUI(GameObject go) { return go.GetComponentInParent<UIRoot>() != null; }
 
+	// NGUI's UICamera reaches only a widget whose collider is on; a disabled UIButton has turned its collider off.
+	static bool Disabled(GameObject go)
+	{
+		UIButton button = go.GetComponent<UIButton>();
+		Collider col = go.GetComponent<Collider>();
+		return (button != null && !button.isEnabled) || (col != null && !col.enabled);
+	}
+
 	// The UI camera of a widget's root, or the world camera (highest depth, none under a UI root).
 	static Camera CameraFor(GameObject go)
 	{
@@ -213,6 +223,7 @@ public class InputLines
 		{
 			UICamera uiCam = target.GetComponentInParent<UIRoot>().GetComponentInChildren<UICamera>();
 			if (uiCam != null && !uiCam.enabled) { output.WriteLine("UI input is off (" + target.name + " not touched)"); return; }
+			if (Disabled(target)) { output.WriteLine(target.name + " is disabled: nothing takes the touch"); return; }
 			UICamera.currentCamera = CameraFor(target);
 			UICamera.hoveredObject = target;
 			UICamera.currentTouch = new UICamera.MouseOrTouch { pos = from, current = target, pressed = target };
@@ -309,6 +320,7 @@ public class InputLines
 		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) line.Append("  <").Append(sprite.spriteName).Append('>');
 		if (t.GetComponent<UIInput>() != null) line.Append("  [input]");
 		else if (ui && (t.GetComponent<UIButtonMessage>() != null || t.GetComponent<UIButton>() != null || t.GetComponent<UIEventListener>() != null || t.GetComponent<UIImageButton>() != null)) line.Append("  [button]");
+		if (ui && Disabled(t.gameObject)) line.Append("  [disabled]");
 		UICheckbox box = t.GetComponent<UICheckbox>();
 		if (box != null) line.Append(box.isChecked ? "  [x]" : "  [ ]");
 		if (!ui && t.GetComponent<Collider>() != null)

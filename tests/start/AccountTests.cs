@@ -80,6 +80,7 @@ namespace Game.Tests.Start
 				string prompt = run.Lines("tap " + Settings + "OkButton", "tap " + Hud + "MenuButton",
 					"tap " + PlayerRun.Hud + "/MenuBottomSlide/AchievementsButton", "screen");
 				Assert.Contains("LoginDialog(Clone)\n      Message  \"Login with google play to see your achievements.\"", prompt.Replace("\r", ""));
+				Assert.DoesNotContain("LoginDialog", run.Lines("back", "screen"));
 			}
 		}
 

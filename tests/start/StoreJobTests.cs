@@ -74,6 +74,12 @@ namespace Game.Tests.Start
 				run.Lines("tap " + Ui + "BasicDialog(Clone)/OkButton", "tap " + Shop + "Dialog/Close", "tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", Category("catArmy"));
 				run.Lines("tap " + Items + Object.FindObjectOfType<ShopItemToken>().name + "/Buy", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton", "wait 4");
 				Assert.Contains("token_archer", run.ServerState().profileData.rewardTokenIds);
+				// The owned token's Buy is disabled: a tap does nothing.
+				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", Category("catArmy"));
+				string owned = run.Lines("tap " + Items + Object.FindObjectOfType<ShopItemToken>().name + "/Buy", "screen");
+				Assert.Contains("Desc  \"Unlocks the archer\"\n              Buy  [button]  [disabled]", owned.Replace("\r", ""));
+				Assert.DoesNotContain("BasicDialogTwoBtn", owned);
+				Assert.DoesNotContain("ReqNotMetDialog", owned);
 
 				// The same device starts again (its data folder), so the same player.
 				using (PlayerRun again = Home(run.Server.Port, UnityEngine.StandIn.Engine.PersistentDataPath))
