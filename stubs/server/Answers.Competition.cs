@@ -420,11 +420,7 @@ namespace Server
 			Hold(p, new NotificationTO { notificationType = NotificationType.LeagueEnd, leagueEnd = new LeagueEndNotificationTO { leagueId = league.id, leagueRoomId = room.Count > 0 ? (string)competition["league"]["roomId"] : null, rewardId = reward == null ? null : reward.id, position = rank, score = score } });
 			if (reward != null)
 			{
-				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = reward.rewardSolid });
-				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = reward.rewardLiquid });
-				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = reward.rewardGas });
-				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Gold, amount = reward.rewardGold });
-				HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = reward.rewardPremium });
+				HoldRewards(p, reward.rewardSolid, reward.rewardLiquid, reward.rewardGas, reward.rewardGold, reward.rewardPremium);
 			}
 		}
 
@@ -516,14 +512,20 @@ namespace Server
 						{
 							continue;
 						}
-						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = reward.rewardSolid });
-						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = reward.rewardLiquid });
-						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = reward.rewardGas });
-						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Gold, amount = reward.rewardGold });
-						HoldReward(member, new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = reward.rewardPremium });
+						HoldRewards(member, reward.rewardSolid, reward.rewardLiquid, reward.rewardGas, reward.rewardGold, reward.rewardPremium);
 					}
 				}
 			}
+		}
+
+		/// <summary>A reward template's resources, each held as HoldReward holds it.</summary>
+		private void HoldRewards(Player p, int solid, int liquid, int gas, int gold, int premium)
+		{
+			HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Solid, amount = solid });
+			HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = liquid });
+			HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = gas });
+			HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Gold, amount = gold });
+			HoldReward(p, new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = premium });
 		}
 
 		/// <summary>A reward the server gives reaches the player as a held resource reward the game collects at once
