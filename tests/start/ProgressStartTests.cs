@@ -122,7 +122,9 @@ namespace Game.Tests.Start
 					string castle = run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "wait 1", "screen");
 					Assert.Contains("UIPointerArrow(Clone)", castle);
 					Assert.Contains("\"Tap the homeland button to dress your land.\"", castle);
-					Assert.Contains("\"What next? Sign in to keep your village safe.\"", run.Lines("tap " + Actions + "#2", "wait 1", "screen"));
+					string next = run.Lines("tap " + Actions + "#2", "wait 1", "screen");
+					Assert.Contains("\"What next? Sign in to keep your village safe.\"", next);
+					Assert.Contains("\"Sign in with Google Play\"", next);
 					Assert.DoesNotContain("WhatNext", run.Lines("tap UIRootInst/Camera/WhatNext(Clone)/Pane/SkipButton", "wait 1", "screen"));
 					Assert.True(run.RunUntil(() => flags().SequenceEqual(new[] { 1, 102, 101 }), 10));
 				}
