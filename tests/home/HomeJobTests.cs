@@ -181,14 +181,14 @@ namespace Game.Tests.Home
 				Assert.True(state.profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount < premium);
 				Assert.Equal("BLD_solidmine_2", Building(e => e.GetId() == 3).template.id);
 
+				// The storage's upgrade finishes, and its xp takes the player to level 2.
+				Assert.True(run.RunUntil(() => GameObject.Find(Ui + "LevelUpPanel(Clone)") != null, 40));
+				run.Lines("tap " + Ui + "LevelUpPanel(Clone)/CloseButton");
 				// The cannon's fire variant bought, built, then switched off and on again.
 				string variants = Ui + "EntityVariantPanel(Clone)/Grid/VariantItemSymbol(Clone)";
 				run.Lines(world + "DEF_cannon_1");
 				run.Lines(Action(run, "_IconSwitch"), "tap " + variants + "#2", "tap " + Ui + "EntityVariantPanel(Clone)/UpgradeButton",
 					"tap " + Ui + "VariationUpgradeDialog(Clone)/Button", "wait 13");
-				// The storage finished meanwhile, and its xp took the player to level 2.
-				Assert.Contains("LevelUpPanel(Clone)", run.Lines("screen"));
-				run.Lines("tap " + Ui + "LevelUpPanel(Clone)/CloseButton");
 				Assert.Contains("VAR_cannon_fire_1", run.ServerState().world.buildings.Single(b => b.id == 9).variantIds);
 				run.Lines(world + "DEF_cannon_1");
 				run.Lines(Action(run, "_IconSwitch"), "tap " + variants, "wait 3");
