@@ -126,7 +126,18 @@ namespace Server
 				&& t.category != BuildingTemplate.Category_FAKE_DECOR && !t.HasTag(EntityTemplateTags.ignoredByAttackers);
 		}
 
-		/// <summary>The game's placement rule: inside the canvas without its edge tiles, and on no building that stands in the way.</summary>
+		/// <summary>The changes of the ReqAuditChange being answered: a swap (WorldEditor.GetReplaceable) or an edit-mode save
+		/// sends its moves as one request, so a building stands where the whole request leaves it.</summary>
+		private List<BaseAuditChange> request = new List<BaseAuditChange>();
+
+		private MoveBuildingsAuditChange LastMove(int id)
+		{
+			BaseAuditChange change = request.LastOrDefault(c => c.moveBuilding != null && c.moveBuilding.buildingId == id);
+			return change == null ? null : change.moveBuilding;
+		}
+
+		/// <summary>The game's placement rule: inside the canvas without its edge tiles, and on no building that stands in the
+		/// way in the layout the request leaves.</summary>
 		private void Fits(Player p, BuildingTemplate t, int x, int y, int movingId)
 		{
 			CanvasSizeTemplate canvas = config.canvasSizes.Find(c => c.id == p.profile.canvasSize) ?? config.canvasSizes.FirstOrDefault();
@@ -137,7 +148,9 @@ namespace Server
 			foreach (BuildingTO b in p.state.world.buildings)
 			{
 				BuildingTemplate o = b.id == movingId ? null : Rules.getBuildingTemplate(b.refID, false);
-				if (o != null && StandsInTheWay(o) && x < b.x + o.tileWidth && b.x < x + t.tileWidth && y < b.y + o.tileHeight && b.y < y + t.tileHeight)
+				MoveBuildingsAuditChange m = LastMove(b.id);
+				int bx = m == null ? b.x : m.targetX, by = m == null ? b.y : m.targetY;
+				if (o != null && StandsInTheWay(o) && x < bx + o.tileWidth && bx < x + t.tileWidth && y < by + o.tileHeight && by < y + t.tileHeight)
 				{
 					Refuse(t.id + " at " + x + "," + y + " overlaps building " + b.id);
 				}
@@ -190,7 +203,8 @@ namespace Server
 			if (change.moveBuilding != null)
 			{
 				BuildingTO b = Building(p, change.moveBuilding.buildingId);
-				Fits(p, TemplateOf(b), change.moveBuilding.targetX, change.moveBuilding.targetY, b.id);
+				MoveBuildingsAuditChange m = LastMove(b.id) ?? change.moveBuilding;
+				Fits(p, TemplateOf(b), m.targetX, m.targetY, b.id);
 			}
 			if (change.upgradeBuilding != null)
 			{

@@ -103,6 +103,7 @@ namespace Server
 			});
 			On(r => r.reqAuditChange, (c, q) =>
 			{
+				request = q.auditChanges;
 				foreach (BaseAuditChange change in q.auditChanges)
 				{
 					// A refused change (it throws: an ERROR answer) leaves the resources as they were before it.
