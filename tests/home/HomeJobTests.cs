@@ -145,8 +145,14 @@ namespace Game.Tests.Home
 
 				// A producer boosted for premium (its boost button, the boost dialog).
 				run.Lines(world + "BLD_liquidmine_1");
-				run.Lines(Action(run, "boost_mine"), "tap " + Ui + "BoostDialog(Clone)/ConfirmButton", "wait 3");
+				// The boost dialog shows the cap the boost gives (500 more).
+				Assert.Contains("Number  \"500.0 + 500.0\"", run.Lines(Action(run, "boost_mine"), "screen"));
+				run.Lines("tap " + Ui + "BoostDialog(Clone)/ConfirmButton", "wait 3");
 				Assert.True(run.ServerState().world.buildings.Single(b => b.id == 4).boostFinishTime > 0);
+				// The boosted mine makes twice what the other mine of its level makes in the same 100 s.
+				System.Func<int, int> made = id => { GatherResourceComponent g = Building(e => e.GetId() == id).resourceComponents.OfType<GatherResourceComponent>().Single(); return g.GetResourceAmountForTime(g.lastGatherTime.AddSeconds(100)); };
+				Assert.Equal(50, made(3));
+				Assert.Equal(100, made(4));
 
 				// The town hall's upgrade panel lists what its next level unlocks.
 				string castle = run.Lines(world + "BLD_castle_1") + run.Lines(Action(run, "upgradebuilding"), "screen");
