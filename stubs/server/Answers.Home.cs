@@ -319,7 +319,8 @@ namespace Server
 				BuildingResourceTO held = b.resources.Find(x => ResourceTypesUtil.FromTransferObject(x.resource.resourceType) == type);
 				DateTime last = DateUtils.UnixTimeStampToDateTime(held == null ? 0 : held.gatherTime);
 				DateTime now = DateUtils.UnixTimeStampToDateTime(Now() + Slack);
-				int can = GatherAlgorithm.GetAmountCanBeGathered(last, now, t.resourceProductionPerSec, t.resourceStorage, null, type, last, t.resourceProductionPerSec, t.resourceStorage);
+				BuildingBoostTemplate boost = Rules.GetBuildingBoostTemplate(t.bto.boostEffect, false) ?? new BuildingBoostTemplate { resourceProductionPerSec = 1, resourceStorage = 1 };
+				int can = GatherAlgorithm.GetAmountCanBeGathered(last, now, t.resourceProductionPerSec, t.resourceStorage, null, type, DateUtils.UnixTimeStampToDateTime(b.boostFinishTime), t.resourceProductionPerSec * boost.resourceProductionPerSec, (int)Math.Floor(t.resourceStorage * boost.resourceStorage));
 				if (r.resourceCollected.amount > can || r.resourceDistributed.amount > r.resourceCollected.amount || r.lastGatherTimeAfter > Now() + Slack)
 				{
 					Refuse("mine " + b.id + " holds " + can + ", not " + r.resourceCollected.amount);

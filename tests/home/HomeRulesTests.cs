@@ -97,6 +97,19 @@ namespace Game.Tests.Home
 			Assert.False(Change(new BaseAuditChange { buyResource = new BuyResourceAuditChange { resourceType = ResourceTypeTO.Solid, amountToBuy = 100000 } }).ok);
 		}
 
+		[Fact]
+		public void ABoostedMineIsCollectedAtTheBoostsRateAndCap()
+		{
+			header.authentication = Send(new BaseReq { reqAllInOneLogin = new ReqAllInOneLogin { deviceId = "home-boost" } }).respAllInOneLogin.authenticationTicket;
+			// The liquid mine (4) makes 0.5 a second from the player's start, 1 while boosted: with the server's 5 s of
+			// clock slack, 5 only once boosted.
+			ResourceTO liquid = new ResourceTO { resourceType = ResourceTypeTO.Liquid, amount = 5 };
+			BaseAuditChange collect = new BaseAuditChange { resourceCollect = new ResourceCollectAuditChange { mineBuildingId = 4, resourceCollected = liquid, resourceDistributed = liquid, lastGatherTimeAfter = Now(0) } };
+			Assert.False(Change(collect, 0, 0, -5).ok);
+			Assert.True(Change(new BaseAuditChange { boostBuilding = new BoostBuildingAuditChange { buildingId = 4 } }, 0, 10).ok);
+			Assert.True(Change(collect, 0, 0, -5).ok);
+		}
+
 		// The game's own village rules on the starting village: where a building may stand, how many builders are
 		// free, how much the storages take.
 		[Fact]
