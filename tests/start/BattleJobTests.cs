@@ -159,12 +159,18 @@ namespace Game.Tests.Start
 						"tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 4", "screen");
 					// Matchmaking gives the player nearest in trophies: Brienne (npc-2).
 					Assert.Contains("Opponent  \"Brienne\"", hud);
+					// A clan member's battle: the war points at stake beside the honour, no debug text; siege mode shows its banner.
+					Assert.Matches(@"WarPoints\s+Win  ""10""\s+Lose  ""0""", hud);
+					Assert.DoesNotContain("DebugText", hud);
+					bool banner = false;
+					WorldView.current.battleManager.onSiegeModeStarted += () => banner = UnityEngine.Object.FindObjectOfType<SiegeModeDialog>() != null;
 					// On the castle's tiles nothing is deployed: the no-deploy effect shows.
 					string refused = run.Lines("tap " + Deploy + "#2", Touch(20, 20), "screen");
 					Assert.Contains("nodeploy(Clone)", refused);
 					Assert.Contains("Count  \"10\"", refused);
 					run.Lines(DeployAll());
 					DeployLeft(run);
+					Assert.True(banner);
 					Assert.True(ResultShown(run));
 					BattleOutcome outcome = WorldView.current.battleManager.GetOutcome();
 					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
