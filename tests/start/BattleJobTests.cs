@@ -121,7 +121,7 @@ namespace Game.Tests.Start
 
 		// A player whose first node (the onboarding battle before other players) is already won, on a fresh
 		// server; the data folder is the device's, for later starts of the same player.
-		static string PlayerPastOnboarding(GameServer server, string data)
+		internal static string PlayerPastOnboarding(GameServer server, string data)
 		{
 			string clide;
 			using (PlayerRun first = new PlayerRun(port: server.Port, data: data))

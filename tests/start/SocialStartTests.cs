@@ -1,8 +1,11 @@
 // Social jobs from the start: profiles and visits, clans, chat, troop requests. The player plays through the
 // input lines; the other player ("Bob") is a second client of the same server stand-in, sending its requests
 // and reading what it is told as its client would.
+using System;
+using System.IO;
 using System.Linq;
 using com.torvinex.panda.proto;
+using Server;
 using UnityEngine;
 using Xunit;
 
@@ -196,6 +199,52 @@ namespace Game.Tests.Start
 
 				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/RallyButton", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 6");
 				Assert.Contains(bob.Audit().notifications, n => n.notificationType == NotificationType.Message && n.message.messageType == MessageTypeTO.MsgRallyClan);
+			}
+		}
+
+		[Fact]
+		public void AClanMateWatchesAReplaySharedToTheClan()
+		{
+			string dataA = Path.Combine(Path.GetTempPath(), "social-" + Guid.NewGuid().ToString("N"));
+			string dataB = Path.Combine(Path.GetTempPath(), "social-" + Guid.NewGuid().ToString("N"));
+			using (GameServer server = new GameServer(0))
+			{
+				server.Answers.NewPlayersOnboarded = true;
+				server.Start();
+				string sender = BattleJobTests.PlayerPastOnboarding(server, dataA), ticket = server.Ticket(sender);
+				server.Answer(new BaseReq { reqCreateClan = new ReqCreateClan { name = "Bears" } }, ticket);
+				// The clan mate, invited into the clan.
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: dataB))
+				{
+					Assert.True(run.ReachHome());
+					ReqAuditChange invite = new ReqAuditChange();
+					invite.auditChanges.Add(new BaseAuditChange { inviteToJoinClan = new InviteToJoinClan { targetClide = GameManager.instance.profile.clide } });
+					server.Answer(new BaseReq { reqAuditChange = invite, lastGlobalChatId = "" }, ticket);
+					Assert.True(run.RunUntil(() => GameManager.instance.profile.GetClan() != null, 20));
+				}
+				// The clan's leader attacks a player and shares the replay with the clan.
+				int damage;
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: dataA))
+				{
+					Assert.True(run.ReachHome());
+					run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3", "tap " + Root + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 4");
+					run.Lines(BattleJobTests.AttackAndGiveUp());
+					Assert.True(run.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleResultOverlay>() != null, 150));
+					damage = (int)WorldView.current.battleManager.GetPercentageComplete100();
+					run.Lines("tap " + Root + "BattleResult(Clone)/ReplayButton", "wait 3", "tap " + Root + "BattleReplayPanel(Clone)/ShareButton",
+						"type " + Root + "ShareReplayPanel(Clone)/Input Look at this", "tap " + Root + "ShareReplayPanel(Clone)/ConfirmButton", "wait 6");
+				}
+				// The clan mate's chat shows who shared it and the message; watching loads the replay by id and plays it to the recorded result.
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: dataB))
+				{
+					Assert.True(run.ReachHome());
+					string chat = run.Lines("tap " + Side + "/AllianceButton", "screen");
+					Assert.Contains("Sender  \"" + server.PlayerState(sender).profile.username + "\"", chat);
+					Assert.Contains("Label  \"Look at this\"", chat);
+					run.Lines("tap " + Chat + "/Table/000000/WatchButton");
+					Assert.True(run.RunUntil(() => UnityEngine.Object.FindObjectOfType<BattleReplayPanel>() != null && WorldView.current.battleManager.GetState() == BattleState.BattleState_PostBattle, 150));
+					Assert.Equal(damage, (int)WorldView.current.battleManager.GetPercentageComplete100());
+				}
 			}
 		}
 	}
