@@ -53,7 +53,7 @@ namespace Game.Tests.Start
 			{
 				Assert.True(run.ReachHome());
 				int coins = GameManager.instance.profile.GetResource(ResourceTypes.Solid);
-				Assert.Contains("HistoryRewardItem(Clone)", run.Lines("tap " + Hud + "InboxButton", "screen"));
+				Assert.Contains("HistoryRewardItem(Clone)", run.Lines("tap " + Hud + "InboxButton", "tap " + Ui + "BattleLogPanel(Clone)/TabRewards", "screen"));
 				run.Lines("tap " + Ui + "BattleLogPanel(Clone)/Rewards/Table/HistoryRewardItem(Clone)/CollectButton", "wait 6");
 				Assert.Equal(coins + 500, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
 				Assert.Equal(coins + 500, Server(run, ResourceTypeTO.Solid));

@@ -207,7 +207,10 @@ namespace Game.Tests.Start
 					// The commander came back hurt: the altar's heal button skips its recharge for premium.
 					OwnedHero hero = GameManager.instance.profile.GetOwnedHero("commander");
 					Assert.False(hero.IsFullyCharged());
-					Assert.Contains("Icon  <Icon_HeroHealth>", run.Lines("tap " + PlayerRun.World + "/BLD_heroPlinth_1", "screen"));
+					string altar = run.Lines("tap " + PlayerRun.World + "/BLD_heroPlinth_1", "screen");
+					Assert.Contains("Icon  <Icon_HeroHealth>", altar);
+					// Stunned at its altar, under the unconscious overlay.
+					Assert.Contains("VFX_SS_unconscious(Clone)", altar);
 					int premium = GameManager.instance.profile.GetResource(ResourceTypes.Premium);
 					int heal = hero.GetCostToSkipHeal().amount;
 					run.Lines("tap " + PlayerRun.Hud + "/ActionButtons/HUDButtonCostSymb(Clone)#3", "tap " + Ui + "DiamondConfirm(Clone)/OkButton", "wait 3");

@@ -300,6 +300,8 @@ namespace Game.Tests.Start
 				run.Lines("tap " + Alliance + "/Tabs/WarTab", "tap " + Alliance + "/TabContents/AveTab(Clone)/Enrolling/EnrollButton", "tap " + Root + "BasicDialogTwoBtn(Clone)/OkButton", "wait 3");
 				Assert.Equal("ave_siege", run.ServerState().clan.contest.contestId);
 				Assert.Equal(ContestStatusTO.CSInProgress, GameManager.instance.profile.GetClan().ActiveContest.GetContestStatus());
+				// The active tab's reward ladder, down to its bottom rung.
+				Assert.Contains("Name  \"Take part\"", run.Lines("screen"));
 
 				string board = run.Lines("tap " + Alliance + "/TabContents/AveTab(Clone)/Active/LeaderboardButton", "wait 2", "screen");
 				Assert.True(InOrder(From(board, "LeaderboardPanelConquest(Clone)"), "Iron Wolves", "Red Hawks", "Stormcrows"));
