@@ -26,7 +26,7 @@ namespace Server
 		/// <summary>Attacker clide -> the result of its last battle saved (the one it can share).</summary>
 		private readonly Dictionary<string, BattleResultTO> lastAttack = new Dictionary<string, BattleResultTO>();
 
-		/// <summary>Matchmaking: the player nearest in trophies among those without a shield and not held by another
+		/// <summary>Matchmaking: the player nearest in trophies among those outside the attacker's clan, without a shield and not held by another
 		/// attacker (not the one just given, if there is another); for a territory node of the attacker's war, among the members of
 		/// the war's other clans (those with points on the node, if any).</summary>
 		private RespPlayersToAttack PlayersToAttack(Player attacker, string territoryNodeId)
@@ -39,13 +39,13 @@ namespace Server
 			}
 			string last;
 			lastOpponent.TryGetValue(clide, out last);
-			List<Player> free = players.Values.Where(p => p != attacker && p.profile.shieldExpiry <= Now() && !heldBy.ContainsKey(p.profile.clide)).ToList();
 			ClanTO clan = ClanOf(attacker);
+			List<Player> free = players.Values.Where(p => p != attacker && (clan == null || p.profile.clanId != clan.id) && p.profile.shieldExpiry <= Now() && !heldBy.ContainsKey(p.profile.clide)).ToList();
 			TerritoryNodeTO node = NodeOf(TerritoryWarOf(clan), territoryNodeId);
 			if (node != null)
 			{
 				List<string> holders = node.clans.Where(k => k.clanId != clan.id).SelectMany(k => k.clides).ToList();
-				free = free.Where(p => holders.Count > 0 ? holders.Contains(p.profile.clide) : p.profile.clanId != clan.id && WarOf(clan).rivals.Any(r => r.clanId == p.profile.clanId)).ToList();
+				free = free.Where(p => holders.Count > 0 ? holders.Contains(p.profile.clide) : WarOf(clan).rivals.Any(r => r.clanId == p.profile.clanId)).ToList();
 			}
 			Player pick = free.Where(p => free.Count == 1 || p.profile.clide != last)
 				.OrderBy(p => Math.Abs(p.profile.trophy - attacker.profile.trophy)).ThenBy(p => p.profile.clide, StringComparer.Ordinal).FirstOrDefault();

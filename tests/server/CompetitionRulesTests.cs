@@ -96,9 +96,12 @@ public class CompetitionRulesTests
 	[Fact]
 	public void AStarredAttackWinsTheHonourMatchmakingPutsAtStakeInTrophiesAndTheTournament()
 	{
-		Client me = Login("me");
+		Client me = Login("me"), mate = Login("mate");
 		Send(me, new BaseReq { reqEnrollTournament = new ReqEnrollTournament { contestId = "pt_spring" } });
+		Audit(mate, new BaseAuditChange { requestJoinClan = new RequestJoinClan { clanId = CreateClan(me, "Stormcrows").id } });
 		PlayerRivalTO rival = Send(me, new BaseReq { reqPlayersToAttack = new ReqPlayersToAttack() }).respPlayersToAttack.otherPlayers.Single();
+		// The clan mate, nearest in trophies, is never handed out.
+		Assert.NotEqual(mate.clide, rival.playerState.profile.clide);
 		Assert.Equal(new[] { 30, -10 }, new[] { rival.attackerHonourGain, rival.attackerhonourLoss });
 		Attack(me, rival.playerState.profile.clide, rival.attackerHonourGain);
 		Assert.Equal(30, State(me).profile.trophy);
