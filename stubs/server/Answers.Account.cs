@@ -248,8 +248,17 @@ namespace Server
 			}
 			if (change.processQueuedNotification != null)
 			{
+				NotificationTO processed = Held(p).FirstOrDefault(n => n.sequencedTimestamp == change.processQueuedNotification.sequencedTimestamp);
 				int removed = Held(p).RemoveAll(n => n.sequencedTimestamp == change.processQueuedNotification.sequencedTimestamp);
 				Console.WriteLine("notification " + change.processQueuedNotification.sequencedTimestamp + " of " + p.profile.clide + (removed > 0 ? " processed" : " not held"));
+				// A contestUnlock reward's token, which the game adds on processing it (ContestRewardItem.processLocally).
+				ContestRewardTemplate reward = processed == null || processed.contestThresholdReward == null ? null : config.contests.SelectMany(k => k.rewards).FirstOrDefault(r => r.id == processed.contestThresholdReward.rewardRefId);
+				if (reward != null && ContestRewardHelper.IsContestUnlock(reward))
+				{
+					ProfileDataTO data = p.state.profileData = p.state.profileData ?? new ProfileDataTO();
+					if (!data.rewardTokenIds.Contains(reward.rewardObject)) data.rewardTokenIds.Add(reward.rewardObject);
+					Console.WriteLine("reward " + reward.id + " of " + p.profile.clide + ": reward token " + reward.rewardObject);
+				}
 			}
 			if (change.reportToCSAgent != null)
 			{

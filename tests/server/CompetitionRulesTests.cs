@@ -91,6 +91,13 @@ public class CompetitionRulesTests
 		Assert.Equal(trophies, State(me).playerTournamentTO.score);
 		Assert.Equal(rank == 1 ? "me" : "Aldric", State(me).contestResults.Single().playerName);
 		Assert.Empty(Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }));
+		// The game processing its rewards: 1st place's contestUnlock token (pt_final) is the player's at the next login.
+		foreach (NotificationTO n in told.Where(n => n.contestThresholdReward != null))
+		{
+			Audit(me, new BaseAuditChange { processQueuedNotification = new ProcessQueuedNotificationAuditChange { sequencedTimestamp = n.sequencedTimestamp } });
+		}
+		ProfileDataTO data = Send(Login("me"), new BaseReq { reqSyncProfile = new ReqSyncProfile() }).respSyncProfile.playerState.profileData;
+		Assert.Equal(rank == 1, data != null && data.rewardTokenIds.Contains("pt_final"));
 	}
 
 	[Fact]
