@@ -91,14 +91,24 @@ public class CompetitionRulesTests
 		Assert.Equal(trophies, State(me).playerTournamentTO.score);
 		Assert.Equal(rank == 1 ? "me" : "Aldric", State(me).contestResults.Single().playerName);
 		Assert.Empty(Audit(me, new BaseAuditChange { validateEndOfTournament = new ValidateEndOfTournamentAuditChange() }));
+		// The game processing its rewards: 1st place's contestUnlock token (pt_final) is the player's at the next login.
+		foreach (NotificationTO n in told.Where(n => n.contestThresholdReward != null))
+		{
+			Audit(me, new BaseAuditChange { processQueuedNotification = new ProcessQueuedNotificationAuditChange { sequencedTimestamp = n.sequencedTimestamp } });
+		}
+		ProfileDataTO data = Send(Login("me"), new BaseReq { reqSyncProfile = new ReqSyncProfile() }).respSyncProfile.playerState.profileData;
+		Assert.Equal(rank == 1, data != null && data.rewardTokenIds.Contains("pt_final"));
 	}
 
 	[Fact]
 	public void AStarredAttackWinsTheHonourMatchmakingPutsAtStakeInTrophiesAndTheTournament()
 	{
-		Client me = Login("me");
+		Client me = Login("me"), mate = Login("mate");
 		Send(me, new BaseReq { reqEnrollTournament = new ReqEnrollTournament { contestId = "pt_spring" } });
+		Audit(mate, new BaseAuditChange { requestJoinClan = new RequestJoinClan { clanId = CreateClan(me, "Stormcrows").id } });
 		PlayerRivalTO rival = Send(me, new BaseReq { reqPlayersToAttack = new ReqPlayersToAttack() }).respPlayersToAttack.otherPlayers.Single();
+		// The clan mate, nearest in trophies, is never handed out.
+		Assert.NotEqual(mate.clide, rival.playerState.profile.clide);
 		Assert.Equal(new[] { 30, -10 }, new[] { rival.attackerHonourGain, rival.attackerhonourLoss });
 		Attack(me, rival.playerState.profile.clide, rival.attackerHonourGain);
 		Assert.Equal(30, State(me).profile.trophy);
