@@ -163,6 +163,14 @@ namespace Server
 			{
 				EndContest(ClanOf(p));
 			}
+			// A contest reward the game processes (ContestRewardItem.processLocally) adds its currency to what the player held.
+			NotificationTO processed = change.processQueuedNotification == null ? null : Held(p).FirstOrDefault(n => n.sequencedTimestamp == change.processQueuedNotification.sequencedTimestamp && n.notificationType == NotificationType.AvEContestReward);
+			ContestRewardTemplate reward = processed == null ? null : config.contests.SelectMany(k => k.rewards).FirstOrDefault(r => r.id == processed.contestThresholdReward.rewardRefId);
+			if (reward != null && ContestRewardHelper.GetRewardType(reward) == ContestRewardType.Currency)
+			{
+				StoreSpend(p.profile, change, new Cost(-reward.rewardQuantity, ResourceTypesUtil.ResourceFromString(reward.rewardObject)));
+				Console.WriteLine("contest reward " + reward.id + " of " + p.profile.clide + " taken: " + reward.rewardQuantity + " " + reward.rewardObject);
+			}
 			if (change.finaliseTerritoryNode != null)
 			{
 				FinaliseNode(p, change.finaliseTerritoryNode.warId, change.finaliseTerritoryNode.nodeId);
@@ -483,6 +491,17 @@ namespace Server
 					member.state.contestResults.Add(result);
 				}
 			}
+			// Each reward the clan earned (a threshold by its points, a place by its rank) is held as the contest reward the game collects.
+			ContestTemplate template = config.contests.FirstOrDefault(k => k.id == contest.contestId);
+			IEnumerable<ContestRewardTemplate> earned = template == null ? Enumerable.Empty<ContestRewardTemplate>() : template.rewards.Where(r => string.IsNullOrEmpty(r.leaderboardPositionRange) && contest.maxScore >= r.pointsThreshold)
+				.Concat(TournamentRewards(template, RankOf(standings, k => k.id, clan.id)));
+			foreach (ContestRewardTemplate reward in earned)
+			{
+				foreach (Player member in MembersOf(clan).Select(Find).Where(m => m != null))
+				{
+					Hold(member, new NotificationTO { notificationType = NotificationType.AvEContestReward, contestThresholdReward = new ContestThresholdRewardTO { rewardRefId = reward.id } });
+				}
+			}
 		}
 
 		// ---- clan tournaments ----
@@ -624,7 +643,7 @@ namespace Server
 			return territory;
 		}
 
-		/// <summary>After its end time the war is finished: places by war points (territory points in a territory war), the winner's reward from warRewardsV2.</summary>
+		/// <summary>After its end time the war is finished: places by war points (territory points in a territory war), the winner's reward (warRewardsV2; a territory war's gas from territoryWarRewards).</summary>
 		private void EndWar(ClanTO clan)
 		{
 			ClanWarTO war = WarOf(clan);
@@ -663,12 +682,18 @@ namespace Server
 					k.warStreak = won ? k.warStreak + 1 : 0;
 					k.warBestStreak = Math.Max(k.warBestStreak, k.warStreak);
 				}
-				ClanWarRewardV2Template reward = WarReward(rival.startTrophies, rival.finishPosition);
+				// Only the won war pays (the game reads a reward above 0 as the win): a clan war from warRewardsV2, a territory war the
+				// gas the game offers (GetGasRewardForTerritoryWar by the clan's total castle level).
+				ClanWarRewardV2Template reward = won && !war.isTerritoryWar ? WarReward(rival.startTrophies, 1) : null;
 				ResourceTO resource = new ResourceTO { resourceType = ResourceTypeTO.Premium, amount = 0 };
 				if (reward != null)
 				{
 					resource = new ResourceTO { resourceType = (ResourceTypeTO)Enum.Parse(typeof(ResourceTypeTO), reward.resourceType, true), amount = (int)(reward.resourceAmount * Math.Max(war.rewardMultiplier, 1f)) };
 					k.xp += reward.clanXP;
+				}
+				if (won && war.isTerritoryWar)
+				{
+					resource = new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = new GameConfig(config).GetGasRewardForTerritoryWar(k.totalCastleLevel, 1) };
 				}
 				foreach (Player member in MembersOf(k).Select(Find).Where(m => m != null))
 				{

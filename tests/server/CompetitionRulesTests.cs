@@ -163,6 +163,13 @@ public class CompetitionRulesTests
 		// The reward itself is a held resource reward the game collects (the client then reports it in its resources).
 		Assert.Equal(20, end.Single(n => n.notificationType == NotificationType.ResourceReward && n.resourceRewardNotification.autoConsume).resourceRewardNotification.resource.amount);
 		Assert.Equal(1, Clan(leader, clan.id).clan.warsWon);
+
+		// A war lost in 2nd place (10 points to Iron Wolves' 15) pays nothing: the game reads any reward as the win.
+		Audit(leader, new BaseAuditChange { declareWar = new DeclareWar { declareType = DeclareTypeTO.DeclareTypeWar } });
+		Attack(leader, "npc-2", 5);
+		Minutes(leader, 6);
+		ClanWarFinishedTO lost = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() }).Single(n => n.warFinished != null).warFinished;
+		Assert.Equal(new[] { 2, 0 }, new[] { lost.clanwar.rivals.Single(r => r.clanId == clan.id).finishPosition, lost.resourceReward.amount });
 	}
 
 	[Fact]
@@ -212,6 +219,8 @@ public class CompetitionRulesTests
 		TerritoryWarFinishedNotificationTO end = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() }).Single(n => n.territoryWarFinished != null).territoryWarFinished;
 		Assert.Equal(30, end.territoryWarFinishedResults.clanResults.Single(r => r.clanId == clan.id).territoryPoints);
 		Assert.Equal(1, end.territoryWarFinishedResults.clanResults.Single(r => r.clanId == clan.id).finishPosition);
+		// The winner is paid the gas the game offers (territoryWarRewards by the clan's total castle level).
+		Assert.Equal(new object[] { ResourceTypeTO.Gas, 500 }, new object[] { end.resourceReward.resourceType, end.resourceReward.amount });
 	}
 
 	[Fact]
@@ -236,5 +245,22 @@ public class CompetitionRulesTests
 		Assert.Equal(ContestStatusTO.CSFinished, end.Single(n => n.notificationType == NotificationType.ContestFinished).contestFinished.status);
 		Assert.Equal("Stormcrows", end.Single(n => n.notificationType == NotificationType.ContestResult).contestResult.clanName);
 		Assert.Equal("Stormcrows", State(leader).contestResults.Single().clanName);
+	}
+
+	[Fact]
+	public void AllianceContestHoldsTheRewardsTheClanEarnedAndPaysThemWhenTheGameProcessesThem()
+	{
+		Client leader = Login("leader");
+		CreateClan(leader, "Stormcrows");
+		Minutes(leader, 9);
+		Send(leader, new BaseReq { reqEnrollContest = new ReqEnrollContest { contestId = "ave_siege" } });
+		Attack(leader, "npc-3", 5);
+		Attack(leader, "npc-3", 5);
+		Minutes(leader, 6);
+		// 20 points reach ave_siege_20's threshold; 2nd place (Iron Wolves 25) doesn't reach ave_siege_top's 1st.
+		NotificationTO reward = Audit(leader, new BaseAuditChange { validateEndOfContest = new ValidateEndOfContestAuditChange() }).Single(n => n.notificationType == NotificationType.AvEContestReward);
+		Assert.Equal("ave_siege_20", reward.contestThresholdReward.rewardRefId);
+		Audit(leader, new BaseAuditChange { processQueuedNotification = new ProcessQueuedNotificationAuditChange { sequencedTimestamp = reward.sequencedTimestamp } });
+		Assert.Equal(120, State(leader).profile.resources.Single(r => r.resourceType == ResourceTypeTO.Premium).amount);
 	}
 }
