@@ -154,7 +154,7 @@ public class ClanSettingsPanel : GameUiPanel
 		}
 		else
 		{
-			SaveButton.SetText("CSSaveChangesButton");
+			SaveButton.SetText("CSSaveChangesButton", true);
 			SaveButton.SetEnabled(true);
 		}
 	}
