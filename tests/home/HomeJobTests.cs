@@ -151,6 +151,7 @@ namespace Game.Tests.Home
 				// The town hall's upgrade panel lists what its next level unlocks.
 				string castle = run.Lines(world + "BLD_castle_1") + run.Lines(Action(run, "upgradebuilding"), "screen");
 				Assert.Contains("UpgradeCastlePanel(Clone)", castle);
+				Assert.Contains("Title  \"Upgrade your town hall\"", castle);
 				run.Lines("tap " + Ui + "UpgradeCastlePanel(Clone)/Dialog/Close");
 
 				// A mine upgraded: its price paid, the timer runs on the server.
@@ -269,6 +270,7 @@ namespace Game.Tests.Home
 
 				// Solid bought for premium from the shop, at the game's price.
 				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", "tap " + Shop + "ShopCategories(Clone)/catPrem/Button", "wait 1");
+				Assert.Contains("Name  \"Fill your Solid storage\"", run.Lines("screen"));
 				ShopItemResource fill = Object.FindObjectsOfType<ShopItemResource>().Where(i => i.buyResource == ResourceTypes.Solid).OrderBy(i => i.name).First();
 				run.Lines("tap " + PathOf(fill.transform), "tap " + Ui + "BuyResourceDialog(Clone)/BuyButton", "wait 3");
 				int bought = Amount(run.ServerState(), ResourceTypeTO.Solid) - Amount(after, ResourceTypeTO.Solid);

@@ -217,6 +217,7 @@ namespace Game.Tests.Start
 					string topUp = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3",
 						"tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton", "wait 2", "screen");
 					Assert.Contains("Amount  \"40\"", topUp);
+					Assert.Contains("Title  \"Your army is not full\"", topUp);
 					run.Lines("tap " + Ui + "TopUpTroopPanel(Clone)/TopUpButton", "wait 5");
 					Assert.Equal(15, GameManager.instance.profile.GetTroopCount());
 					state = server.PlayerState(clide);
@@ -273,6 +274,7 @@ namespace Game.Tests.Start
 						"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleLogButton", "tap " + row + "RevengeButton", "screen");
 					// Shielded: revenge asks first, and attacking ends the shield.
 					Assert.Matches(@"Label  ""Attacking ends your shield \(\d+m \d+s left\)\. Attack anyway\?""", home);
+					Assert.Contains("Label  \"Keep shield\"", home);
 					home = run.Lines("tap " + Ui + "ShieldAreYouSure(Clone)/YesButton", "wait 4", "screen");
 					Assert.Contains("Opponent  \"Bran\"", home);
 					Assert.Equal(0, server.PlayerState(defender).profile.shieldExpiry);

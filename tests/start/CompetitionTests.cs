@@ -96,6 +96,7 @@ namespace Game.Tests.Start
 				Assert.Contains("PersonalContestIntroDialog(Clone)", intro);
 				string room = run.Lines("tap " + Root + "PersonalContestIntroDialog(Clone)/EnrollButton", "wait 2", "screen");
 				Assert.Contains("\"Aldric\"", room);
+				Assert.Contains("Header  \"Spring Tournament\"", room);
 				Assert.Equal("pt_spring-room", GameManager.instance.profile.activePersonalContest.roomId);
 				Assert.Equal("pt_spring", run.ServerState().playerTournamentTO.contestId);
 

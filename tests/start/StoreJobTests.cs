@@ -125,6 +125,7 @@ namespace Game.Tests.Start
 				GachaRewardTemplate prize = GameManager.instance.gameConfig.gachaRewards.Single(r => r.id == prizeId);
 				ResourceTypes type = ResourceTypesUtil.ResourceFromString(prize.rewardObject);
 				Assert.Contains("Prize  \"You have won " + prize.rewardQuantity + " " + ResourceTypesUtil.GetLocalizedResourceName(type) + "!\"", won);
+				Assert.Contains("Title  \"Congratulations!\"", won);
 				int before = type == ResourceTypes.Premium ? 100 : 1000;
 				run.Lines("tap " + Ui + "GachaWonPanel(Clone)/Continue", "wait 6");
 				Assert.Equal(before + prize.rewardQuantity, GameManager.instance.profile.GetResource(type));
