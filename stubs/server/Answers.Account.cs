@@ -251,13 +251,19 @@ namespace Server
 				NotificationTO processed = Held(p).FirstOrDefault(n => n.sequencedTimestamp == change.processQueuedNotification.sequencedTimestamp);
 				int removed = Held(p).RemoveAll(n => n.sequencedTimestamp == change.processQueuedNotification.sequencedTimestamp);
 				Console.WriteLine("notification " + change.processQueuedNotification.sequencedTimestamp + " of " + p.profile.clide + (removed > 0 ? " processed" : " not held"));
-				// A contestUnlock reward's token, which the game adds on processing it (ContestRewardItem.processLocally).
+				// What the game does on processing a contest reward (ContestRewardItem.processLocally): a contestUnlock adds its token.
 				ContestRewardTemplate reward = processed == null || processed.contestThresholdReward == null ? null : config.contests.SelectMany(k => k.rewards).FirstOrDefault(r => r.id == processed.contestThresholdReward.rewardRefId);
 				if (reward != null && ContestRewardHelper.IsContestUnlock(reward))
 				{
 					ProfileDataTO data = p.state.profileData = p.state.profileData ?? new ProfileDataTO();
 					if (!data.rewardTokenIds.Contains(reward.rewardObject)) data.rewardTokenIds.Add(reward.rewardObject);
 					Console.WriteLine("reward " + reward.id + " of " + p.profile.clide + ": reward token " + reward.rewardObject);
+				}
+				// An alliance contest's currency reward adds to what the player held.
+				if (reward != null && processed.notificationType == NotificationType.AvEContestReward && ContestRewardHelper.GetRewardType(reward) == ContestRewardType.Currency)
+				{
+					StoreSpend(p.profile, change, new Cost(-reward.rewardQuantity, ResourceTypesUtil.ResourceFromString(reward.rewardObject)));
+					Console.WriteLine("contest reward " + reward.id + " of " + p.profile.clide + " taken: " + reward.rewardQuantity + " " + reward.rewardObject);
 				}
 			}
 			if (change.reportToCSAgent != null)

@@ -163,14 +163,6 @@ namespace Server
 			{
 				EndContest(ClanOf(p));
 			}
-			// A contest reward the game processes (ContestRewardItem.processLocally) adds its currency to what the player held.
-			NotificationTO processed = change.processQueuedNotification == null ? null : Held(p).FirstOrDefault(n => n.sequencedTimestamp == change.processQueuedNotification.sequencedTimestamp && n.notificationType == NotificationType.AvEContestReward);
-			ContestRewardTemplate reward = processed == null ? null : config.contests.SelectMany(k => k.rewards).FirstOrDefault(r => r.id == processed.contestThresholdReward.rewardRefId);
-			if (reward != null && ContestRewardHelper.GetRewardType(reward) == ContestRewardType.Currency)
-			{
-				StoreSpend(p.profile, change, new Cost(-reward.rewardQuantity, ResourceTypesUtil.ResourceFromString(reward.rewardObject)));
-				Console.WriteLine("contest reward " + reward.id + " of " + p.profile.clide + " taken: " + reward.rewardQuantity + " " + reward.rewardObject);
-			}
 			if (change.finaliseTerritoryNode != null)
 			{
 				FinaliseNode(p, change.finaliseTerritoryNode.warId, change.finaliseTerritoryNode.nodeId);
@@ -231,7 +223,7 @@ namespace Server
 		{
 			long now = Now();
 			int trophies = Math.Max(0, result.attackTrophiesEarned);
-			int stars = BattleResultAlgorithm.GetStarsEarned(result.damagePercent, result.castleDestroyed, new GameConfig(config));
+			int stars = BattleResultAlgorithm.GetStarsEarned(result.damagePercent, result.castleDestroyed, Rules);
 			PlayerTournamentTO entry = p.state.playerTournamentTO;
 			if (entry != null && !entry.rewarded)
 			{
@@ -693,7 +685,7 @@ namespace Server
 				}
 				if (won && war.isTerritoryWar)
 				{
-					resource = new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = new GameConfig(config).GetGasRewardForTerritoryWar(k.totalCastleLevel, 1) };
+					resource = new ResourceTO { resourceType = ResourceTypeTO.Gas, amount = Rules.GetGasRewardForTerritoryWar(k.totalCastleLevel, 1) };
 				}
 				foreach (Player member in MembersOf(k).Select(Find).Where(m => m != null))
 				{
