@@ -127,6 +127,7 @@ namespace Game.Tests.Start
 				Assert.Equal(3, end.GetClanTournamentPosition());
 				Assert.Equal("ct_tier_2", end.GetClanTournamentRewardTemplate().id);
 				Assert.Equal(0, run.ServerState().clan.tournamentScore);
+				Assert.Contains("Prizes  \"Your clan earned a reward.\"", run.Lines("screen"));
 				run.Lines("tap " + Root + "AllianceTournamentWonPanel(Clone)/ContinueButton", "wait 3");
 				// Its 1,000 Solid come as a held reward the game collects: the client and the server hold them.
 				Assert.True(run.RunUntil(() => run.ServerState().profile.resources.Single(r => r.resourceType == ResourceTypeTO.Solid).amount == solid + 1000, 30));

@@ -99,6 +99,7 @@ namespace Game.Tests.Start
 				string refused = run.Lines("tap " + Side + "/AllianceButton", "tap " + Alliance + "/TabContents/SideBarJoinClanTab(Clone)/CreateButton", "tap " + settings + "/SaveButton", "screen");
 				Assert.Contains("ClanSettingsPanel(Clone)", refused);
 				Assert.Contains("Label  \"Save changes\"", refused);
+				Assert.Contains("Text  \"Create a clan\"", refused);
 				Assert.True(string.IsNullOrEmpty(run.ServerState().profile.clanId));
 				run.Lines("type " + settings + "/Content/ClanSettingsGeneral(Clone)/Name Wolves", "type " + settings + "/Content/ClanSettingsGeneral(Clone)/Description Hunters of the north", "tap " + settings + "/SaveButton", "tap " + Root + "WelcomeToClanPanel(Clone)/CloseButton");
 				string clanId = run.ServerState().profile.clanId;
