@@ -191,11 +191,12 @@ namespace Game.Tests.Home
 				// The storage's upgrade finishes, and its xp takes the player to level 2.
 				Assert.True(run.RunUntil(() => GameObject.Find(Ui + "LevelUpPanel(Clone)") != null, 40));
 				run.Lines("tap " + Ui + "LevelUpPanel(Clone)/CloseButton");
-				// The cannon's fire variant bought, built, then switched off and on again.
+				// The cannon's fire variant bought (from its info's switch button), built, then switched off and on again.
 				string variants = Ui + "EntityVariantPanel(Clone)/Grid/VariantItemSymbol(Clone)";
 				run.Lines(world + "DEF_cannon_1");
-				run.Lines(Action(run, "_IconSwitch"), "tap " + variants + "#2", "tap " + Ui + "EntityVariantPanel(Clone)/UpgradeButton",
-					"tap " + Ui + "VariationUpgradeDialog(Clone)/Button", "wait 13");
+				Assert.Contains("SwitchWeaponButton  [button]", run.Lines(Action(run, "info"), "screen"));
+				run.Lines("tap " + Ui + "BuildingWithWeaponInfoPanel(Clone)/SwitchWeaponButton", "tap " + variants + "#2", "tap " + Ui + "EntityVariantPanel(Clone)/UpgradeButton",
+					"tap " + Ui + "VariationUpgradeDialog(Clone)/Button", "wait 13", "tap " + Ui + "BuildingWithWeaponInfoPanel(Clone)/Dialog/Close");
 				Assert.Contains("VAR_cannon_fire_1", run.ServerState().world.buildings.Single(b => b.id == 9).variantIds);
 				run.Lines(world + "DEF_cannon_1");
 				run.Lines(Action(run, "_IconSwitch"), "tap " + variants, "wait 3");
