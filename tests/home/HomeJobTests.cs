@@ -88,6 +88,11 @@ namespace Game.Tests.Home
 				Assert.Equal(solid - 150, Solid(run.ServerState()));
 				Assert.Equal(solid - 150, GameManager.instance.profile.GetResource(ResourceTypes.Solid));
 
+				// The barracks dropped over the converter is not placed there: back at its place once let go, the server's too.
+				run.Lines("tap " + PlayerRun.World + "/BLD_barracks_1", "drag " + PlayerRun.World + "/BLD_barracks_1 869 449", "wait 3", "tap " + PlayerRun.World + "/BLD_castle_1", "wait 3");
+				Assert.Equal(new TilePosition(27, 14), Building(e => e.GetId() == 8).GetTilePos());
+				Assert.Contains(run.ServerState().world.buildings, b => b.id == 8 && b.x == 27 && b.y == 14);
+
 				// Moved by dragging it: the server holds the new place.
 				run.Lines("tap " + PlayerRun.World + "/BLD_converter_1", "drag " + PlayerRun.World + "/BLD_converter_1 1000 600", "wait 3");
 				TileEntity converter = Building(e => e.GetId() == 18);

@@ -162,8 +162,15 @@ namespace Game.Tests.Start
 					// A clan member's battle: the war points at stake beside the honour, no debug text; siege mode shows its banner.
 					Assert.Matches(@"WarPoints\s+Win  ""10""\s+Lose  ""0""", hud);
 					Assert.DoesNotContain("DebugText", hud);
+					// Each building destroyed in siege mode adds a swordsman, beside the siege's 2 and the player's left.
 					bool banner = false;
-					WorldView.current.battleManager.onSiegeModeStarted += () => banner = UnityEngine.Object.FindObjectOfType<SiegeModeDialog>() != null;
+					int swordsmen = 0, left = 0;
+					WorldView.current.battleManager.onSiegeModeStarted += () =>
+					{
+						banner = UnityEngine.Object.FindObjectOfType<SiegeModeDialog>() != null;
+						left = WorldView.current.battleManager.GetTroopTypeAvailable("TRP_swordsman_1");
+						WorldView.current.world.tilemap.onEntityAdded += e => swordsmen += e.owner == OwnerType.Owner_Offence && e.template.id == "TRP_swordsman_1" ? 1 : 0;
+					};
 					// On the castle's tiles nothing is deployed: the no-deploy effect shows.
 					string refused = run.Lines("tap " + Deploy + "#2", Touch(20, 20), "screen");
 					Assert.Contains("nodeploy(Clone)", refused);
@@ -172,6 +179,7 @@ namespace Game.Tests.Start
 					DeployLeft(run);
 					Assert.True(banner);
 					Assert.True(ResultShown(run));
+					Assert.True(swordsmen > 2 + left);
 					BattleOutcome outcome = WorldView.current.battleManager.GetOutcome();
 					int loot = outcome.GetTotalResourceStolen(ResourceTypes.Solid);
 					Assert.True(loot > 0);
