@@ -503,7 +503,7 @@ public static class StateContextAliases
     public static StateContext BattleCompleted => StateContext.battleresult;
     public static StateContext Battle_TroopChosenFirst => StateContext.deployunitselected;
     public static StateContext Battle_TroopChosenMid => StateContext.deployedunit;
-    public static StateContext Battle_TroopSelect => StateContext.pvpbattle;
+    public static StateContext Battle_TroopSelect => StateContext.deployunitselected;
     public static StateContext BuildStructure => StateContext.constructbuilding;
     public static StateContext BuildWorld => StateContext.canvas;
     public static StateContext CONTEXT_MAIN => StateContext.canvas;
@@ -528,12 +528,12 @@ public static class StateContextAliases
     public static StateContext PremiumPurchase => StateContext.shop;
     public static StateContext Quest => StateContext.worldmap;
     public static StateContext Raid => StateContext.pvpbattle;
-    public static StateContext RaidActive => StateContext.pvpbattle;
+    public static StateContext RaidActive => StateContext.visiting;
     public static StateContext SHARED_TROOP_PANEL => StateContext.sharedtrain;
     public static StateContext STRUCT_LIST => StateContext.shop;
     public static StateContext Shop => StateContext.shop;
     public static StateContext ShopPanelContext => StateContext.shop;
-    public static StateContext StateBattleCombat => StateContext.pvpbattle;
+    public static StateContext StateBattleCombat => StateContext.unknown;
     public static StateContext StoryModeBattle => StateContext.pvebattle;
     public static StateContext StoryModeWarBattle => StateContext.pvebattle;
     public static StateContext TROOP_CAMP => StateContext.myarmy;

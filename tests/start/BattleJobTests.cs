@@ -116,6 +116,10 @@ namespace Game.Tests.Start
 				state = run.ServerState();
 				Assert.True(state.world.buildings.Find(b => b.id == 24).cooldownFinishTime <= ServerTime.GetInstance().GetCurrentTimeLong());
 				Assert.Equal(premium - cost, state.profile.resources.First(r => r.resourceType == ResourceTypeTO.Premium).amount);
+				// The army spent: after the battle the top-up panel's Go home goes home from the map.
+				string home = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3", "tap " + Ui + "WorldMapUI(Clone)/Multiplayer/FindBattleButton",
+					"tap " + Ui + "TopUpTroopPanel(Clone)/HomeButton", "wait 4", "screen");
+				Assert.Contains("CanvasHUD(Clone)", home);
 			}
 		}
 
