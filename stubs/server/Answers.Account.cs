@@ -96,6 +96,7 @@ namespace Server
 		public void ChangeConfig(GameConfigTo changed)
 		{
 			config = changed;
+			rules = null;
 			using (MemoryStream ms = new MemoryStream())
 			{
 				new PersistenceSerializer().Serialize(ms, changed);

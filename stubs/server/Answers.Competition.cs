@@ -74,6 +74,7 @@ namespace Server
 			{
 				Reschedule();
 				syncInner(c, q);
+				DeliverCompetition(c);
 			};
 		}
 

@@ -173,6 +173,9 @@ public class CompetitionRulesTests
 		// The reward itself is a held resource reward the game collects (the client then reports it in its resources).
 		Assert.Equal(20, end.Single(n => n.notificationType == NotificationType.ResourceReward && n.resourceRewardNotification.autoConsume).resourceRewardNotification.resource.amount);
 		Assert.Equal(1, Clan(leader, clan.id).clan.warsWon);
+		// A member away at the end has it with the login (the game's login phase, whose sync counts the war), not again after.
+		Assert.Contains(Send(member, new BaseReq { reqSyncProfile = new ReqSyncProfile() }).notifications.notifications, n => n.warFinished != null);
+		Assert.DoesNotContain(Audit(member), n => n.warFinished != null);
 
 		// A war lost in 2nd place (10 points to Iron Wolves' 15) pays nothing: the game reads any reward as the win.
 		Audit(leader, new BaseAuditChange { declareWar = new DeclareWar { declareType = DeclareTypeTO.DeclareTypeWar } });
@@ -225,12 +228,15 @@ public class CompetitionRulesTests
 		Assert.Equal(WarWeaponPlaceResult.nodeAlreadyTaken, Send(leader, new BaseReq { reqPlaceWarWeapon = wall }).respPlaceWarWeapon.placementResult);
 		Assert.Equal(800, Clan(leader, clan.id).clanwar.rivals.Single(r => r.clanId == clan.id).chestInWar.resources.Single().amount);
 
+		GameConfigTo changed = Server.GameData.Config();
+		changed.territoryWarRewards.Single().gas = 910;
+		server.ChangeConfig(changed);
 		Minutes(leader, 6);
 		TerritoryWarFinishedNotificationTO end = Audit(leader, new BaseAuditChange { validateEndOfWar = new ValidateEndOfWarAuditChange() }).Single(n => n.territoryWarFinished != null).territoryWarFinished;
 		Assert.Equal(30, end.territoryWarFinishedResults.clanResults.Single(r => r.clanId == clan.id).territoryPoints);
 		Assert.Equal(1, end.territoryWarFinishedResults.clanResults.Single(r => r.clanId == clan.id).finishPosition);
-		// The winner is paid the gas the game offers (territoryWarRewards by the clan's total castle level).
-		Assert.Equal(new object[] { ResourceTypeTO.Gas, 500 }, new object[] { end.resourceReward.resourceType, end.resourceReward.amount });
+		// The winner is paid the gas the game offers (territoryWarRewards by the clan's total castle level), of the config served now.
+		Assert.Equal(new object[] { ResourceTypeTO.Gas, 910 }, new object[] { end.resourceReward.resourceType, end.resourceReward.amount });
 	}
 
 	[Fact]
