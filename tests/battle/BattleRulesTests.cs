@@ -55,7 +55,7 @@ namespace Game.Tests.Battle
 				Assert.Equal("----45nd", Targets(Building("DEF_cannon_1")));
 				Assert.Equal("---3-5--", Targets(Building("DEF_wall_1")));
 				Assert.Equal("------", Targets(Building("OBS_tree_1")).Substring(0, 6));
-				Assert.Equal("-1-3-5n-", Targets(Building("BLD_barracks_1")));
+				Assert.Equal("--23-5n-", Targets(Building("BLD_barracks_1")));
 			}
 			finally
 			{
