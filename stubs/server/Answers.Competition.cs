@@ -67,7 +67,8 @@ namespace Server
 				EndClanTournaments();
 				DeliverCompetition(c);
 			};
-			// A game config read again while the server runs gets the schedule too, before a client syncs it.
+			// A game config read again while the server runs gets the schedule too, before a client syncs it; what a player was told
+			// while away comes with the sync, which the game reads in its login phase (a finished war already counted there once).
 			Entry sync = table.First(e => e.name == typeof(ReqSyncProfile).Name);
 			Action<Call, object> syncInner = sync.answer;
 			sync.answer = (c, q) =>
