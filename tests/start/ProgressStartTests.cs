@@ -113,12 +113,15 @@ namespace Game.Tests.Start
 					Assert.Contains("\"Your first battle\"", run.Lines(Prompt, "wait 3", "screen"));
 					System.Func<int[]> flags = () => server.PlayerState(GameManager.instance.profile.clide).profile.onboardingFlags.ToArray();
 					Assert.True(run.RunUntil(() => flags().SequenceEqual(new[] { 1 }), 10));
+					// With the step still up the player picks and deploys a troop, gives up and leaves by the result's Done.
+					run.Lines(BattleJobTests.AttackAndGiveUp().Append("tap UIRootInst/Camera/BattleResult(Clone)/DoneButton").ToArray());
 					// Home: a hand on the castle, then an arrow on the castle's homeland button, then what next.
-					run.Lines(Prompt);
 					Assert.True(run.ReachHome());
 					string home = run.Lines("wait 1", "screen");
+					Assert.Contains("CanvasHUD(Clone)", home);
 					Assert.Contains("UIPointerHand(Clone)", home);
 					Assert.Contains("\"Tap your castle.\"", home);
+					run.Lines("tap UIRootInst/Camera/PersonalContestIntroDialog(Clone)/CloseButton");
 					string castle = run.Lines("tap " + PlayerRun.World + "/BLD_castle_1", "wait 1", "screen");
 					Assert.Contains("UIPointerArrow(Clone)", castle);
 					Assert.Contains("\"Tap the homeland button to dress your land.\"", castle);
