@@ -172,11 +172,11 @@ public class SharedTroopTrainSymbol : MonoBehaviour
 
 	public void OnRemoveClicked()
 	{
-		// Shows the popup first so its count refreshes, then lets it fade after the dequeue.
+		// Shows the popup first so its count refreshes, then lets it fade; the refresh follows the dequeue.
 		ShowPopup();
-		UpdateProgress();
 		HidePopupDelayed();
 		SharedTroopQueueHelper.DeQueue(profile, template);
+		UpdateProgress();
 	}
 
 	private void UpdateProgress()

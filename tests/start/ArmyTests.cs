@@ -1,5 +1,5 @@
 // Army jobs run from the start with the player's input lines: training troops and spells (queue, take out,
-// skip, refusal), troop upgrades and variants at the smith, the hero altar; then the queue and camp rules.
+// skip, refusal; the shared training's row after a take-out), troop upgrades and variants at the smith, the hero altar; then the queue and camp rules.
 using System.Linq;
 using com.torvinex.panda.proto;
 using UnityEngine;
@@ -36,6 +36,7 @@ namespace Game.Tests.Start
 					"tap " + Train + "Troops/0001TroopTrainSymbol(Clone)/TrainButton", "tap " + Train + "Troops/0001TroopTrainSymbol(Clone)/TrainButton",
 					"tap " + Train + "Troops/0002TroopTrainSymbol(Clone)/TrainButton");
 				Assert.Equal(900, profile.GetResource(ResourceTypes.Liquid));
+				Assert.Equal("Finish now", GameObject.Find(Train + "SkipButton/Label").GetComponent<UILabel>().text);
 				// The archer is taken out of the queue (its price back), the two swordsmen skipped for premium.
 				run.Lines("tap " + Train + "Queue/Queued/TroopQueueSymbol(Clone)#2/RemoveButton", "tap " + Train + "SkipButton",
 					"tap " + Ui + "DiamondConfirm(Clone)/OkButton");
@@ -56,6 +57,15 @@ namespace Game.Tests.Start
 				Assert.Equal("fireball", spells.id);
 				Assert.Empty(spells.queuedItems);
 				Assert.Equal(450, run.ServerState().profile.resources.Find(r => r.resourceType == ResourceTypeTO.Liquid).amount);
+
+				// In advanced mode the camps' Train opens the shared training: two swordsmen queued, one taken out, the row counts one.
+				string shared = Ui + "SharedTroopPanel(Clone)/";
+				run.Lines("back", "back", "tap " + PlayerRun.Hud + "/NormalContainer/Buttons/MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/SettingsButton",
+					"tap " + Ui + "settingsPanel(Clone)/AdvancedMode", "tap " + Ui + "BasicDialog(Clone)/OkButton", "tap " + Ui + "settingsPanel(Clone)/OkButton",
+					"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/TroopButton", "tap " + Ui + "TroopCampPanel(Clone)/TrainButton",
+					"tap " + shared + "Troops/01", "tap " + shared + "Troops/01", "tap " + shared + "Troops/01/RemoveButton", "wait 1");
+				Assert.Equal((swordsmen + 2) + "/" + (swordsmen + 3), GameObject.Find(shared + "Troops/01/Count").GetComponent<UILabel>().text);
+				Assert.Equal("Finish all", GameObject.Find(shared + "SkipAllButton/Label").GetComponent<UILabel>().text);
 			}
 		}
 
