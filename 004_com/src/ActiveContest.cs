@@ -156,7 +156,7 @@ public abstract class ActiveContest
     {
         // leaderboard shows active enrollment but not the "Not Enrolled" status since it's should be a
         // non-status
-        ActiveContest retVal = GetActiveEnrollment();
+        ActiveContest retVal = GetActiveEnrollment(profile);
 
         // if we don't have an active one, show our personal one
         if (retVal == null && profile != null)
