@@ -92,7 +92,7 @@ public class AllianceContestActiveTab : AllianceContestSubTab
 			return;
 		}
 		// Items are created once and reused: later refreshes repopulate existing items in place
-		// and only add items when there are more tiers than before.
+		// and add or remove items when the tier count changes.
 		if (rewardItems == null)
 		{
 			ClearContent();
@@ -165,6 +165,12 @@ public class AllianceContestActiveTab : AllianceContestSubTab
 			rewardItems.Add(blankRewardItem);
 		}
 		blankRewardItem.Populate(null, 0, 0, maxPointsMarker, clanMaxPoints, altBackgroundColor);
+
+		for (int i = rewardItems.Count - 1; i > count; i--)
+		{
+			NGUITools.Destroy(rewardItems[i].gameObject);
+			rewardItems.RemoveAt(i);
+		}
 
 		// Reposition only after every item is populated, then scroll back to the start.
 		tableComp.Reposition();
