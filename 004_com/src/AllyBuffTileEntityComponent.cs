@@ -179,6 +179,8 @@ using UnityEngine;
     {
       if (string.IsNullOrEmpty(removedBuffId) || removedBuffId != this.buffId)
         return;
+      entity.onDestroy -= new TileEntityEvent(this.OnBuffTargetDestroyed);
+      entity.OnBuffRemoved -= new TileEntityOnBuffRemoved(this.OnBuffRemoved);
       --this.buffsApplied;
       if (this.buffsApplied >= 0)
         return;
