@@ -339,7 +339,14 @@ public class BattleDeployTroopBar : BaseWorldComponent
             item.SetBattleManager(battleManager);
             item.SetTemplate(null, SpendTroopType.Regular);
             item.OnClicked = OnTroopClicked;
-            slots.Add(item);
+            if (i < slots.Count)
+            {
+                slots[i] = item;
+            }
+            else
+            {
+                slots.Add(item);
+            }
         }
     }
 
