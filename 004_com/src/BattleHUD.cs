@@ -142,10 +142,8 @@ public class BattleHUD : BaseWorldComponent {
 	{
 		GameObject markerGO = null;
 
-		// Index 0 is rejected along with out-of-range values, so a section placed in the first
-		// slot is never moved and keeps its position from the prefab; hidden sections pass -1 and
-		// are left alone too.
-		if (slotIndex > 0 && slotIndex < SlotLayoutMarkers.Length)
+		// Out-of-range values are rejected; hidden sections pass -1 and are left alone.
+		if (slotIndex >= 0 && slotIndex < SlotLayoutMarkers.Length)
 		{
 			markerGO = SlotLayoutMarkers[slotIndex];
 		}
@@ -799,10 +797,16 @@ public class BattleHUD : BaseWorldComponent {
 				battleManager.QuitAfterStart();
 				RetreatBattleInput input = new RetreatBattleInput();
 				battleManager.QueueInput(input);
-				// Setting the timer to the full delay makes the result screen open on the first
+				// Setting the timer to the node's delay makes the result screen open on the first
 				// PostBattle frame after the retreat, since the next deltaTime pushes it past the
 				// delay.
-				postBattleTime = GameManager.instance.gameConfig.globalSettings.postBattleDisplayDelay;
+				float retreatDelay = GameManager.instance.gameConfig.globalSettings.postBattleDisplayDelay;
+				BattleNode retreatNode = battleManager.GetBattleNode();
+				if (retreatNode != null && NodeTemplateHelper.HasTag( retreatNode.nodeTemplate, "noendwait" ))
+				{
+					retreatDelay = 0.1f;
+				}
+				postBattleTime = retreatDelay;
 			}
 			retreatDialog = null;
 		}
