@@ -168,9 +168,17 @@ public class BattleLogTableItem : MonoBehaviour
 		{
 			btnReplay.SetEnabled(false);
 		}
+		else if ((bool)btnReplay)
+		{
+			btnReplay.SetEnabled(true);
+		}
 		if (battle.revenged && (bool)btnRevenge)
 		{
 			btnRevenge.SetEnabled(false);
+		}
+		else if ((bool)btnRevenge)
+		{
+			btnRevenge.SetEnabled(true);
 		}
 		// A fresh list is made on every populate; PopulateBattleTroops appends this battle's
 		// troopsSpent into it.
