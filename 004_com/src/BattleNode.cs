@@ -35,9 +35,9 @@ public class BattleNode : Node
         NodeProgress prog = profile.NodeProgression.GetNodeProgress(nodeTemplate.id);
         if (prog != null)
         {
-            // Any stars from an earlier attempt count as done before, which later suppresses the
+            // A completion from an earlier attempt counts as done before, which later suppresses the
             // first-win and loss prompts.
-            completedBeforeStart = (prog.stars > 0);
+            completedBeforeStart = prog.completed;
         }
         else
         {
@@ -326,7 +326,7 @@ public class BattleNode : Node
         }
 
         Boolean showedPopups = false;
-        // No prompts when the node already had stars before this battle. HaveCompletedOnce reads
+        // No prompts when the node was already completed before this battle. HaveCompletedOnce reads
         // the progress after completion, so true here means this battle won it.
         if (!completedBeforeStart)
         {
