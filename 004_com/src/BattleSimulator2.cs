@@ -305,6 +305,11 @@ public class BattleSimulator2 {
 	
 	private void AddConfigToSuite(Replay config, string configName = DEFAULT_CONFIG_NAME)
 	{
+		if(File.Exists(Path.Combine(suitesDir, configName)) && LoadSuiteInternal(configName) == null) {
+			Logger.WarnCh("Sim", "Not adding " + config + " to unreadable suite: " + configName);
+			return;
+		}
+
 		ReplaySuite suite = LoadTestsSuite(configName);
 
 		List<Replay> newConfigs = new List<Replay>(suite.configs);
@@ -500,10 +505,10 @@ public class BattleSimulator2 {
 				Path.Combine(inputsDir, inputNewName + ".replay"));
 		} catch(Exception e) {
 			Logger.Warn(e);
+			return;
 		}
 
-		// This runs even if the move failed, so suites can end up pointing at a file that does not
-		// exist.
+		// This runs only after the move succeeded.
 		RefactorTests(delegate(Replay replayCandidate) {
 			bool found = replayCandidate.input == replay.input;
 			if(found)
@@ -525,6 +530,7 @@ public class BattleSimulator2 {
 			File.Move(oldPath, newPath);
 		} catch(Exception e) {
 			Logger.Warn(e);
+			return;
 		}
 		
 		RefactorTests(delegate(Replay replayCandidate) {
