@@ -1292,6 +1292,7 @@ public class CanvasHUD : BaseWorldComponent
 		// CreateAction2 may assign doubleClickCallback. Resetting it first keeps a callback from
 		// the previous selection from firing on the new one.
 		doubleClickCallback = null;
+		isShowingCampCooldownButton = false;
 		// The flag is cleared before the buttons are built. A state change raised while building
 		// calls InvalidateSelectionDetails again, so it causes one more rebuild on the next Loop
 		// tick instead of being lost.
