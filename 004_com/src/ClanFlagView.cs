@@ -68,6 +68,10 @@ public class ClanFlagView : BaseWorldComponent
 	            clan.OnClanFlagChanged -= HandleOnClanFlagChanged;
 	        }
 	        clan = profile.GetClan();
+	        if (clan != null)
+	        {
+	            clan.OnClanFlagChanged += HandleOnClanFlagChanged;
+	        }
 	        
             if (clan != null && clan.ClanSettings != null && clan.ClanSettings.flagSetting != null)
             {
@@ -155,6 +159,6 @@ public class ClanFlagView : BaseWorldComponent
         {
             clan.OnClanFlagChanged -= HandleOnClanFlagChanged;
         }
-        CleanUpTexture();
+        CleanupSprite();
     }
 }
