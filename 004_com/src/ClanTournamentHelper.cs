@@ -459,8 +459,8 @@ public static class ClanTournamentHelper
         if (clanWar != null)
         {
             System.TimeSpan warTimeLeft = clanWar.GetRemianingTimeSpan();
-            // The flag turns false only when the remaining time is below zero.
-            if (warTimeLeft.CompareTo(System.TimeSpan.Zero) < 0)
+            // The flag turns false only when the remaining time is above zero.
+            if (warTimeLeft.CompareTo(System.TimeSpan.Zero) > 0)
             {
                 noClanWarOrClanWarEnded = false;
             }
