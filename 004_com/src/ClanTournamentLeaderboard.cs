@@ -215,9 +215,8 @@ public class ClanTournamentLeaderboard : MonoBehaviour
             return;
         }
 
-        // Requests use clanTournamentId, which stays null when the tournament was picked as the
-        // last one.
-        var command = new GetClanTournamentLeaderboardCommand(clanTournamentId, startindex, count);
+        // Requests use the resolved tournament's id, including when it was picked as the last one.
+        var command = new GetClanTournamentLeaderboardCommand(clanTournament != null ? clanTournament.id : clanTournamentId, startindex, count);
 
         command.onSuccess = (response) =>
         {
