@@ -27,7 +27,8 @@ public class ClanWarContextMenu : MonoBehaviour
 		
 		// Our own clan, or a clan whose members are already loaded, is shown at once without
 		// fetching.
-		if (Clan.clanId == GameManager.instance.profile.GetClan().clanId || Clan.LoadedMembers(10))
+		var ownClan = GameManager.instance.profile.GetClan();
+		if ((ownClan != null && Clan.clanId == ownClan.clanId) || Clan.LoadedMembers(10))
 		{
 			ShowContent();
 		}
