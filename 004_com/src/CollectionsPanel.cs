@@ -92,11 +92,12 @@ public class CollectionsPanel : GameUiPanel {
 			NGUIPrefabPlaceholder placeholder = CollectablePlaceholders [index];
 			// Slots past this group's collectable count are hidden.
 			if (index >= count) {
-				// Hidden slots are never reactivated here, so a later group with more items leaves
-				// them hidden.
+				// Slots used by this group are reactivated below, so a later group with more items
+				// shows them again.
 				placeholder.gameObject.SetActive (false);
 				continue;
 			}
+			placeholder.gameObject.SetActive (true);
 			CollectionItemSlot slot = placeholder.Child.GetComponent<CollectionItemSlot> ();
 			if (slot != null)
 				slot.SetCollectable (collectables [index]);
