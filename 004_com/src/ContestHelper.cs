@@ -401,9 +401,9 @@ Its hard to explain, but in general if you are adding to this class, try to keep
         {
             return true;
         }
-        // This check runs first, so an ended clan war hides the tab for every contest type. That
-        // includes war-dependent contests still in their pre- or post-event phase.
-        if(clan.ClanWar.Status == ClanWarStatusTO.Ended)
+        // An ended clan war hides the tab only for war-dependent contests outside their pre- and
+        // post-event phases.
+        if(clan.ClanWar.Status == ClanWarStatusTO.Ended && IsWarDependentContest() && !IsInPreEventPhase() && !IsInPostEventPhase())
         {
             return false;
         }
