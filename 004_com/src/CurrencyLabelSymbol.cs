@@ -69,6 +69,6 @@ public class CurrencyLabelSymbol : SymbolDefinition
 		float iconWidth = _Icon.gameObject.transform.localScale.x + paddingBetweenIconAndText;
 		float textWidth = _CostLabel.relativeSize.x* _CostLabel.gameObject.transform.localScale.x;
 
-		return _CostLabel.gameObject.transform.localPosition.x - _Icon.gameObject.transform.localPosition.x + iconWidth + textWidth;
+		return _CostLabel.gameObject.transform.localPosition.x - _Icon.gameObject.transform.localPosition.x + textWidth;
 	}
 }
