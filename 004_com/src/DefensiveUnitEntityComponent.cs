@@ -213,10 +213,10 @@ public class DefensiveUnitEntityComponent : TileEntityComponent
                         }
                         else if (typeBlocked == BlockType.wall)
                         {
-                            // Doubles the offset after it has already had the current tile added,
-                            // so the tile past the wall is not the one directly beyond it in that
+                            // Adds the step offset once more, so the tile past the wall is the one
+                            // directly beyond it in that
                             // direction.
-                            TilePosition direction = new TilePosition(curPos.x * 2, curPos.y * 2);
+                            TilePosition direction = new TilePosition(j, i);
                             TilePosition walkPast = curPos + direction;
                             BlockType typeBlockedPast = IsTileValid(walkPast);
                             // A wall tile counts as walkable only when the tile found past it is
