@@ -287,18 +287,24 @@ public class DevLogin : MonoBehaviour
 		var url = "http://" + hostname + ":8024/v1/player/account/" + username;
 		Debug.Log(url);
 		SetLoadingMessage("Loading Homeworld");
-		// Comms are mocked and editor mode turned on before the download, so the viewed base
-		// cannot send real game actions.
+		// Comms are mocked before the download, so the viewed base cannot send real game actions;
+		// editor mode is turned on once the village has arrived.
 		GameManager.instance.mockedComms = true;
-		GameManager.instance.gameConfig.SetEditorMode(true);
 		StartCoroutine(LoadViewingAccount(url, ViewPlayerVillage));
 	}
 
 	/// <summary>
-	/// Receives null when the download fails, and Parse is then handed null.
+	/// Receives null when the download fails; the loading panel is then removed and view mode undone.
 	/// </summary>
 	void ViewPlayerVillage(byte[] data)
 	{
+		if (data == null)
+		{
+			GameManager.instance.mockedComms = false;
+			RemoveLoadingPanel();
+			return;
+		}
+		GameManager.instance.gameConfig.SetEditorMode(true);
 		Debug.Log("viewing village");
 		// process data into game profile
 		var transfer = new ProtobufExternalizer(new PersistenceSerializer()).Parse<proto.PlayerStateTO>(data);
