@@ -19,11 +19,11 @@ public class DirectionalSpawnUtils
         int maxY = map.size.y;
 
         var distanceFromMinX = Math.Abs((int) position.x - minX);
-        // The size is added rather than subtracted, so this measures the far edge of the map to
+        // The size is subtracted along with the position, so this measures the far edge of the map to
         // the object's far side.
-        var distanceFromMaxX = Math.Abs(maxX - (int) position.x + (int) size.x);
+        var distanceFromMaxX = Math.Abs(maxX - ((int) position.x + (int) size.x));
         var distanceFromMinY = Math.Abs((int) position.y - minY);
-        var distanceFromMaxY = Math.Abs(maxY - (int) position.y + (int)size.y);
+        var distanceFromMaxY = Math.Abs(maxY - ((int) position.y + (int)size.y));
 
         var direction = new Vector2();
 
