@@ -173,10 +173,10 @@ public class DonateTroopsItem : MonoBehaviour
 
     public void SetTroopType(string trooptype, FeedTroopRequestItem feedTroopRequestItem)
 	{
-        isClickable = true;
         this.feedTroopRequestItem = feedTroopRequestItem;
 		var upgradeLevel = GameManager.instance.profile.GetTroopTypeUpgradeLevel(trooptype);
         template = gameConfig.FindTroopByTypeAndLevel(trooptype, upgradeLevel);
+        isClickable = template != null;
 
         if (template != null)
             variation = GetActiveVariationForTemplate(template);
