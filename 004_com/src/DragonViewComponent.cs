@@ -47,6 +47,11 @@ public class DragonViewComponent : BaseWorldComponent
 		
 	}
 
+	void OnDestroy()
+	{
+		Destroy();
+	}
+
 	void Destroy()
 	{
 		if (TileEntity != null)
