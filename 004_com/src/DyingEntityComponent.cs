@@ -233,7 +233,7 @@ public class DyingEntityComponent : TileEntityComponent
 	        }
 
             // do not allow diagonals!
-            if (attackDiff.x * attackDiff.y < 0)
+            if (attackDiff.x * attackDiff.y != 0)
             {
                 if (Mathf.Abs(attackDiff.x) > Mathf.Abs(attackDiff.y))
                 {
