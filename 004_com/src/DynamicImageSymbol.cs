@@ -24,8 +24,9 @@ public class DynamicImageSymbol : SymbolDefinition
 	public void UpdateImageUrl(string imageUrl)
 	{
 		this.imageUrl = imageUrl;
-		// Each call starts a new download; the loaded flag is not reset, so only the first
+		// Each call starts a new download and clears the loaded flag, so the latest
 		// finished download is applied.
+		loaded = false;
 		StartLoading();
 	}
 
