@@ -423,7 +423,7 @@ public class EnergyState
 		int i = this.quantity;
 		var endTime = this.GetEndTime();
 		i++;
-		for(; i < this.GetCap(); i++)
+		for(; i < this.GetCap() && endTime != DateTime.MaxValue; i++)
 		{
 			endTime = this.GetEnergyChargeTimeStartingAt(endTime);
 		}
