@@ -35,7 +35,7 @@ public class EntityInfoPanel : GameUiPanel
 
     protected EntityParameters parameters;
 
-    private bool haveExecutedFirstUpdate = true;
+    private bool haveExecutedFirstUpdate = false;
 
     public void SetTemplate(EntityTemplate template, EntityVariationTemplateWrapper variation = null)
     {
@@ -146,7 +146,10 @@ public class EntityInfoPanel : GameUiPanel
 
         if(!haveExecutedFirstUpdate)
         {
-            haveExecutedFirstUpdate = false;
+            haveExecutedFirstUpdate = true;
+        }
+        else
+        {
 
             // The upgrade is treated as finished only on the change from showing a timer to
             // showing none.
