@@ -66,12 +66,12 @@ public class EntityVariantPanel : GameUiPanel
                 createSlots = true;
             }
             // Slot 0 always shows the base template, and slot i shows variations[i - 1].
-            for (int i = 0; i <= variations.Count; ++i)
+            for (int i = 0; i <= variations.Count || i < panels.Count; ++i)
             {
                 VariantItemSymbol slot = null;
-                // Slots are created only on the first Populate. Later calls reuse the cached list
-                // by index.
-                if (createSlots)
+                // Slots are created on the first Populate, or when more are needed. Later calls reuse
+                // the cached list by index.
+                if (createSlots || i >= panels.Count)
                 {
                     GameObject panelPrefab = ResourcesCache.Load("UI/Symbols/slots/VariantItemSymbol") as GameObject;
                     GameObject panelObj = NGUITools.AddChild(Grid.gameObject, panelPrefab);
@@ -104,7 +104,7 @@ public class EntityVariantPanel : GameUiPanel
                     }
                     // Only newly created slots are cached, so the list order matches the slot
                     // indices.
-                    if (createSlots)
+                    if (createSlots || i >= panels.Count)
                     {
                         panels.Add(slot);
                     }
