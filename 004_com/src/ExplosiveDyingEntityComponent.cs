@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -70,31 +71,31 @@ public class ExplosiveDyingEntityComponent : DyingEntityComponent {
 					if(key == Properties.chanceofexplode.ToString()) {
 						// TryParse writes zero into the field on failure, so the default has to be
 						// restored afterwards.
-						if(!float.TryParse(value, out settings.chanceOfExplode)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.chanceOfExplode)) {
 							settings.chanceOfExplode = DEFAULT_CHANCE_OF_EXPLOSION; 
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
 					}
 					else if(key == Properties.damage.ToString()) {
-						if(!float.TryParse(value, out settings.damage)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.damage)) {
 							settings.damage = DEFAULT_DAMAGE;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
 					}
 					else if(key == Properties.rangeintiles.ToString()) {
-						if(!float.TryParse(value, out settings.rangeInTiles)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.rangeInTiles)) {
 							settings.rangeInTiles = DEFAULT_RANGE_IN_TILES;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
 					}
 					else if(key == Properties.judderx.ToString()) {
-						if(!float.TryParse(value, out settings.judderX)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.judderX)) {
 							settings.judderX = DEFAULT_JUDDER_X;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
 					}
 					else if(key == Properties.juddery.ToString()) {
-						if(!float.TryParse(value, out settings.judderY)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.judderY)) {
 							settings.judderY = DEFAULT_JUDDER_Y;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
@@ -104,19 +105,19 @@ public class ExplosiveDyingEntityComponent : DyingEntityComponent {
 						settings.buff = value;
 					}
 					else if(key == Properties.buffchance.ToString()) {
-						if(!float.TryParse(value, out settings.buffChance)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.buffChance)) {
 							settings.buffChance = DEFAULT_BUFF_CHANCE;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
 					}
 					else if(key == Properties.bufftime.ToString()) {
-						if(!float.TryParse(value, out settings.buffTime)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.buffTime)) {
 							settings.buffTime = DEFAULT_BUFF_TIME;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
 					}
 					else if(key == Properties.judderduration.ToString()) {
-						if(!float.TryParse(value, out settings.judderDuration)) {
+						if(!float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out settings.judderDuration)) {
 							settings.judderDuration = DEFAULT_JUDDER_DURATION;
 							Logger.Debug("Failed to parse value '" + value + "' for property '" + key + "'. Using default.");
 						}
