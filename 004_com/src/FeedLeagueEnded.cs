@@ -9,9 +9,10 @@ public class FeedLeagueEnded : BaseFeedItem, QueuedNotification {
 	public FeedLeagueEnded() : base() {}
 
 	public override bool Process(bool isHistoric) {
-		// leagueEndTo is read here before the null check below, so a missing leagueEnd fails in
-		// this log line.
-		Logger.DebugCh("Leagues", "Ending League 'id: " + leagueEndTo.leagueId + ", roomId:" + leagueEndTo.leagueRoomId + ", rewardId:"+leagueEndTo.rewardId);
+		// leagueEndTo is logged only when present; a missing leagueEnd skips this log line.
+		if (leagueEndTo != null) {
+			Logger.DebugCh("Leagues", "Ending League 'id: " + leagueEndTo.leagueId + ", roomId:" + leagueEndTo.leagueRoomId + ", rewardId:"+leagueEndTo.rewardId);
+		}
 
 		// Base processing runs before analytics; its result is ignored and the item is always
 		// kept.
