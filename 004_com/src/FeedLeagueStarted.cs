@@ -8,12 +8,13 @@ public class FeedLeagueStarted : BaseMessageNotificationItem {
 	public FeedLeagueStarted() : base() {}
 
 	/// <summary>
-	/// leagueStart is dereferenced in both log branches, so the later null check never guards
+	/// Both log lines are skipped when leagueStart is missing, so the later null check guards
 	/// against a missing leagueStart.
 	/// </summary>
 	public override bool Process(bool isHistoric) {
 		if (!isHistoric) {
-			Logger.DebugCh ("Leagues", "Starting League 'id: " + leagueStart.leagueId + ", roomId:" + leagueStart.leagueRoomId + ", startTime:" + DateUtils.UnixTimeStampToDateTime (leagueStart.leagueStartTime)+", isHistoric:"+ isHistoric);
+			if (leagueStart != null)
+				Logger.DebugCh ("Leagues", "Starting League 'id: " + leagueStart.leagueId + ", roomId:" + leagueStart.leagueRoomId + ", startTime:" + DateUtils.UnixTimeStampToDateTime (leagueStart.leagueStartTime)+", isHistoric:"+ isHistoric);
 
 			// Hook to Get Game state up to date for leagues
 			GameManager.instance.profile.OnEnrollLeagueNotification ( leagueStart );
@@ -39,7 +40,8 @@ public class FeedLeagueStarted : BaseMessageNotificationItem {
 				}
 			}
 		} else {
-			Logger.DebugCh("Leagues", "Skipping historic start League 'id: " + leagueStart.leagueId + ", roomId:" + leagueStart.leagueRoomId + ", startTime:" + DateUtils.UnixTimeStampToDateTime(leagueStart.leagueStartTime) + ", isHistoric:" + isHistoric);
+			if (leagueStart != null)
+				Logger.DebugCh("Leagues", "Skipping historic start League 'id: " + leagueStart.leagueId + ", roomId:" + leagueStart.leagueRoomId + ", startTime:" + DateUtils.UnixTimeStampToDateTime(leagueStart.leagueStartTime) + ", isHistoric:" + isHistoric);
 		}
 
 		// Claim starts for historic and live starts alike.
