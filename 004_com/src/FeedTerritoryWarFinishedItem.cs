@@ -21,9 +21,8 @@ internal class FeedTerritoryWarFinishedItem : BaseFeedItem
 				var clanWarTo = TerritoryWarFinishedNotificationTo.clanWar;
 				ClanHandler.GetInstance().EnsureClansPopulatedForWar (clanWarTo);
 
-				// A positive reward means the war was won. This reads resourceReward before any
-				// null check.
-				bool won = TerritoryWarFinishedNotificationTo.resourceReward.amount > 0;
+				// A positive reward means the war was won. A missing reward counts as a loss.
+				bool won = TerritoryWarFinishedNotificationTo.resourceReward != null && TerritoryWarFinishedNotificationTo.resourceReward.amount > 0;
 				if (clanWarTo.rivals != null) {
 					Dictionary<string,object> conquestParams = TerritoryWarHelper.GetAnalyticParams(true, null, false, true, false, false, false);
 					if (TerritoryWarFinishedNotificationTo != null && TerritoryWarFinishedNotificationTo.resourceReward != null) {
@@ -86,7 +85,7 @@ internal class FeedTerritoryWarFinishedItem : BaseFeedItem
 		
 		com.torvinex.panda.proto.ResourceTO reward = TerritoryWarFinishedNotificationTo.resourceReward;
 		// The sidebar text is built from the reward alone. Zero or less counts as a loss.
-		if (reward.amount > 0) {
+		if (reward != null && reward.amount > 0) {
 			ResourceTypes rewardResource = ResourceTypesUtil.FromTransferObject(reward.resourceType);
 			string rewardStr = ResourceTypesUtil.GetLocalizedResourceAmount(rewardResource, reward.amount);
 			
