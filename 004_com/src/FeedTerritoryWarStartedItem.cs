@@ -62,7 +62,7 @@ internal class FeedTerritoryWarStartedItem : BaseFeedItem
 	private bool shouldShowCanvasDialog(Clan clan, com.torvinex.panda.proto.ClanWarTO clanWar) {
 		bool duringWar = false;
 		// The panel is shown only while the war end time is still in the future.
-		if (clan != null && clanWar.endtime > ServerTime.GetInstance().GetCurrentTimeLong()) {
+		if (clan != null && clanWar != null && clanWar.endtime > ServerTime.GetInstance().GetCurrentTimeLong()) {
 			duringWar = true;
 		}
 		return duringWar;
