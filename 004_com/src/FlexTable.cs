@@ -190,13 +190,19 @@ public class FlexTable : MonoBehaviour
 
     void ApplySizes()
     {
-        // Rows run top down from bounds.max.y and columns left to right from bounds.min.x, both
-        // rounded to whole pixels.
-        int y = Mathf.RoundToInt(bounds.max.y);
+        // Rows run top down from the area's max.y and columns left to right from its min.x, both
+        // rounded to whole pixels; the area is the panel clip range if there is a panel, else bounds.
+        Bounds area = bounds;
+        UIPanel panel = GetComponent<UIPanel>();
+        if (panel != null)
+        {
+            area = new Bounds(new Vector3(panel.clipRange.x, panel.clipRange.y), new Vector3(panel.clipRange.z, panel.clipRange.w, 1.0f));
+        }
+        int y = Mathf.RoundToInt(area.max.y);
         int idx = 0;
         for (int row = 0; row < computedHeights.Length; ++row)
         {
-            int x = Mathf.RoundToInt(bounds.min.x);
+            int x = Mathf.RoundToInt(area.min.x);
             for (int col = 0; col < computedWidths.Length; ++col)
             {
                 GameObject cell = cells[idx];
