@@ -14,7 +14,7 @@ public class GameConfig {
 
 	public GameConfig(GameConfigTo to) {
 		gameConfigTo = to;
-		personalPerks = new PersonalPerkRepository(gameConfigTo.personalPerkDiffs);
+		personalPerks = to != null ? new PersonalPerkRepository(to.personalPerkDiffs) : null;
 
 		if (to == null) {
 			Logger.WarnCh ("asset", "Init GameConfig with null GameConfigTo."); 
