@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using com.torvinex.panda.proto;
 
@@ -225,11 +226,12 @@ public class GameContentDiffProcessor
 		
 		string prevValue = null;
 		if (property != null) {
-			prevValue = property.GetValue(obj, null).ToString();
+			object currentValue = property.GetValue(obj, null);
+			prevValue = currentValue != null ? Convert.ToString(currentValue, CultureInfo.InvariantCulture) : null;
 			try {
 				// The string value is converted to the property's type; a failed conversion is
 				// logged, and the previous value is still returned for reverting.
-				property.SetValue(obj, Convert.ChangeType(value, property.PropertyType), null);
+				property.SetValue(obj, Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture), null);
 				Log("Setting diff: " + diff.refId + "." + key + " = " + value + ". (prev:" + prevValue + ")");
 			} catch (Exception e) {
 				Log("Failed to set value: " + diff.refId + "." + key + " to " + value + " (" + property.PropertyType + ")" + e);
