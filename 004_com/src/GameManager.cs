@@ -881,9 +881,9 @@ public class GameManager
                 if (response.respGetBattleReplay.replay != null)
                 {
                     replay.PopulateReplayFromTO(response.respGetBattleReplay.replay);
-                    // The node is not passed along on the fetched path, so a replay fetched from
-                    // the server always rebuilds the defender from the recorded state.
-                    StartReplay(shareable, snapshot, isRecovery);
+                    // The node is passed along on the fetched path too, so a PvE replay fetched
+                    // from the server is built from the node's village like a preloaded one.
+                    StartReplay(shareable, snapshot, isRecovery, node);
                 } else
                 {
                     HandleReplayError();
