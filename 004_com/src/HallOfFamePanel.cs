@@ -95,17 +95,25 @@ public class HallOfFamePanel : GameUiPanel
 
 
     /// <summary>
-    /// Falls back to contest id order when either template is missing, so such results still sort
-    /// the same way every time.
+    /// Results with a missing template sort before all others, in contest id order, so such results
+    /// still sort the same way every time.
     /// </summary>
     private int SortHallOfFame(com.torvinex.panda.proto.ContestResultTO x, com.torvinex.panda.proto.ContestResultTO y)
     {
         com.torvinex.panda.proto.ContestTemplate xTemplate = GameManager.instance.gameConfig.FindContestById(x.contestId);
         com.torvinex.panda.proto.ContestTemplate yTemplate = GameManager.instance.gameConfig.FindContestById(y.contestId);
 
-        if (xTemplate == null || yTemplate == null)
+        if (xTemplate == null && yTemplate == null)
         {
             return x.contestId.CompareTo(y.contestId);
+        }
+        if (xTemplate == null)
+        {
+            return -1;
+        }
+        if (yTemplate == null)
+        {
+            return 1;
         }
 
         return xTemplate.registrationStart.CompareTo(yTemplate.registrationStart);
