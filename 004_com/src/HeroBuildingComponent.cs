@@ -165,6 +165,16 @@ public class HeroBuildingComponent : TileEntityComponent {
 		}
 	}
 	public override void  Destroy() {
+		OwnedHero currentHero = GetOwnedHero();
+		if(currentHero != null)
+		{
+			currentHero.OnHeroStatusChanged -= new System.Action(this.CheckHeroStatus);
+		}
+		if(canvasTroop != null)
+		{
+			canvasTroop.Destroy();
+			canvasTroop = null;
+		}
 	}
 	public override void  HandleMessage(TileEntityMessageType msg,object payload) {
 	}
