@@ -890,7 +890,7 @@ public class InfoDisplayUtil
             if (currentVariation != null)
             {
                 List<EntityInfoItem> tainingVariationInfo = GenerateInfo( EntityParameters.Create( template, OwnerType.Owner_Defence, currentVariation ), false );
-                result.Current = Find(tainingVariationInfo, priorityItem.Lower.Name);
+                result.Current = Find(tainingVariationInfo, priorityItem.Higher.Name);
             }
 
             result.Next = priorityItem.Lower;
