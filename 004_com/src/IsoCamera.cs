@@ -444,7 +444,7 @@ public class IsoCamera : MonoBehaviour
             if (topLeft.x < subTileBoundingMin.x)
             {
                 bool wasNonZero = TilePosDiffX != 0;
-                TilePosDiffX = TilePosDiffX + (subTileBoundingMin.x - topLeft.x);
+                TilePosDiffX = TilePosDiffX + (topLeft.x - subTileBoundingMin.x);
                 // When both sides overshoot, the two corrections are added and halved so the view
                 // stays centred between them.
                 if (wasNonZero)
@@ -461,7 +461,7 @@ public class IsoCamera : MonoBehaviour
             if (topLeft.z < subTileBoundingMin.z)
             {
                 bool wasNonZero = TilePosDiffZ != 0;
-                TilePosDiffZ = TilePosDiffZ + (subTileBoundingMin.z - topLeft.z);
+                TilePosDiffZ = TilePosDiffZ + (topLeft.z - subTileBoundingMin.z);
                 if (wasNonZero)
                 {
                     TilePosDiffZ = 0.5f * TilePosDiffZ;
@@ -732,6 +732,7 @@ public class IsoCamera : MonoBehaviour
     public void Shake(float intensity, float time)
     {
         // Overlapping shakes keep the strongest intensity and the slowest decay.
+        if (shakeIntensity <= 0) shakeDecay = 0;
         shakeIntensity = Mathf.Max(shakeIntensity, intensity);
         // Intensity over time gives the linear decay; intensity 1 over 0.5 seconds decays at 2 per
         // second.
