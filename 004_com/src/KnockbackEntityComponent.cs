@@ -88,7 +88,6 @@ public class KnockbackEntityComponent : TileEntityComponent {
 			{
 				velocity = velocity*template.knockbackMultiplier;
 				knockbackTime = knockbackTime*template.knockbackMultiplier;
-				knockbackTime = knockbackTime*template.knockbackMultiplier;
 			}
 			// A zero force, a zero time or a zero template multiplier cancels the knockback
 			// instead of entering the state.
