@@ -56,10 +56,9 @@ public class LabelWithIconSymbol : SymbolDefinition
 		if ((bool)Label)
 		{
 			Label.text = value;
-			if (!ColorMap)
+			if (!ColorMap && (bool)Sprite)
 			{
-				// Falls back to a map on the sprite; this reads Sprite even when it is not
-				// assigned.
+				// Falls back to a map on the sprite when one is assigned.
 				ColorMap = Sprite.GetComponent<IconColorsMap>();
 			}
 			if ((bool)ColorMap)
