@@ -126,6 +126,7 @@ public class Lang
 				return removeResult;
 			}
 
+			removeResult.Add(new CharacterRange(self.MinChar, self.MaxChar));
 			return removeResult;
 		}
 
@@ -333,9 +334,9 @@ public class Lang
 		if(gameConfig != null)	// Note: we will clear all cached data when a new dict arrives
 		{
 			_defaultLangDict = null;
-			// A null key leaves formatProvider unchanged and nulls _langDict, so the next
+			// The selected key is kept and _langDict is nulled, so the next
 			// LangDictionary access rebuilds from the then-selected key.
-			SetLangData(null, null, null);
+			SetLangData(_selectedLangKey, null, null);
 		}
 	}
 
@@ -634,8 +635,8 @@ public class Lang
     /// <param name="key">Key.</param>
     public static void SetAndLoadLanguageByKey(string key, LanguageSetCallback callback)
     {
-        // Reselecting the current key is reported as false, the same as a failure.
-        if (key == _selectedLangKey)
+        // Reselecting the current, loaded key is reported as false, the same as a failure.
+        if (key == _selectedLangKey && _langVersion != null)
         {
             if (callback != null)
             {
