@@ -110,9 +110,9 @@ public class LeaderboardClanItem : MonoBehaviour
 	
 	private void UpdateCountdown()
 	{
-		// Skipped while the label is not visible, so it is not re-formatted every frame off
-		// screen.
-		if (countdownLabel != null && countdownLabel.isVisible) 
+		// Skipped while the label is active but not visible, so it is not re-formatted every
+		// frame off screen.
+		if (countdownLabel != null && (countdownLabel.isVisible || !countdownLabel.gameObject.activeSelf)) 
 		{
 			bool visible = finishAt != 0 && finishAt != -1;
 			countdownLabel.gameObject.SetActive(visible);
