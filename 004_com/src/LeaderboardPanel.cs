@@ -677,6 +677,10 @@ public class LeaderboardPanel : GameUiPanel
                     }
                 }
             }
+            else if (contest != null && contestPaginator != null)
+            {
+                contestPaginator.OnShow();
+            }
         }
         else
         {
