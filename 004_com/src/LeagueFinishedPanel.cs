@@ -275,7 +275,11 @@ public class LeagueFinishedPanel : GameUiPanel {
 		if(RewardGrid != null) {
 
 			rewardGameObjects.ForEach(obj => {
-				NGUITools.AddChild(RewardGrid.gameObject, obj);
+				obj.transform.parent = RewardGrid.transform;
+				obj.transform.localPosition = Vector3.zero;
+				obj.transform.localRotation = Quaternion.identity;
+				obj.transform.localScale = Vector3.one;
+				obj.layer = RewardGrid.gameObject.layer;
 			});
 			
 			RewardGrid.Reposition();
