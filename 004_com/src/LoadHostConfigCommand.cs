@@ -175,7 +175,7 @@ public class LoadHostConfigCommand
 				if (www.error == null && www.text.Length > 0)
 				{
 					OnConfigLoaded(www.text);
-					if (!string.IsNullOrEmpty(Result.bootstrapGameConfig) && gcRepo != null)
+					if (Result != null && !string.IsNullOrEmpty(Result.bootstrapGameConfig) && gcRepo != null)
 					{
 						Logger.InfoCh("HostConfig", "(Attempt " +  attemptNumber + ") Loading bootstrapGameConfig " + Result.bootstrapGameConfig);
 						WWW bootstrapConfig = new WWW(Result.bootstrapGameConfig);
