@@ -27,7 +27,10 @@ public static class LoggingEnvironmentHelper
                 newHost = newHost.Substring(firstDashIndex+1);
 
                 int secondDashIndex = newHost.IndexOf("-");
-                newHost = newHost.Substring(0, secondDashIndex);
+                if (secondDashIndex >= 0)
+                {
+                    newHost = newHost.Substring(0, secondDashIndex);
+                }
 
                 shortenedHost = newHost;
             }
