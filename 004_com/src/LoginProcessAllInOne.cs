@@ -134,6 +134,9 @@ public class LoginProcessAllInOne : LoginProcessBase
 			while (success == Trigit.Unknown) {
 				yield return null;
 			}
+			if (success == Trigit.False) {
+				break;
+			}
 		}
 		if (success == Trigit.False) {
 			onFailure(failedResponse);
