@@ -15,6 +15,7 @@ public class LogstashLogger : Loggable
     // The sender gets locked once data is sent
     // It gets unlocked as soon as the async write completes
     private bool locked;
+    private readonly object syncRoot = new object();
     public int port = 9999;
     public string ServerIPAddress = "logevents.example";
     private TcpClient sock;
@@ -27,6 +28,7 @@ public class LogstashLogger : Loggable
 
     public void ReportLog(LogstashLog log)
     {
+        lock (syncRoot)
         try
         {
             // Only one write may be in flight, because sendData is replaced for each event.
@@ -56,12 +58,14 @@ public class LogstashLogger : Loggable
         }
         catch(Exception)
         {
+            locked = false;
             UnityEngine.Debug.LogWarning("failed to send Logstash event");
         }
     }
 
     void OnLogSent(System.IAsyncResult ar)
     {
+        lock (syncRoot)
         try
         {
             // Unlocking first makes ReportLog send the queued event instead of queueing it again.
