@@ -267,16 +267,21 @@ public class LogstashLoggerNew : Loggable
 
             // The server reads newline-delimited events, so each JSON message ends with a newline.
             var logMessageAsBytes = Encoding.UTF8.GetBytes(obj + "\n");
-            // If connecting failed, the stream is null and no callback runs, so locked stays true
-            // and later messages only queue up.
+            // If connecting failed, the stream is null and no callback runs, so locked is cleared
+            // here and the next message tries again.
             if (stream != null)
             {
                 stream.BeginWrite(logMessageAsBytes, 0, logMessageAsBytes.Length, new System.AsyncCallback(OnLogSent), null);
+            }
+            else
+            {
+                lock (queuedMessages) { locked = false; }
             }
         }
         catch (Exception e)
         {
             UnityEngine.Debug.LogWarning("Failed to do send Logstash event: " + e);
+            lock (queuedMessages) { locked = false; }
         }
     }
 
