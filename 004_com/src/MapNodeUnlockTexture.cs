@@ -147,11 +147,14 @@ public class MapNodeUnlockTexture
                 // The region lookup happens after the atlas is found and uses the text after the
                 // first dot as the sprite name; a path with no dot leaves the texture and region
                 // unchanged.
-                useCachedRegion = true;
                 string spriteName = imagePath.Substring(dot+1);
                 var spriteInfo = atlas.GetSprite(spriteName);
-                cachedRegion = spriteInfo.inner;
-                this.texture = atlas.texture;
+                if(spriteInfo != null)
+                {
+                    useCachedRegion = true;
+                    cachedRegion = spriteInfo.inner;
+                    this.texture = atlas.texture;
+                }
             }
         }
     }
