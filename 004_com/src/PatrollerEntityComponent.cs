@@ -23,6 +23,8 @@ public class PatrollerEntityComponent : TileEntityComponent
 
 	private bool battleStarted;
 
+	private int skippedInstructions;
+
 	public PatrollerEntityComponent(string patrolScript, float attackRadius)
 	{
 		patrolInstructions = ParseScript(patrolScript);
@@ -257,7 +259,15 @@ public class PatrollerEntityComponent : TileEntityComponent
 		TilePosition tilePos = parent.GetTilePos();
 		if (tilePos == target)
 		{
+			if (skippedInstructions >= patrolInstructions.Count)
+			{
+				parent.SetState(TileEntityStateType.TileEntityState_Idle);
+				parent.velocity = Vector2.zero;
+				return;
+			}
+			skippedInstructions++;
 			GoToNextInstruction();
+			skippedInstructions = 0;
 			return;
 		}
 		TilePosition value = tilePos;
