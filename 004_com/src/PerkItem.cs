@@ -58,8 +58,7 @@ public class PerkItem : MonoBehaviour {
 		locked.SetActive(false);
 		next.SetActive(false);
 		
-		// Must follow the hiding above, because UpdateStatus only switches variants on and never
-		// hides locked.
+		// Must follow the hiding above, because UpdateStatus does not hide every other variant.
 		UpdateStatus(unlocked, isNext);
 		string nameText = item.GetLocalisedName();
 		nextName.text = nameText;
@@ -106,14 +105,16 @@ public class PerkItem : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only turns variants on; when called repeatedly on a reused row, a row that moves from locked
-	/// to next keeps locked visible as well.
+	/// Turns on the variant for the given status; a row that moves from locked to next or
+	/// unlocked hides locked.
 	/// </summary>
 	public void UpdateStatus (bool unlocked, bool isNext) {
 		if(unlocked) {
 			next.SetActive(false);
+			locked.SetActive(false);
 			complete.SetActive(true);
 		} else if(isNext) {
+			locked.SetActive(false);
 			next.SetActive(true);
 		} else {
 			locked.SetActive(true);
