@@ -164,7 +164,7 @@ public class PrizeInformationWindow : GameUiPanel
 			if (prizePanel != null) {
 				// update clip range height
 				Vector4 clipRange = prizePanel.clipRange;
-				clipRange.w = adjustedHeight - bottomEdge;
+				clipRange.w = adjustedHeight;
 				prizePanel.clipRange = clipRange;
 			}
 		}
