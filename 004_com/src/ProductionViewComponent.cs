@@ -116,8 +116,9 @@ public class ProductionViewComponent : BaseWorldComponent
 					SoundEngine.PostEvent("training_alldone");
 				}
 				SoundEngine.PostEvent("training_finish");
-				// troop is dereferenced here without the null check used above.
-				SoundEngine.PostEvent(troop.GetSoundPrefix() + "_trained");
+				// The trained sound needs the troop's sound prefix, so it is skipped without a template.
+				if (troop != null)
+					SoundEngine.PostEvent(troop.GetSoundPrefix() + "_trained");
 			}
 			GameManager.instance.Triggers.ProcessTriggers();
 		}
