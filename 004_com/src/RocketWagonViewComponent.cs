@@ -110,7 +110,7 @@ public class RocketWagonViewComponent : BaseWorldComponent {
 	{
 		foreach (var throb in activeSprites) {
 			if (throb != null) {
-				throb.GetComponent<Renderer>().material.shader = frostShader;
+				throb.GetComponent<Renderer>().material.shader = normalShader;
 				throb.Resume ();
 			}
 		}
