@@ -228,7 +228,7 @@ public class RootUI : MonoBehaviour {
 				}
 			}
 		}
-		else if (hasPanel) {
+		else if (hasPanel && panelsQueue.Count == 0) {
 
 			hasPanel = false;
 			UIUtils.SetActiveIfExists(PanelBackground, false);
@@ -267,7 +267,7 @@ public class RootUI : MonoBehaviour {
 
 	void DoCloseCurrentPanel() {
 		if ( currentPanel != null ) {
-			Destroy(currentPanel);
+			Destroy(currentPanel.gameObject);
 		}
 	}
 	
