@@ -75,8 +75,9 @@ public class SerializableOutcome
             // Null building entries are skipped, so they don't reach the rebuilt world.
             if (buildingTO != null)
             {
-                if (buildingTO.resources != null)
+                if (buildingTO.resources != null && !ReferenceEquals(buildingTO.resources, building.resources))
                 {
+                    buildingTO.resources.Clear();
                     buildingTO.resources.AddRange(building.resources);
                 }
                 defenderState.world.buildings.Add(buildingTO);
