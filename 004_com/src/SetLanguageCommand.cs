@@ -132,7 +132,7 @@ public class SetLanguageCommand : RpcCommand
     /// <param name="langKey">Lang key.</param>
     public static string GetResourcePath(string langKey)
     {
-        return "Assets/Resources/config/" + langKey;
+        return "config/" + langKey;
     }
 
     #endregion
