@@ -425,7 +425,7 @@ public class SharedTroopQueueHelper
 			{
 				// Buildings are sorted by queue capacity, largest first; ties go by tile position,
 				// x*100+y, so the order is always the same.
-				int n = -d2.MaxQueueCapacity().CompareTo(d1.MaxQueueCapacity());
+				int n = d2.MaxQueueCapacity().CompareTo(d1.MaxQueueCapacity());
 				bool flag = n == 0;
 				if (flag)
 				{
