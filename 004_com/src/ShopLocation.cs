@@ -160,8 +160,7 @@ public class ItemShopLocation : ShopLocation
 				case ItemIdType.Viral:
 					ViralsGameService virals = GameServiceManager.GetService<ViralsGameService>();
 					// Without the service or any available virals, this is treated as not found.
-					// With no id, it opens the viral category but still reports false, so the
-					// category list is opened afterwards.
+					// With no id, it opens the viral category.
 					if(virals!=null && virals.HasAvailableVirals())
 					{
 						if(!string.IsNullOrEmpty(id))
@@ -181,12 +180,14 @@ public class ItemShopLocation : ShopLocation
 						else
 						{
 							shopPanel.GotoCategory("catViral");
+							found = true;
 						}
 					}
 					break;
-				// Never sets found, so the category list is always opened after this.
+				// Opens the black market category.
 				case ItemIdType.BlackMarket:
 					shopPanel.GotoCategory("catBlack");
+					found = true;
 					break;
 				default:
 					Logger.Warn("Couldn't follow shop link '"+type+":"+id+"' as its type was not supported.");
