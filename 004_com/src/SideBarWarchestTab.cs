@@ -175,18 +175,18 @@ public class SideBarWarchestTab : MonoBehaviour, ISideBarTabContents {
         //Generate Possible buys with cost usage bonuses etc.
         List<WarWeaponTemplate> possibleAffordablesWeapons = new List<WarWeaponTemplate>();
         foreach (var w in weaponsOfCurrentResource) {
-            // The war lookup runs once, but the count uses the first weapon's type and is then
-            // reused for every other weapon. If the own clan is not found it stays -1 and all
-            // templates pass.
-            if (usageNumber == -1) { /* do once */
+            // The count is read for each weapon's own type. If the own clan is not found it stays
+            // -1 and all templates pass.
+            int typeUsageNumber = usageNumber;
+            if (typeUsageNumber == -1) { /* per weapon type */
                 ClanWarRivalTO ownWarClan = TerritoryWarHelper.GetClanFromWarAndClanId(GameManager.instance.profile.GetClanWar(), GameManager.instance.profile.GetClanId());
                 if (ownWarClan != null) {
-                    usageNumber = TerritoryWarHelper.GetNumTimesWeaponTypeUsedByClan(ownWarClan, w.weaponType);
+                    typeUsageNumber = TerritoryWarHelper.GetNumTimesWeaponTypeUsedByClan(ownWarClan, w.weaponType);
                 }
             }
             // Templates for a usage step below the clan's current count are dropped, so only costs
             // still ahead are counted.
-            if (w.usageNumber >= usageNumber) {
+            if (w.usageNumber >= typeUsageNumber) {
                 possibleAffordablesWeapons.Add(w);
             }
         }
