@@ -406,12 +406,22 @@ public class SoundEngine
         {
             // Writes the preference only on a real change, and pauses or resumes the current track
             // to match.
+            InitListener();
             if (musicEnabled != value)
             {
                 musicEnabled = value;
                 PlayerPrefs.SetInt("pref.music", value ? 1 : 0);
                 if (value)
-                    ResumeMusic();
+                {
+                    if (!string.IsNullOrEmpty(lastMusic) && !loadedMusic.Contains(lastMusic))
+                    {
+                        string music = lastMusic.Substring("Music_".Length);
+                        lastMusic = null;
+                        StartMusic(music);
+                    }
+                    else
+                        ResumeMusic();
+                }
                 else
                     PauseMusic();
             }
