@@ -56,6 +56,14 @@ public class SpawnPrefabFromState : MonoBehaviour
 		}
     }
 
+    void OnDestroy()
+    {
+		if (entityView != null)
+		{
+			entityView.StateChangedCallbacks -= OnStateChanged;
+		}
+    }
+
     void OnStateChanged(TileEntityStateType s)
     {
 		if (s == State)
