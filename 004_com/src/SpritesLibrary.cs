@@ -186,9 +186,10 @@ public class SpritesLibrary : MonoBehaviour
             // "ab/heroAlpha".
             tex.AlphaTexture = LoadJPGTexture(path + "Alpha");
         }
-        // Only textures decoded from bytes and not from "res/" may be destroyed, pooled or
-        // resized.
-        tex.CanDestroy = UnpackTexturesFromBytes && !IsResPath(path); // Don't destroy textures in Asset bundles
+        // Only textures decoded from bytes and not from "res/" or "ab/" may be destroyed, pooled
+        // or resized.
+        string loadPath = IsJpgPath(path) ? GetJpgPath(path) : path;
+        tex.CanDestroy = UnpackTexturesFromBytes && !IsResPath(loadPath) && !IsAssetBundlePath(loadPath); // Don't destroy textures in Asset bundles
         return tex;
     }
 
