@@ -267,8 +267,8 @@ public class StarterPackUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The button is shown only if the profile still has an active pack. It does not reset the
-    /// countdown times.
+    /// The button is shown only if the profile still has an active pack. It clears the cached
+    /// countdown times so the next pack computes its own.
     /// </summary>
     private void OnOfferPurchased()
     {
@@ -280,6 +280,8 @@ public class StarterPackUIManager : MonoBehaviour
             }
             else
             {
+                validUntil = DateTime.MinValue;
+                expiryPopAt = DateTime.MinValue;
                 specialOfferTemplate = userProfile != null ? userProfile.GetActivePackTemplate() : null;
                 SpecialOfferButton.gameObject.SetActive(specialOfferTemplate != null);
             }
