@@ -125,8 +125,11 @@ public class StreamingContentLoader : MonoBehaviour
         com.torvinex.panda.proto.StreamedContentTemplate content = GetTemplate(id);
         if (content != null && IsLoaded(content))
         {
-            WWW www = WWW.LoadFromCacheOrDownload(GetUrl(content), GetBundleVersion(content));
-            return www.assetBundle;
+            using (WWW www = WWW.LoadFromCacheOrDownload(GetUrl(content), GetBundleVersion(content)))
+            {
+                while (!www.isDone) { }
+                return www.error == null ? www.assetBundle : null;
+            }
         }
         return null;
     }
