@@ -361,6 +361,8 @@ public class StructureViewComponent : BaseWorldComponent
             TileEntity.onDamage -= Handle_TileEntityTakeDamageEvent;
             TileEntity.onBeenTargetted -= Handle_TileEntityGotTargetedEvent;
             TileEntity.OnDoAttackToEntity -= EntityOnOnDoAttackToEntity;
+            var buff = TileEntity.FindComponentType<PassiveBuffEntityComponent>();
+            if (buff != null) buff.OnPassiveBuffCast -= OnPassiveBuffCast;
         }
         if (TileEntityViewComponent != null)
         {
