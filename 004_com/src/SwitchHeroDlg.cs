@@ -41,8 +41,8 @@ public class SwitchHeroDlg : GameUiPanel
             }
 
             // Counter is already incremented, so the first item with a background alternater is
-            // named Hero1.
-            item.name = "Hero" + cnt;
+            // numbered 1; the number is zero-padded to the width of the hero count.
+            item.name = "Hero" + cnt.ToString("D" + heroes.Count.ToString().Length);
 		}
 
 		// Grid repositions children sorted by name; the Hero names are built from the counter.
