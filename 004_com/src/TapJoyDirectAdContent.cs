@@ -103,6 +103,7 @@ public class TapJoyDirectAdContent
     {
 
         _errorState = VideoErrorState.NO_ERROR;
+        _tapjoyContentAvailable = false;
 
         if (_tapjoyInterface != null)
         {
