@@ -122,6 +122,7 @@ public class TerritoryMapUI : MonoBehaviour
             if (GameManager.instance.gameConfig.FeatureEnabled(FeatureFlags.TerritoryWarSideBar))
             {
                 SideBarBase sidebar = SideBarBase.Create(this.gameObject);
+                sideBar = sidebar;
                 sidebar.gameObject.transform.localPosition = new Vector3(sidebar.gameObject.transform.localPosition.x, sidebar.gameObject.transform.localPosition.z, -70);
             }
 
