@@ -93,6 +93,9 @@ public class TerritoryNodeDotList
 		if(owner1 == GameManager.instance.profile.GetClan() || owner2 == GameManager.instance.profile.GetClan())
 			normal = active;
 		
+		foreach(TerritoryNodeDot dot in dots)
+			dot.gameObject.SetActive(true);
+		
 		// neither
 		if(owner1 == null && owner2 == null)
 		{
@@ -148,7 +151,7 @@ public class TerritoryNodeDotList
 			// no progress lines for battles
 			foreach(TerritoryNodeDot dot in dots)
 			{
-				// Lines between two different clans are hidden; nothing reactivates them here.
+				// Lines between two different clans are hidden; they are shown again when the owners change.
 				dot.gameObject.SetActive(false);
 			}
 		}
