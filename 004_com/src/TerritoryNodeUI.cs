@@ -81,6 +81,7 @@ public class TerritoryNodeUI : MonoBehaviour
     /// Guards against queueing a second flag pop while the first coroutine is still waiting.
     /// </summary>
     private bool hasQueudFlagAppearance;
+    private Vector3? flagBasePos;
     private float judderTimeInSeconds;
 
     public TerritoryNode Node { get; private set; }
@@ -449,7 +450,11 @@ public class TerritoryNodeUI : MonoBehaviour
         if (ClanFlag)
         {
             /* Set anchors depending on the node's X and Y position */
-            Vector3 flagPos = ClanFlag.transform.localPosition;
+            if (flagBasePos == null)
+            {
+                flagBasePos = ClanFlag.transform.localPosition;
+            }
+            Vector3 flagPos = flagBasePos.Value;
             // Mirrors the flag offset so that it sits on the side facing the map centre. The
             // multiplier is the node position clamped to -1..1.
             flagPos.x = (posMultiplyer.x < 0) ? flagPos.x : -flagPos.x;
@@ -485,6 +490,7 @@ public class TerritoryNodeUI : MonoBehaviour
     IEnumerator PopClanFlag(float timeToWait)
     {
         yield return new WaitForSeconds(timeToWait);
+        hasQueudFlagAppearance = false;
 
         var clan = Node.GetOwnerClan();
         if (clan != null)
