@@ -308,7 +308,7 @@ public class TerritoryState
     public List<TerritoryNode> FindAllNodesAttackableByClan(string clanId)
     {
         var nodes = new List<TerritoryNode>();
-        foreach (var nodeId in nodesById.Keys)
+        foreach (var nodeId in new List<string>(nodesById.Keys))
         {
             var node = nodesById[nodeId];
             if (node.OwnerClanId == clanId)
