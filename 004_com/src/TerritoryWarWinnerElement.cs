@@ -131,7 +131,7 @@ public class TerritoryWarWinnerElement : MonoBehaviour
             Logger.Error(ErrorCode.TERRITORY_WAR_ERROR, "Player clan wasn't in the territory war placing info!");
         }
 
-        return clanWarPosition.Position;
+        return clanWarPosition != null ? clanWarPosition.Position : 0;
     }
 
     private void UpdateRewardLabel()
