@@ -1498,7 +1498,7 @@ public class TileEntity : ITileEntityTarget {
         {
             foreach (var pair in Parameters.ExtraElementalDamage)
             {
-                if (target.Parameters.HasDamageResistanceAgainst(pair.Key))
+                if (target != null && target.Parameters.HasDamageResistanceAgainst(pair.Key))
                 {
                     PerformDamageToEntity(target, pair.Value.extraDamage, pair.Value.extraDamageSplash, null, 0, false, AttackType.PrimaryAttack, pair.Value.damageType);
                 }
