@@ -491,7 +491,7 @@ public class TileMap
 				{
 					walkable = false;
 				}
-				if(!checkWalkMap && walkable && GetPathfindingValueForEntity(entity, pos) > GameManager.instance.gameConfig.globalSettings.emptyTileWalkCost)
+				if(!checkWalkMap && walkable && GetPathfindingValueForEntity(entity, posOffset) > GameManager.instance.gameConfig.globalSettings.emptyTileWalkCost)
 				{
 					walkable = false;
 				}
@@ -688,7 +688,7 @@ public class TileMap
                 int posY = pos.y + yOff;
                 if (posX >= 0 && posY >= 0 && posX < tiles.GetLength(1) && posY < tiles.GetLength(2))
 				{
-					TileContainer container = GetTileContainerAtPosition( entity.GetOppositeOwner(), pos);
+					TileContainer container = GetTileContainerAtPosition( entity.GetOppositeOwner(), new TilePosition(posX, posY));
                     if (container != null)
                     {
                         for (int i = 0; i < container.entities.Count; i++)
@@ -697,7 +697,7 @@ public class TileMap
                             entitiesWithinSquareRange.Add(containedEntity);
                         }
                     }
-                    container = GetTileContainerAtPosition(entity.owner, pos);
+                    container = GetTileContainerAtPosition(entity.owner, new TilePosition(posX, posY));
                     if (container != null)
                     {
                         for (int i = 0; i < container.entities.Count; i++)
@@ -878,6 +878,7 @@ public class TileMap
 					if( entityDist < dist)
 					{
 						foundAlly = ally;
+						dist = entityDist;
 					}
 				}
 				// GetRoughDistance is a Manhattan sum of centre positions. A value of 4 or less
