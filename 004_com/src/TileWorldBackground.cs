@@ -118,9 +118,9 @@ public class TileWorldBackground : MonoBehaviour
 	{
 		DefaultBorder = bgBorder;
 		DefaultGrid = bgGrid;
-		// Clears the loaded flag so LoadDefault actually reloads, even if textures are already in
-		// place.
-		loaded = false;
+		// Unloads and clears the loaded flag so LoadDefault actually reloads, even if textures are
+		// already in place.
+		Unload();
 
 		LoadDefault();
 	}
@@ -283,6 +283,7 @@ public class TileWorldBackground : MonoBehaviour
 			Texture2D tex2dNew = new Texture2D(tex2d.width, tex2d.height, TextureFormat.RGB24, false);
 			tex2dNew.ReadPixels(new Rect(0, 0, rt.width, rt.height), 0, 0);
 			tex2dNew.Apply();
+			bakedTextures.Add(tex2dNew);
 			tex2d = tex2dNew;
 		}
 
@@ -303,6 +304,10 @@ public class TileWorldBackground : MonoBehaviour
 		loaded = false;
 		borderTexture.Destroy();
 		gridTexture.Destroy();
+		foreach (Texture2D baked in bakedTextures)
+			if (baked)
+				Destroy(baked);
+		bakedTextures.Clear();
 		if (!maintainPrfab && loadedPefab)
 			Destroy(loadedPefab);
 	}
@@ -344,4 +349,6 @@ public class TileWorldBackground : MonoBehaviour
 	bool loaded;
 
 	GameObject loadedPefab;
+
+	System.Collections.Generic.List<Texture2D> bakedTextures = new System.Collections.Generic.List<Texture2D>();
 }
