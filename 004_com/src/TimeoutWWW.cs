@@ -23,7 +23,7 @@ public class TimeoutWWW : IDisposable
 	}
 
 	public readonly string Uri;
-	private DownloadStatus _status;
+	private volatile DownloadStatus _status;
 	private string _error;
 	private string _text;
 	private byte[] _bytes;
@@ -120,9 +120,8 @@ public class TimeoutWWW : IDisposable
 			return;
 		}
 
-		// The using block disposes the client as soon as the async call is queued, while the
-		// callbacks below still reference it.
-		using (webClient = new TimeoutWebClient(timeoutMilliseconds))
+		// The client stays alive for the callbacks below and is released in Dispose.
+		webClient = new TimeoutWebClient(timeoutMilliseconds);
 		{
 			_status = DownloadStatus.Pending;
 			webClient.DownloadProgressChanged += (sender, e) =>
@@ -147,12 +146,12 @@ public class TimeoutWWW : IDisposable
 				}
 				else
 				{
-					_status = DownloadStatus.Success;
 					_bytes = e.Result;
 					// Text is decoded with the platform default encoding, so non-ASCII bodies may
 					// decode differently per device.
 					_text = Encoding.Default.GetString(_bytes);
 					_responseHeaders = ConvertHeaderCollectionToDictionary(webClient.ResponseHeaders);
+					_status = DownloadStatus.Success;
 					Logger.Debug("HostConfig", "Download success: " + _text);
 				}
 			};
