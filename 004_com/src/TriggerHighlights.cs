@@ -102,6 +102,8 @@ public class TriggerHighlights
                 if (checkNewFlag && IsButtonKeyFlagged(kvp.Value))
                 {
                     GameObject go = kvp.Key;
+                    if (!go)
+                        continue;
                     if (!go.activeSelf)
                     {
                         kvp.Key.SetActive(true);
