@@ -30,7 +30,7 @@ public class TriggerOnNodeCompletion : MonoBehaviour
 
 	public NodeProgress Progress
 	{
-		get { return NodeTemplate == null ? null : GameManager.instance.profile.NodeProgression.GetNodeProgress(NodeTemplate.id); }
+		get { return NodeTemplate == null || GameManager.instance.profile == null ? null : GameManager.instance.profile.NodeProgression.GetNodeProgress(NodeTemplate.id); }
 	}
 
 	// Use this for initialization
