@@ -209,7 +209,7 @@ public class TriggersManager
         {
             if (template.id.Contains("intro"))
             {
-                RunTrigger(triggerid);
+                RunTrigger(triggerid, callback);
             }
             else
             {
