@@ -58,7 +58,7 @@ public class TroopInfoPanel : EntityInfoPanel
             OwnedTroop troop = GameManager.instance.profile.GetOwnedTroopByType(Template.type);
 			if (troop != null)
 			{
-				SetTemplate(Template, troop.GetActiveVariation());
+				SetTemplate(troop.GetTemplate(), troop.GetActiveVariation());
 			}
 			else
 			{
