@@ -21,11 +21,15 @@ public class TroopProductionProgressUI : ProductionProgressUI
 	public override void Update()
 	{
 		bool nextRoom = hadRoom;
-		if(WorldView.current != null)
+		if(isSpell)
+		{
+			nextRoom = profile.GetSpellCap() - profile.GetSpellSpaceUsed() > 0;
+		}
+		else if(WorldView.current != null)
 		{
 			nextRoom = !WorldView.current.IsTroopCampFull();
 		}
-		// When the camp changes between full and not full, production is marked as changed so the
+		// When the housing space changes between full and not full, production is marked as changed so the
 		// base class redraws. hadRoom itself is only updated in UpdateProductionStatus.
 		if(hadRoom != nextRoom)
 		{
