@@ -131,6 +131,13 @@ public class UIDynamicTexture : UITexture, UILayeringImmune
     /// </summary>
     void ReapplyTexture()
     {
+        if (mat)
+        {
+            material = null;
+            UIUtils.Destroy(mat);
+            mat = null;
+        }
+
         if (jpgATexture.AlphaTexture)
         {
             string shaderName = panel && panel.clipping != UIDrawCall.Clipping.None ? "AlphaShader (AlphaClip)" : "AlphaShader";
