@@ -98,6 +98,10 @@ public class UIImageWithPathSymbol : SymbolDefinition
     {
         // Marks "texture" as drawn so Draw keeps this texture. Passing true lets the texture
         // widget free it.
+        if (!hasAwoken)
+        {
+            DoAwake();
+        }
         _drawnPath = Path = "texture";
         InternalUISprite.gameObject.SetActive(false);
         InternalTexture2d.gameObject.SetActive(true);
@@ -287,14 +291,14 @@ public class UIImageWithPathSymbol : SymbolDefinition
 
                 float height = target.localScale.y * width / target.localScale.x;
                 // When the image would be shorter than activeHeight, height is raised to it and
-                // width shifts by the change in the width-to-height ratio.
+                // width is scaled by the same factor.
                 if (height < rootUI.UIRoot.activeHeight)
                 {
                     float renderWidth = width / height;
                     height = rootUI.UIRoot.activeHeight;
                     float renderForcedWidth = width / height;
 
-                    width += renderForcedWidth - renderWidth;
+                    width *= renderWidth / renderForcedWidth;
                 }
 
                 target.localScale = new Vector3(width, height, 1);
