@@ -36,7 +36,7 @@ public class UILayeringLaw : ScriptableObject
 			float middle3Z = GetZ(UILayeringPad.Middle3);
 			// Textures keep their own z only when it lies between the Middle and Middle3 markers.
 			// Otherwise they are moved to Middle.
-			if (localPosZ >= middleZ && localPosZ <= middle3Z)
+			if (localPosZ >= Mathf.Min(middleZ, middle3Z) && localPosZ <= Mathf.Max(middleZ, middle3Z))
 			{
 				return localPosZ;
 			}
