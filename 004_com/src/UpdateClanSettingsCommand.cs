@@ -19,8 +19,12 @@ public class UpdateClanSettingsCommand : AuditChangeCommand
 	public UpdateClanSettingsCommand(Clan clan, ClanFlagSettingTO flagSetting)
 	{
 		this.clan = clan;
-		// Flag-only update: every other target field is taken from a blank settings object.
+		// Flag-only update: every other target field is taken from the clan's current settings.
 		targetSettings = new AllianceSettings(null);
+		targetSettings.clanDescription = clan.ClanSettings.clanDescription;
+		targetSettings.clanMotD = clan.ClanSettings.clanMotD;
+		targetSettings.clanWebsite = clan.ClanSettings.clanWebsite;
+		targetSettings.clanType = clan.ClanSettings.clanType;
 		targetSettings.flagSetting = new FlagSettings(flagSetting);
 	}
 
