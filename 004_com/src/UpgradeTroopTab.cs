@@ -476,7 +476,7 @@ public class UpgradeTroopTab : MonoBehaviour
         else
         {
             TroopTemplate nextTemplate = GameManager.instance.gameConfig.GetNextTroopTemplate(selectedTemplate);
-            if (nextTemplate != null)
+            if (nextTemplate != null && component != null)
             {
                 RequirementNotMetDialog.TryOperation(delegate
                 {
