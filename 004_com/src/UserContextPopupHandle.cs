@@ -72,6 +72,7 @@ public class UserContextPopupHandle: MonoBehaviour
                     {
                         LeaderboardPlayerContextMenu.AddToRootUI(pos, memberClide, mem.username, null, false, !leftAligned);
                     }
+                    foundInClan = true;
                 }
             }
             // build from information available
