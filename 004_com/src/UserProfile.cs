@@ -129,7 +129,7 @@ public class UserProfile
 
     public System.TimeSpan TimeSinceLotteryTime
     {
-        get { return lotteryTime - ServerTime.GetInstance().GetCurrentTime(); }
+        get { return ServerTime.GetInstance().GetCurrentTime() - lotteryTime; }
     }
 
     public System.TimeSpan TimeSinceLotteryPackTime
@@ -3529,7 +3529,10 @@ public class UserProfile
         {
             // FindMember may return null if this player is not in the clan's member list.
             ClanMember member = clan.FindMember(clide);
-            member.troopsDonated += delta;
+            if (member != null)
+            {
+                member.troopsDonated += delta;
+            }
         }
     }
 
