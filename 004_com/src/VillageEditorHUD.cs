@@ -116,8 +116,8 @@ public class VillageEditorHUD : MonoBehaviour
 		if(this.selectedTileEntity != null)
 		{
 			// The key check lets U work without clicking. GetKeyDown is true for the whole frame,
-			// and OnGUI can run several times per frame, so one press may apply more than once.
-			if(GUI.Button(new Rect(10, 10, 200, 60), "Upgrade") || Input.GetKeyDown(KeyCode.U))
+			// and OnGUI can run several times per frame, so the key is read only on the Repaint pass.
+			if(GUI.Button(new Rect(10, 10, 200, 60), "Upgrade") || (Event.current.type == EventType.Repaint && Input.GetKeyDown(KeyCode.U)))
 			{
 				BuildingTemplate oldTemplate = this.selectedTileEntity.template as BuildingTemplate;
 				// The lookup keeps type and mode and only changes level; when there is no template
@@ -137,7 +137,7 @@ public class VillageEditorHUD : MonoBehaviour
 					this.selectedTileEntity.DebugReplace(newTemplate);
 				}
 			}
-			if(GUI.Button(new Rect(10, 140, 200, 60), "Delete") || Input.GetKeyDown(KeyCode.Backspace))
+			if(GUI.Button(new Rect(10, 140, 200, 60), "Delete") || (Input.GetKeyDown(KeyCode.Backspace) && GUIUtility.keyboardControl == 0))
 			{
 				this.selectedTileEntity.DebugRemove();
 			}
@@ -151,30 +151,30 @@ public class VillageEditorHUD : MonoBehaviour
 				{
 					this.selectedTileEntity.DebugPushLevelToAllEntitiesOfThisType();
 				}
-			}
 
-			string instanceName = this.selectedTileEntity.GetInstanceName() ?? string.Empty;
-			GUI.Label(new Rect(10, 275, 60, 40), "Name:");
-			// TextField returns the edited text each pass; the entity is written only when the
-			// text actually changes.
-			string newInstanceName = GUI.TextField(new Rect(110, 275, 120, 40), instanceName);
-			if(newInstanceName != instanceName)
-			{
-				this.selectedTileEntity.SetInstanceName(newInstanceName);
-			}
-			string destroyFlag = this.selectedTileEntity.GetDestroyFlag() ?? string.Empty;
-			GUI.Label(new Rect(10, 315, 60, 40), "Flag:");
-			string newDestroyFlag = GUI.TextField(new Rect(110, 315, 120, 40), destroyFlag);
-			if(newDestroyFlag != destroyFlag)
-			{
-				this.selectedTileEntity.SetDestroyFlag(newDestroyFlag);
-			}
-			string macros = this.selectedTileEntity.GetMacros() ?? string.Empty;
-			GUI.Label(new Rect(10, 355, 60, 40), "Macros:");
-			string newMacros = GUI.TextField(new Rect(110, 355, 120, 40), macros);
-			if(newMacros != macros)
-			{
-				this.selectedTileEntity.SetMacros(newMacros);
+				string instanceName = this.selectedTileEntity.GetInstanceName() ?? string.Empty;
+				GUI.Label(new Rect(10, 275, 60, 40), "Name:");
+				// TextField returns the edited text each pass; the entity is written only when the
+				// text actually changes.
+				string newInstanceName = GUI.TextField(new Rect(110, 275, 120, 40), instanceName);
+				if(newInstanceName != instanceName)
+				{
+					this.selectedTileEntity.SetInstanceName(newInstanceName);
+				}
+				string destroyFlag = this.selectedTileEntity.GetDestroyFlag() ?? string.Empty;
+				GUI.Label(new Rect(10, 315, 60, 40), "Flag:");
+				string newDestroyFlag = GUI.TextField(new Rect(110, 315, 120, 40), destroyFlag);
+				if(newDestroyFlag != destroyFlag)
+				{
+					this.selectedTileEntity.SetDestroyFlag(newDestroyFlag);
+				}
+				string macros = this.selectedTileEntity.GetMacros() ?? string.Empty;
+				GUI.Label(new Rect(10, 355, 60, 40), "Macros:");
+				string newMacros = GUI.TextField(new Rect(110, 355, 120, 40), macros);
+				if(newMacros != macros)
+				{
+					this.selectedTileEntity.SetMacros(newMacros);
+				}
 			}
 		}
 

@@ -48,6 +48,15 @@ namespace UnityEngine
 	public static class GUIUtility
 	{
 		public static string systemCopyBuffer { get; set; } = "";
+		public static int keyboardControl { get; set; }
+	}
+
+	public enum EventType { Repaint }
+
+	public sealed class Event
+	{
+		public static Event current { get; } = new Event();
+		public EventType type { get; set; } = EventType.Repaint;
 	}
 
 	public class TextEditor
