@@ -14,7 +14,7 @@ public class VillagerViewComponent : BaseWorldComponent
 	public VillagerEntityComponent villagerComponent;
 
 	/// <summary>
-	/// Must be called before fire changes matter; OnDestroy only unhooks the fire event, not the
+	/// Must be called before fire changes matter; OnDestroy unhooks both the fire event and the
 	/// state callback.
 	/// </summary>
 	public void SetVillagerEntityComponent(VillagerEntityComponent component)
@@ -38,6 +38,7 @@ public class VillagerViewComponent : BaseWorldComponent
 		{
 			villagerComponent.OnFireChange -= OnFireChange;
 		}
+		TileEntityViewComponent.StateChangedCallbacks -= OnStateChanged;
 	}
 
 	void OnFireChange(bool active)
