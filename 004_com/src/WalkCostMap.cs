@@ -44,8 +44,8 @@ public class WalkCostMap
 		sizeX = pSizeX;
 		sizeY = pSizeY;
 
-		// Old nodes are reused and keep their links; nodes beyond the old size are created without
-		// connections, and nodes beyond the new size are dropped.
+		// Old nodes are reused and keep their links; nodes beyond the old size are created and
+		// linked to their neighbours, and nodes beyond the new size are dropped.
 		int originalSizeX = allNodes.GetLength(0);
 		int originalySizeY = allNodes.GetLength(1);
 		WalkCostNode[,] newNodes = new WalkCostNode[sizeX,sizeY];
@@ -72,6 +72,16 @@ public class WalkCostMap
 		}
 
 		allNodes = newNodes;
+		for( int i = 0; i < sizeX; ++i )
+		{
+			for( int j = 0; j < sizeY; ++j )
+			{
+				if (i >= originalSizeX || j >= originalySizeY)
+				{
+					ConnectNodeToAllNeighbours(allNodes[i,j]);
+				}
+			}
+		}
 		// Distances are reset and the queue rebuilt because the grid size changed.
 		RegenerateFromScratch();
 	}
@@ -126,12 +136,11 @@ public class WalkCostMap
 			CreateNodes();
 		}
 
-        // only create the array nodesToUpdate once
-        if (nodesToUpdate == null)
+        // create the array nodesToUpdate once, and again when the map grows beyond its capacity
+        if (nodesToUpdate == null || nodesToUpdate.GetLength(1) < sizeX * sizeY * 6)
         {
             // Six entries per tile bounds the queue, on the assumption that no round queues more
-            // than that; the shape is fixed on first use, so a later Resize to a larger map keeps
-            // the old capacity.
+            // than that; the array is recreated when a Resize needs a larger capacity.
             int maxSize = sizeX * sizeY * 6;
             nodesToUpdate = new WalkCostNode[2, maxSize];
         }
