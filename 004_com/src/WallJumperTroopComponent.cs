@@ -176,10 +176,9 @@ public class WallJumperTroopComponent : TileEntityComponent
 						}
 						else if (blockType == BlockType.wall)
 						{
-							// The landing tile is computed from the absolute neighbour
-							// coordinates, not the offset, so it depends on the troop's map
-							// position.
-							TilePosition tilePosition3 = new TilePosition(tilePosition2.x * 2, tilePosition2.y * 2);
+							// The landing tile is the tile beyond the wall, one more step
+							// along the same offset.
+							TilePosition tilePosition3 = new TilePosition(i, j);
 							TilePosition tilePosition4 = tilePosition2 + tilePosition3;
 							BlockType blockType2 = this.IsTileValid(tilePosition4);
 							// A wall counts as passable only when the landing tile is fully
