@@ -12,6 +12,7 @@ public class WorldUIPointer : MonoBehaviour {
     public void PointToTile(float x, float y)
     {
         InitPointer();
+        pointingView = null;
         pointingTile = new Vector3(x, 0, y);
         // Places the pointer immediately instead of waiting for the next frame.
         Update();
