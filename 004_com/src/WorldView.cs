@@ -785,7 +785,7 @@ public class WorldView : MonoBehaviour
 
 		if(uiPanel)
 		{
-			Destroy(uiPanel);
+			Destroy(uiPanel.gameObject);
 		}
 
 		if(this.GameRunner)
