@@ -43,7 +43,11 @@ namespace  com.torvinex.network
 			var dataBuffer = new byte[msgLen];
 			int offSet = 0;
 			while(msgLen > offSet ){
-				var totalByteReceived =  sck.Receive(buffer,0, buffer.Length, SocketFlags.None);
+				var totalByteReceived =  sck.Receive(buffer,0, msgLen - offSet, SocketFlags.None);
+				if (totalByteReceived == 0)
+				{
+					throw new DisconnectException();
+				}
 				Buffer.BlockCopy(buffer, 0, dataBuffer, offSet, totalByteReceived);
 				offSet += totalByteReceived;
 				callback();
@@ -57,7 +61,7 @@ namespace  com.torvinex.network
 			var dataBuffer = new byte[msgLen];
 			int offSet = 0;
 			while(msgLen > offSet ){
-				int totalByteReceived =  stream.Read(buffer,0, buffer.Length);
+				int totalByteReceived =  stream.Read(buffer,0, msgLen - offSet);
                 if (totalByteReceived == 0)
                 {
                     throw new DisconnectException();
