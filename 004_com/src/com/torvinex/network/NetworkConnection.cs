@@ -99,7 +99,10 @@ namespace com.torvinex.network
 			
 			this.sendReceive = new Thread(sendReceiveLoop);
 			this.sendReceive.Start();
-			runningThreads.Add(sendReceive);
+			lock (runningThreads)
+			{
+				runningThreads.Add(sendReceive);
+			}
 		}
 
 		private static int incrementalID = 1;
@@ -192,7 +195,7 @@ namespace com.torvinex.network
      									null);
 					//Checks the server has a matching certificate
 					sslStream.AuthenticateAsClient(config.host, null, 
-     					SslProtocols.Tls, false);
+     					SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Tls13, false);
 					
 					this.stream = sslStream;
 				}
@@ -432,18 +435,26 @@ namespace com.torvinex.network
 					OnFatalError(NetworkErrorType.CONNECTION_CLOSED);
 				}
 			} finally {
-				runningThreads.Remove(Thread.CurrentThread);
+				lock (runningThreads)
+				{
+					runningThreads.Remove(Thread.CurrentThread);
+				}
 			}
 		}
 
 		public static void AbortRunningThreads()
 		{
-			foreach (var t in runningThreads)
+			List<Thread> threads;
+			lock (runningThreads)
+			{
+				threads = runningThreads.ToList();
+				runningThreads.Clear();
+			}
+			foreach (var t in threads)
 			{
 				Logger.Info("NetworkConnection Aborting running thread " + t.Name);
 				t.Abort();
 			}
-			runningThreads.Clear();
 		}
 
 		/// <summary>
