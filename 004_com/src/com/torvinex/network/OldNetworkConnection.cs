@@ -155,7 +155,7 @@ namespace com.torvinex.network
 				{
 					Logger.InfoCh("comms", "Starting SSL stream");
 					SslStream s = new SslStream(client.GetStream(), false, new RemoteCertificateValidationCallback(ValidateServerCertificate), null);
-					s.AuthenticateAsClient(config.host, null, SslProtocols.Tls, false);
+					s.AuthenticateAsClient(config.host, null, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Tls13, false);
 					stream = s;
 				}
 				else
@@ -172,6 +172,7 @@ namespace com.torvinex.network
 			catch (Exception e)
 			{
 				Logger.DebugCh("comms", "Error initing streams: " + e);
+				throw;
 			}
 			if (client.Client == null || !client.Connected)
 			{
