@@ -212,6 +212,7 @@ namespace com.torvinex.network
 			catch (Exception e)
 			{
 				Logger.DebugCh("comms", "Error initing streams: " + e);
+				throw;
 			}
 
 			if (client.Client == null || !client.Connected)
