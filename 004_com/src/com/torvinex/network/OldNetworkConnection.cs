@@ -88,7 +88,10 @@ namespace com.torvinex.network
 			state = NetworkConnectionState.Started;
 			sendReceive = new Thread(sendReceiveLoop);
 			sendReceive.Start();
-			runningThreads.Add(sendReceive);
+			lock (runningThreads)
+			{
+				runningThreads.Add(sendReceive);
+			}
 		}
 		
 		public void Dispose()
@@ -360,18 +363,26 @@ namespace com.torvinex.network
 			}
 			finally
 			{
-				runningThreads.Remove(Thread.CurrentThread);
+				lock (runningThreads)
+				{
+					runningThreads.Remove(Thread.CurrentThread);
+				}
 			}
 		}
 		
 		public static void AbortRunningThreads()
 		{
-			foreach (Thread thread in runningThreads)
+			List<Thread> threads;
+			lock (runningThreads)
+			{
+				threads = new List<Thread>(runningThreads);
+				runningThreads.Clear();
+			}
+			foreach (Thread thread in threads)
 			{
 				Logger.Info("NetworkConnection Aborting running thread " + thread.Name);
 				thread.Abort();
 			}
-			runningThreads.Clear();
 		}
 		
 		private NetworkResponse sendReceiveAttempt()
