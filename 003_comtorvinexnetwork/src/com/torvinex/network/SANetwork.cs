@@ -122,7 +122,7 @@ namespace com.torvinex.network
             if (config.useSsl)
             {
                 SslStream s = new SslStream(client.GetStream(), false, new RemoteCertificateValidationCallback(OldNetworkConnection.ValidateServerCertificate), null);
-                s.AuthenticateAsClient(config.host, null, SslProtocols.Tls, false);
+                s.AuthenticateAsClient(config.host, null, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Tls13, false);
                 stream = s;
             }
             else
