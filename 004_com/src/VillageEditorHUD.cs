@@ -117,7 +117,7 @@ public class VillageEditorHUD : MonoBehaviour
 		{
 			// The key check lets U work without clicking. GetKeyDown is true for the whole frame,
 			// and OnGUI can run several times per frame, so the key is read only on the Repaint pass.
-			if(GUI.Button(new Rect(10, 10, 200, 60), "Upgrade") || (Event.current.type == EventType.Repaint && Input.GetKeyDown(KeyCode.U)))
+			if(GUI.Button(new Rect(10, 10, 200, 60), "Upgrade") || (Event.current.type == EventType.Repaint && Input.GetKeyDown(KeyCode.U) && GUIUtility.keyboardControl == 0))
 			{
 				BuildingTemplate oldTemplate = this.selectedTileEntity.template as BuildingTemplate;
 				// The lookup keeps type and mode and only changes level; when there is no template
@@ -128,7 +128,7 @@ public class VillageEditorHUD : MonoBehaviour
 					this.selectedTileEntity.DebugReplace(newTemplate);
 				}
 			}
-			if(GUI.Button(new Rect(10, 75, 200, 60), "Downgrade") || Input.GetKeyDown(KeyCode.D))
+			if(GUI.Button(new Rect(10, 75, 200, 60), "Downgrade") || (Event.current.type == EventType.Repaint && Input.GetKeyDown(KeyCode.D) && GUIUtility.keyboardControl == 0))
 			{
 				BuildingTemplate oldTemplate = this.selectedTileEntity.template as BuildingTemplate;
 				BuildingTemplate newTemplate = GameManager.instance.gameConfig.FindBuildingTemplateByTypeAndLevelAndMode(this.selectedTileEntity.template.type, this.selectedTileEntity.template.level - 1, oldTemplate.modeIndex);
@@ -137,7 +137,7 @@ public class VillageEditorHUD : MonoBehaviour
 					this.selectedTileEntity.DebugReplace(newTemplate);
 				}
 			}
-			if(GUI.Button(new Rect(10, 140, 200, 60), "Delete") || (Input.GetKeyDown(KeyCode.Backspace) && GUIUtility.keyboardControl == 0))
+			if(GUI.Button(new Rect(10, 140, 200, 60), "Delete") || (Event.current.type == EventType.Repaint && Input.GetKeyDown(KeyCode.Backspace) && GUIUtility.keyboardControl == 0))
 			{
 				this.selectedTileEntity.DebugRemove();
 			}
