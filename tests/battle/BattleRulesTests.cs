@@ -64,6 +64,26 @@ namespace Game.Tests.Battle
 		}
 
 		[Fact]
+		public void TilesAddedByAResizeAreReachedByTheWalkMap()
+		{
+			Init();
+			try
+			{
+				WalkCostMap map = new WalkCostMap(2, 2, null);
+				map.CreateNodes();
+				map.Resize(3, 3);
+				map.GetNodeAtPos(new TilePosition(2, 2)).SetEntity(Building("BLD_solidmine_1"));
+				map.RegenerateWalkMap(100, true);
+				// The mine on a new tile is a target of slot 0, so the old corner gets a path cost, not the reset 10000.
+				Assert.True(map.GetValueAtPos(new TilePosition(0, 0), EntityType.EntityType_ResourceBuilding) < 10000);
+			}
+			finally
+			{
+				GameManager.DestroyForTestsOnly();
+			}
+		}
+
+		[Fact]
 		public void DamageTakesHealthAndItsShareOfTheLootAndDestructionTheRest()
 		{
 			to.globalSettings.useClientResourceScaling = 1;
