@@ -125,6 +125,28 @@ namespace Game.Tests.Battle
 		}
 
 		[Fact]
+		public void AnExactRangeTakesInTheBuildingOnTheNextTile()
+		{
+			Init();
+			PlayerStateTO state = GameData.StartState();
+			TileEntity swordsman = GameManager.instance.gameConfig.getTroopTemplate("TRP_swordsman_1").createEntity(OwnerType.Owner_Offence, TileWorldMode.Battle);
+			GameWorld world = new GameWorld(WorldSetup.FromTransferObject(state, TileWorldMode.Battle));
+			try
+			{
+				world.PopulateFromTransferObject(state);
+				TileEntity storage = null;
+				world.tilemap.ForEachEntity(e => { if (e.GetId() == 5) storage = e; });
+				// From the tile left of the storage, a range of 2 reaches it.
+				TilePosition beside = new TilePosition(storage.GetTilePos().x - 1, storage.GetTilePos().y);
+				Assert.Contains(storage, world.tilemap.GetAllEntitiesWithinExactRange(swordsman, 2f, beside, new UnityEngine.Vector2(beside.x, beside.y)));
+			}
+			finally
+			{
+				GameManager.DestroyForTestsOnly();
+			}
+		}
+
+		[Fact]
 		public void StarsComeFromTheDamageThresholdsAndTheCastleUpToThree()
 		{
 			GameConfig config = Init();
