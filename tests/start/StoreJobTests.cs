@@ -163,6 +163,10 @@ namespace Game.Tests.Start
 		{
 			using (PlayerRun run = Home())
 			{
+				// A shop link to the virals without an id opens their category, not the category list.
+				ShopPanel.CreateAndAddToUI(ShopLocation.CreateForViral());
+				Assert.Contains("Name  \"Visit our page\"", run.Lines("wait 1", "screen"));
+				run.Lines("tap " + Shop + "Dialog/Close");
 				string virals = run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/ShopButton", Category("catViral"), "screen");
 				Assert.Contains("Name  \"Visit our page\"", virals);
 				Assert.Contains("Name  \"Offer wall\"", virals);
