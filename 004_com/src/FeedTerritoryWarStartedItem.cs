@@ -40,7 +40,7 @@ internal class FeedTerritoryWarStartedItem : BaseFeedItem
 	
 	public override GameObject CreateSideBarUi (GameObject parentUi) {
 		var clan = GameManager.instance.profile.GetClan();
-		if (clan != null) {
+		if (clan != null && notificationTo.clanWar != null) {
 			// Rival names exclude the player's own clan.
 			string playerClanName = GameManager.instance.profile.GetClan().GetName();
 			
