@@ -22,10 +22,11 @@ public class NecromanderViewComponent : BaseWorldComponent
 	{
 	}
 
-	/// <summary>
-	/// Named Destroy rather than OnDestroy, so Unity never calls it and the handler stays
-	/// subscribed unless something calls it directly.
-	/// </summary>
+	void OnDestroy()
+	{
+		Destroy();
+	}
+
 	void Destroy()
 	{
 		if (TileEntity != null)
