@@ -83,6 +83,11 @@ public class GiantBoulderView : BaseWorldComponent
 		}
 	}
 
+	void OnDestroy()
+	{
+		Destroy();
+	}
+
 	void Destroy()
 	{
 		if (_giantBoulder != null)
