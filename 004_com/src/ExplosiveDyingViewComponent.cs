@@ -76,6 +76,11 @@ public class ExplosiveDyingViewComponent : BaseWorldComponent
 		}
 	}
 	
+	void OnDestroy()
+	{
+		Destroy();
+	}
+
 	void Destroy()
 	{
 		if (explosiveDeath != null)
