@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using com.torvinex.panda.proto;
 
 public class TroopTemplate : EntityTemplate {
@@ -85,15 +86,15 @@ public class TroopTemplate : EntityTemplate {
                             // float.TryParse sets its out target to 0 when parsing fails, so a bad
                             // value replaces the default with 0 rather than keeping it; the error
                             // is still logged.
-                            if (!float.TryParse(splitProperty[1], out _giantBoulderJumpHeight)) {
+                            if (!float.TryParse(splitProperty[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _giantBoulderJumpHeight)) {
                                 Logger.Error(ErrorCode.ASSET_ERROR, "Couldn't parse giant boulder property '" + properties[i] + "'.");
                             }
                         } else if (splitProperty[0] == "giantBoulderJumpDuration") {
-                            if (!float.TryParse(splitProperty[1], out _giantBoulderJumpDuration)) {
+                            if (!float.TryParse(splitProperty[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _giantBoulderJumpDuration)) {
                                 Logger.Error(ErrorCode.ASSET_ERROR, "Couldn't parse giant boulder property '" + properties[i] + "'.");
                             }
                         } else if (splitProperty[0] == "giantBoulderJumpCollisionRange") {
-                            if (!float.TryParse(splitProperty[1], out _giantBoulderJumpCollisionRange)) {
+                            if (!float.TryParse(splitProperty[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _giantBoulderJumpCollisionRange)) {
                                 Logger.Error(ErrorCode.ASSET_ERROR, "Couldn't parse giant boulder property '" + properties[i] + "'.");
                             }
                         }
