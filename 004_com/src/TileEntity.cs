@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using System.Linq;
+using System.Globalization;
 using com.torvinex.panda.proto;
 
 public delegate void TileEntityEvent(TileEntity entity);
@@ -2955,7 +2956,7 @@ public class TileEntity : ITileEntityTarget {
 					if (headerValues.Length > 0) {
 						// A radius that fails to parse becomes 0; the spawn code then falls back
 						// to the saved radius, which is that same 0.
-						float.TryParse(headerValues[0], out spawnedPatrolAttackRadius);
+						float.TryParse(headerValues[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out spawnedPatrolAttackRadius);
 					}
 					SelfDestruct(true);
 				}
@@ -2977,7 +2978,7 @@ public class TileEntity : ITileEntityTarget {
 
 				component.SpawnedUnitId = unitId;
 				component.SpawnedUnitOwner = "o".Equals(ownerString) ? OwnerType.Owner_Offence : OwnerType.Owner_Defence;
-				float.TryParse(spawnDelayString, out component.SpawnDelay);
+				float.TryParse(spawnDelayString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out component.SpawnDelay);
 				int.TryParse(spawnCapString, out component.SpawnCap);
 
 				if (troopSpawningEntityComponent == null)
