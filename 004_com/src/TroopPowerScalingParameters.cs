@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -64,7 +65,7 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 						if (powerScalingProperty != TroopPowerScalingParameters.PowerScalingProperty.None)
 						{
 							float num = 1f;
-							if (float.TryParse(s, out num))
+							if (float.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out num))
 							{
 								TroopPowerScalingParameters.ScalingInfo scalingInfo = new TroopPowerScalingParameters.ScalingInfo(num);
 								if (this.SCALING_PROPERTIES_WHICH_GET_BIGGER.Contains(powerScalingProperty))
