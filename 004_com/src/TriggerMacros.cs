@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using com.torvinex.panda.proto;
 using UnityEngine;
 
@@ -562,7 +563,7 @@ public class TriggerMacros
         var fval = defaultValue;
         if (args.Length > index)
         {
-            float.TryParse(args[index], out fval);
+            float.TryParse(args[index], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out fval);
         }
         return fval;
     }
