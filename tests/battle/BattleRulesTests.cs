@@ -159,5 +159,14 @@ namespace Game.Tests.Battle
 			Assert.Equal(1, BattleResultAlgorithm.GetStarsEarned(10, true, config));
 			Assert.Equal(3, BattleResultAlgorithm.GetStarsEarned(100, true, config));
 		}
+
+		[Fact]
+		public void ABoulderRollsAwayFromTheNearestMapSide()
+		{
+			// A 2x2 boulder at (20, 19) on a 40x40 map: its far side is 18 tiles from the right edge, the nearest.
+			TileMap map = new TileMap(null) { size = new TilePosition(40, 40) };
+			UnityEngine.Vector2 direction = DirectionalSpawnUtils.ChooseRollDirectionAwayFromClosestMapSide(new UnityEngine.Vector2(20, 19), new UnityEngine.Vector2(2, 2), map);
+			Assert.Equal(new UnityEngine.Vector2(-1, 0), direction);
+		}
 	}
 }
