@@ -78,12 +78,11 @@ public class BattleLogTableItem : MonoBehaviour
 		{
 			if (battle.attackerClanFlag != null)
 			{
+				ClanFlag.gameObject.SetActive(true);
 				ClanFlag.DrawUsingSettings(new FlagSettings(battle.attackerClanFlag));
 			}
 			else
 			{
-				// With no clan flag the flag object is hidden, but it is never reactivated here,
-				// so a reused row that later gets a flagged battle stays hidden.
 				ClanFlag.gameObject.SetActive(false);
 			}
 		}
