@@ -123,6 +123,20 @@ namespace Game.Tests.Start
 			}
 		}
 
+		[Fact]
+		public void CampaignNodeGivenUpWithoutEndWaitShowsTheResult()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				GameManager.instance.gameConfig.GetNodeTemplate("node_1").tags += ",noendwait";
+				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/BattleButton", "wait 3", "tap MapView(Clone)/MapNodeView(Clone)",
+					"tap " + Ui + "WorldMapUI(Clone)/NodeInfoPanel/GoButton", "wait 3", "tap " + Deploy, Touch(12, 16), "wait 3",
+					"tap " + Ui + "BattleHUD(Clone)/DoneButton", "tap " + Ui + "BasicDialogTwoBtn(Clone)/OkButton");
+				Assert.True(ResultShown(run));
+			}
+		}
+
 		// A player whose first node (the onboarding battle before other players) is already won, on a fresh
 		// server; the data folder is the device's, for later starts of the same player.
 		internal static string PlayerPastOnboarding(GameServer server, string data)
