@@ -78,12 +78,11 @@ public class BattleLogTableItem : MonoBehaviour
 		{
 			if (battle.attackerClanFlag != null)
 			{
+				ClanFlag.gameObject.SetActive(true);
 				ClanFlag.DrawUsingSettings(new FlagSettings(battle.attackerClanFlag));
 			}
 			else
 			{
-				// With no clan flag the flag object is hidden, but it is never reactivated here,
-				// so a reused row that later gets a flagged battle stays hidden.
 				ClanFlag.gameObject.SetActive(false);
 			}
 		}
@@ -168,9 +167,17 @@ public class BattleLogTableItem : MonoBehaviour
 		{
 			btnReplay.SetEnabled(false);
 		}
+		else if ((bool)btnReplay)
+		{
+			btnReplay.SetEnabled(true);
+		}
 		if (battle.revenged && (bool)btnRevenge)
 		{
 			btnRevenge.SetEnabled(false);
+		}
+		else if ((bool)btnRevenge)
+		{
+			btnRevenge.SetEnabled(true);
 		}
 		// A fresh list is made on every populate; PopulateBattleTroops appends this battle's
 		// troopsSpent into it.

@@ -64,6 +64,26 @@ namespace Game.Tests.Battle
 		}
 
 		[Fact]
+		public void TilesAddedByAResizeAreReachedByTheWalkMap()
+		{
+			Init();
+			try
+			{
+				WalkCostMap map = new WalkCostMap(2, 2, null);
+				map.CreateNodes();
+				map.Resize(3, 3);
+				map.GetNodeAtPos(new TilePosition(2, 2)).SetEntity(Building("BLD_solidmine_1"));
+				map.RegenerateWalkMap(100, true);
+				// The mine on a new tile is a target of slot 0, so the old corner gets a path cost, not the reset 10000.
+				Assert.True(map.GetValueAtPos(new TilePosition(0, 0), EntityType.EntityType_ResourceBuilding) < 10000);
+			}
+			finally
+			{
+				GameManager.DestroyForTestsOnly();
+			}
+		}
+
+		[Fact]
 		public void DamageTakesHealthAndItsShareOfTheLootAndDestructionTheRest()
 		{
 			to.globalSettings.useClientResourceScaling = 1;
@@ -105,6 +125,28 @@ namespace Game.Tests.Battle
 		}
 
 		[Fact]
+		public void AnExactRangeTakesInTheBuildingOnTheNextTile()
+		{
+			Init();
+			PlayerStateTO state = GameData.StartState();
+			TileEntity swordsman = GameManager.instance.gameConfig.getTroopTemplate("TRP_swordsman_1").createEntity(OwnerType.Owner_Offence, TileWorldMode.Battle);
+			GameWorld world = new GameWorld(WorldSetup.FromTransferObject(state, TileWorldMode.Battle));
+			try
+			{
+				world.PopulateFromTransferObject(state);
+				TileEntity storage = null;
+				world.tilemap.ForEachEntity(e => { if (e.GetId() == 5) storage = e; });
+				// From the tile left of the storage, a range of 2 reaches it.
+				TilePosition beside = new TilePosition(storage.GetTilePos().x - 1, storage.GetTilePos().y);
+				Assert.Contains(storage, world.tilemap.GetAllEntitiesWithinExactRange(swordsman, 2f, beside, new UnityEngine.Vector2(beside.x, beside.y)));
+			}
+			finally
+			{
+				GameManager.DestroyForTestsOnly();
+			}
+		}
+
+		[Fact]
 		public void StarsComeFromTheDamageThresholdsAndTheCastleUpToThree()
 		{
 			GameConfig config = Init();
@@ -116,6 +158,15 @@ namespace Game.Tests.Battle
 			Assert.Equal(3, BattleResultAlgorithm.GetStarsEarned(100, false, config));
 			Assert.Equal(1, BattleResultAlgorithm.GetStarsEarned(10, true, config));
 			Assert.Equal(3, BattleResultAlgorithm.GetStarsEarned(100, true, config));
+		}
+
+		[Fact]
+		public void ABoulderRollsAwayFromTheNearestMapSide()
+		{
+			// A 2x2 boulder at (20, 19) on a 40x40 map: its far side is 18 tiles from the right edge, the nearest.
+			TileMap map = new TileMap(null) { size = new TilePosition(40, 40) };
+			UnityEngine.Vector2 direction = DirectionalSpawnUtils.ChooseRollDirectionAwayFromClosestMapSide(new UnityEngine.Vector2(20, 19), new UnityEngine.Vector2(2, 2), map);
+			Assert.Equal(new UnityEngine.Vector2(-1, 0), direction);
 		}
 	}
 }

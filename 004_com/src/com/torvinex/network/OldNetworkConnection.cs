@@ -88,7 +88,10 @@ namespace com.torvinex.network
 			state = NetworkConnectionState.Started;
 			sendReceive = new Thread(sendReceiveLoop);
 			sendReceive.Start();
-			runningThreads.Add(sendReceive);
+			lock (runningThreads)
+			{
+				runningThreads.Add(sendReceive);
+			}
 		}
 		
 		public void Dispose()
@@ -155,7 +158,7 @@ namespace com.torvinex.network
 				{
 					Logger.InfoCh("comms", "Starting SSL stream");
 					SslStream s = new SslStream(client.GetStream(), false, new RemoteCertificateValidationCallback(ValidateServerCertificate), null);
-					s.AuthenticateAsClient(config.host, null, SslProtocols.Tls, false);
+					s.AuthenticateAsClient(config.host, null, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Tls13, false);
 					stream = s;
 				}
 				else
@@ -172,6 +175,7 @@ namespace com.torvinex.network
 			catch (Exception e)
 			{
 				Logger.DebugCh("comms", "Error initing streams: " + e);
+				throw;
 			}
 			if (client.Client == null || !client.Connected)
 			{
@@ -359,18 +363,26 @@ namespace com.torvinex.network
 			}
 			finally
 			{
-				runningThreads.Remove(Thread.CurrentThread);
+				lock (runningThreads)
+				{
+					runningThreads.Remove(Thread.CurrentThread);
+				}
 			}
 		}
 		
 		public static void AbortRunningThreads()
 		{
-			foreach (Thread thread in runningThreads)
+			List<Thread> threads;
+			lock (runningThreads)
+			{
+				threads = new List<Thread>(runningThreads);
+				runningThreads.Clear();
+			}
+			foreach (Thread thread in threads)
 			{
 				Logger.Info("NetworkConnection Aborting running thread " + thread.Name);
 				thread.Abort();
 			}
-			runningThreads.Clear();
 		}
 		
 		private NetworkResponse sendReceiveAttempt()
