@@ -99,6 +99,9 @@ namespace Game.Tests.Battle
 				world.StartBattle();
 				TileEntity storage = null;
 				world.tilemap.ForEachEntity(e => { if (e.GetId() == 5) storage = e; });
+				// From the tile left of the storage, a range of 2 reaches it.
+				TilePosition beside = new TilePosition(storage.GetTilePos().x - 1, storage.GetTilePos().y);
+				Assert.Contains(storage, world.tilemap.GetAllEntitiesWithinExactRange(swordsman, 2f, beside, new UnityEngine.Vector2(beside.x, beside.y)));
 				int held = storage.GetResourceAmount(ResourceTypes.Solid);
 				// A storage gives up battleResourceRatioStorage (0.1) of what it holds.
 				int stealable = storage.GetStealableResourceAmount(ResourceTypes.Solid);
@@ -117,28 +120,6 @@ namespace Game.Tests.Battle
 				world.PreBattleUpdate(0f);
 				Assert.Equal(stealable, world.resourcesStolenByBuilding[(int)ResourceTypes.Solid][5]);
 				Assert.Equal(100f * storage.GetScoreValue() / world.availableScore, world.GetScorePercentage(), 3);
-			}
-			finally
-			{
-				GameManager.DestroyForTestsOnly();
-			}
-		}
-
-		[Fact]
-		public void AnExactRangeTakesInTheBuildingOnTheNextTile()
-		{
-			Init();
-			PlayerStateTO state = GameData.StartState();
-			TileEntity swordsman = GameManager.instance.gameConfig.getTroopTemplate("TRP_swordsman_1").createEntity(OwnerType.Owner_Offence, TileWorldMode.Battle);
-			GameWorld world = new GameWorld(WorldSetup.FromTransferObject(state, TileWorldMode.Battle));
-			try
-			{
-				world.PopulateFromTransferObject(state);
-				TileEntity storage = null;
-				world.tilemap.ForEachEntity(e => { if (e.GetId() == 5) storage = e; });
-				// From the tile left of the storage, a range of 2 reaches it.
-				TilePosition beside = new TilePosition(storage.GetTilePos().x - 1, storage.GetTilePos().y);
-				Assert.Contains(storage, world.tilemap.GetAllEntitiesWithinExactRange(swordsman, 2f, beside, new UnityEngine.Vector2(beside.x, beside.y)));
 			}
 			finally
 			{
