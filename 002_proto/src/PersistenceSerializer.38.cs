@@ -1,5 +1,4 @@
 using System;
-using proto = ProtoBuf;
 
 public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// <summary>
@@ -7,7 +6,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// instance instead. A field missing from the stream leaves the existing value in place, so
 	/// passing a populated instance gives a merge, not a reset.
 	/// </summary>
-	private static global::com.torvinex.panda.proto.InAppPurchaseTemplate Read(global::com.torvinex.panda.proto.InAppPurchaseTemplate v, proto::ProtoReader r) {
+	private static global::com.torvinex.panda.proto.InAppPurchaseTemplate Read(global::com.torvinex.panda.proto.InAppPurchaseTemplate v, ProtoBuf.ProtoReader r) {
 		int fieldNumber;
 		// ReadFieldHeader returns zero or less at the end of the message, and that ends the loop.
 		// The case numbers are the stored contract. If a case is renumbered, older records put
@@ -20,7 +19,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 				// assigned.
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -35,7 +34,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 2: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -46,7 +45,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 3: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -57,7 +56,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 4: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				// The wire value is a varint. A negative int32 still takes ten bytes, because it
@@ -68,7 +67,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 5: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				// This is read as a fixed 32-bit float, four bytes with no varint. Whatever writes
@@ -80,7 +79,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 6: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.hideInShop = r.ReadInt32();
@@ -89,7 +88,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 7: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -100,7 +99,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 8: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -111,7 +110,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 9: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -122,7 +121,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 10: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.starterPackAvailableMinutes = r.ReadInt32();
@@ -131,7 +130,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 11: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.starterPackAvailableQuantity = r.ReadInt32();
@@ -140,7 +139,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 12: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -151,7 +150,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 13: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -162,7 +161,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 14: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -173,7 +172,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 15: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -184,7 +183,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 16: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -195,7 +194,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 17: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -206,7 +205,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 18: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -217,7 +216,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 19: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -228,7 +227,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 20: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.onyxAmount = r.ReadInt32();
@@ -237,7 +236,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 21: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				// A boolean is a varint on the wire. Any nonzero value reads as true.
@@ -247,7 +246,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 22: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.sortOrder = r.ReadInt32();
@@ -256,7 +255,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 23: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.cooldownTimeInMins = r.ReadInt32();
@@ -265,7 +264,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 24: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.expiryPopUpMinutes = r.ReadInt32();
@@ -274,7 +273,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 25: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InAppPurchaseTemplate obj = v;
@@ -288,7 +287,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// and rewrite.
 		if(v == null) {
 			global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		r.AppendExtensionData(v);
@@ -297,7 +296,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		// An empty message still produces a fresh instance, so this method never returns null.
 		if(v == null) {
 			global::com.torvinex.panda.proto.InAppPurchaseTemplate tmp = new global::com.torvinex.panda.proto.InAppPurchaseTemplate();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		return v;
@@ -306,63 +305,63 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// <summary>
 	/// Writes the known members in ascending field order, then any captured extension data.
 	/// </summary>
-	private static void Write(global::com.torvinex.panda.proto.InboxInviteRequestTO obj, proto::ProtoWriter w) {
+	private static void Write(global::com.torvinex.panda.proto.InboxInviteRequestTO obj, ProtoBuf.ProtoWriter w) {
 		// Only the exact type is accepted. A subclass could carry members this writer does not
 		// know, so it throws rather than writing a partial record.
 		if(((object)obj).GetType() != typeof(global::com.torvinex.panda.proto.InboxInviteRequestTO)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.InboxInviteRequestTO), ((object)obj).GetType());
 		// Strings are written only when non-null. An absent field is how null travels, and reading
 		// it back leaves the member untouched.
 		if(obj.membershipID != null) {
-			proto::ProtoWriter.WriteFieldHeader(1, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.membershipID, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.membershipID, w);
 		}
 		// The timestamp is always written, even when it is zero. Example: timestamp 300 gives the
 		// header byte 0x10, which is field 2 shifted left three bits with wire type 0. The varint
 		// bytes 0xAC 0x02 follow. A negative value takes ten bytes.
-		proto::ProtoWriter.WriteFieldHeader(2, proto::WireType.Variant, w);
-		proto::ProtoWriter.WriteInt64(obj.timestamp, w);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, w);
+		ProtoBuf.ProtoWriter.WriteInt64(obj.timestamp, w);
 		if(obj.clanid != null) {
-			proto::ProtoWriter.WriteFieldHeader(3, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.clanid, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.clanid, w);
 		}
-		proto::ProtoWriter.WriteFieldHeader(4, proto::WireType.Variant, w);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, w);
 		// Each known status maps to a fixed wire number from 1 to 5. Any other value throws, and
 		// nothing further is written for the object.
 		switch(obj.status){
 			case global::com.torvinex.panda.proto.MembershipStatus.Requested:
-				proto::ProtoWriter.WriteInt32((int) 1, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 1, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Approved:
-				proto::ProtoWriter.WriteInt32((int) 2, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 2, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Cancelled:
-				proto::ProtoWriter.WriteInt32((int) 3, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 3, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Declined:
-				proto::ProtoWriter.WriteInt32((int) 4, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 4, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Kicked:
-				proto::ProtoWriter.WriteInt32((int) 5, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 5, w);
 				break;
 			default:
-				proto::ProtoWriter.ThrowEnumException(w, obj.status);
+				ProtoBuf.ProtoWriter.ThrowEnumException(w, obj.status);
 				break;
 		}
 		if(obj.clanName != null) {
-			proto::ProtoWriter.WriteFieldHeader(5, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.clanName, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.clanName, w);
 		}
 		// Re-emits the unknown fields captured by Read, placed after the known fields.
-		proto::ProtoWriter.AppendExtensionData(obj, w);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, w);
 	}
-	private static global::com.torvinex.panda.proto.InboxInviteRequestTO Read(global::com.torvinex.panda.proto.InboxInviteRequestTO v, proto::ProtoReader r) {
+	private static global::com.torvinex.panda.proto.InboxInviteRequestTO Read(global::com.torvinex.panda.proto.InboxInviteRequestTO v, ProtoBuf.ProtoReader r) {
 		int fieldNumber;
 		while ((fieldNumber = r.ReadFieldHeader()) > 0) {
 		switch (fieldNumber) {
 			case 1: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxInviteRequestTO obj = v;
@@ -373,7 +372,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 2: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				// A timestamp missing from the stream leaves the current value, which is zero on a
@@ -384,7 +383,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 3: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxInviteRequestTO obj = v;
@@ -395,7 +394,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 4: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxInviteRequestTO obj = v;
@@ -428,7 +427,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 5: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxInviteRequestTO obj = v;
@@ -439,7 +438,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		if(v == null) {
 			global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		r.AppendExtensionData(v);
@@ -447,7 +446,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 
 		if(v == null) {
 			global::com.torvinex.panda.proto.InboxInviteRequestTO tmp = new global::com.torvinex.panda.proto.InboxInviteRequestTO();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		return v;
@@ -456,62 +455,62 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// Same rules as the invite writer. Strings are written only when set, the numbers and status
 	/// always, and extension data last.
 	/// </summary>
-	private static void Write(global::com.torvinex.panda.proto.InboxMembershipRequestTO obj, proto::ProtoWriter w) {
+	private static void Write(global::com.torvinex.panda.proto.InboxMembershipRequestTO obj, ProtoBuf.ProtoWriter w) {
 		if(((object)obj).GetType() != typeof(global::com.torvinex.panda.proto.InboxMembershipRequestTO)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.InboxMembershipRequestTO), ((object)obj).GetType());
 		if(obj.membershipID != null) {
-			proto::ProtoWriter.WriteFieldHeader(1, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.membershipID, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.membershipID, w);
 		}
-		proto::ProtoWriter.WriteFieldHeader(2, proto::WireType.Variant, w);
-		proto::ProtoWriter.WriteInt64(obj.timestamp, w);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, w);
+		ProtoBuf.ProtoWriter.WriteInt64(obj.timestamp, w);
 		if(obj.memberClide != null) {
-			proto::ProtoWriter.WriteFieldHeader(3, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.memberClide, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.memberClide, w);
 		}
 		if(obj.memberName != null) {
-			proto::ProtoWriter.WriteFieldHeader(4, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.memberName, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.memberName, w);
 		}
 		// Trophies is always written, zero included. A negative count takes ten varint bytes.
-		proto::ProtoWriter.WriteFieldHeader(5, proto::WireType.Variant, w);
-		proto::ProtoWriter.WriteInt32(obj.trophies, w);
-		proto::ProtoWriter.WriteFieldHeader(6, proto::WireType.Variant, w);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, w);
+		ProtoBuf.ProtoWriter.WriteInt32(obj.trophies, w);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, w);
 		// This uses the same status mapping as the invite record. The two must change together,
 		// because Read shares one cast for both.
 		switch(obj.status){
 			case global::com.torvinex.panda.proto.MembershipStatus.Requested:
-				proto::ProtoWriter.WriteInt32((int) 1, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 1, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Approved:
-				proto::ProtoWriter.WriteInt32((int) 2, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 2, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Cancelled:
-				proto::ProtoWriter.WriteInt32((int) 3, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 3, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Declined:
-				proto::ProtoWriter.WriteInt32((int) 4, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 4, w);
 				break;
 			case global::com.torvinex.panda.proto.MembershipStatus.Kicked:
-				proto::ProtoWriter.WriteInt32((int) 5, w);
+				ProtoBuf.ProtoWriter.WriteInt32((int) 5, w);
 				break;
 			default:
-				proto::ProtoWriter.ThrowEnumException(w, obj.status);
+				ProtoBuf.ProtoWriter.ThrowEnumException(w, obj.status);
 				break;
 		}
-		proto::ProtoWriter.AppendExtensionData(obj, w);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, w);
 	}
 	/// <summary>
 	/// Merges into v the same way as the other Read methods. An empty message gives a fresh
 	/// instance, never null.
 	/// </summary>
-	private static global::com.torvinex.panda.proto.InboxMembershipRequestTO Read(global::com.torvinex.panda.proto.InboxMembershipRequestTO v, proto::ProtoReader r) {
+	private static global::com.torvinex.panda.proto.InboxMembershipRequestTO Read(global::com.torvinex.panda.proto.InboxMembershipRequestTO v, ProtoBuf.ProtoReader r) {
 		int fieldNumber;
 		while ((fieldNumber = r.ReadFieldHeader()) > 0) {
 		switch (fieldNumber) {
 			case 1: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxMembershipRequestTO obj = v;
@@ -522,7 +521,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 2: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.timestamp = r.ReadInt64();
@@ -531,7 +530,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 3: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxMembershipRequestTO obj = v;
@@ -542,7 +541,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 4: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxMembershipRequestTO obj = v;
@@ -553,7 +552,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 5: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				v.trophies = r.ReadInt32();
@@ -562,7 +561,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 			case 6: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InboxMembershipRequestTO obj = v;
@@ -594,7 +593,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		if(v == null) {
 			global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		r.AppendExtensionData(v);
@@ -602,7 +601,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 
 		if(v == null) {
 			global::com.torvinex.panda.proto.InboxMembershipRequestTO tmp = new global::com.torvinex.panda.proto.InboxMembershipRequestTO();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		return v;
@@ -611,28 +610,28 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// InviteToJoinClan and KickFromClan have identical layouts: one string at field 1. Their bytes
 	/// are interchangeable, so which command a payload holds must come from outside the message.
 	/// </summary>
-	private static void Write(global::com.torvinex.panda.proto.InviteToJoinClan obj, proto::ProtoWriter w) {
+	private static void Write(global::com.torvinex.panda.proto.InviteToJoinClan obj, ProtoBuf.ProtoWriter w) {
 		if(((object)obj).GetType() != typeof(global::com.torvinex.panda.proto.InviteToJoinClan)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.InviteToJoinClan), ((object)obj).GetType());
 		// A null target writes no field at all. The payload then holds only extension data, or
 		// nothing.
 		if(obj.targetClide != null) {
-			proto::ProtoWriter.WriteFieldHeader(1, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.targetClide, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.targetClide, w);
 		}
-		proto::ProtoWriter.AppendExtensionData(obj, w);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, w);
 	}
 	/// <summary>
 	/// If the message has no field 1, targetClide keeps whatever the instance already held. On a
 	/// fresh instance, that is its initial value.
 	/// </summary>
-	private static global::com.torvinex.panda.proto.InviteToJoinClan Read(global::com.torvinex.panda.proto.InviteToJoinClan v, proto::ProtoReader r) {
+	private static global::com.torvinex.panda.proto.InviteToJoinClan Read(global::com.torvinex.panda.proto.InviteToJoinClan v, ProtoBuf.ProtoReader r) {
 		int fieldNumber;
 		while ((fieldNumber = r.ReadFieldHeader()) > 0) {
 		switch (fieldNumber) {
 			case 1: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.InviteToJoinClan tmp = new global::com.torvinex.panda.proto.InviteToJoinClan();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.InviteToJoinClan obj = v;
@@ -643,7 +642,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		if(v == null) {
 			global::com.torvinex.panda.proto.InviteToJoinClan tmp = new global::com.torvinex.panda.proto.InviteToJoinClan();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		r.AppendExtensionData(v);
@@ -651,7 +650,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 
 		if(v == null) {
 			global::com.torvinex.panda.proto.InviteToJoinClan tmp = new global::com.torvinex.panda.proto.InviteToJoinClan();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		return v;
@@ -659,22 +658,22 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// <summary>
 	/// This layout is identical to InviteToJoinClan. See the note there before changing either one.
 	/// </summary>
-	private static void Write(global::com.torvinex.panda.proto.KickFromClan obj, proto::ProtoWriter w) {
+	private static void Write(global::com.torvinex.panda.proto.KickFromClan obj, ProtoBuf.ProtoWriter w) {
 		if(((object)obj).GetType() != typeof(global::com.torvinex.panda.proto.KickFromClan)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.KickFromClan), ((object)obj).GetType());
 		if(obj.targetClide != null) {
-			proto::ProtoWriter.WriteFieldHeader(1, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.targetClide, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.targetClide, w);
 		}
-		proto::ProtoWriter.AppendExtensionData(obj, w);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, w);
 	}
-	private static global::com.torvinex.panda.proto.KickFromClan Read(global::com.torvinex.panda.proto.KickFromClan v, proto::ProtoReader r) {
+	private static global::com.torvinex.panda.proto.KickFromClan Read(global::com.torvinex.panda.proto.KickFromClan v, ProtoBuf.ProtoReader r) {
 		int fieldNumber;
 		while ((fieldNumber = r.ReadFieldHeader()) > 0) {
 		switch (fieldNumber) {
 			case 1: {
 				if(v == null) {
 					global::com.torvinex.panda.proto.KickFromClan tmp = new global::com.torvinex.panda.proto.KickFromClan();
-					proto::ProtoReader.NoteObject(tmp, r);
+					ProtoBuf.ProtoReader.NoteObject(tmp, r);
 					v = tmp;
 				}
 				global::com.torvinex.panda.proto.KickFromClan obj = v;
@@ -685,7 +684,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		if(v == null) {
 			global::com.torvinex.panda.proto.KickFromClan tmp = new global::com.torvinex.panda.proto.KickFromClan();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		r.AppendExtensionData(v);
@@ -693,7 +692,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 
 		if(v == null) {
 			global::com.torvinex.panda.proto.KickFromClan tmp = new global::com.torvinex.panda.proto.KickFromClan();
-			proto::ProtoReader.NoteObject(tmp, r);
+			ProtoBuf.ProtoReader.NoteObject(tmp, r);
 			v = tmp;
 		}
 		return v;
@@ -701,18 +700,18 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel {
 	/// <summary>
 	/// Writes the key when non-null and the text when non-empty, then extension data.
 	/// </summary>
-	private static void Write(global::com.torvinex.panda.proto.LangText obj, proto::ProtoWriter w) {
+	private static void Write(global::com.torvinex.panda.proto.LangText obj, ProtoBuf.ProtoWriter w) {
 		if(((object)obj).GetType() != typeof(global::com.torvinex.panda.proto.LangText)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.LangText), ((object)obj).GetType());
 		if(obj.key != null) {
-			proto::ProtoWriter.WriteFieldHeader(1, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.key, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.key, w);
 		}
 		// An empty text is skipped just like null. Reading it back never assigns text from this
 		// field, so the object keeps the value it was created with.
 		if(obj.text != null && obj.text != ((string) @"")) {
-			proto::ProtoWriter.WriteFieldHeader(2, proto::WireType.String, w);
-			proto::ProtoWriter.WriteString(obj.text, w);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, w);
+			ProtoBuf.ProtoWriter.WriteString(obj.text, w);
 		}
-		proto::ProtoWriter.AppendExtensionData(obj, w);
+		ProtoBuf.ProtoWriter.AppendExtensionData(obj, w);
 	}
 }
