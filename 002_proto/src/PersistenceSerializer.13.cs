@@ -2,17 +2,16 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
-using bm = com.torvinex.panda.proto;
 
 public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
 {
-    private static void Write(bm.BattleUpdateAuditChange obj, ProtoWriter writer)
+    private static void Write(com.torvinex.panda.proto.BattleUpdateAuditChange obj, ProtoWriter writer)
     {
         // The check is for the exact type, so a subclass throws instead of being written without
         // its own fields.
-        if ((object)(((object)obj).GetType()) != (object)typeof(bm.BattleUpdateAuditChange))
+        if ((object)(((object)obj).GetType()) != (object)typeof(com.torvinex.panda.proto.BattleUpdateAuditChange))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(bm.BattleUpdateAuditChange), ((object)obj).GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.BattleUpdateAuditChange), ((object)obj).GetType());
         }
         string defenderClide = obj.defenderClide;
         // Only null is skipped here. An empty defenderClide is still written as field 1 with zero
@@ -22,14 +21,14 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
             ProtoWriter.WriteString(defenderClide, writer);
         }
-        List<bm.BattleInputTO> battleInputs = obj.battleInputs;
+        List<com.torvinex.panda.proto.BattleInputTO> battleInputs = obj.battleInputs;
         if (battleInputs != null)
         {
-            List<bm.BattleInputTO> inputs = battleInputs;
+            List<com.torvinex.panda.proto.BattleInputTO> inputs = battleInputs;
             // Each entry becomes its own length-delimited field 2, in list order. A null list
             // writes nothing. Entries must be non-null, because the nested Write reads each
             // entry's type.
-            foreach (bm.BattleInputTO input in inputs)
+            foreach (com.torvinex.panda.proto.BattleInputTO input in inputs)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 // Every StartSubItem must be paired with EndSubItem on the same writer. The token
@@ -48,7 +47,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// non-null, fields found in the data overwrite that instance and absent fields keep their
     /// values. When obj is null, a new instance is created on the first field.
     /// </summary>
-    private static bm.BattleUpdateAuditChange Read(bm.BattleUpdateAuditChange obj, ProtoReader reader)
+    private static com.torvinex.panda.proto.BattleUpdateAuditChange Read(com.torvinex.panda.proto.BattleUpdateAuditChange obj, ProtoReader reader)
     {
         int field;
         // ReadFieldHeader returns 0 at the end of the message or sub-item, which ends the loop.
@@ -60,11 +59,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                 // it with the reader before any nested data is read.
                 if ((object)(obj) == null)
                 {
-                    bm.BattleUpdateAuditChange created = new bm.BattleUpdateAuditChange();
+                    com.torvinex.panda.proto.BattleUpdateAuditChange created = new com.torvinex.panda.proto.BattleUpdateAuditChange();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BattleUpdateAuditChange target = obj;
+                com.torvinex.panda.proto.BattleUpdateAuditChange target = obj;
                 string text = reader.ReadString();
                 // ReadString should not give null for a present field. The guard keeps the current
                 // value if it does.
@@ -78,14 +77,14 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BattleUpdateAuditChange created = new bm.BattleUpdateAuditChange();
+                    com.torvinex.panda.proto.BattleUpdateAuditChange created = new com.torvinex.panda.proto.BattleUpdateAuditChange();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                List<bm.BattleInputTO> battleInputs = obj.battleInputs;
+                List<com.torvinex.panda.proto.BattleInputTO> battleInputs = obj.battleInputs;
                 if (battleInputs == null)
                 {
-                    battleInputs = new List<bm.BattleInputTO>();
+                    battleInputs = new List<com.torvinex.panda.proto.BattleInputTO>();
                 }
                 // Consecutive field-2 entries are read in one pass. TryReadFieldHeader consumes
                 // the next header only when it has the same field number, so any other field ends
@@ -94,11 +93,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                 int fieldNumber = reader.FieldNumber;
                 do
                 {
-                    List<bm.BattleInputTO> list = battleInputs;
+                    List<com.torvinex.panda.proto.BattleInputTO> list = battleInputs;
                     // Each entry is length-prefixed. The token limits the nested Read to that many
                     // bytes, and EndSubItem must run before the next entry or field is read.
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    bm.BattleInputTO input = PersistenceSerializer.Read((bm.BattleInputTO)null, reader);
+                    com.torvinex.panda.proto.BattleInputTO input = PersistenceSerializer.Read((com.torvinex.panda.proto.BattleInputTO)null, reader);
                     ProtoReader.EndSubItem(token, reader);
                     list.Add(input);
                 }
@@ -108,7 +107,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             // Any field number not handled above ends up here.
             if ((object)(obj) == null)
             {
-                bm.BattleUpdateAuditChange created = new bm.BattleUpdateAuditChange();
+                com.torvinex.panda.proto.BattleUpdateAuditChange created = new com.torvinex.panda.proto.BattleUpdateAuditChange();
                 ProtoReader.NoteObject((object)(created), reader);
                 obj = created;
             }
@@ -119,7 +118,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         // back.
         if ((object)(obj) == null)
         {
-            bm.BattleUpdateAuditChange created = new bm.BattleUpdateAuditChange();
+            com.torvinex.panda.proto.BattleUpdateAuditChange created = new com.torvinex.panda.proto.BattleUpdateAuditChange();
             ProtoReader.NoteObject((object)(created), reader);
             obj = created;
         }
@@ -129,11 +128,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// Field numbers 1 to 7 are the stored contract. Renumbering or reusing a number makes existing
     /// data decode into the wrong member.
     /// </summary>
-    private static void Write(bm.BonusBundleTemplate obj, ProtoWriter writer)
+    private static void Write(com.torvinex.panda.proto.BonusBundleTemplate obj, ProtoWriter writer)
     {
-        if ((object)(((object)obj).GetType()) != (object)typeof(bm.BonusBundleTemplate))
+        if ((object)(((object)obj).GetType()) != (object)typeof(com.torvinex.panda.proto.BonusBundleTemplate))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(bm.BonusBundleTemplate), ((object)obj).GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.BonusBundleTemplate), ((object)obj).GetType());
         }
         string id = obj.id;
         // id is skipped only when null. An empty id is still written, while the other strings of
@@ -196,7 +195,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// Reads a BonusBundleTemplate. Fields absent from the data are not assigned, so a skipped zero
     /// or empty string reads back as whatever the instance already holds.
     /// </summary>
-    private static bm.BonusBundleTemplate Read(bm.BonusBundleTemplate obj, ProtoReader reader)
+    private static com.torvinex.panda.proto.BonusBundleTemplate Read(com.torvinex.panda.proto.BonusBundleTemplate obj, ProtoReader reader)
     {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
@@ -205,11 +204,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BonusBundleTemplate target = obj;
+                com.torvinex.panda.proto.BonusBundleTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -221,11 +220,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BonusBundleTemplate target = obj;
+                com.torvinex.panda.proto.BonusBundleTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -237,7 +236,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -249,11 +248,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BonusBundleTemplate target = obj;
+                com.torvinex.panda.proto.BonusBundleTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -265,7 +264,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -276,11 +275,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BonusBundleTemplate target = obj;
+                com.torvinex.panda.proto.BonusBundleTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -292,7 +291,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                    com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -301,7 +300,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             }
             if ((object)(obj) == null)
             {
-                bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+                com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
                 ProtoReader.NoteObject((object)(created), reader);
                 obj = created;
             }
@@ -309,7 +308,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         }
         if ((object)(obj) == null)
         {
-            bm.BonusBundleTemplate created = new bm.BonusBundleTemplate();
+            com.torvinex.panda.proto.BonusBundleTemplate created = new com.torvinex.panda.proto.BonusBundleTemplate();
             ProtoReader.NoteObject((object)(created), reader);
             obj = created;
         }
@@ -319,11 +318,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// buildingId is written even when it is 0, so field 1 is always present for this type. A
     /// stored 0 is therefore explicit rather than implied by absence.
     /// </summary>
-    private static void Write(bm.BoostBuildingAuditChange obj, ProtoWriter writer)
+    private static void Write(com.torvinex.panda.proto.BoostBuildingAuditChange obj, ProtoWriter writer)
     {
-        if ((object)(((object)obj).GetType()) != (object)typeof(bm.BoostBuildingAuditChange))
+        if ((object)(((object)obj).GetType()) != (object)typeof(com.torvinex.panda.proto.BoostBuildingAuditChange))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(bm.BoostBuildingAuditChange), ((object)obj).GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.BoostBuildingAuditChange), ((object)obj).GetType());
         }
         int buildingId = obj.buildingId;
         // There is no default check, unlike the int fields of the other types.
@@ -334,7 +333,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Reading with no field 1 leaves buildingId as the new or passed-in instance holds it.
     /// </summary>
-    private static bm.BoostBuildingAuditChange Read(bm.BoostBuildingAuditChange obj, ProtoReader reader)
+    private static com.torvinex.panda.proto.BoostBuildingAuditChange Read(com.torvinex.panda.proto.BoostBuildingAuditChange obj, ProtoReader reader)
     {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
@@ -343,7 +342,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BoostBuildingAuditChange created = new bm.BoostBuildingAuditChange();
+                    com.torvinex.panda.proto.BoostBuildingAuditChange created = new com.torvinex.panda.proto.BoostBuildingAuditChange();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -352,7 +351,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             }
             if ((object)(obj) == null)
             {
-                bm.BoostBuildingAuditChange created = new bm.BoostBuildingAuditChange();
+                com.torvinex.panda.proto.BoostBuildingAuditChange created = new com.torvinex.panda.proto.BoostBuildingAuditChange();
                 ProtoReader.NoteObject((object)(created), reader);
                 obj = created;
             }
@@ -360,7 +359,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         }
         if ((object)(obj) == null)
         {
-            bm.BoostBuildingAuditChange created = new bm.BoostBuildingAuditChange();
+            com.torvinex.panda.proto.BoostBuildingAuditChange created = new com.torvinex.panda.proto.BoostBuildingAuditChange();
             ProtoReader.NoteObject((object)(created), reader);
             obj = created;
         }
@@ -371,11 +370,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// default and the others treat 0, so the two groups must not be mixed up when adding or moving
     /// fields.
     /// </summary>
-    private static void Write(bm.BuffTemplate obj, ProtoWriter writer)
+    private static void Write(com.torvinex.panda.proto.BuffTemplate obj, ProtoWriter writer)
     {
-        if ((object)(((object)obj).GetType()) != (object)typeof(bm.BuffTemplate))
+        if ((object)(((object)obj).GetType()) != (object)typeof(com.torvinex.panda.proto.BuffTemplate))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(bm.BuffTemplate), ((object)obj).GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.BuffTemplate), ((object)obj).GetType());
         }
         string id = obj.id;
         if (!((object)(id) == (object)(null)))
@@ -544,7 +543,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// Reads a BuffTemplate. Fields absent from the data keep the instance's current values, which
     /// matters for the multipliers whose written default is 1.
     /// </summary>
-    private static bm.BuffTemplate Read(bm.BuffTemplate obj, ProtoReader reader)
+    private static com.torvinex.panda.proto.BuffTemplate Read(com.torvinex.panda.proto.BuffTemplate obj, ProtoReader reader)
     {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
@@ -553,11 +552,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -569,7 +568,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -582,7 +581,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -593,11 +592,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -609,11 +608,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -625,11 +624,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -641,7 +640,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -652,7 +651,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -663,7 +662,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -674,11 +673,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -690,11 +689,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -706,7 +705,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -717,7 +716,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -728,11 +727,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -744,7 +743,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -755,7 +754,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -781,11 +780,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -797,11 +796,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -813,11 +812,11 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
-                bm.BuffTemplate target = obj;
+                com.torvinex.panda.proto.BuffTemplate target = obj;
                 string text = reader.ReadString();
                 if (!((object)(text) == (object)(null)))
                 {
@@ -829,7 +828,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             {
                 if ((object)(obj) == null)
                 {
-                    bm.BuffTemplate created = new bm.BuffTemplate();
+                    com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                     ProtoReader.NoteObject((object)(created), reader);
                     obj = created;
                 }
@@ -839,7 +838,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             }
             if ((object)(obj) == null)
             {
-                bm.BuffTemplate created = new bm.BuffTemplate();
+                com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
                 ProtoReader.NoteObject((object)(created), reader);
                 obj = created;
             }
@@ -847,7 +846,7 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         }
         if ((object)(obj) == null)
         {
-            bm.BuffTemplate created = new bm.BuffTemplate();
+            com.torvinex.panda.proto.BuffTemplate created = new com.torvinex.panda.proto.BuffTemplate();
             ProtoReader.NoteObject((object)(created), reader);
             obj = created;
         }
