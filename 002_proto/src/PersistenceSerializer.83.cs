@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using com.torvinex.panda.proto;
-using IExtensible = global::ProtoBuf.IExtensible;
 
 public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel {
 	/// <summary>
