@@ -34,13 +34,13 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             // record and a single record are never read by the same case, so the key must name the
             // exact shape that was written.
             case 13: return Read((global::com.torvinex.panda.proto.AttackLogTO) value, source);
-            case 14: return _14(value, source);
+            case 14: return ReadBoxedAuditChangeType(value, source);
             case 15: return Read((global::com.torvinex.panda.proto.BadgeTemplate) value, source);
             case 16: return Read((global::com.torvinex.panda.proto.BaseAuditChange) value, source);
             case 17: return Read((global::com.torvinex.panda.proto.BaseReq) value, source);
             case 18: return Read((global::com.torvinex.panda.proto.BaseResp) value, source);
             case 19: return Read((global::com.torvinex.panda.proto.BattleInputTO) value, source);
-            case 20: return _20(value, source);
+            case 20: return ReadBoxedBattleInputTypeTO(value, source);
             case 21: return Read((global::com.torvinex.panda.proto.BattleIntervalInputTO) value, source);
             case 22: return Read((global::com.torvinex.panda.proto.BattleReplayTO) value, source);
             case 23: return Read((global::com.torvinex.panda.proto.BattleResultTO) value, source);
@@ -74,7 +74,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 48: return Read((global::com.torvinex.panda.proto.CanvasSizeTemplate) value, source);
             case 49: return Read((global::com.torvinex.panda.proto.ChangeHomelandAuditChange) value, source);
             case 50: return Read((global::com.torvinex.panda.proto.ChangeRoleAuditChange) value, source);
-            case 51: return _51(value, source);
+            case 51: return ReadBoxedChatChannelType(value, source);
             case 52: return Read((global::com.torvinex.panda.proto.ChatTO) value, source);
             case 53: return Read((global::com.torvinex.panda.proto.ClaimCollectionRewardAuditChange) value, source);
             case 54: return Read((global::com.torvinex.panda.proto.ClaimConversionAuditChange) value, source);
@@ -93,11 +93,11 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 67: return Read((global::com.torvinex.panda.proto.ClanMemberTO) value, source);
             case 68: return Read((global::com.torvinex.panda.proto.ClanMemberTrophyChangeTO) value, source);
             case 69: return Read((global::com.torvinex.panda.proto.ClanPerkTemplate) value, source);
-            case 70: return _70(value, source);
+            case 70: return ReadBoxedClanPerkType(value, source);
             case 71: return Read((global::com.torvinex.panda.proto.ClanRecruitmenChangeNotificationTO) value, source);
             case 72: return Read((global::com.torvinex.panda.proto.ClanRecruitmentTO) value, source);
             case 73: return Read((global::com.torvinex.panda.proto.ClanRoleChangeTO) value, source);
-            case 74: return _74(value, source);
+            case 74: return ReadBoxedClanRoleTO(value, source);
             case 75: return Read((global::com.torvinex.panda.proto.ClanSettingsTO) value, source);
             case 76: return Read((global::com.torvinex.panda.proto.ClanSettingsUpdatedNotificationTO) value, source);
             case 77: return Read((global::com.torvinex.panda.proto.ClanTO) value, source);
@@ -106,14 +106,14 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 80: return Read((global::com.torvinex.panda.proto.ClanTournamentRewardTemplate) value, source);
             case 81: return Read((global::com.torvinex.panda.proto.ClanTournamentTemplate) value, source);
             case 82: return Read((global::com.torvinex.panda.proto.ClanTrophyChangeNotificationTO) value, source);
-            case 83: return _83(value, source);
+            case 83: return ReadBoxedClanTypeTO(value, source);
             case 84: return Read((global::com.torvinex.panda.proto.ClanWarDeclaredTO) value, source);
             case 85: return Read((global::com.torvinex.panda.proto.ClanWarFinishedTO) value, source);
             case 86: return Read((global::com.torvinex.panda.proto.ClanWarFlagChangeNotificationTO) value, source);
             case 87: return Read((global::com.torvinex.panda.proto.ClanWarRewards) value, source);
             case 88: return Read((global::com.torvinex.panda.proto.ClanWarRewardV2Template) value, source);
             case 89: return Read((global::com.torvinex.panda.proto.ClanWarRivalTO) value, source);
-            case 90: return _90(value, source);
+            case 90: return ReadBoxedClanWarStatusTO(value, source);
             case 91: return Read((global::com.torvinex.panda.proto.ClanWarTO) value, source);
             case 92: return Read((global::com.torvinex.panda.proto.ClanXpChangeTO) value, source);
             case 93: return Read((global::com.torvinex.panda.proto.Collectable) value, source);
@@ -126,18 +126,18 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             // Unlike its neighbours, this case does not cast value. The uncast object goes to
             // _100, so any type check is left to that method. That is one of the 28 enum keys, such as
             // 100, 125, 168, 180, 188, 219, 296, 411, 427 and 437.
-            case 100: return _100(value, source);
+            case 100: return ReadBoxedContestStatusTO(value, source);
             case 101: return Read((global::com.torvinex.panda.proto.ContestTemplate) value, source);
             case 102: return Read((global::com.torvinex.panda.proto.ContestThresholdRewardTO) value, source);
             case 103: return Read((global::com.torvinex.panda.proto.ContestTO) value, source);
             case 104: return Read((global::com.torvinex.panda.proto.ConversionTemplate) value, source);
-            case 105: return _105(value, source);
+            case 105: return ReadBoxedDeclareTypeTO(value, source);
             case 106: return Read((global::com.torvinex.panda.proto.DeclareWar) value, source);
             case 107: return Read((global::com.torvinex.panda.proto.DeclineJoinClan) value, source);
             case 108: return Read((global::com.torvinex.panda.proto.DemoteFromElder) value, source);
             case 109: return Read((global::com.torvinex.panda.proto.DestroyBuildingAuditChange) value, source);
             case 110: return Read((global::com.torvinex.panda.proto.DeviceSafeRegionsTemplate) value, source);
-            case 111: return _111(value, source);
+            case 111: return ReadBoxedDeviceType(value, source);
             case 112: return Read((global::com.torvinex.panda.proto.DonateTroopAuditChange) value, source);
             case 113: return Read((global::com.torvinex.panda.proto.EndBattleTO) value, source);
             case 114: return Read((global::com.torvinex.panda.proto.EnergyScaleTemplate) value, source);
@@ -153,7 +153,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 124: return Read((global::com.torvinex.panda.proto.FeatureFlagTemplate) value, source);
             // Key 125 is sent to _125 with value left as object, in the same way as key 100.
             // No cast happens in this switch for it.
-            case 125: return _125(value, source);
+            case 125: return ReadBoxedFeatures(value, source);
             case 126: return Read((global::com.torvinex.panda.proto.FinaliseTerritoryNodeAuditChange) value, source);
             case 127: return Read((global::com.torvinex.panda.proto.FinishTrainingTroopAuditChange) value, source);
             case 128: return Read((global::com.torvinex.panda.proto.FinishUpgradeBuildingAuditChange) value, source);
@@ -198,21 +198,21 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 167: return Read((global::com.torvinex.panda.proto.LocaleTO) value, source);
             // Key 168 goes to _168 uncast. Whatever that method returns, including null, is
             // passed straight back to the caller.
-            case 168: return _168(value, source);
+            case 168: return ReadBoxedLoginBy(value, source);
             case 169: return Read((global::com.torvinex.panda.proto.LoginConflict) value, source);
-            case 170: return _170(value, source);
+            case 170: return ReadBoxedLookupKeyType(value, source);
             case 171: return Read((global::com.torvinex.panda.proto.MemberContestChangeTO) value, source);
-            case 172: return _172(value, source);
+            case 172: return ReadBoxedMembershipStatus(value, source);
             case 173: return Read((global::com.torvinex.panda.proto.MembershipTO) value, source);
             case 174: return Read((global::com.torvinex.panda.proto.MessageParamTO) value, source);
             case 175: return Read((global::com.torvinex.panda.proto.MessageParamTOList) value, source);
             case 176: return Read((global::com.torvinex.panda.proto.MessageTO) value, source);
-            case 177: return _177(value, source);
+            case 177: return ReadBoxedMessageTypeTO(value, source);
             case 178: return Read((global::com.torvinex.panda.proto.MoveBuildingsAuditChange) value, source);
             case 179: return Read((global::com.torvinex.panda.proto.NewsFeedStoryItemTO) value, source);
             // Key 180 sits between NewsFeedStoryItemTO at key 179 and NewsFeedStoryTO at key 181.
             // It is still handled by its own method, _180, which receives value uncast.
-            case 180: return _180(value, source);
+            case 180: return ReadBoxedNewsFeedStoryStatus(value, source);
             case 181: return Read((global::com.torvinex.panda.proto.NewsFeedStoryTO) value, source);
             case 182: return Read((global::com.torvinex.panda.proto.NewsFeedTO) value, source);
             case 183: return Read((global::com.torvinex.panda.proto.NodeProgressTO) value, source);
@@ -222,7 +222,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 187: return Read((global::com.torvinex.panda.proto.NotificationTO) value, source);
             // Key 188 is read by _188 rather than by a cast Read overload, so this switch
             // applies no type check for it.
-            case 188: return _188(value, source);
+            case 188: return ReadBoxedNotificationType(value, source);
             case 189: return Read((global::com.torvinex.panda.proto.ObstacleReward) value, source);
             case 190: return Read((global::com.torvinex.panda.proto.OngoingBattleTO) value, source);
             case 191: return Read((global::com.torvinex.panda.proto.PayForBattleAuditChange) value, source);
@@ -254,7 +254,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 217: return Read((global::com.torvinex.panda.proto.QueuedNotificationTO) value, source);
             case 218: return Read((global::com.torvinex.panda.proto.RallyTheAllianceAuditChange) value, source);
             // Key 219 is sent to _219 with the original object, with no cast done here.
-            case 219: return _219(value, source);
+            case 219: return ReadBoxedReceiptType(value, source);
             case 220: return Read((global::com.torvinex.panda.proto.RechargeEnergyAuditChange) value, source);
             case 221: return Read((global::com.torvinex.panda.proto.RefillTrapAuditChange) value, source);
             case 222: return Read((global::com.torvinex.panda.proto.RefreshNodeRewardAuditChange) value, source);
@@ -263,7 +263,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 225: return Read((global::com.torvinex.panda.proto.RemoveObstacleAuditChange) value, source);
             case 226: return Read((global::com.torvinex.panda.proto.ReportOffensiveGlobalChatAuditChange) value, source);
             case 227: return Read((global::com.torvinex.panda.proto.ReportToCSAgentAuditChange) value, source);
-            case 228: return _228(value, source);
+            case 228: return ReadBoxedReportType(value, source);
             // Keys 229 to 291 are requests and keys 297 to 349 are the matching responses. A
             // request and its response always have different keys, so the two directions are never
             // read by the same case. The order of the names in the two groups is similar, but the
@@ -326,8 +326,8 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 280: return Read((global::com.torvinex.panda.proto.ReqPlaceWarWeapon) value, source);
             case 281: return Read((global::com.torvinex.panda.proto.ReqPlayersToAttack) value, source);
             case 282: return Read((global::com.torvinex.panda.proto.ReqRecommendClan) value, source);
-            case 283: return _283(value, source);
-            case 284: return _284(value, source);
+            case 283: return ReadBoxedReqRepStatus(value, source);
+            case 284: return ReadBoxedReqRepType(value, source);
             case 285: return Read((global::com.torvinex.panda.proto.ReqSaveFullName) value, source);
             case 286: return Read((global::com.torvinex.panda.proto.ReqSearchClan) value, source);
             case 287: return Read((global::com.torvinex.panda.proto.ReqSetLocaleConfig) value, source);
@@ -341,7 +341,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 295: return Read((global::com.torvinex.panda.proto.ResourceTO) value, source);
             // Key 296 goes to _296 uncast. It lies between ResourceTO at key 295 and the
             // Resp records that start at key 297.
-            case 296: return _296(value, source);
+            case 296: return ReadBoxedResourceTypeTO(value, source);
             case 297: return Read((global::com.torvinex.panda.proto.RespAllInOneLogin) value, source);
             case 298: return Read((global::com.torvinex.panda.proto.RespAttachDeviceCintaToken) value, source);
             case 299: return Read((global::com.torvinex.panda.proto.RespAttachFacebook) value, source);
@@ -432,7 +432,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 384: return Read((global::com.torvinex.panda.proto.StartTrainingTroopAuditChange) value, source);
             case 385: return Read((global::com.torvinex.panda.proto.StartUpgradingHeroAuditChange) value, source);
             case 386: return Read((global::com.torvinex.panda.proto.StartUpgradingTroopAuditChange) value, source);
-            case 387: return _387(value, source);
+            case 387: return ReadBoxedStateContext(value, source);
             case 388: return Read((global::com.torvinex.panda.proto.StreamedContentTemplate) value, source);
             case 389: return Read((global::com.torvinex.panda.proto.SurveyTemplate) value, source);
             case 390: return Read((global::com.torvinex.panda.proto.SwitchBuildingVariantAuditChange) value, source);
@@ -458,7 +458,7 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 410: return Read((global::com.torvinex.panda.proto.TroopDonationNotificationTO) value, source);
             // Key 411 is handled by _411, which gets value as object. Nothing is checked
             // before the call.
-            case 411: return _411(value, source);
+            case 411: return ReadBoxedTroopDonationStatus(value, source);
             case 412: return Read((global::com.torvinex.panda.proto.TroopDonationTO) value, source);
             case 413: return Read((global::com.torvinex.panda.proto.TroopRequestTO) value, source);
             case 414: return Read((global::com.torvinex.panda.proto.TroopTemplateTo) value, source);
@@ -475,23 +475,23 @@ public sealed  partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeM
             case 425: return Read((global::com.torvinex.panda.proto.UpgradeBuildingAuditChange) value, source);
             case 426: return Read((global::com.torvinex.panda.proto.UpgradeCanvasSizeAuditChange) value, source);
             // Key 427 is passed to _427 uncast, in the same way as the other enum keys.
-            case 427: return _427(value, source);
+            case 427: return ReadBoxedUpgradeType(value, source);
             case 428: return Read((global::com.torvinex.panda.proto.ValidateEndOfContestAuditChange) value, source);
             case 429: return Read((global::com.torvinex.panda.proto.ValidateEndOfLeagueAuditChange) value, source);
             case 430: return Read((global::com.torvinex.panda.proto.ValidateEndOfTournamentAuditChange) value, source);
             case 431: return Read((global::com.torvinex.panda.proto.ValidateEndOfWarAuditChange) value, source);
-            case 432: return _432(value, source);
+            case 432: return ReadBoxedValidationResultType(value, source);
             case 433: return Read((global::com.torvinex.panda.proto.VideoGachaTemplate) value, source);
             case 434: return Read((global::com.torvinex.panda.proto.VideoRewardNotificationTO) value, source);
             case 435: return Read((global::com.torvinex.panda.proto.VillageTO) value, source);
             case 436: return Read((global::com.torvinex.panda.proto.ViralTemplate) value, source);
             // Key 437 is read through _437 with the uncast object.
-            case 437: return _437(value, source);
+            case 437: return ReadBoxedWarChestDonationResult(value, source);
             case 438: return Read((global::com.torvinex.panda.proto.WarchestOptionTemplate) value, source);
             case 439: return Read((global::com.torvinex.panda.proto.WarChestTO) value, source);
             case 440: return Read((global::com.torvinex.panda.proto.WarRewardsTO) value, source);
             case 441: return Read((global::com.torvinex.panda.proto.WarRewardTO) value, source);
-            case 442: return _442(value, source);
+            case 442: return ReadBoxedWarWeaponPlaceResult(value, source);
             case 443: return Read((global::com.torvinex.panda.proto.WarWeaponTemplate) value, source);
             case 444: return Read((global::com.torvinex.panda.proto.WeaponBonusTO) value, source);
             case 445: return Read((global::com.torvinex.panda.proto.WorldTO) value, source);
