@@ -23,12 +23,12 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             instance = __newinst;
                         }
                         var tmp = instance;
-                        string s0 = source.ReadString();
+                        string clanId = source.ReadString();
                         // A null string leaves the current clanId in place rather than clearing
                         // it.
-                        if (s0 != null)
+                        if (clanId != null)
                         {
-                            tmp.clanId = s0;
+                            tmp.clanId = clanId;
                         }
                         break;
                     }
@@ -47,12 +47,12 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                         // The start and end calls must stay paired around the nested Read so the
                         // reader is bounded by the sub-message length and resumes at the right
                         // place afterwards.
-                        var st0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var s0 = Read(tmp1, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(st0, source);
-                        if (s0 != null)
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        var flagSetting = Read(tmp1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                        if (flagSetting != null)
                         {
-                            tmp.flagSetting = s0;
+                            tmp.flagSetting = flagSetting;
                         }
                         break;
                     }
@@ -94,26 +94,26 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         {
             // honourLevel is always written, even when 0, unlike premium and clanXP, which are
             // skipped at 0.
-            int s0 = instance.honourLevel;
+            int honourLevel = instance.honourLevel;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,  global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(honourLevel, dest);
         }
         {
-            int s0 = instance.premium;
+            int premium = instance.premium;
             // A zero premium writes nothing, so on read the field keeps whatever value the new or
             // supplied instance already held.
-            if (s0 != default(int))
+            if (premium != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(premium, dest);
             }
         }
         {
-            int s0 = instance.clanXP;
-            if (s0 != default(int))
+            int clanXP = instance.clanXP;
+            if (clanXP != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(clanXP, dest);
             }
         }
         // Extension data goes last, after all known fields, carrying unknown fields from an
@@ -196,52 +196,52 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanWarRewardV2Template), instance.GetType());
         }
         {
-            string s0 = instance.id;
+            string id = instance.id;
             // id is written whenever it is non-null, including the empty string, while
             // resourceType also skips the empty string.
-            if (s0 != null)
+            if (id != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,  global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(id, dest);
             }
         }
         {
-            int s0 = instance.winningPosition;
+            int winningPosition = instance.winningPosition;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,  global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(winningPosition, dest);
         }
         {
-            int s0 = instance.honourLevel;
+            int honourLevel = instance.honourLevel;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,  global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(honourLevel, dest);
         }
         {
-            int s0 = instance.resourceAmount;
-            if (s0 != default(int))
+            int resourceAmount = instance.resourceAmount;
+            if (resourceAmount != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(resourceAmount, dest);
             }
         }
         {
-            string s0 = instance.resourceType;
-            if (s0 != null)
+            string resourceType = instance.resourceType;
+            if (resourceType != null)
             {
                 // An empty resourceType is not written, so after a round trip it stays at the
                 // instance's existing value rather than becoming an empty string.
-                if (s0 != "")
+                if (resourceType != "")
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(5,  global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(resourceType, dest);
                 }
             }
         }
         {
-            int s0 = instance.clanXP;
-            if (s0 != default(int))
+            int clanXP = instance.clanXP;
+            if (clanXP != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(clanXP, dest);
             }
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -266,10 +266,10 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             instance = __newinst;
                         }
                         var tmp = instance;
-                        string s0 = source.ReadString();
-                        if (s0 != null)
+                        string id = source.ReadString();
+                        if (id != null)
                         {
-                            tmp.id = s0;
+                            tmp.id = id;
                         }
                         break;
                     }
@@ -315,11 +315,11 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             instance = __newinst;
                         }
                         var tmp = instance;
-                        string s0 = source.ReadString();
+                        string resourceType = source.ReadString();
                         // A null result keeps the existing resourceType.
-                        if (s0 != null)
+                        if (resourceType != null)
                         {
-                            tmp.resourceType = s0;
+                            tmp.resourceType = resourceType;
                         }
                         break;
                     }
@@ -366,107 +366,107 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanWarRivalTO), instance.GetType());
         }
         {
-            string s0 = instance.clanId;
-            if (s0 != null)
+            string clanId = instance.clanId;
+            if (clanId != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,  global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(clanId, dest);
             }
         }
         {
             // warPoints is always written, so a rival with 0 points still carries field 2.
-            int s0 = instance.warPoints;
+            int warPoints = instance.warPoints;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,  global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(warPoints, dest);
         }
         {
-            int s0 = instance.startTrophies;
-            if (s0 != default(int))
+            int startTrophies = instance.startTrophies;
+            if (startTrophies != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(startTrophies, dest);
             }
         }
         {
-            int s0 = instance.level;
-            if (s0 != default(int))
+            int level = instance.level;
+            if (level != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(level, dest);
             }
         }
         {
             // The flag setting is written as a length-prefixed sub-message under field 5 and
             // skipped entirely when null.
-            var s0 = instance.clanFlagSetting;
-            if (s0 != null)
+            var clanFlagSetting = instance.clanFlagSetting;
+            if (clanFlagSetting != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5,  global::ProtoBuf.WireType.String, dest);
-                var st0 = global::ProtoBuf.ProtoWriter.StartSubItem(s0, dest);
-                Write(s0, dest);
-                global::ProtoBuf.ProtoWriter.EndSubItem(st0, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(clanFlagSetting, dest);
+                Write(clanFlagSetting, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
         {
-            int s0 = instance.premiumPrize;
-            if (s0 != default(int))
+            int premiumPrize = instance.premiumPrize;
+            if (premiumPrize != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(premiumPrize, dest);
             }
         }
         {
-            string s0 = instance.clanName;
-            if (s0 != null)
+            string clanName = instance.clanName;
+            if (clanName != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(7,  global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(clanName, dest);
             }
         }
         {
             // Each weapon gets its own field 8 header and sub-message; a null list writes nothing,
             // and an empty list writes nothing either.
-            var s0 = instance.placedWeapons;
-            if (s0 != null)
+            var placedWeapons = instance.placedWeapons;
+            if (placedWeapons != null)
             {
-                foreach (var s1 in s0)
+                foreach (var item in placedWeapons)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(8,  global::ProtoBuf.WireType.String, dest);
-                    var st0 = global::ProtoBuf.ProtoWriter.StartSubItem(s1, dest);
-                    Write(s1, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(st0, dest);
+                    var token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
         {
-            var s0 = instance.chestInWar;
-            if (s0 != null)
+            var chestInWar = instance.chestInWar;
+            if (chestInWar != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(9,  global::ProtoBuf.WireType.String, dest);
-                var st0 = global::ProtoBuf.ProtoWriter.StartSubItem(s0, dest);
-                Write(s0, dest);
-                global::ProtoBuf.ProtoWriter.EndSubItem(st0, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(chestInWar, dest);
+                Write(chestInWar, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
         {
-            string s0 = instance.lastPointsUpdateTime;
-            if (s0 != null)
+            string lastPointsUpdateTime = instance.lastPointsUpdateTime;
+            if (lastPointsUpdateTime != null)
             {
                 // An empty lastPointsUpdateTime is skipped, while clanId and clanName are written
                 // even when empty.
-                if (s0 != "")
+                if (lastPointsUpdateTime != "")
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(10,  global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(lastPointsUpdateTime, dest);
                 }
             }
         }
         {
-            int s0 = instance.finishPosition;
-            if (s0 != default(int))
+            int finishPosition = instance.finishPosition;
+            if (finishPosition != default(int))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(11,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(finishPosition, dest);
             }
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -491,10 +491,10 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             instance = __newinst;
                         }
                         var tmp = instance;
-                        string s0 = source.ReadString();
-                        if (s0 != null)
+                        string clanId = source.ReadString();
+                        if (clanId != null)
                         {
-                            tmp.clanId = s0;
+                            tmp.clanId = clanId;
                         }
                         break;
                     }
@@ -543,12 +543,12 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                         // The existing clanFlagSetting is passed in so repeated field 5 entries
                         // merge rather than replace.
                         var tmp1 = instance.clanFlagSetting;
-                        var st0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var s0 = Read(tmp1, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(st0, source);
-                        if (s0 != null)
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        var clanFlagSetting = Read(tmp1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                        if (clanFlagSetting != null)
                         {
-                            tmp.clanFlagSetting = s0;
+                            tmp.clanFlagSetting = clanFlagSetting;
                         }
                         break;
                     }
@@ -572,10 +572,10 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             instance = __newinst;
                         }
                         var tmp = instance;
-                        string s0 = source.ReadString();
-                        if (s0 != null)
+                        string clanName = source.ReadString();
+                        if (clanName != null)
                         {
-                            tmp.clanName = s0;
+                            tmp.clanName = clanName;
                         }
                         break;
                     }
@@ -587,20 +587,20 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             global::ProtoBuf.ProtoReader.NoteObject(__newinst, source);
                             instance = __newinst;
                         }
-                        var s0 = instance.placedWeapons;
-                        if (s0 == null) s0 = new global::System.Collections.Generic.List<com.torvinex.panda.proto.ActiveWarWeaponTO>();
+                        var placedWeapons = instance.placedWeapons;
+                        if (placedWeapons == null) placedWeapons = new global::System.Collections.Generic.List<com.torvinex.panda.proto.ActiveWarWeaponTO>();
                         // The field number is saved so the loop can keep consuming immediately
                         // following entries with the same number.
                         int num1 = source.FieldNumber;
                         do
                         {
-                            var s1 = s0;
-                            var st0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            var list = placedWeapons;
+                            var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each weapon is read into a fresh object, because null is passed, so
                             // elements never merge with one another.
-                            var s2 = Read((com.torvinex.panda.proto.ActiveWarWeaponTO)null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(st0, source);
-                            s1.Add(s2);
+                            var item = Read((com.torvinex.panda.proto.ActiveWarWeaponTO)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(num1));
                         break;
                     }
@@ -615,12 +615,12 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                         var tmp = instance;
                         // The existing chestInWar is passed in, so field 9 merges into it.
                         var tmp1 = instance.chestInWar;
-                        var st0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var s0 = Read(tmp1, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(st0, source);
-                        if (s0 != null)
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        var chestInWar = Read(tmp1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                        if (chestInWar != null)
                         {
-                            tmp.chestInWar = s0;
+                            tmp.chestInWar = chestInWar;
                         }
                         break;
                     }
@@ -633,10 +633,10 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             instance = __newinst;
                         }
                         var tmp = instance;
-                        string s0 = source.ReadString();
-                        if (s0 != null)
+                        string lastPointsUpdateTime = source.ReadString();
+                        if (lastPointsUpdateTime != null)
                         {
-                            tmp.lastPointsUpdateTime = s0;
+                            tmp.lastPointsUpdateTime = lastPointsUpdateTime;
                         }
                         break;
                     }
@@ -741,37 +741,37 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.ClanWarTO), instance.GetType());
         }
         {
-            var s0 = instance.rivals;
-            if (s0 != null)
+            var rivals = instance.rivals;
+            if (rivals != null)
             {
                 // Rivals are written in enumeration order, one field 1 sub-message each, so their
                 // order on the wire follows the collection.
-                foreach (var s1 in s0)
+                foreach (var item in rivals)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,  global::ProtoBuf.WireType.String, dest);
-                    var st0 = global::ProtoBuf.ProtoWriter.StartSubItem(s1, dest);
-                    Write(s1, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(st0, dest);
+                    var token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    Write(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
         {
             // starttime and endtime are always written as 64-bit varints, even when 0.
-            long s0 = instance.starttime;
+            long starttime = instance.starttime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,  global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(s0, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt64(starttime, dest);
         }
         {
-            long s0 = instance.endtime;
+            long endtime = instance.endtime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,  global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(s0, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt64(endtime, dest);
         }
         {
             // The status is always written, including Preparation, which maps to 0, using the same
             // mapping as the standalone status writer.
-            var s0 = instance.clanwarStatus;
+            var clanwarStatus = instance.clanwarStatus;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,  global::ProtoBuf.WireType.Variant, dest);
-            switch (s0)
+            switch (clanwarStatus)
             {
                 case com.torvinex.panda.proto.ClanWarStatusTO.NotInWar:
         global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
@@ -788,58 +788,58 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 // An undefined status throws, so a war with a bad status cannot be partly written
                 // past field 4.
                 default:
-                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, s0);
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, clanwarStatus);
                     break;
             }
         }
         {
-            bool s0 = instance.rewarded;
+            bool rewarded = instance.rewarded;
             // false is not written, so a reader keeps the instance's existing value for rewarded.
-            if (s0 != default(bool))
+            if (rewarded != default(bool))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteBoolean(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(rewarded, dest);
             }
         }
         {
-            string s0 = instance.warId;
-            if (s0 != null)
+            string warId = instance.warId;
+            if (warId != null)
             {
                 // Empty warId and territoryWarTemplateId are skipped the same way as null.
-                if (s0 != "")
+                if (warId != "")
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(6,  global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(warId, dest);
                 }
             }
         }
         {
-            string s0 = instance.territoryWarTemplateId;
-            if (s0 != null)
+            string territoryWarTemplateId = instance.territoryWarTemplateId;
+            if (territoryWarTemplateId != null)
             {
-                if (s0 != "")
+                if (territoryWarTemplateId != "")
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(7,  global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(s0, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(territoryWarTemplateId, dest);
                 }
             }
         }
         {
-            bool s0 = instance.isTerritoryWar;
-            if (s0 != default(bool))
+            bool isTerritoryWar = instance.isTerritoryWar;
+            if (isTerritoryWar != default(bool))
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(8,  global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteBoolean(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(isTerritoryWar, dest);
             }
         }
         {
             // rewardMultiplier is written as 4 fixed bytes. 0 and -0 both compare equal to 0F and
             // are skipped; NaN compares unequal and is written.
-            float s0 = instance.rewardMultiplier;
-            if (s0 != 0F)
+            float rewardMultiplier = instance.rewardMultiplier;
+            if (rewardMultiplier != 0F)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Fixed32, dest);
-                global::ProtoBuf.ProtoWriter.WriteSingle(s0, dest);
+                global::ProtoBuf.ProtoWriter.WriteSingle(rewardMultiplier, dest);
             }
         }
         // Unknown fields from a previous read are re-emitted after field 9.
