@@ -9,33 +9,33 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         // subclass would lose its own members; it throws instead.
         if (obj.GetType() != typeof(RespGetClan))
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RespGetClan), obj.GetType());
-        global::com.torvinex.panda.proto.ClanTO x0 = obj.clan;
-        if (x0 != null)
+        global::com.torvinex.panda.proto.ClanTO clan = obj.clan;
+        if (clan != null)
         {
             // Length-delimited field 1, whose header byte is (1 << 3) | 2 = 0x0A. StartSubItem and
             // EndSubItem must pair with the same token, and the end step records the body length
             // after the nested Write.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.SubItemToken token0 = global::ProtoBuf.ProtoWriter.StartSubItem(x0, writer);
-            Write(x0, writer);
+            global::ProtoBuf.SubItemToken token0 = global::ProtoBuf.ProtoWriter.StartSubItem(clan, writer);
+            Write(clan, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(token0, writer);
         }
-        global::com.torvinex.panda.proto.ClanWarTO x1 = obj.clanwar;
-        if (x1 != null)
+        global::com.torvinex.panda.proto.ClanWarTO clanwar = obj.clanwar;
+        if (clanwar != null)
         {
             // Header (3 << 3) | 2 = 0x1A.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(x1, writer);
-            Write(x1, writer);
+            global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(clanwar, writer);
+            Write(clanwar, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
         }
-        global::com.torvinex.panda.proto.TerritoryWarTO x2 = obj.territoryWar;
-        if (x2 != null)
+        global::com.torvinex.panda.proto.TerritoryWarTO territoryWar = obj.territoryWar;
+        if (territoryWar != null)
         {
             // Header (4 << 3) | 2 = 0x22.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem(x2, writer);
-            Write(x2, writer);
+            global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem(territoryWar, writer);
+            Write(territoryWar, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
         }
 
@@ -54,23 +54,23 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 // The object is created only when the first field arrives, so a caller-supplied
                 // instance is reused. NoteObject registers the new one with the reader.
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClan(), reader);
-                RespGetClan x0 = obj;
+                RespGetClan target1 = obj;
                 // The current clan is passed in so that a repeated field 1 merges into the
                 // existing object instead of replacing it; only a non-null result is stored back.
-                global::com.torvinex.panda.proto.ClanTO x1 = obj.clan; global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(reader); var tmp1 = Read(x1, reader); global::ProtoBuf.ProtoReader.EndSubItem(token1, reader);
-                if (tmp1 != null) x0.clan = tmp1;
+                global::com.torvinex.panda.proto.ClanTO clan = obj.clan; global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(reader); var tmp1 = Read(clan, reader); global::ProtoBuf.ProtoReader.EndSubItem(token1, reader);
+                if (tmp1 != null) target1.clan = tmp1;
                 continue;
             case 3:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClan(), reader);
-                RespGetClan x2 = obj;
-                global::com.torvinex.panda.proto.ClanWarTO x3 = obj.clanwar; global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(reader); var tmp3 = Read(x3, reader); global::ProtoBuf.ProtoReader.EndSubItem(token3, reader);
-                if (tmp3 != null) x2.clanwar = tmp3;
+                RespGetClan target3 = obj;
+                global::com.torvinex.panda.proto.ClanWarTO clanwar = obj.clanwar; global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(reader); var tmp3 = Read(clanwar, reader); global::ProtoBuf.ProtoReader.EndSubItem(token3, reader);
+                if (tmp3 != null) target3.clanwar = tmp3;
                 continue;
             case 4:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClan(), reader);
-                RespGetClan x4 = obj;
-                global::com.torvinex.panda.proto.TerritoryWarTO x5 = obj.territoryWar; global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoReader.StartSubItem(reader); var tmp5 = Read(x5, reader); global::ProtoBuf.ProtoReader.EndSubItem(token5, reader);
-                if (tmp5 != null) x4.territoryWar = tmp5;
+                RespGetClan target4 = obj;
+                global::com.torvinex.panda.proto.TerritoryWarTO territoryWar = obj.territoryWar; global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoReader.StartSubItem(reader); var tmp5 = Read(territoryWar, reader); global::ProtoBuf.ProtoReader.EndSubItem(token5, reader);
+                if (tmp5 != null) target4.territoryWar = tmp5;
                 continue;
             default:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClan(), reader);
@@ -185,9 +185,9 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         {
             case 1:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderboard(), reader);
-                RespGetClanTournamentLeaderboard x4 = obj;
+                RespGetClanTournamentLeaderboard target1 = obj;
                 // If field 1 appears twice, the later string overwrites the earlier one.
-                var tmp5 = reader.ReadString(); if (tmp5 != null) x4.clanTournamentId = tmp5;
+                var tmp5 = reader.ReadString(); if (tmp5 != null) target1.clanTournamentId = tmp5;
                 continue;
             case 2:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderboard(), reader);
@@ -202,8 +202,8 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 continue;
             case 3:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderboard(), reader);
-                RespGetClanTournamentLeaderboard x6 = obj;
-                var tmp9 = reader.ReadString(); if (tmp9 != null) x6.currentPlayerClanId = tmp9;
+                RespGetClanTournamentLeaderboard target3 = obj;
+                var tmp9 = reader.ReadString(); if (tmp9 != null) target3.currentPlayerClanId = tmp9;
                 continue;
             case 4:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderboard(), reader);
@@ -263,13 +263,13 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         {
             case 1:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderBoardPosition(), reader);
-                RespGetClanTournamentLeaderBoardPosition x0 = obj;
-                var tmp2 = reader.ReadString(); if (tmp2 != null) x0.clanTournamentId = tmp2;
+                RespGetClanTournamentLeaderBoardPosition target1 = obj;
+                var tmp2 = reader.ReadString(); if (tmp2 != null) target1.clanTournamentId = tmp2;
                 continue;
             case 2:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderBoardPosition(), reader);
-                RespGetClanTournamentLeaderBoardPosition x3 = obj;
-                var tmp5 = reader.ReadString(); if (tmp5 != null) x3.currentPlayerClanId = tmp5;
+                RespGetClanTournamentLeaderBoardPosition target2 = obj;
+                var tmp5 = reader.ReadString(); if (tmp5 != null) target2.currentPlayerClanId = tmp5;
                 continue;
             case 3:
                 if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new RespGetClanTournamentLeaderBoardPosition(), reader);
