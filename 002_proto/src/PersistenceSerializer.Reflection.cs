@@ -29,11 +29,11 @@ public sealed partial class PersistenceSerializer : TypeModel {
           // The object is created on the first field and registered with NoteObject before any
           // member is set. This keeps reference tracking consistent when nested reads follow.
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FinishUpgradingHeroAuditChange(), source); }
-          var __x0 = obj;
+          var target = obj;
           // A null string from the reader leaves the current value unchanged.
           switch (source.ReadString()) {
             case null: break;
-            case string value: __x0.heroType = value; break;
+            case string value: target.heroType = value; break;
           }
           break;
         }
@@ -88,10 +88,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
       switch (fieldNumber) {
         case 1: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FinishUpgradingTroopAuditChange(), source); }
-          var __x0 = obj;
+          var target = obj;
           switch (source.ReadString()) {
             case null: break;
-            case string value: __x0.targetRefType = value; break;
+            case string value: target.targetRefType = value; break;
           }
           break;
         }
@@ -107,7 +107,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
         }
         case 4: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FinishUpgradingTroopAuditChange(), source); }
-          var __x0 = obj;
+          var target = obj;
           int wireValue = source.ReadInt32();
           switch (wireValue) {
             // An unknown wire number, e.g. 4 from a newer writer, throws. It is not kept as
@@ -118,7 +118,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
             case 2: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.Variant; break;
             case 3: xtUpgradeType_1 = global::com.torvinex.panda.proto.UpgradeType.SwitchMode; break;
           }
-          __x0.upgradeType = xtUpgradeType_1;
+          target.upgradeType = xtUpgradeType_1;
           break;
         }
         default: {
@@ -200,14 +200,14 @@ public sealed partial class PersistenceSerializer : TypeModel {
         }
         case 7: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FriendClanTO(), source); }
-          var __x0 = obj;
+          var target = obj;
           // The existing clan is passed in, so a repeated field 7 merges into one object instead
           // of replacing it, as protobuf merge rules require.
           var existingClan = obj.clan;
           var token = ProtoReader.StartSubItem(source);
           var clan = Read(existingClan, source);
           ProtoReader.EndSubItem(token, source);
-          if (clan != null) { __x0.clan = clan; }
+          if (clan != null) { target.clan = clan; }
           break;
         }
         default: {
@@ -251,10 +251,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
       switch (fieldNumber) {
         case 1: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FriendProfileTO(), source); }
-          var __x0 = obj;
+          var target = obj;
           switch (source.ReadString()) {
             case null: break;
-            case string value: __x0.clide = value; break;
+            case string value: target.clide = value; break;
           }
           break;
         }
@@ -265,10 +265,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
         }
         case 3: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FriendProfileTO(), source); }
-          var __x0 = obj;
+          var target = obj;
           switch (source.ReadString()) {
             case null: break;
-            case string value: __x0.lastActiveNodeId = value; break;
+            case string value: target.lastActiveNodeId = value; break;
           }
           break;
         }
@@ -279,10 +279,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
         }
         case 5: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FriendProfileTO(), source); }
-          var __x0 = obj;
+          var target = obj;
           switch (source.ReadString()) {
             case null: break;
-            case string value: __x0.clanName = value; break;
+            case string value: target.clanName = value; break;
           }
           break;
         }
@@ -323,12 +323,12 @@ public sealed partial class PersistenceSerializer : TypeModel {
       switch (fieldNumber) {
         case 1: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.FullClanSnapshotTO(), source); }
-          var __x0 = obj;
+          var target = obj;
           var existingClan = obj.clan;
           var token = ProtoReader.StartSubItem(source);
           var clan = Read(existingClan, source);
           ProtoReader.EndSubItem(token, source);
-          if (clan != null) { __x0.clan = clan; }
+          if (clan != null) { target.clan = clan; }
           break;
         }
         case 2: {
@@ -414,10 +414,10 @@ public sealed partial class PersistenceSerializer : TypeModel {
       switch (fieldNumber) {
         case 1: {
           if (obj is null) { ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.GachaClaimTimeTO(), source); }
-          var __x0 = obj;
+          var target = obj;
           switch (source.ReadString()) {
             case null: break;
-            case string value: __x0.gachaTemplateId = value; break;
+            case string value: target.gachaTemplateId = value; break;
           }
           break;
         }
