@@ -10,22 +10,22 @@ public sealed partial class PersistenceSerializer : TypeModel
     /// number here is part of the stored wire format, so renumbering any of them makes previously
     /// written records decode into the wrong members.
     /// </summary>
-    private static void Write(BaseAuditChange a, ProtoWriter b)
+    private static void Write(BaseAuditChange instance, ProtoWriter writer)
     {
         // Only the exact type is accepted. A derived instance would carry members this writer does
         // not know, so it throws instead of silently dropping them.
-        if ((object)a.GetType() != (object)typeof(BaseAuditChange))
+        if ((object)instance.GetType() != (object)typeof(BaseAuditChange))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(BaseAuditChange), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(BaseAuditChange), instance.GetType());
         }
-        global::com.torvinex.panda.proto.AuditChangeType type = a.type;
+        global::com.torvinex.panda.proto.AuditChangeType type = instance.type;
         // Zero is the protobuf default and is left off the wire entirely, so a reader sees an
         // absent field 2 and falls back to zero.
         if ((int)type != 0)
         {
             // The header goes out before the switch. Any value that reaches the default branch
             // throws right after it, which leaves a dangling header in the stream.
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // Each enum member maps to a fixed wire number that does not depend on the member's
             // position in the C# enum. Adding a member means adding a case here with its own wire
             // number. Without that case, writing the new member throws.
@@ -34,1057 +34,1057 @@ public sealed partial class PersistenceSerializer : TypeModel
                 case global::com.torvinex.panda.proto.AuditChangeType.UpgradeBuilding:
                     // This is the only case that writes the enum's own numeric value rather than a
                     // literal.
-                    ProtoWriter.WriteInt32((int)type, b);
+                    ProtoWriter.WriteInt32((int)type, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.LevelUpType:
                     // From here on, each case writes a literal wire number. Reordering the C# enum
                     // leaves the stored numbers unchanged.
-                    ProtoWriter.WriteInt32(32, b);
+                    ProtoWriter.WriteInt32(32, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DestroyBuildingType:
-                    ProtoWriter.WriteInt32(33, b);
+                    ProtoWriter.WriteInt32(33, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ClaimCollectionRewardType:
-                    ProtoWriter.WriteInt32(35, b);
+                    ProtoWriter.WriteInt32(35, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.PayForBattleType:
-                    ProtoWriter.WriteInt32(36, b);
+                    ProtoWriter.WriteInt32(36, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UnqueueNextProductionItemType:
-                    ProtoWriter.WriteInt32(37, b);
+                    ProtoWriter.WriteInt32(37, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.CompleteNodeType:
-                    ProtoWriter.WriteInt32(39, b);
+                    ProtoWriter.WriteInt32(39, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RefillTrapType:
-                    ProtoWriter.WriteInt32(40, b);
+                    ProtoWriter.WriteInt32(40, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BuyResourceType:
-                    ProtoWriter.WriteInt32(41, b);
+                    ProtoWriter.WriteInt32(41, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DeclareWarType:
-                    ProtoWriter.WriteInt32(42, b);
+                    ProtoWriter.WriteInt32(42, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ProcessQueuedNotificationType:
-                    ProtoWriter.WriteInt32(401, b);
+                    ProtoWriter.WriteInt32(401, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SendChatType:
-                    ProtoWriter.WriteInt32(44, b);
+                    ProtoWriter.WriteInt32(44, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RegisterForPushType:
-                    ProtoWriter.WriteInt32(45, b);
+                    ProtoWriter.WriteInt32(45, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DonateTroopType:
-                    ProtoWriter.WriteInt32(46, b);
+                    ProtoWriter.WriteInt32(46, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RemoveItemFromProductionQueueType:
-                    ProtoWriter.WriteInt32(47, b);
+                    ProtoWriter.WriteInt32(47, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SaveOnboardingFlagsType:
-                    ProtoWriter.WriteInt32(48, b);
+                    ProtoWriter.WriteInt32(48, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.PromoteToElderType:
-                    ProtoWriter.WriteInt32(49, b);
+                    ProtoWriter.WriteInt32(49, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DemoteFromElderType:
-                    ProtoWriter.WriteInt32(50, b);
+                    ProtoWriter.WriteInt32(50, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UpdateClanSettingsType:
-                    ProtoWriter.WriteInt32(51, b);
+                    ProtoWriter.WriteInt32(51, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RemoveObstacle:
-                    ProtoWriter.WriteInt32(52, b);
+                    ProtoWriter.WriteInt32(52, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.StartRemovingObstacle:
-                    ProtoWriter.WriteInt32(53, b);
+                    ProtoWriter.WriteInt32(53, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RefreshNodeRewardsType:
-                    ProtoWriter.WriteInt32(54, b);
+                    ProtoWriter.WriteInt32(54, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ReportToCSAgentType:
-                    ProtoWriter.WriteInt32(55, b);
+                    ProtoWriter.WriteInt32(55, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BattleStartType:
-                    ProtoWriter.WriteInt32(56, b);
+                    ProtoWriter.WriteInt32(56, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BattleUpdateType:
-                    ProtoWriter.WriteInt32(57, b);
+                    ProtoWriter.WriteInt32(57, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.GiveUpPickedDefenderType:
-                    ProtoWriter.WriteInt32(58, b);
+                    ProtoWriter.WriteInt32(58, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.TopUpTroopsType:
-                    ProtoWriter.WriteInt32(59, b);
+                    ProtoWriter.WriteInt32(59, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.StartRecruitmentType:
-                    ProtoWriter.WriteInt32(60, b);
+                    ProtoWriter.WriteInt32(60, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ShareLastBattleType:
-                    ProtoWriter.WriteInt32(61, b);
+                    ProtoWriter.WriteInt32(61, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ChangeRoleType:
-                    ProtoWriter.WriteInt32(62, b);
+                    ProtoWriter.WriteInt32(62, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SellBuildingType:
-                    ProtoWriter.WriteInt32(63, b);
+                    ProtoWriter.WriteInt32(63, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfWarType:
-                    ProtoWriter.WriteInt32(64, b);
+                    ProtoWriter.WriteInt32(64, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SkipTroopRequestType:
-                    ProtoWriter.WriteInt32(65, b);
+                    ProtoWriter.WriteInt32(65, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BuyShieldType:
-                    ProtoWriter.WriteInt32(66, b);
+                    ProtoWriter.WriteInt32(66, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfContestType:
-                    ProtoWriter.WriteInt32(67, b);
+                    ProtoWriter.WriteInt32(67, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SwitchBuildingVariantType:
-                    ProtoWriter.WriteInt32(68, b);
+                    ProtoWriter.WriteInt32(68, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UpdateProfileSettingType:
-                    ProtoWriter.WriteInt32(69, b);
+                    ProtoWriter.WriteInt32(69, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SwitchTroopVariantType:
-                    ProtoWriter.WriteInt32(70, b);
+                    ProtoWriter.WriteInt32(70, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UnlockStarterPackType:
-                    ProtoWriter.WriteInt32(71, b);
+                    ProtoWriter.WriteInt32(71, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ClaimViralType:
-                    ProtoWriter.WriteInt32(72, b);
+                    ProtoWriter.WriteInt32(72, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfTournamentType:
-                    ProtoWriter.WriteInt32(73, b);
+                    ProtoWriter.WriteInt32(73, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ChangeHomelandType:
-                    ProtoWriter.WriteInt32(74, b);
+                    ProtoWriter.WriteInt32(74, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.PayToSkipSharedProductionQueueType:
-                    ProtoWriter.WriteInt32(75, b);
+                    ProtoWriter.WriteInt32(75, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RallyTheAlliance:
-                    ProtoWriter.WriteInt32(76, b);
+                    ProtoWriter.WriteInt32(76, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.FinaliseTerritoryNodeType:
-                    ProtoWriter.WriteInt32(77, b);
+                    ProtoWriter.WriteInt32(77, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BoostBuildingType:
-                    ProtoWriter.WriteInt32(78, b);
+                    ProtoWriter.WriteInt32(78, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RechargeEnergyType:
-                    ProtoWriter.WriteInt32(79, b);
+                    ProtoWriter.WriteInt32(79, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BuyRewardTokenType:
-                    ProtoWriter.WriteInt32(80, b);
+                    ProtoWriter.WriteInt32(80, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.EnrollLeagueType:
-                    ProtoWriter.WriteInt32(81, b);
+                    ProtoWriter.WriteInt32(81, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UnlockBadgeType:
-                    ProtoWriter.WriteInt32(82, b);
+                    ProtoWriter.WriteInt32(82, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SelectBadgeType:
-                    ProtoWriter.WriteInt32(83, b);
+                    ProtoWriter.WriteInt32(83, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ValidateEndOfLeagueType:
-                    ProtoWriter.WriteInt32(84, b);
+                    ProtoWriter.WriteInt32(84, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SelectHeroType:
-                    ProtoWriter.WriteInt32(85, b);
+                    ProtoWriter.WriteInt32(85, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SkipHeroRechargeType:
-                    ProtoWriter.WriteInt32(86, b);
+                    ProtoWriter.WriteInt32(86, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.StartUpgradingHeroType:
-                    ProtoWriter.WriteInt32(87, b);
+                    ProtoWriter.WriteInt32(87, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SkipUpgradingHeroType:
-                    ProtoWriter.WriteInt32(88, b);
+                    ProtoWriter.WriteInt32(88, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.FinishUpgradingHeroType:
-                    ProtoWriter.WriteInt32(89, b);
+                    ProtoWriter.WriteInt32(89, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SetHeroDefenceEnabledType:
-                    ProtoWriter.WriteInt32(90, b);
+                    ProtoWriter.WriteInt32(90, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.StartConversionType:
-                    ProtoWriter.WriteInt32(91, b);
+                    ProtoWriter.WriteInt32(91, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ClaimConversionType:
-                    ProtoWriter.WriteInt32(92, b);
+                    ProtoWriter.WriteInt32(92, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SkipConversionType:
-                    ProtoWriter.WriteInt32(93, b);
+                    ProtoWriter.WriteInt32(93, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SendGlobalChatType:
-                    ProtoWriter.WriteInt32(94, b);
+                    ProtoWriter.WriteInt32(94, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SetPackLastPopUpTimeType:
-                    ProtoWriter.WriteInt32(95, b);
+                    ProtoWriter.WriteInt32(95, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SkipCampCooldownType:
-                    ProtoWriter.WriteInt32(96, b);
+                    ProtoWriter.WriteInt32(96, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ReportOffensiveGlobalChatType:
-                    ProtoWriter.WriteInt32(97, b);
+                    ProtoWriter.WriteInt32(97, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.GainPerkType:
-                    ProtoWriter.WriteInt32(98, b);
+                    ProtoWriter.WriteInt32(98, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UpgradeCanvasSize:
-                    ProtoWriter.WriteInt32(99, b);
+                    ProtoWriter.WriteInt32(99, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UnknownAuditType:
-                    ProtoWriter.WriteInt32(0, b);
+                    ProtoWriter.WriteInt32(0, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SaveProgressType:
-                    ProtoWriter.WriteInt32(11, b);
+                    ProtoWriter.WriteInt32(11, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.SaveBattleType:
-                    ProtoWriter.WriteInt32(12, b);
+                    ProtoWriter.WriteInt32(12, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.BuyBuildingType:
-                    ProtoWriter.WriteInt32(14, b);
+                    ProtoWriter.WriteInt32(14, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.UpdateActiveTime:
-                    ProtoWriter.WriteInt32(16, b);
+                    ProtoWriter.WriteInt32(16, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RequestTroops:
-                    ProtoWriter.WriteInt32(17, b);
+                    ProtoWriter.WriteInt32(17, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.PayToSkipBuilding:
-                    ProtoWriter.WriteInt32(18, b);
+                    ProtoWriter.WriteInt32(18, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.RequestJoinClanType:
-                    ProtoWriter.WriteInt32(19, b);
+                    ProtoWriter.WriteInt32(19, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ApproveJoinClanType:
-                    ProtoWriter.WriteInt32(20, b);
+                    ProtoWriter.WriteInt32(20, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ResourceCollect:
-                    ProtoWriter.WriteInt32(21, b);
+                    ProtoWriter.WriteInt32(21, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.DeclineJoinClanType:
-                    ProtoWriter.WriteInt32(22, b);
+                    ProtoWriter.WriteInt32(22, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.KickFromnClanType:
-                    ProtoWriter.WriteInt32(23, b);
+                    ProtoWriter.WriteInt32(23, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.InviteToJoinClanType:
-                    ProtoWriter.WriteInt32(24, b);
+                    ProtoWriter.WriteInt32(24, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.StartUpgradingTroopType:
-                    ProtoWriter.WriteInt32(25, b);
+                    ProtoWriter.WriteInt32(25, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.MoveBuildingsAuditChangeType:
-                    ProtoWriter.WriteInt32(26, b);
+                    ProtoWriter.WriteInt32(26, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.FinishUpgradeBuildingType:
-                    ProtoWriter.WriteInt32(27, b);
+                    ProtoWriter.WriteInt32(27, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.FinishUpgradeTroopType:
-                    ProtoWriter.WriteInt32(28, b);
+                    ProtoWriter.WriteInt32(28, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.PayToSkipProductionQueueType:
-                    ProtoWriter.WriteInt32(29, b);
+                    ProtoWriter.WriteInt32(29, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.StartTrainingTroopType:
-                    ProtoWriter.WriteInt32(30, b);
+                    ProtoWriter.WriteInt32(30, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.FinishTrainingTroopType:
-                    ProtoWriter.WriteInt32(31, b);
+                    ProtoWriter.WriteInt32(31, writer);
                     break;
                 case global::com.torvinex.panda.proto.AuditChangeType.ProcessClanRelatedNotificationType:
-                    ProtoWriter.WriteInt32(402, b);
+                    ProtoWriter.WriteInt32(402, writer);
                     break;
                 default:
                     // Any value with no case here, including an undefined cast from an int, throws
                     // rather than being written.
-                    ProtoWriter.ThrowEnumException(b, type);
+                    ProtoWriter.ThrowEnumException(writer, type);
                     break;
             }
         }
         // The time is written even when it is zero, unlike the counters below. That keeps field 3
         // present on every record.
-        long auditChangeTime = a.auditChangeTime;
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-        ProtoWriter.WriteInt64(auditChangeTime, b);
+        long auditChangeTime = instance.auditChangeTime;
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(auditChangeTime, writer);
         // Zero counters are skipped to save space. A reader cannot tell "zero" from "not
         // recorded". WriteInt32 encodes negative values as 10 bytes.
-        if (a.xpBefore != 0)
+        if (instance.xpBefore != 0)
         {
-            var xpBefore = a.xpBefore;
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(xpBefore, b);
+            var xpBefore = instance.xpBefore;
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(xpBefore, writer);
         }
-        if (a.xpAfter != 0)
+        if (instance.xpAfter != 0)
         {
-            var xpAfter = a.xpAfter;
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-            ProtoWriter.WriteInt32(xpAfter, b);
+            var xpAfter = instance.xpAfter;
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(xpAfter, writer);
         }
-        if (a.levelBefore != 0)
+        if (instance.levelBefore != 0)
         {
-            var levelBefore = a.levelBefore;
-            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-            ProtoWriter.WriteInt32(levelBefore, b);
+            var levelBefore = instance.levelBefore;
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(levelBefore, writer);
         }
-        if (a.levelAfter != 0)
+        if (instance.levelAfter != 0)
         {
-            var levelAfter = a.levelAfter;
-            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-            ProtoWriter.WriteInt32(levelAfter, b);
+            var levelAfter = instance.levelAfter;
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(levelAfter, writer);
         }
         // A null list and an empty list both produce nothing on the wire. After a round trip they
         // come back the same way. Each element becomes its own length-delimited field 8 entry, so
         // element order is kept.
-        if (a.resourcesBefore != null)
+        if (instance.resourcesBefore != null)
         {
-            foreach (var resourcesBefore in a.resourcesBefore)
+            foreach (var resourcesBefore in instance.resourcesBefore)
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.String, b);
+                ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
                 // StartSubItem reserves the length prefix, and EndSubItem fills it in. Every Start
                 // must be paired with its End on the same writer, or the lengths of all enclosing
                 // messages are corrupted.
-                var token = ProtoWriter.StartSubItem(resourcesBefore, b);
-                Write(resourcesBefore, b);
-                ProtoWriter.EndSubItem(token, b);
+                var token = ProtoWriter.StartSubItem(resourcesBefore, writer);
+                Write(resourcesBefore, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
         // Written the same way as the resources-before list, under field 9.
-        if (a.resourcesAfter != null)
+        if (instance.resourcesAfter != null)
         {
-            foreach (var resourcesAfter in a.resourcesAfter)
+            foreach (var resourcesAfter in instance.resourcesAfter)
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.String, b);
-                var token = ProtoWriter.StartSubItem(resourcesAfter, b);
-                Write(resourcesAfter, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
+                var token = ProtoWriter.StartSubItem(resourcesAfter, writer);
+                Write(resourcesAfter, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
         // Troop lists use fields 10 and 11 with the same null and empty behaviour as the resource
         // lists.
-        if (a.troopsBefore != null)
+        if (instance.troopsBefore != null)
         {
-            foreach (var troopsBefore in a.troopsBefore)
+            foreach (var troopsBefore in instance.troopsBefore)
             {
-                ProtoWriter.WriteFieldHeader(10, WireType.String, b);
-                var token = ProtoWriter.StartSubItem(troopsBefore, b);
-                Write(troopsBefore, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
+                var token = ProtoWriter.StartSubItem(troopsBefore, writer);
+                Write(troopsBefore, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
-        if (a.troopsAfter != null)
+        if (instance.troopsAfter != null)
         {
-            foreach (var troopsAfter in a.troopsAfter)
+            foreach (var troopsAfter in instance.troopsAfter)
             {
-                ProtoWriter.WriteFieldHeader(11, WireType.String, b);
-                var token = ProtoWriter.StartSubItem(troopsAfter, b);
-                Write(troopsAfter, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
+                var token = ProtoWriter.StartSubItem(troopsAfter, writer);
+                Write(troopsAfter, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
         // From here on, each action-specific detail is an optional nested message with field
         // numbers starting at 100. Only non-null members are written. Nothing stops several of
         // them from being set on the same record, and when that happens all of them are emitted.
-        SaveProgressAuditChange saveProgress = a.saveProgress;
+        SaveProgressAuditChange saveProgress = instance.saveProgress;
         if (saveProgress != null)
         {
             // The nested message is written under field 100 as a length-delimited sub-item, and
             // its overload of Write produces the body.
-            ProtoWriter.WriteFieldHeader(100, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(saveProgress, b);
-            Write(saveProgress, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(100, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(saveProgress, writer);
+            Write(saveProgress, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SaveBattleAuditChange saveBattle = a.saveBattle;
+        SaveBattleAuditChange saveBattle = instance.saveBattle;
         if (saveBattle != null)
         {
-            ProtoWriter.WriteFieldHeader(101, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(saveBattle, b);
-            Write(saveBattle, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(101, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(saveBattle, writer);
+            Write(saveBattle, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BuyBuildingAuditChange buyBuilding = a.buyBuilding;
+        BuyBuildingAuditChange buyBuilding = instance.buyBuilding;
         if (buyBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(103, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(buyBuilding, b);
-            Write(buyBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(103, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(buyBuilding, writer);
+            Write(buyBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UpgradeBuildingAuditChange upgradeBuilding = a.upgradeBuilding;
+        UpgradeBuildingAuditChange upgradeBuilding = instance.upgradeBuilding;
         if (upgradeBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(104, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(upgradeBuilding, b);
-            Write(upgradeBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(104, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(upgradeBuilding, writer);
+            Write(upgradeBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UpdateActiveTimeAuditChange updateActiveTime = a.updateActiveTime;
+        UpdateActiveTimeAuditChange updateActiveTime = instance.updateActiveTime;
         if (updateActiveTime != null)
         {
-            ProtoWriter.WriteFieldHeader(105, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(updateActiveTime, b);
-            Write(updateActiveTime, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(105, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(updateActiveTime, writer);
+            Write(updateActiveTime, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RequestTroopsAuditChange requestTroops = a.requestTroops;
+        RequestTroopsAuditChange requestTroops = instance.requestTroops;
         if (requestTroops != null)
         {
-            ProtoWriter.WriteFieldHeader(106, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(requestTroops, b);
-            Write(requestTroops, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(106, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(requestTroops, writer);
+            Write(requestTroops, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        PayToSkipBuildingUpgradeAuditChange payToSkipBuilding = a.payToSkipBuilding;
+        PayToSkipBuildingUpgradeAuditChange payToSkipBuilding = instance.payToSkipBuilding;
         if (payToSkipBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(107, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(payToSkipBuilding, b);
-            Write(payToSkipBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(107, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(payToSkipBuilding, writer);
+            Write(payToSkipBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RequestJoinClan requestJoinClan = a.requestJoinClan;
+        RequestJoinClan requestJoinClan = instance.requestJoinClan;
         if (requestJoinClan != null)
         {
-            ProtoWriter.WriteFieldHeader(108, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(requestJoinClan, b);
-            Write(requestJoinClan, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(108, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(requestJoinClan, writer);
+            Write(requestJoinClan, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ApproveJoinClan approveJoinClan = a.approveJoinClan;
+        ApproveJoinClan approveJoinClan = instance.approveJoinClan;
         if (approveJoinClan != null)
         {
-            ProtoWriter.WriteFieldHeader(109, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(approveJoinClan, b);
-            Write(approveJoinClan, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(109, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(approveJoinClan, writer);
+            Write(approveJoinClan, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ResourceCollectAuditChange resourceCollect = a.resourceCollect;
+        ResourceCollectAuditChange resourceCollect = instance.resourceCollect;
         if (resourceCollect != null)
         {
-            ProtoWriter.WriteFieldHeader(110, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(resourceCollect, b);
-            Write(resourceCollect, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(110, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(resourceCollect, writer);
+            Write(resourceCollect, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        DeclineJoinClan declineJoinClan = a.declineJoinClan;
+        DeclineJoinClan declineJoinClan = instance.declineJoinClan;
         if (declineJoinClan != null)
         {
-            ProtoWriter.WriteFieldHeader(111, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(declineJoinClan, b);
-            Write(declineJoinClan, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(111, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(declineJoinClan, writer);
+            Write(declineJoinClan, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
         // The member name is used exactly as declared on the type. The wire field number is what
         // matters for compatibility, not this name.
-        KickFromClan kickFronmClan = a.kickFronmClan;
+        KickFromClan kickFronmClan = instance.kickFronmClan;
         if (kickFronmClan != null)
         {
-            ProtoWriter.WriteFieldHeader(112, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(kickFronmClan, b);
-            Write(kickFronmClan, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(112, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(kickFronmClan, writer);
+            Write(kickFronmClan, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        InviteToJoinClan inviteToJoinClan = a.inviteToJoinClan;
+        InviteToJoinClan inviteToJoinClan = instance.inviteToJoinClan;
         if (inviteToJoinClan != null)
         {
-            ProtoWriter.WriteFieldHeader(113, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(inviteToJoinClan, b);
-            Write(inviteToJoinClan, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(113, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(inviteToJoinClan, writer);
+            Write(inviteToJoinClan, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        StartUpgradingTroopAuditChange startUpgradingTroop = a.startUpgradingTroop;
+        StartUpgradingTroopAuditChange startUpgradingTroop = instance.startUpgradingTroop;
         if (startUpgradingTroop != null)
         {
-            ProtoWriter.WriteFieldHeader(114, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(startUpgradingTroop, b);
-            Write(startUpgradingTroop, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(114, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(startUpgradingTroop, writer);
+            Write(startUpgradingTroop, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        MoveBuildingsAuditChange moveBuilding = a.moveBuilding;
+        MoveBuildingsAuditChange moveBuilding = instance.moveBuilding;
         if (moveBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(115, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(moveBuilding, b);
-            Write(moveBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(115, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(moveBuilding, writer);
+            Write(moveBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        FinishUpgradeBuildingAuditChange finishUpgradeBuilding = a.finishUpgradeBuilding;
+        FinishUpgradeBuildingAuditChange finishUpgradeBuilding = instance.finishUpgradeBuilding;
         if (finishUpgradeBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(116, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(finishUpgradeBuilding, b);
-            Write(finishUpgradeBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(116, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(finishUpgradeBuilding, writer);
+            Write(finishUpgradeBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        FinishUpgradingTroopAuditChange finishUpgradeTroop = a.finishUpgradeTroop;
+        FinishUpgradingTroopAuditChange finishUpgradeTroop = instance.finishUpgradeTroop;
         if (finishUpgradeTroop != null)
         {
-            ProtoWriter.WriteFieldHeader(117, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(finishUpgradeTroop, b);
-            Write(finishUpgradeTroop, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(117, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(finishUpgradeTroop, writer);
+            Write(finishUpgradeTroop, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        PayToSkipProductionQueueAuditChange payToSkipProductionQueue = a.payToSkipProductionQueue;
+        PayToSkipProductionQueueAuditChange payToSkipProductionQueue = instance.payToSkipProductionQueue;
         if (payToSkipProductionQueue != null)
         {
-            ProtoWriter.WriteFieldHeader(118, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(payToSkipProductionQueue, b);
-            Write(payToSkipProductionQueue, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(118, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(payToSkipProductionQueue, writer);
+            Write(payToSkipProductionQueue, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        StartTrainingTroopAuditChange startTrainingTroop = a.startTrainingTroop;
+        StartTrainingTroopAuditChange startTrainingTroop = instance.startTrainingTroop;
         if (startTrainingTroop != null)
         {
-            ProtoWriter.WriteFieldHeader(119, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(startTrainingTroop, b);
-            Write(startTrainingTroop, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(119, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(startTrainingTroop, writer);
+            Write(startTrainingTroop, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        FinishTrainingTroopAuditChange finishTrainingTroop = a.finishTrainingTroop;
+        FinishTrainingTroopAuditChange finishTrainingTroop = instance.finishTrainingTroop;
         if (finishTrainingTroop != null)
         {
-            ProtoWriter.WriteFieldHeader(120, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(finishTrainingTroop, b);
-            Write(finishTrainingTroop, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(120, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(finishTrainingTroop, writer);
+            Write(finishTrainingTroop, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        LevelUpAuditChange levelUp = a.levelUp;
+        LevelUpAuditChange levelUp = instance.levelUp;
         if (levelUp != null)
         {
-            ProtoWriter.WriteFieldHeader(121, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(levelUp, b);
-            Write(levelUp, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(121, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(levelUp, writer);
+            Write(levelUp, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        DestroyBuildingAuditChange destroyBuilding = a.destroyBuilding;
+        DestroyBuildingAuditChange destroyBuilding = instance.destroyBuilding;
         if (destroyBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(122, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(destroyBuilding, b);
-            Write(destroyBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(122, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(destroyBuilding, writer);
+            Write(destroyBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ClaimCollectionRewardAuditChange claimCollectionReward = a.claimCollectionReward;
+        ClaimCollectionRewardAuditChange claimCollectionReward = instance.claimCollectionReward;
         if (claimCollectionReward != null)
         {
-            ProtoWriter.WriteFieldHeader(124, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(claimCollectionReward, b);
-            Write(claimCollectionReward, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(124, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(claimCollectionReward, writer);
+            Write(claimCollectionReward, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        PayForBattleAuditChange payForBattle = a.payForBattle;
+        PayForBattleAuditChange payForBattle = instance.payForBattle;
         if (payForBattle != null)
         {
-            ProtoWriter.WriteFieldHeader(125, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(payForBattle, b);
-            Write(payForBattle, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(125, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(payForBattle, writer);
+            Write(payForBattle, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UnqueueNextProductionItem unqueueNextProductionItem = a.unqueueNextProductionItem;
+        UnqueueNextProductionItem unqueueNextProductionItem = instance.unqueueNextProductionItem;
         if (unqueueNextProductionItem != null)
         {
-            ProtoWriter.WriteFieldHeader(126, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(unqueueNextProductionItem, b);
-            Write(unqueueNextProductionItem, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(126, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(unqueueNextProductionItem, writer);
+            Write(unqueueNextProductionItem, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        CompleteNodeAuditChange completeNode = a.completeNode;
+        CompleteNodeAuditChange completeNode = instance.completeNode;
         if (completeNode != null)
         {
-            ProtoWriter.WriteFieldHeader(128, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(completeNode, b);
-            Write(completeNode, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(128, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(completeNode, writer);
+            Write(completeNode, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RefillTrapAuditChange refillTrap = a.refillTrap;
+        RefillTrapAuditChange refillTrap = instance.refillTrap;
         if (refillTrap != null)
         {
-            ProtoWriter.WriteFieldHeader(129, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(refillTrap, b);
-            Write(refillTrap, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(129, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(refillTrap, writer);
+            Write(refillTrap, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BuyResourceAuditChange buyResource = a.buyResource;
+        BuyResourceAuditChange buyResource = instance.buyResource;
         if (buyResource != null)
         {
-            ProtoWriter.WriteFieldHeader(130, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(buyResource, b);
-            Write(buyResource, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(130, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(buyResource, writer);
+            Write(buyResource, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        DeclareWar declareWar = a.declareWar;
+        DeclareWar declareWar = instance.declareWar;
         if (declareWar != null)
         {
-            ProtoWriter.WriteFieldHeader(131, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(declareWar, b);
-            Write(declareWar, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(131, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(declareWar, writer);
+            Write(declareWar, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ProcessQueuedNotificationAuditChange processQueuedNotification = a.processQueuedNotification;
+        ProcessQueuedNotificationAuditChange processQueuedNotification = instance.processQueuedNotification;
         if (processQueuedNotification != null)
         {
-            ProtoWriter.WriteFieldHeader(132, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(processQueuedNotification, b);
-            Write(processQueuedNotification, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(132, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(processQueuedNotification, writer);
+            Write(processQueuedNotification, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SendChat sendChat = a.sendChat;
+        SendChat sendChat = instance.sendChat;
         if (sendChat != null)
         {
-            ProtoWriter.WriteFieldHeader(133, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(sendChat, b);
-            Write(sendChat, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(133, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(sendChat, writer);
+            Write(sendChat, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RegisterForPush registerForPush = a.registerForPush;
+        RegisterForPush registerForPush = instance.registerForPush;
         if (registerForPush != null)
         {
-            ProtoWriter.WriteFieldHeader(134, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(registerForPush, b);
-            Write(registerForPush, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(134, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(registerForPush, writer);
+            Write(registerForPush, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        DonateTroopAuditChange donateTroop = a.donateTroop;
+        DonateTroopAuditChange donateTroop = instance.donateTroop;
         if (donateTroop != null)
         {
-            ProtoWriter.WriteFieldHeader(135, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(donateTroop, b);
-            Write(donateTroop, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(135, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(donateTroop, writer);
+            Write(donateTroop, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
         // These members start with a capital letter, unlike their neighbours. The local names copy
         // them so the serializer matches the declared members.
-        RemoveItemFromProductionQueueAuditChange RemoveItemFromProductionQueue = a.RemoveItemFromProductionQueue;
+        RemoveItemFromProductionQueueAuditChange RemoveItemFromProductionQueue = instance.RemoveItemFromProductionQueue;
         if (RemoveItemFromProductionQueue != null)
         {
-            ProtoWriter.WriteFieldHeader(136, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(RemoveItemFromProductionQueue, b);
-            Write(RemoveItemFromProductionQueue, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(136, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(RemoveItemFromProductionQueue, writer);
+            Write(RemoveItemFromProductionQueue, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SaveOnboardingFlagsAuditChange SaveOnboardingFlags = a.SaveOnboardingFlags;
+        SaveOnboardingFlagsAuditChange SaveOnboardingFlags = instance.SaveOnboardingFlags;
         if (SaveOnboardingFlags != null)
         {
-            ProtoWriter.WriteFieldHeader(137, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(SaveOnboardingFlags, b);
-            Write(SaveOnboardingFlags, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(137, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(SaveOnboardingFlags, writer);
+            Write(SaveOnboardingFlags, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        PromoteToElder promoteToElder = a.promoteToElder;
+        PromoteToElder promoteToElder = instance.promoteToElder;
         if (promoteToElder != null)
         {
-            ProtoWriter.WriteFieldHeader(138, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(promoteToElder, b);
-            Write(promoteToElder, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(138, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(promoteToElder, writer);
+            Write(promoteToElder, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        DemoteFromElder demoteFromElder = a.demoteFromElder;
+        DemoteFromElder demoteFromElder = instance.demoteFromElder;
         if (demoteFromElder != null)
         {
-            ProtoWriter.WriteFieldHeader(139, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(demoteFromElder, b);
-            Write(demoteFromElder, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(139, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(demoteFromElder, writer);
+            Write(demoteFromElder, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UpdateClanSettingsAuditChange updateClanSettings = a.updateClanSettings;
+        UpdateClanSettingsAuditChange updateClanSettings = instance.updateClanSettings;
         if (updateClanSettings != null)
         {
-            ProtoWriter.WriteFieldHeader(140, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(updateClanSettings, b);
-            Write(updateClanSettings, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(140, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(updateClanSettings, writer);
+            Write(updateClanSettings, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RemoveObstacleAuditChange removeObstacle = a.removeObstacle;
+        RemoveObstacleAuditChange removeObstacle = instance.removeObstacle;
         if (removeObstacle != null)
         {
-            ProtoWriter.WriteFieldHeader(141, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(removeObstacle, b);
-            Write(removeObstacle, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(141, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(removeObstacle, writer);
+            Write(removeObstacle, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        StartRemovingObstacleAuditChange startRemovingObstacle = a.startRemovingObstacle;
+        StartRemovingObstacleAuditChange startRemovingObstacle = instance.startRemovingObstacle;
         if (startRemovingObstacle != null)
         {
-            ProtoWriter.WriteFieldHeader(142, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(startRemovingObstacle, b);
-            Write(startRemovingObstacle, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(142, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(startRemovingObstacle, writer);
+            Write(startRemovingObstacle, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RefreshNodeRewardAuditChange refreshNodeReward = a.refreshNodeReward;
+        RefreshNodeRewardAuditChange refreshNodeReward = instance.refreshNodeReward;
         if (refreshNodeReward != null)
         {
-            ProtoWriter.WriteFieldHeader(143, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(refreshNodeReward, b);
-            Write(refreshNodeReward, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(143, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(refreshNodeReward, writer);
+            Write(refreshNodeReward, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ReportToCSAgentAuditChange reportToCSAgent = a.reportToCSAgent;
+        ReportToCSAgentAuditChange reportToCSAgent = instance.reportToCSAgent;
         if (reportToCSAgent != null)
         {
-            ProtoWriter.WriteFieldHeader(144, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(reportToCSAgent, b);
-            Write(reportToCSAgent, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(144, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(reportToCSAgent, writer);
+            Write(reportToCSAgent, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BattleStartAuditChange battleStart = a.battleStart;
+        BattleStartAuditChange battleStart = instance.battleStart;
         if (battleStart != null)
         {
-            ProtoWriter.WriteFieldHeader(145, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(battleStart, b);
-            Write(battleStart, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(145, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(battleStart, writer);
+            Write(battleStart, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BattleUpdateAuditChange battleUpdate = a.battleUpdate;
+        BattleUpdateAuditChange battleUpdate = instance.battleUpdate;
         if (battleUpdate != null)
         {
-            ProtoWriter.WriteFieldHeader(146, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(battleUpdate, b);
-            Write(battleUpdate, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(146, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(battleUpdate, writer);
+            Write(battleUpdate, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        GiveUpPickedDefenderAuditChange giveUpPickedDefender = a.giveUpPickedDefender;
+        GiveUpPickedDefenderAuditChange giveUpPickedDefender = instance.giveUpPickedDefender;
         if (giveUpPickedDefender != null)
         {
-            ProtoWriter.WriteFieldHeader(147, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(giveUpPickedDefender, b);
-            Write(giveUpPickedDefender, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(147, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(giveUpPickedDefender, writer);
+            Write(giveUpPickedDefender, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        TopUpTroopsAuditChange topUpTroops = a.topUpTroops;
+        TopUpTroopsAuditChange topUpTroops = instance.topUpTroops;
         if (topUpTroops != null)
         {
-            ProtoWriter.WriteFieldHeader(148, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(topUpTroops, b);
-            Write(topUpTroops, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(148, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(topUpTroops, writer);
+            Write(topUpTroops, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        StartRecruitmentAuditChange startRecruitment = a.startRecruitment;
+        StartRecruitmentAuditChange startRecruitment = instance.startRecruitment;
         if (startRecruitment != null)
         {
-            ProtoWriter.WriteFieldHeader(149, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(startRecruitment, b);
-            Write(startRecruitment, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(149, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(startRecruitment, writer);
+            Write(startRecruitment, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ShareLastBattleAuditChange shareLastBattle = a.shareLastBattle;
+        ShareLastBattleAuditChange shareLastBattle = instance.shareLastBattle;
         if (shareLastBattle != null)
         {
-            ProtoWriter.WriteFieldHeader(150, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(shareLastBattle, b);
-            Write(shareLastBattle, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(150, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(shareLastBattle, writer);
+            Write(shareLastBattle, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ChangeRoleAuditChange changeRole = a.changeRole;
+        ChangeRoleAuditChange changeRole = instance.changeRole;
         if (changeRole != null)
         {
-            ProtoWriter.WriteFieldHeader(151, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(changeRole, b);
-            Write(changeRole, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(151, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(changeRole, writer);
+            Write(changeRole, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SellBuildingAuditChange sellBuilding = a.sellBuilding;
+        SellBuildingAuditChange sellBuilding = instance.sellBuilding;
         if (sellBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(152, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(sellBuilding, b);
-            Write(sellBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(152, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(sellBuilding, writer);
+            Write(sellBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ValidateEndOfWarAuditChange validateEndOfWar = a.validateEndOfWar;
+        ValidateEndOfWarAuditChange validateEndOfWar = instance.validateEndOfWar;
         if (validateEndOfWar != null)
         {
-            ProtoWriter.WriteFieldHeader(153, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(validateEndOfWar, b);
-            Write(validateEndOfWar, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(153, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(validateEndOfWar, writer);
+            Write(validateEndOfWar, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SkipTroopRequestAuditChange skipTroopRequest = a.skipTroopRequest;
+        SkipTroopRequestAuditChange skipTroopRequest = instance.skipTroopRequest;
         if (skipTroopRequest != null)
         {
-            ProtoWriter.WriteFieldHeader(154, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(skipTroopRequest, b);
-            Write(skipTroopRequest, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(154, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(skipTroopRequest, writer);
+            Write(skipTroopRequest, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BuyShieldAuditChange buyShield = a.buyShield;
+        BuyShieldAuditChange buyShield = instance.buyShield;
         if (buyShield != null)
         {
-            ProtoWriter.WriteFieldHeader(155, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(buyShield, b);
-            Write(buyShield, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(155, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(buyShield, writer);
+            Write(buyShield, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ValidateEndOfContestAuditChange validateEndOfContest = a.validateEndOfContest;
+        ValidateEndOfContestAuditChange validateEndOfContest = instance.validateEndOfContest;
         if (validateEndOfContest != null)
         {
-            ProtoWriter.WriteFieldHeader(156, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(validateEndOfContest, b);
-            Write(validateEndOfContest, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(156, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(validateEndOfContest, writer);
+            Write(validateEndOfContest, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SwitchBuildingVariantAuditChange switchBuildingVariant = a.switchBuildingVariant;
+        SwitchBuildingVariantAuditChange switchBuildingVariant = instance.switchBuildingVariant;
         if (switchBuildingVariant != null)
         {
-            ProtoWriter.WriteFieldHeader(157, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(switchBuildingVariant, b);
-            Write(switchBuildingVariant, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(157, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(switchBuildingVariant, writer);
+            Write(switchBuildingVariant, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UpdateProfileSettingAuditChange updateProfileSetting = a.updateProfileSetting;
+        UpdateProfileSettingAuditChange updateProfileSetting = instance.updateProfileSetting;
         if (updateProfileSetting != null)
         {
-            ProtoWriter.WriteFieldHeader(158, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(updateProfileSetting, b);
-            Write(updateProfileSetting, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(158, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(updateProfileSetting, writer);
+            Write(updateProfileSetting, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SwitchTroopVariantAuditChange switchTroopVariant = a.switchTroopVariant;
+        SwitchTroopVariantAuditChange switchTroopVariant = instance.switchTroopVariant;
         if (switchTroopVariant != null)
         {
-            ProtoWriter.WriteFieldHeader(159, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(switchTroopVariant, b);
-            Write(switchTroopVariant, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(159, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(switchTroopVariant, writer);
+            Write(switchTroopVariant, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UnlockStarterPackAuditChange unlockStarterPack = a.unlockStarterPack;
+        UnlockStarterPackAuditChange unlockStarterPack = instance.unlockStarterPack;
         if (unlockStarterPack != null)
         {
-            ProtoWriter.WriteFieldHeader(160, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(unlockStarterPack, b);
-            Write(unlockStarterPack, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(160, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(unlockStarterPack, writer);
+            Write(unlockStarterPack, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ClaimViralAuditChange claimViral = a.claimViral;
+        ClaimViralAuditChange claimViral = instance.claimViral;
         if (claimViral != null)
         {
-            ProtoWriter.WriteFieldHeader(161, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(claimViral, b);
-            Write(claimViral, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(161, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(claimViral, writer);
+            Write(claimViral, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ValidateEndOfTournamentAuditChange validateEndOfTournament = a.validateEndOfTournament;
+        ValidateEndOfTournamentAuditChange validateEndOfTournament = instance.validateEndOfTournament;
         if (validateEndOfTournament != null)
         {
-            ProtoWriter.WriteFieldHeader(162, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(validateEndOfTournament, b);
-            Write(validateEndOfTournament, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(162, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(validateEndOfTournament, writer);
+            Write(validateEndOfTournament, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ChangeHomelandAuditChange changeHomeland = a.changeHomeland;
+        ChangeHomelandAuditChange changeHomeland = instance.changeHomeland;
         if (changeHomeland != null)
         {
-            ProtoWriter.WriteFieldHeader(163, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(changeHomeland, b);
-            Write(changeHomeland, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(163, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(changeHomeland, writer);
+            Write(changeHomeland, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        PayToSkipSharedProductionQueueAuditChange payToSkipSharedProductionQueue = a.payToSkipSharedProductionQueue;
+        PayToSkipSharedProductionQueueAuditChange payToSkipSharedProductionQueue = instance.payToSkipSharedProductionQueue;
         if (payToSkipSharedProductionQueue != null)
         {
-            ProtoWriter.WriteFieldHeader(164, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(payToSkipSharedProductionQueue, b);
-            Write(payToSkipSharedProductionQueue, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(164, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(payToSkipSharedProductionQueue, writer);
+            Write(payToSkipSharedProductionQueue, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RallyTheAllianceAuditChange rallyTheAlliance = a.rallyTheAlliance;
+        RallyTheAllianceAuditChange rallyTheAlliance = instance.rallyTheAlliance;
         if (rallyTheAlliance != null)
         {
-            ProtoWriter.WriteFieldHeader(165, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(rallyTheAlliance, b);
-            Write(rallyTheAlliance, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(165, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(rallyTheAlliance, writer);
+            Write(rallyTheAlliance, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        FinaliseTerritoryNodeAuditChange finaliseTerritoryNode = a.finaliseTerritoryNode;
+        FinaliseTerritoryNodeAuditChange finaliseTerritoryNode = instance.finaliseTerritoryNode;
         if (finaliseTerritoryNode != null)
         {
-            ProtoWriter.WriteFieldHeader(166, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(finaliseTerritoryNode, b);
-            Write(finaliseTerritoryNode, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(166, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(finaliseTerritoryNode, writer);
+            Write(finaliseTerritoryNode, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BoostBuildingAuditChange boostBuilding = a.boostBuilding;
+        BoostBuildingAuditChange boostBuilding = instance.boostBuilding;
         if (boostBuilding != null)
         {
-            ProtoWriter.WriteFieldHeader(167, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(boostBuilding, b);
-            Write(boostBuilding, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(167, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(boostBuilding, writer);
+            Write(boostBuilding, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        RechargeEnergyAuditChange rechargeEnergy = a.rechargeEnergy;
+        RechargeEnergyAuditChange rechargeEnergy = instance.rechargeEnergy;
         if (rechargeEnergy != null)
         {
-            ProtoWriter.WriteFieldHeader(168, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(rechargeEnergy, b);
-            Write(rechargeEnergy, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(168, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(rechargeEnergy, writer);
+            Write(rechargeEnergy, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        BuyRewardTokenAuditChange buyRewardToken = a.buyRewardToken;
+        BuyRewardTokenAuditChange buyRewardToken = instance.buyRewardToken;
         if (buyRewardToken != null)
         {
-            ProtoWriter.WriteFieldHeader(169, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(buyRewardToken, b);
-            Write(buyRewardToken, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(169, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(buyRewardToken, writer);
+            Write(buyRewardToken, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        EnrollLeagueAuditChange enrollLeague = a.enrollLeague;
+        EnrollLeagueAuditChange enrollLeague = instance.enrollLeague;
         if (enrollLeague != null)
         {
-            ProtoWriter.WriteFieldHeader(170, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(enrollLeague, b);
-            Write(enrollLeague, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(170, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(enrollLeague, writer);
+            Write(enrollLeague, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UnlockBadgeAuditChange unlockBadge = a.unlockBadge;
+        UnlockBadgeAuditChange unlockBadge = instance.unlockBadge;
         if (unlockBadge != null)
         {
-            ProtoWriter.WriteFieldHeader(171, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(unlockBadge, b);
-            Write(unlockBadge, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(171, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(unlockBadge, writer);
+            Write(unlockBadge, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SelectBadgeAuditChange selectBadge = a.selectBadge;
+        SelectBadgeAuditChange selectBadge = instance.selectBadge;
         if (selectBadge != null)
         {
-            ProtoWriter.WriteFieldHeader(172, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(selectBadge, b);
-            Write(selectBadge, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(172, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(selectBadge, writer);
+            Write(selectBadge, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ValidateEndOfLeagueAuditChange validateEndOfLeague = a.validateEndOfLeague;
+        ValidateEndOfLeagueAuditChange validateEndOfLeague = instance.validateEndOfLeague;
         if (validateEndOfLeague != null)
         {
-            ProtoWriter.WriteFieldHeader(173, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(validateEndOfLeague, b);
-            Write(validateEndOfLeague, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(173, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(validateEndOfLeague, writer);
+            Write(validateEndOfLeague, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SelectHeroAuditChange selectHero = a.selectHero;
+        SelectHeroAuditChange selectHero = instance.selectHero;
         if (selectHero != null)
         {
-            ProtoWriter.WriteFieldHeader(174, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(selectHero, b);
-            Write(selectHero, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(174, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(selectHero, writer);
+            Write(selectHero, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SkipHeroRechargeAuditChange skipHeroRecharge = a.skipHeroRecharge;
+        SkipHeroRechargeAuditChange skipHeroRecharge = instance.skipHeroRecharge;
         if (skipHeroRecharge != null)
         {
-            ProtoWriter.WriteFieldHeader(175, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(skipHeroRecharge, b);
-            Write(skipHeroRecharge, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(175, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(skipHeroRecharge, writer);
+            Write(skipHeroRecharge, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        StartUpgradingHeroAuditChange startUpgradingHero = a.startUpgradingHero;
+        StartUpgradingHeroAuditChange startUpgradingHero = instance.startUpgradingHero;
         if (startUpgradingHero != null)
         {
-            ProtoWriter.WriteFieldHeader(176, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(startUpgradingHero, b);
-            Write(startUpgradingHero, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(176, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(startUpgradingHero, writer);
+            Write(startUpgradingHero, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SkipUpgradingHeroAuditChange skipUpgradingHero = a.skipUpgradingHero;
+        SkipUpgradingHeroAuditChange skipUpgradingHero = instance.skipUpgradingHero;
         if (skipUpgradingHero != null)
         {
-            ProtoWriter.WriteFieldHeader(177, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(skipUpgradingHero, b);
-            Write(skipUpgradingHero, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(177, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(skipUpgradingHero, writer);
+            Write(skipUpgradingHero, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        FinishUpgradingHeroAuditChange finishUpgradingHero = a.finishUpgradingHero;
+        FinishUpgradingHeroAuditChange finishUpgradingHero = instance.finishUpgradingHero;
         if (finishUpgradingHero != null)
         {
-            ProtoWriter.WriteFieldHeader(178, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(finishUpgradingHero, b);
-            Write(finishUpgradingHero, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(178, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(finishUpgradingHero, writer);
+            Write(finishUpgradingHero, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SetHeroDefenceEnabledAuditChange setHeroDefenceEnabled = a.setHeroDefenceEnabled;
+        SetHeroDefenceEnabledAuditChange setHeroDefenceEnabled = instance.setHeroDefenceEnabled;
         if (setHeroDefenceEnabled != null)
         {
-            ProtoWriter.WriteFieldHeader(179, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(setHeroDefenceEnabled, b);
-            Write(setHeroDefenceEnabled, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(179, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(setHeroDefenceEnabled, writer);
+            Write(setHeroDefenceEnabled, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        StartConversionAuditChange StartConversion = a.StartConversion;
+        StartConversionAuditChange StartConversion = instance.StartConversion;
         if (StartConversion != null)
         {
-            ProtoWriter.WriteFieldHeader(180, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(StartConversion, b);
-            Write(StartConversion, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(180, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(StartConversion, writer);
+            Write(StartConversion, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ClaimConversionAuditChange ClaimConversion = a.ClaimConversion;
+        ClaimConversionAuditChange ClaimConversion = instance.ClaimConversion;
         if (ClaimConversion != null)
         {
-            ProtoWriter.WriteFieldHeader(181, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(ClaimConversion, b);
-            Write(ClaimConversion, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(181, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(ClaimConversion, writer);
+            Write(ClaimConversion, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SkipConversionAuditChange SkipConversion = a.SkipConversion;
+        SkipConversionAuditChange SkipConversion = instance.SkipConversion;
         if (SkipConversion != null)
         {
-            ProtoWriter.WriteFieldHeader(182, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(SkipConversion, b);
-            Write(SkipConversion, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(182, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(SkipConversion, writer);
+            Write(SkipConversion, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SendGlobalChat sendGlobalChat = a.sendGlobalChat;
+        SendGlobalChat sendGlobalChat = instance.sendGlobalChat;
         if (sendGlobalChat != null)
         {
-            ProtoWriter.WriteFieldHeader(183, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(sendGlobalChat, b);
-            Write(sendGlobalChat, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(183, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(sendGlobalChat, writer);
+            Write(sendGlobalChat, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SetPackLastPopUpTimeAuditChange setPackLastPopUpTime = a.setPackLastPopUpTime;
+        SetPackLastPopUpTimeAuditChange setPackLastPopUpTime = instance.setPackLastPopUpTime;
         if (setPackLastPopUpTime != null)
         {
-            ProtoWriter.WriteFieldHeader(184, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(setPackLastPopUpTime, b);
-            Write(setPackLastPopUpTime, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(184, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(setPackLastPopUpTime, writer);
+            Write(setPackLastPopUpTime, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        SkipCampCooldownAuditChange skipCampCooldown = a.skipCampCooldown;
+        SkipCampCooldownAuditChange skipCampCooldown = instance.skipCampCooldown;
         if (skipCampCooldown != null)
         {
-            ProtoWriter.WriteFieldHeader(185, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(skipCampCooldown, b);
-            Write(skipCampCooldown, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(185, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(skipCampCooldown, writer);
+            Write(skipCampCooldown, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ReportOffensiveGlobalChatAuditChange reportOffensiveGlobalChat = a.reportOffensiveGlobalChat;
+        ReportOffensiveGlobalChatAuditChange reportOffensiveGlobalChat = instance.reportOffensiveGlobalChat;
         if (reportOffensiveGlobalChat != null)
         {
-            ProtoWriter.WriteFieldHeader(186, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(reportOffensiveGlobalChat, b);
-            Write(reportOffensiveGlobalChat, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(186, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(reportOffensiveGlobalChat, writer);
+            Write(reportOffensiveGlobalChat, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        GainPerkAuditChange gainPerk = a.gainPerk;
+        GainPerkAuditChange gainPerk = instance.gainPerk;
         if (gainPerk != null)
         {
-            ProtoWriter.WriteFieldHeader(187, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(gainPerk, b);
-            Write(gainPerk, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(187, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(gainPerk, writer);
+            Write(gainPerk, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        UpgradeCanvasSizeAuditChange upgradeCanvasSize = a.upgradeCanvasSize;
+        UpgradeCanvasSizeAuditChange upgradeCanvasSize = instance.upgradeCanvasSize;
         if (upgradeCanvasSize != null)
         {
-            ProtoWriter.WriteFieldHeader(188, WireType.String, b);
-            var token = ProtoWriter.StartSubItem(upgradeCanvasSize, b);
-            Write(upgradeCanvasSize, b);
-            ProtoWriter.EndSubItem(token, b);
+            ProtoWriter.WriteFieldHeader(188, WireType.String, writer);
+            var token = ProtoWriter.StartSubItem(upgradeCanvasSize, writer);
+            Write(upgradeCanvasSize, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
         // Fields read earlier that this model does not map are appended last. A record decoded and
         // then re-encoded keeps data from newer schemas instead of losing it.
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(instance, writer);
     }
 }
