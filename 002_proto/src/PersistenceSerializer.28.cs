@@ -6,46 +6,46 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
     /// step with Read below, because renumbering a field makes previously encoded data decode into
     /// the wrong member or into extension data.
     /// </summary>
-    private static void Write(global::com.torvinex.panda.proto.DonateTroopAuditChange __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.DonateTroopAuditChange instance, ProtoBuf.ProtoWriter dest)
     {
         // Only the exact type is accepted. A subclass instance throws here, before any of its
         // fields are written, instead of being saved without its extra members.
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.DonateTroopAuditChange)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.DonateTroopAuditChange), __a.GetType());
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.DonateTroopAuditChange)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.DonateTroopAuditChange), instance.GetType());
         // Written whenever it is non-null, even when empty. An empty string still costs two bytes:
         // the header 0x0A, which is (1 << 3) | 2, and a length of 0.
-        if ((null != __a.requesterClide))
+        if ((null != instance.requesterClide))
         {
             // WireType.String is the length-delimited type: a varint length followed by the
             // encoded bytes of the text.
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.requesterClide, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.requesterClide, dest);
         }
-        if ((null != __a.troopRefID))
+        if ((null != instance.troopRefID))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.troopRefID, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.troopRefID, dest);
         }
         // Unlike fields 1 and 2, this field is left out when it is empty as well as when it is
         // null. The string != operator compares values, so any zero-length string is skipped. On
         // reading, an absent field keeps whatever the new instance holds, so null and "" cannot be
         // told apart after a round trip.
-        if ((null != __a.variationRefId) && ("" != __a.variationRefId))
+        if ((null != instance.variationRefId) && ("" != instance.variationRefId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.variationRefId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.variationRefId, dest);
         }
         // Unknown fields captured by Read are written after the known ones. A record that was read
         // and then saved again therefore keeps fields this model does not declare.
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
-    /// __a is null for a fresh read, or an existing instance to merge into. Fields present in the
+    /// instance is null for a fresh read, or an existing instance to merge into. Fields present in the
     /// stream overwrite its members, and absent fields keep their current values. The instance is
     /// created on the first field and registered through NoteObject before its members are filled.
     /// </summary>
-    private static global::com.torvinex.panda.proto.DonateTroopAuditChange Read(global::com.torvinex.panda.proto.DonateTroopAuditChange __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.DonateTroopAuditChange Read(global::com.torvinex.panda.proto.DonateTroopAuditChange instance, ProtoBuf.ProtoReader source)
     {
         int num;
         // ReadFieldHeader returns 0 at the end of the message, which ends the loop. If a field
@@ -54,360 +54,360 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
                     {
                         string value = source.ReadString();
                         // A null result leaves the current value in place instead of clearing it.
                         if (value != null)
-                            __a.requesterClide = value;
+                            instance.requesterClide = value;
                     }
                     continue;
                 case 2:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.troopRefID = value;
+                            instance.troopRefID = value;
                     }
                     continue;
                 case 3:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.variationRefId = value;
+                            instance.variationRefId = value;
                     }
                     continue;
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
                     // Unrecognised field numbers are stored as extension data rather than skipped,
                     // so Write can emit them again.
-                    source.AppendExtensionData(__a);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         // A message with no fields still yields an instance, so this method never returns null.
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.DonateTroopAuditChange(), source);
+        return instance;
     }
 
-    private static void Write(global::com.torvinex.panda.proto.EndBattleTO __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.EndBattleTO instance, ProtoBuf.ProtoWriter dest)
     {
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.EndBattleTO)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EndBattleTO), __a.GetType());
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.EndBattleTO)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EndBattleTO), instance.GetType());
         {
             // frameNumber has no zero check, so it is written on every call and a zero frame is
             // stored explicitly. A negative value takes ten bytes, because an int32 varint is
             // sign-extended to 64 bits.
-            int num = __a.frameNumber;
+            int num = instance.frameNumber;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
-    private static global::com.torvinex.panda.proto.EndBattleTO Read(global::com.torvinex.panda.proto.EndBattleTO __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.EndBattleTO Read(global::com.torvinex.panda.proto.EndBattleTO instance, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
             switch (num)
             {
                 case 1:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EndBattleTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EndBattleTO(), source);
                     // Assigned directly. ReadInt32 yields a value type, so there is no null guard
                     // as there is for strings.
-                    __a.frameNumber = source.ReadInt32();
+                    instance.frameNumber = source.ReadInt32();
                     continue;
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EndBattleTO(), source);
-                    source.AppendExtensionData(__a);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EndBattleTO(), source);
+                    source.AppendExtensionData(instance);
                     continue;
             }
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EndBattleTO(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EndBattleTO(), source);
+        return instance;
     }
 
-    private static void Write(global::com.torvinex.panda.proto.EnergyScaleTemplate __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.EnergyScaleTemplate instance, ProtoBuf.ProtoWriter dest)
     {
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.EnergyScaleTemplate)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnergyScaleTemplate), __a.GetType());
-        if ((null != __a.id))
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.EnergyScaleTemplate)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnergyScaleTemplate), instance.GetType());
+        if ((null != instance.id))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.id, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.id, dest);
         }
-        if ((null != __a.scaleType) && ("" != __a.scaleType))
+        if ((null != instance.scaleType) && ("" != instance.scaleType))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.scaleType, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.scaleType, dest);
         }
         // Zero is the skipped default. A value of 0 minutes is not written and reads back as
         // whatever the new instance holds.
-        if ((0 != __a.appliesAfterMinutes))
+        if ((0 != instance.appliesAfterMinutes))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(__a.appliesAfterMinutes, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(instance.appliesAfterMinutes, dest);
         }
         // This is an exact comparison with 0F. -0F equals 0F and is skipped, while NaN compares
         // unequal and is written. Fixed32 always stores the float in four bytes, after the header
         // byte (4 << 3) | 5 = 37.
-        if (__a.rechargeRateMultiplier != 0F)
+        if (instance.rechargeRateMultiplier != 0F)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed32, dest);
-            ProtoBuf.ProtoWriter.WriteSingle(__a.rechargeRateMultiplier, dest);
+            ProtoBuf.ProtoWriter.WriteSingle(instance.rechargeRateMultiplier, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
-    private static global::com.torvinex.panda.proto.EnergyScaleTemplate Read(global::com.torvinex.panda.proto.EnergyScaleTemplate __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.EnergyScaleTemplate Read(global::com.torvinex.panda.proto.EnergyScaleTemplate instance, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
             switch (num)
             {
                 case 1:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.id = value;
+                            instance.id = value;
                     }
                     continue;
                 case 2:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.scaleType = value;
+                            instance.scaleType = value;
                     }
                     continue;
                 case 3:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
-                    __a.appliesAfterMinutes = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
+                    instance.appliesAfterMinutes = source.ReadInt32();
                     continue;
                 case 4:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
-                    __a.rechargeRateMultiplier = source.ReadSingle();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
+                    instance.rechargeRateMultiplier = source.ReadSingle();
                     continue;
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
-                    source.AppendExtensionData(__a);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
+                    source.AppendExtensionData(instance);
                     continue;
             }
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyScaleTemplate(), source);
+        return instance;
     }
 
-    private static void Write(global::com.torvinex.panda.proto.EnergyStateTO __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.EnergyStateTO instance, ProtoBuf.ProtoWriter dest)
     {
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.EnergyStateTO)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnergyStateTO), __a.GetType());
-        if ((null != __a.id))
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.EnergyStateTO)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnergyStateTO), instance.GetType());
+        if ((null != instance.id))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.id, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.id, dest);
         }
         // Same zero rule as above. A quantity of 0 is not stored, so after reading it is whatever
         // the new instance starts with.
-        if ((0 != __a.quantity))
+        if ((0 != instance.quantity))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(__a.quantity, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(instance.quantity, dest);
         }
         // This is a 64-bit varint and Read pairs it with ReadInt64. The two sides must change
         // together, or the value would be read with the wrong width.
-        if ((0 != __a.rechargeStartTime))
+        if ((0 != instance.rechargeStartTime))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt64(__a.rechargeStartTime, dest);
+            ProtoBuf.ProtoWriter.WriteInt64(instance.rechargeStartTime, dest);
         }
         // Skipped when null or empty. Fields 1 to 3 of this record have no such check for their
         // own defaults: id is written when it is empty, and quantity and rechargeStartTime are
         // only skipped at zero.
-        if ((null != __a.warId) && ("" != __a.warId))
+        if ((null != instance.warId) && ("" != instance.warId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.warId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.warId, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
-    private static global::com.torvinex.panda.proto.EnergyStateTO Read(global::com.torvinex.panda.proto.EnergyStateTO __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.EnergyStateTO Read(global::com.torvinex.panda.proto.EnergyStateTO instance, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
             switch (num)
             {
                 case 1:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.id = value;
+                            instance.id = value;
                     }
                     continue;
                 case 2:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
-                    __a.quantity = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
+                    instance.quantity = source.ReadInt32();
                     continue;
                 case 3:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
-                    __a.rechargeStartTime = source.ReadInt64();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
+                    instance.rechargeStartTime = source.ReadInt64();
                     continue;
                 case 4:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.warId = value;
+                            instance.warId = value;
                     }
                     continue;
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
-                    source.AppendExtensionData(__a);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
+                    source.AppendExtensionData(instance);
                     continue;
             }
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyStateTO(), source);
+        return instance;
     }
 
-    private static void Write(global::com.torvinex.panda.proto.EnergyTemplate __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.EnergyTemplate instance, ProtoBuf.ProtoWriter dest)
     {
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.EnergyTemplate)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnergyTemplate), __a.GetType());
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.EnergyTemplate)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnergyTemplate), instance.GetType());
         // id is written whenever it is non-null, including "". The other string fields in this
         // record are dropped when they are empty.
-        if ((null != __a.id))
+        if ((null != instance.id))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.id, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.id, dest);
         }
-        if ((0 != __a.maxCount))
+        if ((0 != instance.maxCount))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(__a.maxCount, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(instance.maxCount, dest);
         }
-        if ((null != __a.rechargeType) && ("" != __a.rechargeType))
+        if ((null != instance.rechargeType) && ("" != instance.rechargeType))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.rechargeType, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.rechargeType, dest);
         }
-        if ((0 != __a.rechargeTimeSeconds))
+        if ((0 != instance.rechargeTimeSeconds))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(__a.rechargeTimeSeconds, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(instance.rechargeTimeSeconds, dest);
         }
-        if ((0 != __a.rechargeNumber))
+        if ((0 != instance.rechargeNumber))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(__a.rechargeNumber, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(instance.rechargeNumber, dest);
         }
-        if ((null != __a.nameKey) && ("" != __a.nameKey))
+        if ((null != instance.nameKey) && ("" != instance.nameKey))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.nameKey, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.nameKey, dest);
         }
-        if ((0 != __a.spendingNumber))
+        if ((0 != instance.spendingNumber))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(__a.spendingNumber, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(instance.spendingNumber, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
-    private static global::com.torvinex.panda.proto.EnergyTemplate Read(global::com.torvinex.panda.proto.EnergyTemplate __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.EnergyTemplate Read(global::com.torvinex.panda.proto.EnergyTemplate instance, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
             switch (num)
             {
                 case 1:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.id = value;
+                            instance.id = value;
                     }
                     continue;
                 case 2:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
-                    __a.maxCount = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    instance.maxCount = source.ReadInt32();
                     continue;
                 case 3:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.rechargeType = value;
+                            instance.rechargeType = value;
                     }
                     continue;
                 case 4:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
-                    __a.rechargeTimeSeconds = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    instance.rechargeTimeSeconds = source.ReadInt32();
                     continue;
                 case 5:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
-                    __a.rechargeNumber = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    instance.rechargeNumber = source.ReadInt32();
                     continue;
                 case 6:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.nameKey = value;
+                            instance.nameKey = value;
                     }
                     continue;
                 case 7:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
-                    __a.spendingNumber = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    instance.spendingNumber = source.ReadInt32();
                     continue;
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
-                    source.AppendExtensionData(__a);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+                    source.AppendExtensionData(instance);
                     continue;
             }
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnergyTemplate(), source);
+        return instance;
     }
 
-    private static void Write(global::com.torvinex.panda.proto.EnrollLeagueAuditChange __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.EnrollLeagueAuditChange instance, ProtoBuf.ProtoWriter dest)
     {
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.EnrollLeagueAuditChange)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnrollLeagueAuditChange), __a.GetType());
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.EnrollLeagueAuditChange)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EnrollLeagueAuditChange), instance.GetType());
         // This type declares no fields of its own. Only extension data is written, so the body is
         // empty unless Read stored unknown fields on this instance.
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
-    private static global::com.torvinex.panda.proto.EnrollLeagueAuditChange Read(global::com.torvinex.panda.proto.EnrollLeagueAuditChange __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.EnrollLeagueAuditChange Read(global::com.torvinex.panda.proto.EnrollLeagueAuditChange instance, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -416,79 +416,79 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                 // Every incoming field takes this branch and is kept as extension data, which lets
                 // the record survive a round trip unchanged.
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnrollLeagueAuditChange(), source);
-                    source.AppendExtensionData(__a);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnrollLeagueAuditChange(), source);
+                    source.AppendExtensionData(instance);
                     continue;
             }
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EnrollLeagueAuditChange(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EnrollLeagueAuditChange(), source);
+        return instance;
     }
 
-    private static void Write(global::com.torvinex.panda.proto.EntityParamTO __a, ProtoBuf.ProtoWriter dest)
+    private static void Write(global::com.torvinex.panda.proto.EntityParamTO instance, ProtoBuf.ProtoWriter dest)
     {
-        if ((__a.GetType() != typeof(global::com.torvinex.panda.proto.EntityParamTO)))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EntityParamTO), __a.GetType());
+        if ((instance.GetType() != typeof(global::com.torvinex.panda.proto.EntityParamTO)))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.EntityParamTO), instance.GetType());
         {
             // version is always written, zero included, in the same way as frameNumber.
-            int num = __a.version;
+            int num = instance.version;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         // checksum and signature are written when they are non-null, even if empty. The id fields
         // from 4 onward are skipped when they are empty.
-        if ((null != __a.checksum))
+        if ((null != instance.checksum))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.checksum, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.checksum, dest);
         }
-        if ((null != __a.signature))
+        if ((null != instance.signature))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.signature, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.signature, dest);
         }
-        if ((null != __a.lookupId) && ("" != __a.lookupId))
+        if ((null != instance.lookupId) && ("" != instance.lookupId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.lookupId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.lookupId, dest);
         }
         // Field numbers jump from 4 to 10. Numbers up to 15 still fit a one-byte header: (10 << 3)
         // | 2 = 82 and (15 << 3) | 2 = 122. Field 16 would need two bytes.
-        if ((null != __a.troopId) && ("" != __a.troopId))
+        if ((null != instance.troopId) && ("" != instance.troopId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.troopId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.troopId, dest);
         }
-        if ((null != __a.buildingId) && ("" != __a.buildingId))
+        if ((null != instance.buildingId) && ("" != instance.buildingId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.buildingId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.buildingId, dest);
         }
-        if ((null != __a.projectileId) && ("" != __a.projectileId))
+        if ((null != instance.projectileId) && ("" != instance.projectileId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.projectileId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.projectileId, dest);
         }
-        if ((null != __a.troopVariationId) && ("" != __a.troopVariationId))
+        if ((null != instance.troopVariationId) && ("" != instance.troopVariationId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.troopVariationId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.troopVariationId, dest);
         }
-        if ((null != __a.buildingVariationId) && ("" != __a.buildingVariationId))
+        if ((null != instance.buildingVariationId) && ("" != instance.buildingVariationId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.buildingVariationId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.buildingVariationId, dest);
         }
-        if ((null != __a.buildingBoostId) && ("" != __a.buildingBoostId))
+        if ((null != instance.buildingBoostId) && ("" != instance.buildingBoostId))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(__a.buildingBoostId, dest);
+            ProtoBuf.ProtoWriter.WriteString(instance.buildingBoostId, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__a, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
-    private static global::com.torvinex.panda.proto.EntityParamTO Read(global::com.torvinex.panda.proto.EntityParamTO __a, ProtoBuf.ProtoReader source)
+    private static global::com.torvinex.panda.proto.EntityParamTO Read(global::com.torvinex.panda.proto.EntityParamTO instance, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -497,100 +497,100 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
                 // Cases must cover the same numbers Write uses. A number that is written but not
                 // handled here would go to extension data instead of its property.
                 case 1:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
-                    __a.version = source.ReadInt32();
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    instance.version = source.ReadInt32();
                     continue;
                 case 2:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.checksum = value;
+                            instance.checksum = value;
                     }
                     continue;
                 case 3:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.signature = value;
+                            instance.signature = value;
                     }
                     continue;
                 case 4:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.lookupId = value;
+                            instance.lookupId = value;
                     }
                     continue;
                 case 10:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.troopId = value;
+                            instance.troopId = value;
                     }
                     continue;
                 case 11:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.buildingId = value;
+                            instance.buildingId = value;
                     }
                     continue;
                 case 12:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.projectileId = value;
+                            instance.projectileId = value;
                     }
                     continue;
                 case 13:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.troopVariationId = value;
+                            instance.troopVariationId = value;
                     }
                     continue;
                 case 14:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.buildingVariationId = value;
+                            instance.buildingVariationId = value;
                     }
                     continue;
                 case 15:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
                     {
                         string value = source.ReadString();
                         if (value != null)
-                            __a.buildingBoostId = value;
+                            instance.buildingBoostId = value;
                     }
                     continue;
                 // Fields 5 to 9 and anything above 15 arrive here and are kept for the next Write.
                 default:
-                    if ((__a == null))
-                        ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
-                    source.AppendExtensionData(__a);
+                    if ((instance == null))
+                        ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+                    source.AppendExtensionData(instance);
                     continue;
             }
-        if ((__a == null))
-            ProtoBuf.ProtoReader.NoteObject(__a = new global::com.torvinex.panda.proto.EntityParamTO(), source);
-        return __a;
+        if ((instance == null))
+            ProtoBuf.ProtoReader.NoteObject(instance = new global::com.torvinex.panda.proto.EntityParamTO(), source);
+        return instance;
     }
 }
