@@ -5,15 +5,15 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeModel
 {
-    private static void Write(global::com.torvinex.panda.proto.BuildingTO __value, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::com.torvinex.panda.proto.BuildingTO instance, global::ProtoBuf.ProtoWriter writer)
     {
         // Only the exact type is accepted. A derived instance throws here rather than being
         // written with fields that could not be read back.
-        if (__value.GetType() != typeof(global::com.torvinex.panda.proto.BuildingTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingTO), __value.GetType());
+        if (instance.GetType() != typeof(global::com.torvinex.panda.proto.BuildingTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingTO), instance.GetType());
         {
             // refID is written whenever it is not null, so an empty string still goes on the wire.
             // The other string fields below skip both null and empty.
-            string __fld = __value.refID;
+            string __fld = instance.refID;
             if (__fld != null)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
@@ -23,21 +23,21 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         {
             // x, y and id carry no default check, so they are written even when zero. A reader
             // therefore always sees them on anything this method wrote.
-            int __fld = __value.x;
+            int __fld = instance.x;
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
-            int __fld = __value.y;
+            int __fld = instance.y;
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
-            long __fld = __value.buildFinishTime;
+            long __fld = instance.buildFinishTime;
             // Timers, flags and counters equal to zero or false are left out to keep records
             // small. A reader that finds them absent gets the type default, which gives the same
             // value back.
@@ -48,16 +48,16 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            bool __fld = __value.isBeingBuilt;
+            bool __fld = instance.isBeingBuilt;
             if (__fld != default(bool))
             {
                 ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
-        if (__value.resources != null)
+        if (instance.resources != null)
         {
-            List<global::com.torvinex.panda.proto.BuildingResourceTO> __seq = __value.resources;
+            List<global::com.torvinex.panda.proto.BuildingResourceTO> __seq = instance.resources;
             // Each element gets its own field 7 header and a length-prefixed body, so an empty
             // list writes nothing and reads back the same as a null one.
             foreach (global::com.torvinex.panda.proto.BuildingResourceTO __item in __seq)
@@ -70,22 +70,22 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 ProtoWriter.EndSubItem(__sti, writer);
             }
         }
-        if (__value.productionQueue != null)
+        if (instance.productionQueue != null)
         {
             ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
-            SubItemToken __sti = ProtoWriter.StartSubItem(__value.productionQueue, writer);
-            Write(__value.productionQueue, writer);
+            SubItemToken __sti = ProtoWriter.StartSubItem(instance.productionQueue, writer);
+            Write(instance.productionQueue, writer);
             ProtoWriter.EndSubItem(__sti, writer);
         }
         {
-            int __fld = __value.id;
+            int __fld = instance.id;
             {
                 ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
-            string __fld = __value.upgradeId;
+            string __fld = instance.upgradeId;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
@@ -93,7 +93,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            long __fld = __value.buildingDestroyTime;
+            long __fld = instance.buildingDestroyTime;
             if (__fld != default(long))
             {
                 ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
@@ -101,7 +101,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            bool __fld = __value.hasDestroyTimer;
+            bool __fld = instance.hasDestroyTimer;
             if (__fld != default(bool))
             {
                 ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
@@ -109,7 +109,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.prizeCollectionId;
+            string __fld = instance.prizeCollectionId;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
@@ -117,31 +117,31 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            int __fld = __value.trapChargesRemaining;
+            int __fld = instance.trapChargesRemaining;
             if (__fld != default(int))
             {
                 ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
-        if (__value.removalReward != null)
+        if (instance.removalReward != null)
         {
             ProtoWriter.WriteFieldHeader(15, WireType.String, writer);
-            SubItemToken __sti = ProtoWriter.StartSubItem(__value.removalReward, writer);
-            Write(__value.removalReward, writer);
+            SubItemToken __sti = ProtoWriter.StartSubItem(instance.removalReward, writer);
+            Write(instance.removalReward, writer);
             ProtoWriter.EndSubItem(__sti, writer);
         }
         {
-            bool __fld = __value.missingTemplate;
+            bool __fld = instance.missingTemplate;
             if (__fld != default(bool))
             {
                 ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(__fld, writer);
             }
         }
-        if (__value.variantIds != null)
+        if (instance.variantIds != null)
         {
-            List<string> __seq = __value.variantIds;
+            List<string> __seq = instance.variantIds;
             // Variants are written as repeated field 18 strings in list order. A null element is
             // handed to WriteString as it is.
             foreach (string __item in __seq)
@@ -151,7 +151,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.activeVariantId;
+            string __fld = instance.activeVariantId;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
@@ -159,7 +159,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            global::com.torvinex.panda.proto.UpgradeType __fld = __value.upgradeType;
+            global::com.torvinex.panda.proto.UpgradeType __fld = instance.upgradeType;
             // NONE is treated as the default and never written. Its case in the switch below is
             // unreachable from here, so a saved NONE and a missing field read back the same.
             if (__fld != global::com.torvinex.panda.proto.UpgradeType.Level)
@@ -187,7 +187,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            long __fld = __value.boostFinishTime;
+            long __fld = instance.boostFinishTime;
             if (__fld != default(long))
             {
                 ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
@@ -195,7 +195,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            bool __fld = __value.battleBoostActive;
+            bool __fld = instance.battleBoostActive;
             if (__fld != default(bool))
             {
                 ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
@@ -203,7 +203,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.heroType;
+            string __fld = instance.heroType;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(23, WireType.String, writer);
@@ -211,7 +211,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            bool __fld = __value.heroDefenceEnabled;
+            bool __fld = instance.heroDefenceEnabled;
             if (__fld != default(bool))
             {
                 ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
@@ -219,7 +219,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            long __fld = __value.conversionFinishTime;
+            long __fld = instance.conversionFinishTime;
             if (__fld != default(long))
             {
                 ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
@@ -227,7 +227,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            long __fld = __value.cooldownFinishTime;
+            long __fld = instance.cooldownFinishTime;
             if (__fld != default(long))
             {
                 ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
@@ -235,7 +235,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.macros;
+            string __fld = instance.macros;
             if (__fld != null && __fld != string.Empty)
             {
                 // Fields 51 to 53 are written last. A reader does not depend on this order,
@@ -245,7 +245,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.flagsOnDestroy;
+            string __fld = instance.flagsOnDestroy;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(52, WireType.String, writer);
@@ -253,7 +253,7 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.instanceName;
+            string __fld = instance.instanceName;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(53, WireType.String, writer);
@@ -262,9 +262,9 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
         }
         // Unknown fields captured during Read are written back last, so data from a newer schema
         // survives a load and save round trip. This must stay after every known field.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(__value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
-    private static global::com.torvinex.panda.proto.BuildingTO Read(global::com.torvinex.panda.proto.BuildingTO __value, global::ProtoBuf.ProtoReader reader)
+    private static global::com.torvinex.panda.proto.BuildingTO Read(global::com.torvinex.panda.proto.BuildingTO instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) switch (num)
@@ -273,34 +273,34 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 // Each case creates the instance lazily and registers it with the reader before
                 // setting a field. Reading into an existing instance merges into it instead of
                 // replacing it.
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
                     // The null check keeps the current value if the reader returns no string. A
                     // present but empty string does overwrite it.
-                    if (__read_0 != null) __value.refID = __read_0;
+                    if (__read_0 != null) instance.refID = __read_0;
                 }
                 break;
             case 2:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.x = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.x = reader.ReadInt32();
                 break;
             case 3:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.y = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.y = reader.ReadInt32();
                 break;
             case 5:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.buildFinishTime = reader.ReadInt64();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.buildFinishTime = reader.ReadInt64();
                 break;
             case 6:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.isBeingBuilt = reader.ReadBoolean();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.isBeingBuilt = reader.ReadBoolean();
                 break;
             case 7:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
-                    List<global::com.torvinex.panda.proto.BuildingResourceTO> __col = __value.resources;
+                    List<global::com.torvinex.panda.proto.BuildingResourceTO> __col = instance.resources;
                     if (__col == null) __col = new List<global::com.torvinex.panda.proto.BuildingResourceTO>();
                     int __field = reader.FieldNumber;
                     do
@@ -316,10 +316,10 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 }
                 break;
             case 8:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
-                    global::com.torvinex.panda.proto.BuildingTO __obj = __value;
-                    global::com.torvinex.panda.proto.ProductionQueueTO __oldval = __value.productionQueue;
+                    global::com.torvinex.panda.proto.BuildingTO __obj = instance;
+                    global::com.torvinex.panda.proto.ProductionQueueTO __oldval = instance.productionQueue;
                     SubItemToken __tok = ProtoReader.StartSubItem(reader);
                     // The existing queue is passed in, so a second field 8 in the stream merges
                     // into the first instead of replacing it. It is only assigned when Read
@@ -330,40 +330,40 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 }
                 break;
             case 9:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.id = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.id = reader.ReadInt32();
                 break;
             case 10:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.upgradeId = __read_0;
+                    if (__read_0 != null) instance.upgradeId = __read_0;
                 }
                 break;
             case 11:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.buildingDestroyTime = reader.ReadInt64();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.buildingDestroyTime = reader.ReadInt64();
                 break;
             case 12:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.hasDestroyTimer = reader.ReadBoolean();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.hasDestroyTimer = reader.ReadBoolean();
                 break;
             case 13:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.prizeCollectionId = __read_0;
+                    if (__read_0 != null) instance.prizeCollectionId = __read_0;
                 }
                 break;
             case 14:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.trapChargesRemaining = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.trapChargesRemaining = reader.ReadInt32();
                 break;
             case 15:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
-                    global::com.torvinex.panda.proto.BuildingTO __obj = __value;
-                    global::com.torvinex.panda.proto.ResourceTO __oldval = __value.removalReward;
+                    global::com.torvinex.panda.proto.BuildingTO __obj = instance;
+                    global::com.torvinex.panda.proto.ResourceTO __oldval = instance.removalReward;
                     SubItemToken __tok = ProtoReader.StartSubItem(reader);
                     // This is the same merge rule as productionQueue. A removalReward already
                     // present is updated in place by later occurrences of field 15.
@@ -373,13 +373,13 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 }
                 break;
             case 16:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.missingTemplate = reader.ReadBoolean();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.missingTemplate = reader.ReadBoolean();
                 break;
             case 18:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
-                    List<string> __col = __value.variantIds;
+                    List<string> __col = instance.variantIds;
                     if (__col == null) __col = new List<string>();
                     int __field = reader.FieldNumber;
                     do
@@ -391,14 +391,14 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 }
                 break;
             case 19:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.activeVariantId = __read_0;
+                    if (__read_0 != null) instance.activeVariantId = __read_0;
                 }
                 break;
             case 20:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     global::com.torvinex.panda.proto.UpgradeType __enum_0 = default(global::com.torvinex.panda.proto.UpgradeType);
                     int __wire = reader.ReadInt32();
@@ -421,124 +421,124 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                             reader.ThrowEnumException(typeof(global::com.torvinex.panda.proto.UpgradeType), __wire);
                             break;
                     }
-                    __value.upgradeType = __enum_0;
+                    instance.upgradeType = __enum_0;
                 }
                 break;
             case 21:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.boostFinishTime = reader.ReadInt64();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.boostFinishTime = reader.ReadInt64();
                 break;
             case 22:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.battleBoostActive = reader.ReadBoolean();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.battleBoostActive = reader.ReadBoolean();
                 break;
             case 23:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.heroType = __read_0;
+                    if (__read_0 != null) instance.heroType = __read_0;
                 }
                 break;
             case 24:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.heroDefenceEnabled = reader.ReadBoolean();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.heroDefenceEnabled = reader.ReadBoolean();
                 break;
             case 25:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.conversionFinishTime = reader.ReadInt64();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.conversionFinishTime = reader.ReadInt64();
                 break;
             case 26:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.cooldownFinishTime = reader.ReadInt64();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.cooldownFinishTime = reader.ReadInt64();
                 break;
             case 51:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.macros = __read_0;
+                    if (__read_0 != null) instance.macros = __read_0;
                 }
                 break;
             case 52:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.flagsOnDestroy = __read_0;
+                    if (__read_0 != null) instance.flagsOnDestroy = __read_0;
                 }
                 break;
             case 53:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.instanceName = __read_0;
+                    if (__read_0 != null) instance.instanceName = __read_0;
                 }
                 break;
             default:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
                 // Any field number without a case, including ones a later schema adds, is kept as
                 // extension data rather than dropped. Write then re-emits it through
                 // AppendExtensionData.
-                reader.AppendExtensionData(__value);
+                reader.AppendExtensionData(instance);
                 break;
         }
         // An empty message, or one at the end of the stream, still yields a fresh instance rather
         // than null, so callers never get null back.
-        if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(__value, reader); }
-        return __value;
+        if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTO(); ProtoReader.NoteObject(instance, reader); }
+        return instance;
     }
-    private static void Write(global::com.torvinex.panda.proto.BuildingTrapRemainingTO __value, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::com.torvinex.panda.proto.BuildingTrapRemainingTO instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (__value.GetType() != typeof(global::com.torvinex.panda.proto.BuildingTrapRemainingTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingTrapRemainingTO), __value.GetType());
+        if (instance.GetType() != typeof(global::com.torvinex.panda.proto.BuildingTrapRemainingTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingTrapRemainingTO), instance.GetType());
         {
             // Both values are always written, zero included, so a charge count of zero is stored
             // explicitly rather than read back from a default.
-            int __fld = __value.buildingId;
+            int __fld = instance.buildingId;
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
-            int __fld = __value.trapCharges;
+            int __fld = instance.trapCharges;
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(__value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
-    private static global::com.torvinex.panda.proto.BuildingTrapRemainingTO Read(global::com.torvinex.panda.proto.BuildingTrapRemainingTO __value, global::ProtoBuf.ProtoReader reader)
+    private static global::com.torvinex.panda.proto.BuildingTrapRemainingTO Read(global::com.torvinex.panda.proto.BuildingTrapRemainingTO instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) switch (num)
         {
             case 1:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.buildingId = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.buildingId = reader.ReadInt32();
                 break;
             case 2:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.trapCharges = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.trapCharges = reader.ReadInt32();
                 break;
             default:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(__value, reader); }
-                reader.AppendExtensionData(__value);
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(instance, reader); }
+                reader.AppendExtensionData(instance);
                 break;
         }
-        if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(__value, reader); }
-        return __value;
+        if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingTrapRemainingTO(); ProtoReader.NoteObject(instance, reader); }
+        return instance;
     }
-    private static void Write(global::com.torvinex.panda.proto.BuildingUpgradedTO __value, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::com.torvinex.panda.proto.BuildingUpgradedTO instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (__value.GetType() != typeof(global::com.torvinex.panda.proto.BuildingUpgradedTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingUpgradedTO), __value.GetType());
+        if (instance.GetType() != typeof(global::com.torvinex.panda.proto.BuildingUpgradedTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingUpgradedTO), instance.GetType());
         {
-            int __fld = __value.id;
+            int __fld = instance.id;
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(__fld, writer);
             }
         }
         {
-            string __fld = __value.targetRefId;
+            string __fld = instance.targetRefId;
             // targetRefId follows the refID rule: null is skipped, and an empty string is written.
             if (__fld != null)
             {
@@ -546,37 +546,37 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 global::ProtoBuf.ProtoWriter.WriteString(__fld, writer);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(__value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
-    private static global::com.torvinex.panda.proto.BuildingUpgradedTO Read(global::com.torvinex.panda.proto.BuildingUpgradedTO __value, global::ProtoBuf.ProtoReader reader)
+    private static global::com.torvinex.panda.proto.BuildingUpgradedTO Read(global::com.torvinex.panda.proto.BuildingUpgradedTO instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) switch (num)
         {
             case 1:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(__value, reader); }
-                __value.id = reader.ReadInt32();
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(instance, reader); }
+                instance.id = reader.ReadInt32();
                 break;
             case 2:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.targetRefId = __read_0;
+                    if (__read_0 != null) instance.targetRefId = __read_0;
                 }
                 break;
             default:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(__value, reader); }
-                reader.AppendExtensionData(__value);
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(instance, reader); }
+                reader.AppendExtensionData(instance);
                 break;
         }
-        if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(__value, reader); }
-        return __value;
+        if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradedTO(); ProtoReader.NoteObject(instance, reader); }
+        return instance;
     }
-    private static void Write(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO __value, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (__value.GetType() != typeof(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO), __value.GetType());
+        if (instance.GetType() != typeof(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO), instance.GetType());
         {
-            string __fld = __value.buildingType;
+            string __fld = instance.buildingType;
             // A null buildingType writes no field. This message then carries only its extension
             // data, if there is any.
             if (__fld != null)
@@ -585,33 +585,33 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 global::ProtoBuf.ProtoWriter.WriteString(__fld, writer);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(__value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
-    private static global::com.torvinex.panda.proto.BuildingUpgradeRewardTO Read(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO __value, global::ProtoBuf.ProtoReader reader)
+    private static global::com.torvinex.panda.proto.BuildingUpgradeRewardTO Read(global::com.torvinex.panda.proto.BuildingUpgradeRewardTO instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) switch (num)
         {
             case 1:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradeRewardTO(); ProtoReader.NoteObject(__value, reader); }
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradeRewardTO(); ProtoReader.NoteObject(instance, reader); }
                 {
                     string __read_0 = reader.ReadString();
-                    if (__read_0 != null) __value.buildingType = __read_0;
+                    if (__read_0 != null) instance.buildingType = __read_0;
                 }
                 break;
             default:
-                if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradeRewardTO(); ProtoReader.NoteObject(__value, reader); }
-                reader.AppendExtensionData(__value);
+                if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradeRewardTO(); ProtoReader.NoteObject(instance, reader); }
+                reader.AppendExtensionData(instance);
                 break;
         }
-        if (__value == null) { __value = new global::com.torvinex.panda.proto.BuildingUpgradeRewardTO(); ProtoReader.NoteObject(__value, reader); }
-        return __value;
+        if (instance == null) { instance = new global::com.torvinex.panda.proto.BuildingUpgradeRewardTO(); ProtoReader.NoteObject(instance, reader); }
+        return instance;
     }
-    private static void Write(global::com.torvinex.panda.proto.ButtonFlag __value, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::com.torvinex.panda.proto.ButtonFlag instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (__value.GetType() != typeof(global::com.torvinex.panda.proto.ButtonFlag)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.ButtonFlag), __value.GetType());
+        if (instance.GetType() != typeof(global::com.torvinex.panda.proto.ButtonFlag)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.ButtonFlag), instance.GetType());
         {
-            string __fld = __value.id;
+            string __fld = instance.id;
             // Null and empty ids are both skipped, so they read back as whatever the constructor
             // sets.
             if (__fld != null && __fld != string.Empty)
@@ -621,16 +621,16 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
             }
         }
         {
-            string __fld = __value.requiredFlags;
+            string __fld = instance.requiredFlags;
             if (__fld != null && __fld != string.Empty)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(__fld, writer);
             }
         }
-        if (__value.flags != null)
+        if (instance.flags != null)
         {
-            List<string> __seq = __value.flags;
+            List<string> __seq = instance.flags;
             // Flags are written one header per element. An empty or null list writes nothing for
             // field 3.
             foreach (string __item in __seq)
@@ -639,6 +639,6 @@ public sealed partial class PersistenceSerializer : global::ProtoBuf.Meta.TypeMo
                 global::ProtoBuf.ProtoWriter.WriteString(__item, writer);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(__value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 }
