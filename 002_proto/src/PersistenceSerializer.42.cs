@@ -9,7 +9,7 @@ public sealed partial class PersistenceSerializer : TypeModel {
   /// accepted. Any other token, including 0, goes to ThrowEnumException instead of producing a
   /// default status.
   /// </summary>
-  private static com.torvinex.panda.proto.NewsFeedStoryStatus Read(com.torvinex.panda.proto.NewsFeedStoryStatus x, ProtoBuf.ProtoReader source)
+  private static com.torvinex.panda.proto.NewsFeedStoryStatus Read(com.torvinex.panda.proto.NewsFeedStoryStatus instance, ProtoBuf.ProtoReader source)
   {
     com.torvinex.panda.proto.NewsFeedStoryStatus result = default(com.torvinex.panda.proto.NewsFeedStoryStatus);
     int token = source.ReadInt32();
