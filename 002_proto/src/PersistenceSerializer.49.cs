@@ -13,13 +13,13 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         if(instance.GetType()!= typeof(com.torvinex.panda.proto.PersonalPerkTierTemplate))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.PersonalPerkTierTemplate), instance.GetType());
         
-        var s_id = instance.id;
+        var id = instance.id;
         // Id is skipped only when null. An empty id is still written and read back as empty,
         // whereas the other string fields in this record drop empty values as well.
-        if(s_id != null)
+        if(id != null)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(s_id, dest);
+            ProtoBuf.ProtoWriter.WriteString(id, dest);
         }
 
         var s_perkTypes = instance.perkTypes;
@@ -68,17 +68,17 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             // Every branch lazily creates the instance, so the first field of any number builds
             // the object. A caller that passes an existing instance has fields merged into it
             // instead.
-            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; string s;
-            s = source.ReadString();
+            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; string id;
+            id = source.ReadString();
             // A null string leaves the existing member unchanged. When a field repeats, each
             // occurrence overwrites the last, so the final one wins.
-            if(s != null)
-                obj.id = s;
+            if(id != null)
+                obj.id = id;
                 continue; }
-            if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.perkTypes = s;
+            if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; string perkTypes;
+            perkTypes = source.ReadString();
+            if(perkTypes != null)
+                obj.perkTypes = perkTypes;
                 continue; }
             if (fn == 3) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; int i;
             i = source.ReadInt32();
@@ -90,10 +90,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             i = source.ReadInt32();
             obj.costPerLevel = i;
                 continue; }
-            if (fn == 5) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.perkIcons = s;
+            if (fn == 5) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTierTemplate newobj = new com.torvinex.panda.proto.PersonalPerkTierTemplate(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTierTemplate obj = instance; string perkIcons;
+            perkIcons = source.ReadString();
+            if(perkIcons != null)
+                obj.perkIcons = perkIcons;
                 continue; }
             // Any field number not listed above lands here. The instance is created first, so the
             // raw bytes have an object to attach to and are kept, not discarded.
@@ -134,10 +134,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int fn;
         while((fn = source.ReadFieldHeader()) > 0)
         {
-            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTO newobj = new com.torvinex.panda.proto.PersonalPerkTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.type = s;
+            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTO newobj = new com.torvinex.panda.proto.PersonalPerkTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTO obj = instance; string type;
+            type = source.ReadString();
+            if(type != null)
+                obj.type = type;
                 continue; }
             if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PersonalPerkTO newobj = new com.torvinex.panda.proto.PersonalPerkTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalPerkTO obj = instance; int i;
             // Level is read as a plain varint int32. A negative level written by the writer's
@@ -197,28 +197,28 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int fn;
         while((fn = source.ReadFieldHeader()) > 0)
         {
-            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PersonalTournamentEndNotificationTO newobj = new com.torvinex.panda.proto.PersonalTournamentEndNotificationTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalTournamentEndNotificationTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.contestId = s;
+            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PersonalTournamentEndNotificationTO newobj = new com.torvinex.panda.proto.PersonalTournamentEndNotificationTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalTournamentEndNotificationTO obj = instance; string contestId;
+            contestId = source.ReadString();
+            if(contestId != null)
+                obj.contestId = contestId;
                 continue; }
-            if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PersonalTournamentEndNotificationTO newobj = new com.torvinex.panda.proto.PersonalTournamentEndNotificationTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalTournamentEndNotificationTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.tournamentRoomId = s;
+            if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PersonalTournamentEndNotificationTO newobj = new com.torvinex.panda.proto.PersonalTournamentEndNotificationTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PersonalTournamentEndNotificationTO obj = instance; string tournamentRoomId;
+            tournamentRoomId = source.ReadString();
+            if(tournamentRoomId != null)
+                obj.tournamentRoomId = tournamentRoomId;
                 continue; }
             if (fn == 3) { if (instance == null) { com.torvinex.panda.proto.PersonalTournamentEndNotificationTO newobj = new com.torvinex.panda.proto.PersonalTournamentEndNotificationTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; }com.torvinex.panda.proto.PersonalTournamentEndNotificationTO obj = instance; 
-                var l = obj.rewardIds;
+                var rewardIds = obj.rewardIds;
                 
-                if(l == null)
-                    l = new System.Collections.Generic.List<string>();
+                if(rewardIds == null)
+                    rewardIds = new System.Collections.Generic.List<string>();
                 // Consecutive field-3 entries are consumed in one pass: TryReadFieldHeader
                 // advances only while the next header has this same number. A field 3 that appears
                 // later, after other fields, comes back through this branch and is read from
                 // obj.rewardIds again.
-                int rfn = source.FieldNumber;
-                do l.Add(source.ReadString());
-                while (source.TryReadFieldHeader(rfn));
+                int listField = source.FieldNumber;
+                do rewardIds.Add(source.ReadString());
+                while (source.TryReadFieldHeader(listField));
                 continue; }
             if (instance == null) { com.torvinex.panda.proto.PersonalTournamentEndNotificationTO newobj = new com.torvinex.panda.proto.PersonalTournamentEndNotificationTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; }
                 source.AppendExtensionData(instance);
@@ -233,22 +233,22 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         if(instance.GetType()!= typeof(com.torvinex.panda.proto.PlacedEntityTO))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.torvinex.panda.proto.PlacedEntityTO), instance.GetType());
         
-        var s_id = instance.id;
-        if(s_id != null)
+        var id = instance.id;
+        if(id != null)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(s_id, dest);
+            ProtoBuf.ProtoWriter.WriteString(id, dest);
         }
 
-        int i_x = instance.x;
+        int x = instance.x;
         // Coordinates are always written, so a placement at (0, 0) still carries both fields.
         // Negative values are legal, but a negative int32 varint takes 10 bytes, e.g. x = -1.
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(i_x, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(x, dest);
 
-        int i_y = instance.y;
+        int y = instance.y;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(i_y, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(y, dest);
 
         var s_trigger = instance.trigger;
         if(s_trigger != null && s_trigger != "")
@@ -286,10 +286,10 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int fn;
         while((fn = source.ReadFieldHeader()) > 0)
         {
-            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.id = s;
+            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string id;
+            id = source.ReadString();
+            if(id != null)
+                obj.id = id;
                 continue; }
             if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; int i;
             i = source.ReadInt32();
@@ -299,25 +299,25 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
             i = source.ReadInt32();
             obj.y = i;
                 continue; }
-            if (fn == 4) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.trigger = s;
+            if (fn == 4) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string trigger;
+            trigger = source.ReadString();
+            if(trigger != null)
+                obj.trigger = trigger;
                 continue; }
-            if (fn == 5) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.flag = s;
+            if (fn == 5) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string flag;
+            flag = source.ReadString();
+            if(flag != null)
+                obj.flag = flag;
                 continue; }
-            if (fn == 6) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.macros = s;
+            if (fn == 6) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string macros;
+            macros = source.ReadString();
+            if(macros != null)
+                obj.macros = macros;
                 continue; }
-            if (fn == 7) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.variationId = s;
+            if (fn == 7) { if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlacedEntityTO obj = instance; string variationId;
+            variationId = source.ReadString();
+            if(variationId != null)
+                obj.variationId = variationId;
                 continue; }
             if (instance == null) { com.torvinex.panda.proto.PlacedEntityTO newobj = new com.torvinex.panda.proto.PlacedEntityTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; }
                 source.AppendExtensionData(instance);
@@ -353,16 +353,16 @@ public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
         int fn;
         while((fn = source.ReadFieldHeader()) > 0)
         {
-            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PlayerOnlineStatusTO newobj = new com.torvinex.panda.proto.PlayerOnlineStatusTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlayerOnlineStatusTO obj = instance; string s;
-            s = source.ReadString();
-            if(s != null)
-                obj.clide = s;
+            if (fn == 1) { if (instance == null) { com.torvinex.panda.proto.PlayerOnlineStatusTO newobj = new com.torvinex.panda.proto.PlayerOnlineStatusTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlayerOnlineStatusTO obj = instance; string clide;
+            clide = source.ReadString();
+            if(clide != null)
+                obj.clide = clide;
                 continue; }
-            if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PlayerOnlineStatusTO newobj = new com.torvinex.panda.proto.PlayerOnlineStatusTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlayerOnlineStatusTO obj = instance; long l;
+            if (fn == 2) { if (instance == null) { com.torvinex.panda.proto.PlayerOnlineStatusTO newobj = new com.torvinex.panda.proto.PlayerOnlineStatusTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; } com.torvinex.panda.proto.PlayerOnlineStatusTO obj = instance; long lastActivity;
             // The reader takes a varint int64, matching the writer's Variant wire type. Reading it
             // as int32 would truncate large values.
-            l = source.ReadInt64();
-            obj.lastActivity = l;
+            lastActivity = source.ReadInt64();
+            obj.lastActivity = lastActivity;
                 continue; }
             if (instance == null) { com.torvinex.panda.proto.PlayerOnlineStatusTO newobj = new com.torvinex.panda.proto.PlayerOnlineStatusTO(); ProtoBuf.ProtoReader.NoteObject(newobj, source); instance = newobj; }
                 source.AppendExtensionData(instance);
