@@ -9,19 +9,19 @@ public sealed partial class PersistenceSerializer : TypeModel
 		private static void Write(com.torvinex.panda.proto.GameContentTO obj, global::ProtoBuf.ProtoWriter writer)
 		{
 #pragma warning disable CS0169, CS0649
-			global::com.torvinex.panda.proto.GameContentTO __obj = obj;
+			global::com.torvinex.panda.proto.GameContentTO target = obj;
 #pragma warning restore CS0169, CS0649
 			// Only the exact type may be written here. A derived instance would lose its extra
 			// members, so a subtype throws instead of being written as the base type.
-			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GameContentTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GameContentTO), obj.GetType());			if(__obj.rawJSON != null && __obj.rawJSON != "")
+			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GameContentTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GameContentTO), obj.GetType());			if(target.rawJSON != null && target.rawJSON != "")
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.rawJSON, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.rawJSON, writer);
 			}
-			if(__obj.rawGameConfig != null && __obj.rawGameConfig != "")
+			if(target.rawGameConfig != null && target.rawGameConfig != "")
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.rawGameConfig, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.rawGameConfig, writer);
 			}
 			// Unknown fields kept from an earlier read are written after the known ones, so data
 			// from newer schemas survives a round trip.
@@ -61,15 +61,15 @@ public sealed partial class PersistenceSerializer : TypeModel
 		private static void Write(com.torvinex.panda.proto.GameMacroTO obj, global::ProtoBuf.ProtoWriter writer)
 		{
 #pragma warning disable CS0169, CS0649
-			global::com.torvinex.panda.proto.GameMacroTO __obj = obj;
+			global::com.torvinex.panda.proto.GameMacroTO target = obj;
 #pragma warning restore CS0169, CS0649
-			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GameMacroTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GameMacroTO), obj.GetType());			if(__obj.macroArguments != null)
+			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GameMacroTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GameMacroTO), obj.GetType());			if(target.macroArguments != null)
 			{
-				List<string> z = __obj.macroArguments;
+				List<string> macroArguments = target.macroArguments;
 				// Each element gets its own field 1 header, so the list is written unpacked. A
 				// null list writes nothing. A null element inside the list reaches WriteString as
 				// it stands.
-				foreach(string value in z)
+				foreach(string value in macroArguments)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
 					global::ProtoBuf.ProtoWriter.WriteString(value, writer);
@@ -87,12 +87,12 @@ public sealed partial class PersistenceSerializer : TypeModel
 #pragma warning disable CS0169, CS0649
 					case 1:
 					if(obj==null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.torvinex.panda.proto.GameMacroTO(), reader);
-					List<string> z = obj.macroArguments;
-					if(z == null) z = new List<string>();
+					List<string> macroArguments = obj.macroArguments;
+					if(macroArguments == null) macroArguments = new List<string>();
 					// Consecutive field 1 entries are read in one pass. TryReadFieldHeader
 					// consumes the next header only when it repeats the same number.
 					int num = reader.FieldNumber;
-					do {z.Add(reader.ReadString());}
+					do {macroArguments.Add(reader.ReadString());}
 						while (reader.TryReadFieldHeader(num));break;
 #pragma warning restore CS0169, CS0649
 					default:
@@ -108,21 +108,21 @@ public sealed partial class PersistenceSerializer : TypeModel
 		private static void Write(com.torvinex.panda.proto.GenericBuildingRewardTO obj, global::ProtoBuf.ProtoWriter writer)
 		{
 #pragma warning disable CS0169, CS0649
-			global::com.torvinex.panda.proto.GenericBuildingRewardTO __obj = obj;
+			global::com.torvinex.panda.proto.GenericBuildingRewardTO target = obj;
 #pragma warning restore CS0169, CS0649
 			// Only null is skipped here. An empty id is still written as field 1 with zero length,
 			// unlike the empty-string rule in GameContentTO.
-			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GenericBuildingRewardTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GenericBuildingRewardTO), obj.GetType());			if(__obj.buildingTemplateId != null)
+			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GenericBuildingRewardTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GenericBuildingRewardTO), obj.GetType());			if(target.buildingTemplateId != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.buildingTemplateId, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.buildingTemplateId, writer);
 			}
 			// timeDays is written even when zero, so field 2 is always present. A negative value
 			// takes ten bytes as a varint.
-			int timeDays = (int)__obj.timeDays;
+			int timeDays = (int)target.timeDays;
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(timeDays, writer);
-			bool claimed = (bool)__obj.claimed;
+			bool claimed = (bool)target.claimed;
 			// claimed is written only when true. A missing field 20 therefore reads back as false.
 			if(claimed != false)
 			{
@@ -165,13 +165,13 @@ public sealed partial class PersistenceSerializer : TypeModel
 		private static void Write(com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange obj, global::ProtoBuf.ProtoWriter writer)
 		{
 #pragma warning disable CS0169, CS0649
-			global::com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange __obj = obj;
+			global::com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange target = obj;
 #pragma warning restore CS0169, CS0649
 			// The defender id is skipped only when null; an empty string is still written.
-			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange), obj.GetType());			if(__obj.defenderClide != null)
+			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GiveUpPickedDefenderAuditChange), obj.GetType());			if(target.defenderClide != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.defenderClide, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.defenderClide, writer);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
 		}
@@ -199,59 +199,59 @@ public sealed partial class PersistenceSerializer : TypeModel
 		private static void Write(com.torvinex.panda.proto.GlobalChatTO obj, global::ProtoBuf.ProtoWriter writer)
 		{
 #pragma warning disable CS0169, CS0649
-			global::com.torvinex.panda.proto.GlobalChatTO __obj = obj;
+			global::com.torvinex.panda.proto.GlobalChatTO target = obj;
 #pragma warning restore CS0169, CS0649
-			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GlobalChatTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GlobalChatTO), obj.GetType());			if(__obj.id != null)
+			if(obj.GetType()!=typeof(global::com.torvinex.panda.proto.GlobalChatTO)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.GlobalChatTO), obj.GetType());			if(target.id != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.id, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.id, writer);
 			}
 			// timestamp, senderXp and senderLevel are always written, including zero values. Every
 			// GlobalChatTO therefore carries fields 2, 6 and 7.
-			long timestamp = (long)__obj.timestamp;
+			long timestamp = (long)target.timestamp;
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt64(timestamp, writer);
-			if(__obj.message != null)
+			if(target.message != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.message, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.message, writer);
 			}
-			if(__obj.senderClide != null)
+			if(target.senderClide != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.senderClide, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.senderClide, writer);
 			}
-			if(__obj.senderName != null)
+			if(target.senderName != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.senderName, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.senderName, writer);
 			}
-			int senderXp = (int)__obj.senderXp;
+			int senderXp = (int)target.senderXp;
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(senderXp, writer);
-			int senderLevel = (int)__obj.senderLevel;
+			int senderLevel = (int)target.senderLevel;
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(senderLevel, writer);
 			// clanId and clanName are omitted when null or empty, so a sender with no clan adds no
 			// bytes for them. The sender strings above are skipped only when null.
-			if(__obj.clanId != null && __obj.clanId != "")
+			if(target.clanId != null && target.clanId != "")
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.clanId, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.clanId, writer);
 			}
-			if(__obj.clanName != null && __obj.clanName != "")
+			if(target.clanName != null && target.clanName != "")
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.ProtoWriter.WriteString(__obj.clanName, writer);
+				global::ProtoBuf.ProtoWriter.WriteString(target.clanName, writer);
 			}
-			if(__obj.flagSetting != null)
+			if(target.flagSetting != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
 				// flagSetting is nested as a length-delimited sub-item. StartSubItem and
 				// EndSubItem must pair around the nested Write, or the length prefix will not
 				// match the bytes written.
-				global::ProtoBuf.SubItemToken token_flagSetting = global::ProtoBuf.ProtoWriter.StartSubItem(__obj.flagSetting, writer);
-				Write(__obj.flagSetting, writer);
+				global::ProtoBuf.SubItemToken token_flagSetting = global::ProtoBuf.ProtoWriter.StartSubItem(target.flagSetting, writer);
+				Write(target.flagSetting, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token_flagSetting, writer);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
