@@ -49,30 +49,30 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		if(actualType != typeof(global::com.torvinex.panda.proto.LeagueEndNotificationTO))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.LeagueEndNotificationTO), actualType);
 		{
-			string s = instance.leagueId;
+			string leagueId = instance.leagueId;
 			// leagueId and leagueRoomId are skipped only when null, so an empty string is still
 			// written. rewardId below is skipped when empty too, so on read an empty rewardId
 			// cannot be told apart from an absent one.
-			if (s != null)
+			if (leagueId != null)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(leagueId, dest);
 			}
 		}
 		{
-			string s = instance.leagueRoomId;
-			if (s != null)
+			string leagueRoomId = instance.leagueRoomId;
+			if (leagueRoomId != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(leagueRoomId, dest);
 			}
 		}
 		{
-			string s = instance.rewardId;
-			if (s != null && s != "")
+			string rewardId = instance.rewardId;
+			if (rewardId != null && rewardId != "")
 			{
 				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(rewardId, dest);
 			}
 		}
     {
@@ -133,27 +133,27 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		if(actualType != typeof(global::com.torvinex.panda.proto.LeagueRewardTemplate))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.LeagueRewardTemplate), actualType);
 		{
-			string s = instance.id;
-			if (s != null)
+			string id = instance.id;
+			if (id != null)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(id, dest);
 			}
 		}
 		{
-			string s = instance.leagueId;
-			if (s != null && s != "")
+			string leagueId = instance.leagueId;
+			if (leagueId != null && leagueId != "")
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(leagueId, dest);
 			}
 		}
 		{
-			string s = instance.leaderboardPositionRange;
-			if (s != null && s != "")
+			string leaderboardPositionRange = instance.leaderboardPositionRange;
+			if (leaderboardPositionRange != null && leaderboardPositionRange != "")
 			{
 				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(leaderboardPositionRange, dest);
 			}
 		}
     {
@@ -191,35 +191,35 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			}
 		}
 		{
-			string s = instance.qualifiesFor;
-			if (s != null && s != "")
+			string qualifiesFor = instance.qualifiesFor;
+			if (qualifiesFor != null && qualifiesFor != "")
 			{
 				ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(qualifiesFor, dest);
 			}
 		}
 		{
-			string s = instance.rewardNameKey;
-			if (s != null && s != "")
+			string rewardNameKey = instance.rewardNameKey;
+			if (rewardNameKey != null && rewardNameKey != "")
 			{
 				ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(rewardNameKey, dest);
 			}
 		}
 		{
-			string s = instance.rewardDescKey;
-			if (s != null && s != "")
+			string rewardDescKey = instance.rewardDescKey;
+			if (rewardDescKey != null && rewardDescKey != "")
 			{
 				ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(rewardDescKey, dest);
 			}
 		}
 		{
-			string s = instance.rewardImage;
-			if (s != null && s != "")
+			string rewardImage = instance.rewardImage;
+			if (rewardImage != null && rewardImage != "")
 			{
 				ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(rewardImage, dest);
 			}
 		}
     {
@@ -299,19 +299,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		if(actualType != typeof(global::com.torvinex.panda.proto.LeagueStartNotificationTO))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.LeagueStartNotificationTO), actualType);
 		{
-			string s = instance.leagueId;
-			if (s != null)
+			string leagueId = instance.leagueId;
+			if (leagueId != null)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(leagueId, dest);
 			}
 		}
 		{
-			string s = instance.leagueRoomId;
-			if (s != null)
+			string leagueRoomId = instance.leagueRoomId;
+			if (leagueRoomId != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(leagueRoomId, dest);
 			}
 		}
     {
@@ -362,11 +362,11 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		if(actualType != typeof(global::com.torvinex.panda.proto.LeagueTemplate))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.LeagueTemplate), actualType);
 		{
-			string s = instance.id;
-			if (s != null)
+			string id = instance.id;
+			if (id != null)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(id, dest);
 			}
 		}
     {
@@ -388,27 +388,27 @@ public sealed partial class PersistenceSerializer : TypeModel {
 			}
 		}
 		{
-			string s = instance.nameKey;
-			if (s != null && s != "")
+			string nameKey = instance.nameKey;
+			if (nameKey != null && nameKey != "")
 			{
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(nameKey, dest);
 			}
 		}
 		{
-			string s = instance.descKey;
-			if (s != null && s != "")
+			string descKey = instance.descKey;
+			if (descKey != null && descKey != "")
 			{
 				ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(descKey, dest);
 			}
 		}
 		{
-			string s = instance.sideImage;
-			if (s != null && s != "")
+			string sideImage = instance.sideImage;
+			if (sideImage != null && sideImage != "")
 			{
 				ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(sideImage, dest);
 			}
 		}
     {
@@ -515,19 +515,19 @@ public sealed partial class PersistenceSerializer : TypeModel {
 		if(actualType != typeof(global::com.torvinex.panda.proto.LocaleInfoTO))
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::com.torvinex.panda.proto.LocaleInfoTO), actualType);
 		{
-			string s = instance.localeKey;
-			if (s != null)
+			string localeKey = instance.localeKey;
+			if (localeKey != null)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(localeKey, dest);
 			}
 		}
 		{
-			string s = instance.name;
-			if (s != null)
+			string name = instance.name;
+			if (name != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(s, dest);
+				ProtoWriter.WriteString(name, dest);
 			}
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
