@@ -51,11 +51,11 @@ public sealed partial class PersistenceSerializer : TypeModel
                         instance = newInstance;
                     }
                     {
-                        global::System.String x = instance.clanTournamentId;
+                        global::System.String clanTournamentId = instance.clanTournamentId;
                         // x starts as the current value and is replaced by the read. The null
                         // check means a null result leaves the existing clanTournamentId in place.
-                        x = source.ReadString();
-                        if(x!=null) instance.clanTournamentId = x;
+                        clanTournamentId = source.ReadString();
+                        if(clanTournamentId!=null) instance.clanTournamentId = clanTournamentId;
                     }
                     continue;
                 }
@@ -90,13 +90,13 @@ public sealed partial class PersistenceSerializer : TypeModel
         // dest.
         if(instance.GetType()!=typeof(ReqGetClanTournamentLeaderBoardPosition)) ThrowUnexpectedSubtype(typeof(ReqGetClanTournamentLeaderBoardPosition), instance.GetType());
         {
-            global::System.String x = instance.clanTournamentId;
+            global::System.String clanTournamentId = instance.clanTournamentId;
             // Null and empty are both left out, so after a round trip they read back the same way.
             // The field is absent, and the receiving instance keeps its own value.
-            if(x!=null && x!="")
+            if(clanTournamentId!=null && clanTournamentId!="")
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                ProtoWriter.WriteString(x, dest);
+                ProtoWriter.WriteString(clanTournamentId, dest);
             }
         }
         // Unknown fields captured by Read are written back after the known ones. A message read
@@ -119,9 +119,9 @@ public sealed partial class PersistenceSerializer : TypeModel
                         instance = newInstance;
                     }
                     {
-                        global::System.String x = instance.clanTournamentId;
-                        x = source.ReadString();
-                        if(x!=null) instance.clanTournamentId = x;
+                        global::System.String clanTournamentId = instance.clanTournamentId;
+                        clanTournamentId = source.ReadString();
+                        if(clanTournamentId!=null) instance.clanTournamentId = clanTournamentId;
                     }
                     continue;
                 }
@@ -242,12 +242,12 @@ public sealed partial class PersistenceSerializer : TypeModel
             }
         }
         {
-            global::System.String x = instance.contestId;
+            global::System.String contestId = instance.contestId;
             // As with the other ids, null and empty contestId both produce no field 3.
-            if(x!=null && x!="")
+            if(contestId!=null && contestId!="")
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                ProtoWriter.WriteString(x, dest);
+                ProtoWriter.WriteString(contestId, dest);
             }
         }
         ProtoWriter.AppendExtensionData(instance, dest);
@@ -292,9 +292,9 @@ public sealed partial class PersistenceSerializer : TypeModel
                     {
                         // A null read result keeps the existing contestId. Otherwise the last
                         // occurrence of field 3 wins.
-                        global::System.String x = instance.contestId;
-                        x = source.ReadString();
-                        if(x!=null) instance.contestId = x;
+                        global::System.String contestId = instance.contestId;
+                        contestId = source.ReadString();
+                        if(contestId!=null) instance.contestId = contestId;
                     }
                     continue;
                 }
@@ -476,13 +476,13 @@ public sealed partial class PersistenceSerializer : TypeModel
             ProtoWriter.WriteString(instance.key, dest);
         }
         {
-            global::System.String x = instance.cinta;
+            global::System.String cinta = instance.cinta;
             // cinta is sent only when it is non-empty, unlike key above. A reader tells an absent
             // cinta from one set to empty by the instance's own prior value.
-            if(x!=null && x!="")
+            if(cinta!=null && cinta!="")
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                ProtoWriter.WriteString(x, dest);
+                ProtoWriter.WriteString(cinta, dest);
             }
         }
         ProtoWriter.AppendExtensionData(instance, dest);
@@ -534,11 +534,11 @@ public sealed partial class PersistenceSerializer : TypeModel
                         instance = newInstance;
                     }
                     {
-                        global::System.String x = instance.key;
-                        x = source.ReadString();
+                        global::System.String key = instance.key;
+                        key = source.ReadString();
                         // A null result leaves the existing key in place. An empty string read
                         // from the wire replaces it.
-                        if(x!=null) instance.key = x;
+                        if(key!=null) instance.key = key;
                     }
                     continue;
                 }
@@ -551,9 +551,9 @@ public sealed partial class PersistenceSerializer : TypeModel
                         instance = newInstance;
                     }
                     {
-                        global::System.String x = instance.cinta;
-                        x = source.ReadString();
-                        if(x!=null) instance.cinta = x;
+                        global::System.String cinta = instance.cinta;
+                        cinta = source.ReadString();
+                        if(cinta!=null) instance.cinta = cinta;
                     }
                     continue;
                 }
@@ -805,11 +805,11 @@ public sealed partial class PersistenceSerializer : TypeModel
                         instance = newInstance;
                     }
                     {
-                        global::System.String x = instance.nodeName;
-                        x = source.ReadString();
+                        global::System.String nodeName = instance.nodeName;
+                        nodeName = source.ReadString();
                         // A null result leaves nodeName as it was. An empty name read from the
                         // wire replaces it.
-                        if(x!=null) instance.nodeName = x;
+                        if(nodeName!=null) instance.nodeName = nodeName;
                     }
                     continue;
                 }
