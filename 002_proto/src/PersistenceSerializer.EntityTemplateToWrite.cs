@@ -2,7 +2,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 /// <summary>
-/// Key 119: EntityTemplateTo's Write, written from the class's [ProtoMember] tags (its Read is in PersistenceSerializer.29.cs).
+/// Key 119: EntityTemplateTo's Write, written from the class's [ProtoMember] tags (its Read is in PersistenceSerializer.EntityTemplateToRead.cs).
 /// </summary>
 public sealed partial class PersistenceSerializer : TypeModel
 {

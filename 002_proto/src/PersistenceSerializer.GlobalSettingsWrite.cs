@@ -2,7 +2,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 /// <summary>
-/// Key 146: GlobalSettings' Write, written from the class's [ProtoMember] tags (its Read is in PersistenceSerializer.35.cs).
+/// Key 146: GlobalSettings' Write, written from the class's [ProtoMember] tags (its Read is in PersistenceSerializer.GlobalSettingsRead.cs).
 /// </summary>
 public sealed partial class PersistenceSerializer : TypeModel
 {

@@ -2,7 +2,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 /// <summary>
-/// Key 212: ProfileTO's Write, written from the class's [ProtoMember] tags (its Read is in PersistenceSerializer.51.cs).
+/// Key 212: ProfileTO's Write, written from the class's [ProtoMember] tags (its Read is in PersistenceSerializer.ProfileTO-ProfileTOList.cs).
 /// </summary>
 public sealed partial class PersistenceSerializer : TypeModel
 {
