@@ -6,7 +6,7 @@ using ProtoBuf.Meta;
 public sealed partial class PersistenceSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
-    /// Reads one TerritoryWarFinishedNotificationTO from the current message or sub-item. When a is
+    /// Reads one TerritoryWarFinishedNotificationTO from the current message or sub-item. When instance is
     /// passed non-null, fields are merged into that instance; when null, an instance is created
     /// lazily on the first field. ProtoReader.NoteObject registers each new instance with the
     /// reader right after construction, before any field is read into it.
