@@ -30,7 +30,7 @@ namespace Game.Tests.Start
 			{
 				Assert.True(run.ReachHome());
 				UserProfile profile = GameManager.instance.profile;
-				// A new player holds the start's troops (#17): the trained ones come on top of them.
+				// A new player holds the start's troops: the trained ones come on top of them.
 				int held = profile.GetTroopCount(), swordsmen = Count(run.ServerState(), "swordsman");
 				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/TroopButton", "tap " + Ui + "TroopCampPanel(Clone)/TrainButton",
 					"tap " + Train + "Troops/0001TroopTrainSymbol(Clone)/TrainButton", "tap " + Train + "Troops/0001TroopTrainSymbol(Clone)/TrainButton",
