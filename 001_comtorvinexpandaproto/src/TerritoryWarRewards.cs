@@ -5,8 +5,6 @@
 #region Designer generated code
 
 using pb = global::ProtoBuf;
-using marked = global::System.ComponentModel;
-using custom_collections = System.Collections.Generic;
 namespace com.torvinex.panda.proto {
   
   [global::ProtoBuf.ProtoContract(Name=@"TerritoryWarRewards")]
