@@ -4,10 +4,7 @@ using UnityEngine;
 
 using com.torvinex.panda.proto;
 
-using Date   = System.DateTime;
-using Array  = System.Array;
 using Object = UnityEngine.Object;
-using GameObject = UnityEngine.GameObject;
 using Random = UnityEngine.Random;
 
 /// <summary>
