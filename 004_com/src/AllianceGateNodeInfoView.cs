@@ -1,8 +1,6 @@
 using UnityEngine;
 using com.torvinex.panda.proto;
 
-using TNodeTemplate = com.torvinex.panda.proto.NodeTemplate;
-
 /// <summary>
 /// Node view whose SetNode leaves the view unchanged.
 /// </summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using com.torvinex.panda.proto;
 
-using TNodeTemplate = com.torvinex.panda.proto.NodeTemplate;
-
 [RequireComponent(typeof(StarsEarnedViewComp))]
 public class BattleNodeInfoView : MonoBehaviour {
     
@@ -16,7 +14,7 @@ public class BattleNodeInfoView : MonoBehaviour {
 	public void SetNode (BattleNode node)
 	{
 		StarsEarnedViewComp stars = this.GetComponent<StarsEarnedViewComp> ();
-		TNodeTemplate template = node.nodeTemplate;
+		NodeTemplate template = node.nodeTemplate;
 
 		int liquidStolen = 0;
 		int solidStolen = 0;
