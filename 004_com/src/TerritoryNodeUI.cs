@@ -90,8 +90,7 @@ public class TerritoryNodeUI : MonoBehaviour
     const string WEAPON_STOCKADE_NAME = "stockade";
 
     /// <summary>
-    /// These mirror the literal thresholds used in UpdateAnimAndRings, which uses the numbers
-    /// directly rather than these constants.
+    /// The damage thresholds of the progress effects in UpdateAnimAndRings.
     /// </summary>
     private const float HIGH_DAMAGE_EFFECT_THRESHOLD = 0.75f;
     private const float MEDIUM_DAMAGE_EFFECT_TRESHOLD = 0.4f;
@@ -626,28 +625,28 @@ public class TerritoryNodeUI : MonoBehaviour
             // For example, 45 of 100 points gives 0.45, which shows the 40% effect. The effects
             // only step upward, and they reset only when progress is 0.1 or less.
             float percentDamaged = ((float)highestPoints / Node.GetPointsRequired());
-            if (percentDamaged >= 0.75f)
+            if (percentDamaged >= HIGH_DAMAGE_EFFECT_THRESHOLD)
             {
-                if (ProgressEffect75PC != null && currentProgressAnim < 0.75f)
+                if (ProgressEffect75PC != null && currentProgressAnim < HIGH_DAMAGE_EFFECT_THRESHOLD)
                 {
                     InitProgressWorldSpaceAnimation(ProgressEffect75PC, worldPosition, scale);
-                    currentProgressAnim = 0.75f;
+                    currentProgressAnim = HIGH_DAMAGE_EFFECT_THRESHOLD;
                 }
             }
-            else if (percentDamaged >= 0.4f)
+            else if (percentDamaged >= MEDIUM_DAMAGE_EFFECT_TRESHOLD)
             {
-                if (ProgressEffect40PC != null && currentProgressAnim < 0.4f)
+                if (ProgressEffect40PC != null && currentProgressAnim < MEDIUM_DAMAGE_EFFECT_TRESHOLD)
                 {
                     InitProgressWorldSpaceAnimation(ProgressEffect40PC, worldPosition, scale);
-                    currentProgressAnim = 0.4f;
+                    currentProgressAnim = MEDIUM_DAMAGE_EFFECT_TRESHOLD;
                 }
             }
-            else if (percentDamaged > 0.1f)
+            else if (percentDamaged > LOW_DAMAGE_EFFECT_TRESHOLD)
             {
-                if (ProgressEffect10PC != null && currentProgressAnim < 0.1f)
+                if (ProgressEffect10PC != null && currentProgressAnim < LOW_DAMAGE_EFFECT_TRESHOLD)
                 {
                     InitProgressWorldSpaceAnimation(ProgressEffect10PC, worldPosition, scale);
-                    currentProgressAnim = 0.1f;
+                    currentProgressAnim = LOW_DAMAGE_EFFECT_TRESHOLD;
                 }
             }
             else
@@ -800,7 +799,7 @@ public class TerritoryNodeUI : MonoBehaviour
             SoundEngine.PostEvent("node_takes_damage");
             // GetPointsRequired must be non-zero here, or the ratio becomes infinite or NaN.
             float percentDamaged = ((float)Node.GetHighestClanPoints() / Node.GetPointsRequired());
-            if (percentDamaged >= 0.4f)
+            if (percentDamaged >= MEDIUM_DAMAGE_EFFECT_TRESHOLD)
             {
                 SoundEngine.PostEvent("node_flaming");
             }
