@@ -30,7 +30,7 @@
       this.hasGoneBerserk = true;
       // The long duration keeps the buff for the rest of the battle; hasGoneBerserk stops it from
       // being applied again.
-      this.parent.ApplyBuff(this.berserkerBuff, 9999f, false, (TileEntity) null);
+      this.parent.ApplyBuff(this.berserkerBuff, BUFF_TIME, false, null);
     }
 
     public override void Destroy()
