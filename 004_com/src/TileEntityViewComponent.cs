@@ -656,7 +656,7 @@ public class TileEntityViewComponent : BaseWorldComponent
 	{
 		// 1.38 world units is the shift above the head before the sprite scale and the body offset
 		// are applied.
-		float num = 1.38f;
+		float num = aboveHeadShift;
 		if (this.TileEntity != null && this.TileEntity.template != null)
 		{
 			num *= this.TileEntity.template.spriteScale;
