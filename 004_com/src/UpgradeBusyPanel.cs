@@ -60,7 +60,7 @@ public class UpgradeBusyPanel : MonoBehaviour
 	{
 		// A building upgrade blocks troop upgrades, so its panel is shown in preference.
 		UpgradeBusyPanel upgradeBusyPanel = CreateForBuilding(upgradeComponent.parent.StructureComponent, null);
-		if ((UnityEngine.Object)(object)upgradeBusyPanel != (UnityEngine.Object)null)
+		if (upgradeBusyPanel != null)
 		{
 			return upgradeBusyPanel;
 		}
@@ -95,15 +95,15 @@ public class UpgradeBusyPanel : MonoBehaviour
 				int troopTypeUpgradeLevel = GameManager.instance.profile.GetTroopTypeUpgradeLevel(idForCurrentProduction);
 				// The troop shown is the level being produced, one above the current level.
 				TroopTemplate troopTemplate = GameManager.instance.gameConfig.FindTroopByTypeAndLevel(idForCurrentProduction, troopTypeUpgradeLevel + 1);
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Image != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Image != null)
 				{
 					upgradeBusyPanel.Image.SetTemplate(troopTemplate, true);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Level != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Level != null)
 				{
 					upgradeBusyPanel.Level.SetText(string.Empty + troopTemplate.level, false);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Description != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Description != null)
 				{
 					upgradeBusyPanel.Description.text = Lang.GetString(troopTemplate.descKey, (string)null, true);
 				}
@@ -112,15 +112,15 @@ public class UpgradeBusyPanel : MonoBehaviour
 			case TroopProductionUtils.ProductKind.Variation:
 			{
 				EntityVariationTemplateWrapper nextTroopVariationByType = GameManager.instance.profile.GetNextTroopVariationByType(idForCurrentProduction);
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Image != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Image != null)
 				{
 					upgradeBusyPanel.Image.SetPath(nextTroopVariationByType.image);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Level != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Level != null)
 				{
 					upgradeBusyPanel.Level.SetText(string.Empty + nextTroopVariationByType.level, false);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Description != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Description != null)
 				{
 					upgradeBusyPanel.Description.text = Lang.GetString(nextTroopVariationByType.name + "_desc", (string)null, true);
 				}
@@ -157,30 +157,30 @@ public class UpgradeBusyPanel : MonoBehaviour
 			}
 			if (entityVariationTemplateWrapper != null)
 			{
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Image != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Image != null)
 				{
 					upgradeBusyPanel.Image.SetPath(entityVariationTemplateWrapper.image);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Level != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Level != null)
 				{
 					upgradeBusyPanel.Level.SetText(string.Empty + entityVariationTemplateWrapper.level, false);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Description != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Description != null)
 				{
 					upgradeBusyPanel.Description.text = Lang.GetString(entityVariationTemplateWrapper.name + "_desc", (string)null, true);
 				}
 			}
 			else
 			{
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Image != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Image != null)
 				{
 					upgradeBusyPanel.Image.SetStructureTemplate(structure.template, structure.GetParent().Variation, 0);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Level != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Level != null)
 				{
 					upgradeBusyPanel.Level.SetText(string.Empty + structure.template.level, false);
 				}
-				if ((UnityEngine.Object)(object)upgradeBusyPanel.Description != (UnityEngine.Object)null)
+				if (upgradeBusyPanel.Description != null)
 				{
 					upgradeBusyPanel.Description.text = Lang.GetString(structure.template.descKey, (string)null, true);
 				}
