@@ -67,26 +67,26 @@ public class UpgradeEntityPanel : GameUiPanel
 	{
 		// Stored so OnFullyShown can report which entity type the navigation context is about.
 		entityType = currentLevel.type;
-		if ((UnityEngine.Object)(object)itemNameLabel != null)
+		if (itemNameLabel != null)
 		{
 			itemNameLabel.text = currentLevel.GetLocalName();
 		}
-		if ((UnityEngine.Object)(object)itemDescLabel != null)
+		if (itemDescLabel != null)
 		{
 			itemDescLabel.text = GetUpgradeDescription(currentLevel, nextlevel);
 		}
-		if ((UnityEngine.Object)(object)levelSymbol != null)
+		if (levelSymbol != null)
 		{
 			levelSymbol.SetText(nextlevel.level.ToString(), false);
 		}
-		if ((UnityEngine.Object)(object)timeLabel != null)
+		if (timeLabel != null)
 		{
 			string key = "TimeToUpgrade:";
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
 			dictionary.Add("time", DateUtils.CreateFriendlyTimeSpanString(buildSeconds));
 			timeLabel.text = Lang.GetString(key, dictionary, (string)null, true);
 		}
-		if ((UnityEngine.Object)(object)Image != null)
+		if (Image != null)
 		{
 			Image.SetTemplate(nextlevel, true);
 		}
@@ -162,7 +162,7 @@ public class UpgradeEntityPanel : GameUiPanel
 		progressBar.SetName(name);
 		progressBar.SetValue(current, max, false);
 		progressBar.SetSecondaryValue(next, max, false);
-		if ((UnityEngine.Object)(object)progressBarSym.Image != null)
+		if (progressBarSym.Image != null)
 		{
 			progressBarSym.Image.SetPath(icon);
 		}
