@@ -32,20 +32,20 @@ public class BuildingVariantPanel : GameUiPanel
 		entity = theEntity;
 		structure = entity.StructureComponent;
 		// The switcher is wired only once; later calls just update the current entity.
-		if ((UnityEngine.Object)(object)switcher == (UnityEngine.Object)null)
+		if (switcher == null)
 		{
 			switcher = GetComponent<BuildingUISwitcher>();
-			if ((UnityEngine.Object)(object)switcher != (UnityEngine.Object)null)
+			if (switcher != null)
 			{
 				switcher.SetListProvider(getAllEntitiesOfThisType, SetEntity);
 			}
 		}
-		if ((UnityEngine.Object)(object)switcher != (UnityEngine.Object)null)
+		if (switcher != null)
 		{
 			switcher.SetCurrentEntity(entity);
 		}
 		RefreshVariation();
-		if ((UnityEngine.Object)(object)VariantPanel != (UnityEngine.Object)null && !VariantPanel.ShouldShowBlur())
+		if (VariantPanel != null && !VariantPanel.ShouldShowBlur())
 		{
 			VariantPanel.FocusToEntity(entity, false);
 		}
@@ -88,7 +88,7 @@ public class BuildingVariantPanel : GameUiPanel
 		EntityVariationTemplateWrapper entityVariationTemplateWrapper = FindNextVariantLevel();
 		// The upgrade button is touched only when a variant is chosen, it is below its top level
 		// and a next level exists.
-		if ((UnityEngine.Object)(object)upgradeButton != (UnityEngine.Object)null && variation != null && variation != variation2 && entityVariationTemplateWrapper != null)
+		if (upgradeButton != null && variation != null && variation != variation2 && entityVariationTemplateWrapper != null)
 		{
 			bool flag = false;
 			if (structure.IsUpgrading)
@@ -179,7 +179,7 @@ public class BuildingVariantPanel : GameUiPanel
 	public void UpgradeButtonClicked()
 	{
 		// If an upgrade is already running, the busy panel opens instead of the upgrade dialog.
-		if ((UnityEngine.Object)UpgradeBusyPanel.CreateForBuilding(structure, null) == (UnityEngine.Object)null)
+		if (UpgradeBusyPanel.CreateForBuilding(structure, null) == null)
 		{
 			EntityVariationTemplateWrapper entityVariationTemplateWrapper = FindNextVariantLevel();
 			List<EntityVariationTemplateWrapper> buildingVariations = GameManager.instance.gameConfig.buildingVariations;
@@ -208,7 +208,7 @@ public class BuildingVariantPanel : GameUiPanel
 		else
 		{
 			UIUtils.SetActiveIfExists(VariantPanel.SidePopupHolder, true);
-			if ((UnityEngine.Object)(object)VariantPanel.SidePopupLabel != null)
+			if (VariantPanel.SidePopupLabel != null)
 			{
 				VariantPanel.SidePopupLabel.text = str;
 			}
@@ -246,7 +246,7 @@ public class BuildingVariantPanel : GameUiPanel
 	private void Close()
 	{
 		entity.StructureComponent.EnsureVariationIsOwned();
-		if ((UnityEngine.Object)(object)this != (UnityEngine.Object)null)
+		if (this != null)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
