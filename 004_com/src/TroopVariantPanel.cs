@@ -96,7 +96,7 @@ public class TroopVariantPanel : MonoBehaviour
 		}
 		SimpleButtonSymbol upgradeButton = VariantPanel.UpgradeButton;
 		// Left as it was when the variant is at its max level or none is selected.
-		if ((UnityEngine.Object)(object)upgradeButton != (UnityEngine.Object)null && activeVariation != entityVariationTemplateWrapper)
+		if (upgradeButton != null && activeVariation != entityVariationTemplateWrapper)
 		{
 			TroopUpgradeComponent troopUpgradeComponent = (smith != null) ? (smith.GetProductionComponent() as TroopUpgradeComponent) : null;
 			// While the smith building itself is upgrading, the button stays enabled so pressing
@@ -174,7 +174,7 @@ public class TroopVariantPanel : MonoBehaviour
 			// A busy smith building takes priority; the button is refreshed after a skip.
 			UpgradeBusyPanel.CreateForBuilding(GetSmithStructureComponent(), OnBusyUpgradeSkipped);
 		}
-		else if ((UnityEngine.Object)UpgradeBusyPanel.CreateForTroopUpgrade(smith.GetProductionComponent() as TroopUpgradeComponent, null) == (UnityEngine.Object)null && VariantPanel.SelectedVariation != null)
+		else if (UpgradeBusyPanel.CreateForTroopUpgrade(smith.GetProductionComponent() as TroopUpgradeComponent, null) == null && VariantPanel.SelectedVariation != null)
 		{
 			EntityVariationTemplateWrapper nextTroopVariationByType = profile.GetNextTroopVariationByType(VariantPanel.SelectedVariation.type);
 			if (nextTroopVariationByType != null)
