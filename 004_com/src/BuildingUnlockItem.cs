@@ -30,7 +30,7 @@ public class BuildingUnlockItem : MonoBehaviour
 		label.text = template.GetLocalName();
 		if (newCount > oldCount)
 		{
-			if ((UnityEngine.Object)(object)countBackground != null)
+			if (countBackground != null)
 			{
 				countBackground.SetActive(true);
 			}
@@ -40,12 +40,12 @@ public class BuildingUnlockItem : MonoBehaviour
 		else
 		{
 			countLabel.text = string.Empty;
-			if ((UnityEngine.Object)(object)countBackground != null)
+			if (countBackground != null)
 			{
 				countBackground.SetActive(false);
 			}
 		}
-		if ((UnityEngine.Object)(object)levelLabel != null)
+		if (levelLabel != null)
 		{
 			if (oldCount == newCount)
 			{
@@ -57,7 +57,7 @@ public class BuildingUnlockItem : MonoBehaviour
 				((Component)(object)levelLabel).gameObject.SetActive(false);
 			}
 		}
-		if ((UnityEngine.Object)portrait != (UnityEngine.Object)null)
+		if (portrait != null)
 		{
 			portrait.SetTemplate(template, null, true);
 		}
