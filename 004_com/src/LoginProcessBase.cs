@@ -230,7 +230,7 @@ public abstract class LoginProcessBase
 		{
 			RelayoutBuildingsAndSellDecorationsIfRequired(onSuccess);
 		});
-		if ((UnityEngine.Object)basicDialog != (UnityEngine.Object)null)
+		if (basicDialog != null)
 		{
 			Vector3 vector = basicDialog.gameObject.transform.localPosition;
 			// Pushes the dialog forward on z so it shows above the loading screen.
