@@ -674,7 +674,7 @@ public class CanvasTroopTroopComponent : CanvasUnitEntityComponent, ICanvasTroop
 		{
 			// The projectile is created with this troop as its source and is aimed at the current
 			// target before being queued.
-			TileEntity entity = template.createEntity (parent.owner, parent, (EntityParameters)null);
+			TileEntity entity = template.createEntity (parent.owner, parent, null);
 			// Set this as our target!
 			entity.HandleMessage (TileEntityMessageType.Attack, currentTarget);
 			

@@ -230,7 +230,7 @@ public class ClanDetails : GameUiPanel
 
 	public static ClanDetails AddToRootUIWithClan(Clan clan, ClanJoinType type)
 	{
-		GameObject gameObject = RootUI.AddPanelToTopOfRoot("UI/ClanDetailsPanel", (PanelOptions)null).gameObject;
+		GameObject gameObject = RootUI.AddPanelToTopOfRoot("UI/ClanDetailsPanel", null).gameObject;
 		ClanDetails component = gameObject.GetComponent<ClanDetails>();
 		// These must be set here, before Start reads them.
 		component.clan = clan;

@@ -64,6 +64,6 @@ public class NonBattleRandomGenerator
 			}
 		}
 		
-		return (T) null;
+		return null;
 	}
 }

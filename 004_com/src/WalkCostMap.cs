@@ -724,7 +724,7 @@ public class WalkCostMap
     public void CalculateForRemoveEntity(TileEntity entity, TilePosition pos)
     {
 		// The entity argument is not used; the tile is treated as empty whatever was there before.
-		if (RecalculateTile(pos, (TileEntity)null))
+		if (RecalculateTile(pos, null))
 		{
 		    shouldFullyRegenerate = shouldRegenerate = true;
 		}
