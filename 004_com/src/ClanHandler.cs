@@ -69,8 +69,7 @@ public class ClanHandler
 			clanSettingsTO.flagSetting.flagIcon = "EmblemSword";
 			clanSettingsTO.flagSetting.flagIconColor = "blue";
 			clanTO.clanSettings = clanSettingsTO;
-			ClanFlagSettingTO clanFlagSettingTO = new ClanFlagSettingTO();
-			clanSettingsTO.flagSetting = clanFlagSettingTO;
+			clanSettingsTO.flagSetting = new ClanFlagSettingTO();
 			Clan clan = new Clan();
 			List<ClanMemberTO> statsMembersTO = new List<ClanMemberTO>();
 			clan.InitFromTO(clanTO, statsMembersTO, null, null, true);
@@ -266,8 +265,7 @@ public class ClanHandler
 		// The join type is stored before sending, so onJoinClan can report it later through
 		// GetLastClanJoinType.
 		GameManager.instance.profile.AttemptToJoinClan(type);
-		RequestJoinClanCommand requestJoinClanCommand = new RequestJoinClanCommand(clanId);
-		requestJoinClanCommand.execute();
+		new RequestJoinClanCommand(clanId).execute();
 		AlertToast.AddToRootUI(Lang.GetString("ClanJoinRequestSent", new Dictionary<string, string>
 		{
 			{
@@ -287,8 +285,7 @@ public class ClanHandler
 		if (clan != null && clan.GetId() == clanId)
 		{
 			GameManager.instance.FeedCollection.ClearClan();
-			LeaveClan leaveClan = new LeaveClan(clanId);
-			leaveClan.execute();
+			new LeaveClan(clanId).execute();
 			GameManager.instance.profile.LeaveClan();
 			ContestHelper.TriggerStatusUpdated();
 		}
@@ -321,8 +318,7 @@ public class ClanHandler
 		Analytics.TrackEvent("Clan.Joined", eventParams);
 		WelcomeToClanPanel.AddToRootUI();
 		GameManager.instance.FeedCollection.ClearClan();
-		GetFeedsCommand getFeedsCommand = new GetFeedsCommand();
-		getFeedsCommand.execute();
+		new GetFeedsCommand().execute();
 		if (joinClanResponse != null)
 		{
 			joinClanResponse();
@@ -368,8 +364,7 @@ public class ClanHandler
 	/// </summary>
 	public void KickMember(Clan clan, ClanMember member, Action done = null)
 	{
-		KickFromClanCommand kickFromClanCommand = new KickFromClanCommand(member.clide);
-		kickFromClanCommand.execute();
+		new KickFromClanCommand(member.clide).execute();
 		member.BeingKicked();
 		clan.RemoveMember(member);
 		if (done != null)
@@ -402,8 +397,7 @@ public class ClanHandler
 
 	private void ChangeMemberRole(Clan clan, ClanMember member, ClanRoleTO targetRole)
 	{
-		ChangeClanRoleCommand changeClanRoleCommand = new ChangeClanRoleCommand(member.clide, targetRole);
-		changeClanRoleCommand.execute();
+		new ChangeClanRoleCommand(member.clide, targetRole).execute();
 		// Only one leader is kept. The current leader is stepped down to PRIV before the new one
 		// is set, and the profile is updated if that leader was this player.
 		if (targetRole == ClanRoleTO.LEADER)
