@@ -1592,8 +1592,7 @@ public class BattleManager {
                 GameManager.instance.profile.clide != outcome.defenderClide &&
                 !world.ghost) {
 
-            GiveUpPickedDefenderCommand giveUpPickedDefenderCommand = new GiveUpPickedDefenderCommand(outcome.defenderClide);
-            giveUpPickedDefenderCommand.execute();
+            new GiveUpPickedDefenderCommand(outcome.defenderClide).execute();
         }
     }
 

@@ -228,8 +228,7 @@ public class BattleRecoverer
 
 	public static void SaveCompletedBattleResultToServer(BattleOutcome battleOutcome)
 	{
-		SaveBattleResult saveBattleResult = new SaveBattleResult(battleOutcome);
-		saveBattleResult.execute();
+		new SaveBattleResult(battleOutcome).execute();
 
 		// SAA-10735 - make sure we send any changes made as part of a battle
 		GameManager.instance.SendCachedAuditChanges();

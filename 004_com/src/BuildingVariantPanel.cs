@@ -171,8 +171,7 @@ public class BuildingVariantPanel : GameUiPanel
 		}
 		if (entity != null && VariantPanel.SelectedVariation != null && structure.CanAutoUnlockVariation(VariantPanel.SelectedVariation))
 		{
-			UpgradeBuildingCommand upgradeBuildingCommand = new UpgradeBuildingCommand(GameManager.instance.profile, entity, UpgradeType.VARIATION, VariantPanel.SelectedVariation.id);
-			upgradeBuildingCommand.execute();
+			new UpgradeBuildingCommand(GameManager.instance.profile, entity, UpgradeType.VARIATION, VariantPanel.SelectedVariation.id).execute();
 		}
 	}
 
@@ -223,8 +222,7 @@ public class BuildingVariantPanel : GameUiPanel
 			return RequirementChecker.CanUpgradeToBuildingVariation(GameManager.instance.profile, entity, nextLevel);
 		}, Close, null, delegate
 		{
-			UpgradeBuildingCommand upgradeBuildingCommand = new UpgradeBuildingCommand(GameManager.instance.profile, entity, UpgradeType.VARIATION, nextLevel.id);
-			upgradeBuildingCommand.execute();
+			new UpgradeBuildingCommand(GameManager.instance.profile, entity, UpgradeType.VARIATION, nextLevel.id).execute();
 			Close();
 		}, null);
 	}

@@ -296,8 +296,7 @@ public abstract class LoginProcessBase
 				if (entity.entityType == EntityType.EntityType_Decoration && entity.template.hideInShop == 0)
 				{
 					Logger.WarnCh("map", "Sell: " + entity.template.id);
-					SellBuildingCommand sellBuildingCommand = new SellBuildingCommand(GameManager.instance.profile, entity);
-					sellBuildingCommand.execute();
+					new SellBuildingCommand(GameManager.instance.profile, entity).execute();
 				}
 			});
 			// Lets the tilemap apply the sales before the second layout pass.

@@ -137,8 +137,7 @@ public class SharedTroopQueueHelper
 			}
 			// The cost is taken from the combined time of the whole step, not each building's own
 			// time.
-			PayToSkipSharedProductionQueueCommand payToSkipSharedProductionQueueCommand = new PayToSkipSharedProductionQueueCommand(list, TimeCostAlgorithm.GetCostForTime(num));
-			payToSkipSharedProductionQueueCommand.execute();
+			new PayToSkipSharedProductionQueueCommand(list, TimeCostAlgorithm.GetCostForTime(num)).execute();
 			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current2 in this.Prods)
 			{
 				TroopProductionComponent key2 = current2.Key;
