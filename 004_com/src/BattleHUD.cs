@@ -748,13 +748,11 @@ public class BattleHUD : BaseWorldComponent {
 
 	void SpeedUp()
 	{
-		BattleManager battleManager = this.battleManager;
 		battleManager.IncSpeed(1);
 	}
 
 	void SpeedDown()
 	{
-		BattleManager battleManager = this.battleManager;
 		battleManager.IncSpeed(-1);
 	}
 
@@ -816,8 +814,7 @@ public class BattleHUD : BaseWorldComponent {
 	{
 		// The battle stays paused until the siege transition dialog calls OnSiegeTransitionEnded.
 		battleManager.Pause(true);
-		Action action = new Action(OnSiegeTransitionEnded);
-		SiegeModeDialog.Show(action);
+		SiegeModeDialog.Show(OnSiegeTransitionEnded);
 		updateMusicFromState();
 	}
 

@@ -88,8 +88,7 @@ public class BattleHelper : MonoBehaviour
 						// only starts on yes; dismissing the panel leaves this object alive.
 						if (remaining.CompareTo(TimeSpan.Zero) >= 0 && UserProfile.ShouldShowShieldInfo())
 						{
-							ShieldAreYouSurePanel shieldAreYouSurePanel = ShieldAreYouSurePanel.CreateAndAddToRoot();
-							shieldAreYouSurePanel.yesClicked += OnBattleConfirmed;
+							ShieldAreYouSurePanel.CreateAndAddToRoot().yesClicked += OnBattleConfirmed;
 						}
 						else
 						{
@@ -239,8 +238,7 @@ public class BattleHelper : MonoBehaviour
 		}
 		if (nodeTemplate != null)
 		{
-			Node node = NodeTemplateHelper.CreateNode(nodeTemplate);
-			node.StartNode(GameManager.instance.profile, false);
+			NodeTemplateHelper.CreateNode(nodeTemplate).StartNode(GameManager.instance.profile, false);
 		}
 		else
 		{
@@ -330,8 +328,7 @@ public class BattleHelper : MonoBehaviour
 		}
 		else
 		{
-			Node node = NodeTemplateHelper.CreateNode(nodeTemplate);
-			node.StartNode(profile, returnToCanvas);
+			NodeTemplateHelper.CreateNode(nodeTemplate).StartNode(profile, returnToCanvas);
 		}
 	}
 

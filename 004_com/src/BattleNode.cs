@@ -94,8 +94,7 @@ public class BattleNode : Node
         // HonorGateNode.
         if (NodeTemplateHelper.IsFakeHonorNode(nodeTemplate))
         {
-            HonorGateNode honorGateNode = new HonorGateNode(nodeTemplate);
-            return honorGateNode.CreateAndAttachNodeInfoUI(parentUI);
+            return new HonorGateNode(nodeTemplate).CreateAndAttachNodeInfoUI(parentUI);
         }
 
         UnityEngine.GameObject uiComponent = NGUITools.AddChild(parentUI, ResourcesCache.Load("UI/map/BattleNode") as UnityEngine.GameObject);

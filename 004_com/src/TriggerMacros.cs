@@ -582,8 +582,7 @@ public class TriggerMacros
 
     void EndBattle(string[] args)
     {
-        BattleManager battleManager = WorldView.current.battleManager;
-        battleManager.EndBattleNow();
+        WorldView.current.battleManager.EndBattleNow();
     }
 
     void DestroyObjectsNamed(string[] args)
