@@ -414,8 +414,7 @@ public class BuildingTemplate : EntityTemplate
                 if ((parameters != null) && 
                     !string.IsNullOrEmpty(parameters.passiveBuffId))
                 {
-                    PassiveBuffEntityComponent passiveBuffEntityComponent = new PassiveBuffEntityComponent();
-                    tileEntity.AddComponent(passiveBuffEntityComponent);
+                    tileEntity.AddComponent(new PassiveBuffEntityComponent());
                 }
             }
             catch (System.Exception e)

@@ -454,8 +454,7 @@ public class TroopTemplate : EntityTemplate {
                     var berskerComponent = new BerserkerEntityComponent();
                     returnEntity.AddComponent(berskerComponent);
                 } else if (parameters != null && !string.IsNullOrEmpty(parameters.passiveBuffId)) {
-                    PassiveBuffEntityComponent passiveBuffEntityComponent = new PassiveBuffEntityComponent();
-                    returnEntity.AddComponent(passiveBuffEntityComponent);
+                    returnEntity.AddComponent(new PassiveBuffEntityComponent());
                 } else if (returnEntity.Variation != null) {
                     if (!string.IsNullOrEmpty(returnEntity.Variation.passiveBuffId)) {
                         Logger.ErrorCh("world", ErrorCode.TROOP_PARAM_INIT, "Adding passive buff component for " + returnEntity + " because the troop params were null but the variation had passive buff id: " + returnEntity.Variation.passiveBuffId);
