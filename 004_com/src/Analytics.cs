@@ -834,8 +834,7 @@ public class Analytics : object
 	// ----- 
 	static string GetLocale()
 	{
-		DeviceHelper deviceHelper = new DeviceHelper();
-		return deviceHelper.GetCountryCode();
+		return new DeviceHelper().GetCountryCode();
 	}
 
 	static string GetDevice()

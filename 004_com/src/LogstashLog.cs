@@ -147,8 +147,7 @@ public class LogstashLog
 
                     platform = "android";
                     language = ""+ Application.systemLanguage; 
-                    DeviceHelper deviceHelper = new DeviceHelper();
-                    location = "" + deviceHelper.GetCountryCode(); 
+                    location = "" + new DeviceHelper().GetCountryCode(); 
 
                 }catch(Exception)
                 {

@@ -140,8 +140,7 @@ public class LogstashLoggerNew : Loggable
 
                     platform = "android";
                     language = "" + Application.systemLanguage;
-                    DeviceHelper deviceHelper = new DeviceHelper();
-                    location = "" + deviceHelper.GetCountryCode();
+                    location = "" + new DeviceHelper().GetCountryCode();
 
                 }
                 catch (Exception)
