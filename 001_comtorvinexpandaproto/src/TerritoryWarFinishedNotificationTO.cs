@@ -24,10 +24,10 @@ namespace com.torvinex.panda.proto
     /// topPlayerBuildingRewards by index is enforced here.
     /// </summary>
     private readonly List<string> _topPlayerClides = new List<string>();
-    private ResourceTO _resourceReward = (ResourceTO) null;
-    private ClanWarTO _clanWar = (ClanWarTO) null;
-    private ResourceTO _topPlayersResourceReward = (ResourceTO) null;
-    private TerritoryWarFinishedResultsTO _territoryWarFinishedResults = (TerritoryWarFinishedResultsTO) null;
+    private ResourceTO _resourceReward = null;
+    private ClanWarTO _clanWar = null;
+    private ResourceTO _topPlayersResourceReward = null;
+    private TerritoryWarFinishedResultsTO _territoryWarFinishedResults = null;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = false, Name = "resourceReward", DataFormat = DataFormat.Default)]

@@ -9,8 +9,8 @@ namespace com.torvinex.panda.proto
   [ProtoContract(Name="TerritoryWarStartNotificationTO")]
   public class TerritoryWarStartNotificationTO : IExtensible
   {
-    private ClanWarTO _clanWar = (ClanWarTO) null;
-    private TerritoryWarTO _territoryWar = (TerritoryWarTO) null;
+    private ClanWarTO _clanWar = null;
+    private TerritoryWarTO _territoryWar = null;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = false, Name = "clanWar", DataFormat = DataFormat.Default)]
