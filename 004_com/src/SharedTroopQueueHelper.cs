@@ -45,14 +45,14 @@ public class SharedTroopQueueHelper
 			// Steps are filled in order; an item that would push the last step over MaxQueueCap
 			// starts a new step. E.g. with capacity 20 and a step holding 18, an item of size 5
 			// opens a new step.
-			SharedTroopQueueHelper.DojoProdsGroup dojoProdsGroup = this.Steps[this.Steps.Count - 1];
-			if (dojoProdsGroup.SpaceUsed + spaceNeeded <= this.MaxQueueCap)
+			SharedTroopQueueHelper.DojoProdsGroup lastStep = this.Steps[this.Steps.Count - 1];
+			if (lastStep.SpaceUsed + spaceNeeded <= this.MaxQueueCap)
 			{
-				return dojoProdsGroup;
+				return lastStep;
 			}
-			SharedTroopQueueHelper.DojoProdsGroup dojoProdsGroup2 = new SharedTroopQueueHelper.DojoProdsGroup();
-			this.Steps.Add(dojoProdsGroup2);
-			return dojoProdsGroup2;
+			SharedTroopQueueHelper.DojoProdsGroup newStep = new SharedTroopQueueHelper.DojoProdsGroup();
+			this.Steps.Add(newStep);
+			return newStep;
 		}
 
 		public void Skip(UserProfile profile)
@@ -61,11 +61,11 @@ public class SharedTroopQueueHelper
 			{
 				current.Skip(profile);
 			}
-			foreach (TroopProductionComponent current2 in this.All.Prods.Keys)
+			foreach (TroopProductionComponent dojo in this.All.Prods.Keys)
 			{
 				// Update(0) makes each building act on the skipped time at once, so the state
 				// refreshes before the next frame.
-				current2.Update(0f);
+				dojo.Update(0f);
 			}
 		}
 	}
@@ -94,7 +94,7 @@ public class SharedTroopQueueHelper
 
 		public int GetCombinedTime()
 		{
-			int num = 0;
+			int combinedTime = 0;
 			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current in this.Prods)
 			{
 				TroopProductionComponent key = current.Key;
@@ -102,16 +102,16 @@ public class SharedTroopQueueHelper
 				// paid for.
 				if (key.currentProduction != null && key.CanFinishCurrentItem())
 				{
-					num += current.Value.TotalTime;
+					combinedTime += current.Value.TotalTime;
 				}
 			}
-			return num;
+			return combinedTime;
 		}
 
 		public void Skip(UserProfile profile)
 		{
 			List<PayToSkipProduction> list = new List<PayToSkipProduction>();
-			int num = 0;
+			int combinedTime = 0;
 			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current in this.Prods)
 			{
 				TroopProductionComponent key = current.Key;
@@ -120,7 +120,7 @@ public class SharedTroopQueueHelper
 					int totalTime = current.Value.TotalTime;
 					if (totalTime > 0)
 					{
-						num += totalTime;
+						combinedTime += totalTime;
 						PayToSkipProduction item = new PayToSkipProduction
 						{
 							productionBuildingId = key.parent.GetId(),
@@ -137,16 +137,16 @@ public class SharedTroopQueueHelper
 			}
 			// The cost is taken from the combined time of the whole step, not each building's own
 			// time.
-			new PayToSkipSharedProductionQueueCommand(list, TimeCostAlgorithm.GetCostForTime(num)).execute();
-			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current2 in this.Prods)
+			new PayToSkipSharedProductionQueueCommand(list, TimeCostAlgorithm.GetCostForTime(combinedTime)).execute();
+			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current in this.Prods)
 			{
-				TroopProductionComponent key2 = current2.Key;
-				if (key2.CanFinishCurrentItem())
+				TroopProductionComponent key = current.Key;
+				if (key.CanFinishCurrentItem())
 				{
-					int totalTime2 = current2.Value.TotalTime;
-					if (totalTime2 > 0)
+					int totalTime = current.Value.TotalTime;
+					if (totalTime > 0)
 					{
-						key2.Skip(totalTime2);
+						key.Skip(totalTime);
 					}
 				}
 			}
@@ -176,22 +176,22 @@ public class SharedTroopQueueHelper
 		string templateId = troop.type;
 		List<TroopProductionComponent> list = profile.FindAllDojosNotUnderConstruction(true);
 		TroopProductionComponent troopProductionComponent = null;
-		int num = int.MaxValue;
+		int shortestQueueTime = int.MaxValue;
 		for (int i = 0; i < list.Count; i++)
 		{
-			TroopProductionComponent troopProductionComponent2 = list[i];
-			if (troopProductionComponent2.parent.template.type == troop.dojoType && troopProductionComponent2.CanQueue(templateId))
+			TroopProductionComponent candidate = list[i];
+			if (candidate.parent.template.type == troop.dojoType && candidate.CanQueue(templateId))
 			{
-				int totalQueueTimeSeconds = troopProductionComponent2.GetTotalQueueTimeSeconds();
+				int totalQueueTimeSeconds = candidate.GetTotalQueueTimeSeconds();
 				if (troopProductionComponent == null)
 				{
-					troopProductionComponent = troopProductionComponent2;
-					num = totalQueueTimeSeconds;
+					troopProductionComponent = candidate;
+					shortestQueueTime = totalQueueTimeSeconds;
 				}
-				else if (totalQueueTimeSeconds < num || (totalQueueTimeSeconds == num && troopProductionComponent.currentProduction != null && troopProductionComponent2.currentProduction == null))
+				else if (totalQueueTimeSeconds < shortestQueueTime || (totalQueueTimeSeconds == shortestQueueTime && troopProductionComponent.currentProduction != null && candidate.currentProduction == null))
 				{
-					troopProductionComponent = troopProductionComponent2;
-					num = totalQueueTimeSeconds;
+					troopProductionComponent = candidate;
+					shortestQueueTime = totalQueueTimeSeconds;
 				}
 			}
 		}
@@ -218,37 +218,37 @@ public class SharedTroopQueueHelper
 		string templateId = troop.type;
 		List<TroopProductionComponent> list = profile.FindAllDojosNotUnderConstruction(true);
 		TroopProductionComponent troopProductionComponent = null;
-		int num = int.MaxValue;
+		int longestQueueTime = int.MaxValue;
 		for (int i = 0; i < list.Count; i++)
 		{
-			TroopProductionComponent troopProductionComponent2 = list[i];
-			bool flag = false;
-			for (int j = 0; j < troopProductionComponent2.prodQueue.Count; j++)
+			TroopProductionComponent candidate = list[i];
+			bool holdsTroop = false;
+			for (int j = 0; j < candidate.prodQueue.Count; j++)
 			{
-				ProductionItemTO productionItemTO = troopProductionComponent2.prodQueue[j];
+				ProductionItemTO productionItemTO = candidate.prodQueue[j];
 				if (productionItemTO.id == templateId)
 				{
-					flag = true;
+					holdsTroop = true;
 					break;
 				}
 			}
-			flag |= (troopProductionComponent2.currentProduction != null && troopProductionComponent2.currentProduction.GetId() == templateId);
-			if (flag)
+			holdsTroop |= (candidate.currentProduction != null && candidate.currentProduction.GetId() == templateId);
+			if (holdsTroop)
 			{
 				if (troopProductionComponent == null)
 				{
-					troopProductionComponent = troopProductionComponent2;
-					num = troopProductionComponent2.GetTotalQueueTimeSeconds();
+					troopProductionComponent = candidate;
+					longestQueueTime = candidate.GetTotalQueueTimeSeconds();
 				}
 				else
 				{
-					int totalQueueTimeSeconds = troopProductionComponent2.GetTotalQueueTimeSeconds();
+					int totalQueueTimeSeconds = candidate.GetTotalQueueTimeSeconds();
 					// Removing from the most loaded building that holds this unit keeps the queues
 					// balanced.
-					if (totalQueueTimeSeconds > num)
+					if (totalQueueTimeSeconds > longestQueueTime)
 					{
-						troopProductionComponent = troopProductionComponent2;
-						num = totalQueueTimeSeconds;
+						troopProductionComponent = candidate;
+						longestQueueTime = totalQueueTimeSeconds;
 					}
 				}
 			}
@@ -262,15 +262,15 @@ public class SharedTroopQueueHelper
 	public static SharedProductionStatus GetProductionStatus(UserProfile profile, TroopTemplate troop)
 	{
 		SharedProductionStatus sharedProductionStatus = new SharedProductionStatus();
-		int num;
-		int num2;
-		sharedProductionStatus.owned = (num = profile.GetOwnedTroopCount(troop));
-		int num3 = num;
+		int ownedCount;
+		int totalCount;
+		sharedProductionStatus.owned = (ownedCount = profile.GetOwnedTroopCount(troop));
+		int owned = ownedCount;
 		string type = troop.type;
-		int num4 = 0;
-		int num5 = 0;
-		int num6 = 0;
-		int num7 = 0;
+		int queued = 0;
+		int inProduction = 0;
+		int productionTime = 0;
+		int timeRemaining = 0;
 		List<TroopProductionComponent> list = profile.FindAllDojosNotUnderConstruction(true);
 		for (int i = 0; i < list.Count; i++)
 		{
@@ -279,7 +279,7 @@ public class SharedTroopQueueHelper
 			{
 				if (troopProductionComponent.prodQueue[j].id == type)
 				{
-					num4++;
+					queued++;
 				}
 			}
 			ProductionItem currentProduction = troopProductionComponent.currentProduction;
@@ -289,40 +289,40 @@ public class SharedTroopQueueHelper
 				// production.
 				if (troopProductionComponent.CanFinishCurrentItem())
 				{
-					num5++;
-					num6 += currentProduction.ProductionTimeSeconds;
-					num7 += currentProduction.GetSecondsRemaining();
+					inProduction++;
+					productionTime += currentProduction.ProductionTimeSeconds;
+					timeRemaining += currentProduction.GetSecondsRemaining();
 				}
 				else
 				{
-					num4++;
+					queued++;
 				}
 			}
 		}
-		sharedProductionStatus.productions = num5;
-		sharedProductionStatus.queued = num4 + num5;
-		sharedProductionStatus.total = (num2 = num3 + num4 + num5);
-		int num8 = num2;
-		float num9 = 0f;
-		if (num8 > 0)
+		sharedProductionStatus.productions = inProduction;
+		sharedProductionStatus.queued = queued + inProduction;
+		sharedProductionStatus.total = (totalCount = owned + queued + inProduction);
+		int total = totalCount;
+		float percent = 0f;
+		if (total > 0)
 		{
-			num9 = (float)num3 / (float)num8;
-			if (num6 > 0)
+			percent = (float)owned / (float)total;
+			if (productionTime > 0)
 			{
-				float num10 = 1f / (float)num8;
-				float num11 = 1f - (float)num7 / (float)num6;
+				float unitShare = 1f / (float)total;
+				float doneShare = 1f - (float)timeRemaining / (float)productionTime;
 				// Each item in production adds its finished share of one unit. E.g. 1 owned, 1 in
 				// production at 25% done, total 2: 0.5 + 1 × 0.5 × 0.25 = 0.625.
-				num9 += (float)num5 * num10 * num11;
+				percent += (float)inProduction * unitShare * doneShare;
 			}
 		}
-		sharedProductionStatus.percent = num9;
+		sharedProductionStatus.percent = percent;
 		return sharedProductionStatus;
 	}
 
 	public static int GetMaxTimeRemaining(UserProfile profile, bool includeSpells)
 	{
-		int num = 0;
+		int maxTime = 0;
 		List<TroopProductionComponent> list = profile.FindAllDojosNotUnderConstruction(includeSpells);
 		foreach (TroopProductionComponent current in list)
 		{
@@ -331,10 +331,10 @@ public class SharedTroopQueueHelper
 				// The longest wait of any one building is shown, since buildings train at the same
 				// time.
 				int val = current.GetSecondsRemainingForQueuedItems() + current.GetCurrentProductionSecondsRemaining();
-				num = Math.Max(num, val);
+				maxTime = Math.Max(maxTime, val);
 			}
 		}
-		return num;
+		return maxTime;
 	}
 
 	public static TroopProductionComponent FindSpellBuilding(UserProfile profile)
@@ -345,23 +345,23 @@ public class SharedTroopQueueHelper
 
 	public static int GetTotalPremiumSkipCost(UserProfile profile, bool includeSpells)
 	{
-		int num = 0;
+		int cost = 0;
 		SharedTroopQueueHelper.BalancedSkipMapResult balancedSkipAmountMap = SharedTroopQueueHelper.GetBalancedSkipAmountMap(profile);
 		if (SharedTroopQueueHelper.IsSharedSkipAuditChangeEnabled())
 		{
 			foreach (SharedTroopQueueHelper.DojoProdsGroup current in balancedSkipAmountMap.Steps)
 			{
-				num += TimeCostAlgorithm.GetCostForTime(current.GetCombinedTime());
+				cost += TimeCostAlgorithm.GetCostForTime(current.GetCombinedTime());
 			}
 		}
 		else
 		{
-			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current2 in balancedSkipAmountMap.All.Prods)
+			foreach (KeyValuePair<TroopProductionComponent, SharedTroopQueueHelper.DojoProd> current in balancedSkipAmountMap.All.Prods)
 			{
-				TroopProductionComponent key = current2.Key;
+				TroopProductionComponent key = current.Key;
 				if (key.currentProduction != null && key.CanFinishCurrentItem())
 				{
-					num += TimeCostAlgorithm.GetCostForTime(current2.Value.TotalTime);
+					cost += TimeCostAlgorithm.GetCostForTime(current.Value.TotalTime);
 				}
 			}
 		}
@@ -370,10 +370,10 @@ public class SharedTroopQueueHelper
 			TroopProductionComponent troopProductionComponent = SharedTroopQueueHelper.FindSpellBuilding(profile);
 			if (troopProductionComponent != null)
 			{
-				num += troopProductionComponent.GetCostToSkip();
+				cost += troopProductionComponent.GetCostToSkip();
 			}
 		}
-		return num;
+		return cost;
 	}
 
 	public static void PayToSkipAll(UserProfile profile, bool includeSpells)
@@ -394,9 +394,9 @@ public class SharedTroopQueueHelper
 					key.PayToSkip(current.Value.TotalTime);
 				}
 			}
-			foreach (TroopProductionComponent current2 in prods.Keys)
+			foreach (TroopProductionComponent dojo in prods.Keys)
 			{
-				current2.Update(0f);
+				dojo.Update(0f);
 			}
 		}
 		if (includeSpells)
@@ -425,8 +425,8 @@ public class SharedTroopQueueHelper
 				// Buildings are sorted by queue capacity, largest first; ties go by tile position,
 				// x*100+y, so the order is always the same.
 				int n = d2.MaxQueueCapacity().CompareTo(d1.MaxQueueCapacity());
-				bool flag = n == 0;
-				if (flag)
+				bool sameCapacity = n == 0;
+				if (sameCapacity)
 				{
 					n = d1.parent.GetTilePos().x * 100 + d1.parent.GetTilePos().y - (d2.parent.GetTilePos().x * 100 + d2.parent.GetTilePos().y);
 				}
@@ -435,50 +435,50 @@ public class SharedTroopQueueHelper
 			// The biggest building's capacity sets the step size for all steps.
 			SharedTroopQueueHelper.BalancedSkipMapResult balancedSkipMapResult = new SharedTroopQueueHelper.BalancedSkipMapResult(profile.GetTroopSpaceAvailable(), list[0].MaxQueueCapacity());
 			int count = list.Count;
-			int num = 0;
-			bool flag2;
+			int round = 0;
+			bool placedNothing;
 			do
 			{
 				int spaceLeft = balancedSkipMapResult.SpaceLeft;
 				for (int i = 0; i < count; i++)
 				{
 					TroopProductionComponent troopProductionComponent = list[i];
-					bool flag = troopProductionComponent.currentProduction == null;
-					if (!flag)
+					bool idle = troopProductionComponent.currentProduction == null;
+					if (!idle)
 					{
-						string text = null;
+						string troopId = null;
 						int timeLeft = -1;
 						// Round 0 takes the items in production with their remaining time; round n
 						// takes queue entry n-1 with its full time.
-						bool flag3 = num == 0;
-						if (flag3)
+						bool firstRound = round == 0;
+						if (firstRound)
 						{
-							text = troopProductionComponent.currentProduction.GetId();
+							troopId = troopProductionComponent.currentProduction.GetId();
 							timeLeft = troopProductionComponent.currentProduction.GetSecondsRemaining();
 						}
 						else
 						{
-							bool flag4 = num <= troopProductionComponent.prodQueue.Count;
-							if (flag4)
+							bool inQueue = round <= troopProductionComponent.prodQueue.Count;
+							if (inQueue)
 							{
-								text = troopProductionComponent.prodQueue[num - 1].id;
+								troopId = troopProductionComponent.prodQueue[round - 1].id;
 							}
 						}
-						bool flag5 = !string.IsNullOrEmpty(text);
-						if (flag5)
+						bool hasTroop = !string.IsNullOrEmpty(troopId);
+						if (hasTroop)
 						{
-							int troopTypeUpgradeLevel = profile.GetTroopTypeUpgradeLevel(text);
-							TroopTemplate template = gameConfig.FindTroopByTypeAndLevel(text, troopTypeUpgradeLevel);
+							int troopTypeUpgradeLevel = profile.GetTroopTypeUpgradeLevel(troopId);
+							TroopTemplate template = gameConfig.FindTroopByTypeAndLevel(troopId, troopTypeUpgradeLevel);
 							balancedSkipMapResult.Add(troopProductionComponent, template, timeLeft);
 						}
 					}
 				}
-				num++;
+				round++;
 				// The loop stops after a round that places nothing: every queue is used up, or no
 				// more items fit in the free space.
-				flag2 = (spaceLeft == balancedSkipMapResult.SpaceLeft);
+				placedNothing = (spaceLeft == balancedSkipMapResult.SpaceLeft);
 			}
-			while (!flag2);
+			while (!placedNothing);
 			result = balancedSkipMapResult;
 		}
 		return result;
