@@ -133,14 +133,14 @@ public class ProjectileEntityComponent : TileEntityComponent
 		}
 		else
 		{
-			bool flag = true;
+			bool done = true;
 			if (TargetIsValid())
 			{
-				flag = false;
+				done = false;
 				if (ProgressTowardsTarget(timeDelta))
 				{
 					DoDamage();
-					flag = true;
+					done = true;
 					ProjectileTemplate projectileTemplate = parent.template as ProjectileTemplate;
 					// Screen shake needs both the feature flag and shakeOnImpact on the template.
 					if (GameManager.instance.gameConfig.FeatureEnabled(FeatureFlags.AllowProjectilesScreenShake) && projectileTemplate.shakeOnImpact == 1)
@@ -152,8 +152,8 @@ public class ProjectileEntityComponent : TileEntityComponent
 						}
 					}
 				}
-				ProjectileTemplate projectileTemplate2 = parent.template as ProjectileTemplate;
-				if (ShouldUseParabolaFlight(projectileTemplate2))
+				ProjectileTemplate flightTemplate = parent.template as ProjectileTemplate;
+				if (ShouldUseParabolaFlight(flightTemplate))
 				{
 					UpdateParabola(timeDelta);
 				}
@@ -162,7 +162,7 @@ public class ProjectileEntityComponent : TileEntityComponent
 					UpdateLinearFlight(timeDelta);
 				}
 			}
-			if (flag)
+			if (done)
 			{
 				parent.Destroy();
 			}
@@ -174,11 +174,11 @@ public class ProjectileEntityComponent : TileEntityComponent
 		bool result = false;
 		if (projectileTemplate != null)
 		{
-			bool flag = projectileTemplate.fallsFromSky > 0f;
-			bool flag2 = initialTileDistanceFromTarget > 1f;
+			bool fallsFromSky = projectileTemplate.fallsFromSky > 0f;
+			bool farFromTarget = initialTileDistanceFromTarget > 1f;
 			// Sky-falling projectiles always arc. Others arc only when more than 1 tile from the
 			// target, and on chain steps after 1 only if the template allows chain parabolas.
-			result = flag || (flag2 && (chainStep <= 1 || projectileTemplate.hasChainParabola == 1));
+			result = fallsFromSky || (farFromTarget && (chainStep <= 1 || projectileTemplate.hasChainParabola == 1));
 		}
 		return result;
 	}
@@ -301,29 +301,29 @@ public class ProjectileEntityComponent : TileEntityComponent
 	private void DoChaining()
 	{
 		ProjectileTemplate projectileTemplate = parent.template as ProjectileTemplate;
-		ProjectileTemplate projectileTemplate2 = parent.template as ProjectileTemplate;
-		string text = projectileTemplate.chainProjectileId;
-		if (!string.IsNullOrEmpty(text))
+		ProjectileTemplate chainTemplate = parent.template as ProjectileTemplate;
+		string chainProjectileId = projectileTemplate.chainProjectileId;
+		if (!string.IsNullOrEmpty(chainProjectileId))
 		{
-			ProjectileTemplate projectileTemplate3 = GameManager.instance.gameConfig.getProjectileTemplate(text, true);
-			if (projectileTemplate3 != null)
+			ProjectileTemplate foundTemplate = GameManager.instance.gameConfig.getProjectileTemplate(chainProjectileId, true);
+			if (foundTemplate != null)
 			{
-				projectileTemplate2 = projectileTemplate3;
+				chainTemplate = foundTemplate;
 			}
 		}
-		if (projectileTemplate2.doesNotTarget == 1)
+		if (chainTemplate.doesNotTarget == 1)
 		{
 			SpawnUnguidedSpreadedChainProjectiles();
 			return;
 		}
-		Vector2 vector = GetTargetPosition();
+		Vector2 targetPosition = GetTargetPosition();
 		// Targets within minChainRadius are used only when none lie in the ring between the two
 		// radii.
-		float num = chainRadius * chainRadius;
-		float num2 = minChainRadius * minChainRadius;
+		float maxDistanceSq = chainRadius * chainRadius;
+		float minDistanceSq = minChainRadius * minChainRadius;
 		List<TileEntity> potentialTargetsForEntityWithRange = parent.parentTileMap.GetPotentialTargetsForEntityWithRange(parent, chainRadius);
-		List<TileEntity> list = new List<TileEntity>();
-		List<TileEntity> list2 = new List<TileEntity>();
+		List<TileEntity> ringTargets = new List<TileEntity>();
+		List<TileEntity> innerTargets = new List<TileEntity>();
 		for (int i = 0; i < potentialTargetsForEntityWithRange.Count; i++)
 		{
 			TileEntity tileEntity = potentialTargetsForEntityWithRange[i];
@@ -338,19 +338,19 @@ public class ProjectileEntityComponent : TileEntityComponent
 				{
 					for (int k = 0; k < tileEntity.GetTileSize().y; k++)
 					{
-						Vector2 vector2 = fullTilePosition + new Vector2(j, k);
-						float num3 = (vector - vector2).SqrMagnitude();
-						if (!(num3 < num))
+						Vector2 tilePosition = fullTilePosition + new Vector2(j, k);
+						float distanceSq = (targetPosition - tilePosition).SqrMagnitude();
+						if (!(distanceSq < maxDistanceSq))
 						{
 							continue;
 						}
-						if (num3 >= num2)
+						if (distanceSq >= minDistanceSq)
 						{
-							list.Add(tileEntity);
+							ringTargets.Add(tileEntity);
 						}
 						else
 						{
-							list2.Add(tileEntity);
+							innerTargets.Add(tileEntity);
 						}
 						// Setting both counters past the footprint ends both loops, so each entity
 						// is added once.
@@ -360,57 +360,57 @@ public class ProjectileEntityComponent : TileEntityComponent
 				}
 			}
 		}
-		List<TileEntity> list3 = new List<TileEntity>();
+		List<TileEntity> chosenTargets = new List<TileEntity>();
 		int chainsPerFork = projectileTemplate.branchesPerChain;
 		for (int l = 0; l < chainsPerFork; l++)
 		{
 			// Each branch picks a random candidate, then swaps in a preferred target if one
 			// exists; the last preferred one in the list wins.
-			List<TileEntity> list4 = ((list.Count > 0) ? list : list2);
-			if (list4.Count <= 0)
+			List<TileEntity> pool = ((ringTargets.Count > 0) ? ringTargets : innerTargets);
+			if (pool.Count <= 0)
 			{
 				continue;
 			}
-			int index = BattleRandomGenerator.GetInstance().Range(0, list4.Count);
-			TileEntity tileEntity2 = list4[index];
-			if (!IsPreferedChainingTarget(tileEntity2))
+			int index = BattleRandomGenerator.GetInstance().Range(0, pool.Count);
+			TileEntity target = pool[index];
+			if (!IsPreferedChainingTarget(target))
 			{
-				for (int m = 0; m < list4.Count; m++)
+				for (int m = 0; m < pool.Count; m++)
 				{
-					TileEntity tileEntity3 = list4[m];
-					if (IsPreferedChainingTarget(tileEntity3))
+					TileEntity candidate = pool[m];
+					if (IsPreferedChainingTarget(candidate))
 					{
-						tileEntity2 = tileEntity3;
+						target = candidate;
 					}
 				}
 			}
-			list4.Remove(tileEntity2);
-			list3.Add(tileEntity2);
+			pool.Remove(target);
+			chosenTargets.Add(target);
 		}
-		for (int n = 0; n < list3.Count; n++)
+		for (int n = 0; n < chosenTargets.Count; n++)
 		{
-			TileEntity tileEntity4 = list3[n];
+			TileEntity target = chosenTargets[n];
 			// Chained damage is multiplied by the parent template's chainDamageMultiplier, and
 			// chainStep goes up by one so the chain stops at chainLength.
-			TileEntity tileEntity5 = projectileTemplate2.createEntity(parent.owner, attackDamage * projectileTemplate.chainDamageMultiplier, splashDamage, buffId, buffTime, endHeight, projectileParent, chainStep + 1);
-			tileEntity5.SetInitialTilePosition(parent.parentTileMap, parent.GetTilePos());
-			tileEntity5.SetTileOffset(parent.GetTileOffset());
-			tileEntity5.verticalHeight = parent.verticalHeight;
-			parent.parentTileMap.QueueForAdd(tileEntity5);
-			tileEntity5.HandleMessage(TileEntityMessageType.Attack, tileEntity4);
+			TileEntity projectile = chainTemplate.createEntity(parent.owner, attackDamage * projectileTemplate.chainDamageMultiplier, splashDamage, buffId, buffTime, endHeight, projectileParent, chainStep + 1);
+			projectile.SetInitialTilePosition(parent.parentTileMap, parent.GetTilePos());
+			projectile.SetTileOffset(parent.GetTileOffset());
+			projectile.verticalHeight = parent.verticalHeight;
+			parent.parentTileMap.QueueForAdd(projectile);
+			projectile.HandleMessage(TileEntityMessageType.Attack, target);
 		}
 	}
 
 	private void SpawnUnguidedSpreadedChainProjectiles()
 	{
 		ProjectileTemplate projectileTemplate = parent.template as ProjectileTemplate;
-		string text = projectileTemplate.chainProjectileId;
-		if (!string.IsNullOrEmpty(text))
+		string chainProjectileId = projectileTemplate.chainProjectileId;
+		if (!string.IsNullOrEmpty(chainProjectileId))
 		{
-			ProjectileTemplate projectileTemplate2 = GameManager.instance.gameConfig.getProjectileTemplate(text, true);
-			if (projectileTemplate2 != null)
+			ProjectileTemplate chainTemplate = GameManager.instance.gameConfig.getProjectileTemplate(chainProjectileId, true);
+			if (chainTemplate != null)
 			{
-				projectileTemplate = projectileTemplate2;
+				projectileTemplate = chainTemplate;
 			}
 		}
 		// Unlike targeted chaining, this scales attackDamage on the projectile itself and uses the
