@@ -62,8 +62,8 @@ public class PatrollerEntityComponent : TileEntityComponent
 		string[] array = StringUtils.SplitByColon(instruction);
 		if (array.Length == 2)
 		{
-			string text = array[0];
-			if (text.ToLower() == "walk")
+			string command = array[0];
+			if (command.ToLower() == "walk")
 			{
 				List<int> list = StringUtils.SplitToIntByComma(array[1]);
 				if (list.Count == 2)
@@ -72,25 +72,25 @@ public class PatrollerEntityComponent : TileEntityComponent
 					result.target = new TilePosition(list[0], list[1]);
 				}
 			}
-			else if (text.ToLower() == "wait")
+			else if (command.ToLower() == "wait")
 			{
-				List<float> list2 = StringUtils.SplitToFloatByComma(array[1]);
-				if (list2.Count == 1)
+				List<float> times = StringUtils.SplitToFloatByComma(array[1]);
+				if (times.Count == 1)
 				{
 					result.type = PatrolType.wait;
-					result.time = list2[0];
+					result.time = times[0];
 				}
 			}
-			else if (text.ToLower() == "win")
+			else if (command.ToLower() == "win")
 			{
-				List<float> list3 = StringUtils.SplitToFloatByComma(array[1]);
-				if (list3.Count == 1)
+				List<float> times = StringUtils.SplitToFloatByComma(array[1]);
+				if (times.Count == 1)
 				{
 					result.type = PatrolType.win;
-					result.time = list3[0];
+					result.time = times[0];
 				}
 			}
-			else if (text.ToLower() == "waitforbattle")
+			else if (command.ToLower() == "waitforbattle")
 			{
 				// waitForBattle still needs a value after the colon to pass the two-part check,
 				// but that value is not read.
@@ -176,9 +176,9 @@ public class PatrollerEntityComponent : TileEntityComponent
 		DefensiveUnitEntityComponent component = new DefensiveUnitEntityComponent();
 		parent.AddComponent(component);
 		component.Init();
-		AttackTileEntityComponent component2 = new AttackTileEntityComponent();
-		parent.AddComponent(component2);
-		component2.Init();
+		AttackTileEntityComponent attackComponent = new AttackTileEntityComponent();
+		parent.AddComponent(attackComponent);
+		attackComponent.Init();
 		donePatrolling = true;
 	}
 
@@ -271,8 +271,8 @@ public class PatrollerEntityComponent : TileEntityComponent
 			return;
 		}
 		TilePosition value = tilePos;
-		bool flag = false;
-		float num = 0f;
+		bool found = false;
+		float bestDistanceSq = 0f;
 		// The guard takes one greedy step: of its 8 neighbours, the free one closest to the target
 		// wins. No path search is done, so obstacles can trap it.
 		for (int i = -1; i <= 1; i++)
@@ -281,25 +281,25 @@ public class PatrollerEntityComponent : TileEntityComponent
 			{
 				if (j != 0 || i != 0)
 				{
-					TilePosition tilePos2 = new TilePosition(i, j);
-					tilePos2 += tilePos;
-					bool flag2 = IsPositionValid(tilePos2);
-					if (flag2)
+					TilePosition neighbour = new TilePosition(i, j);
+					neighbour += tilePos;
+					bool free = IsPositionValid(neighbour);
+					if (free)
 					{
-						Vector2 vector = target.ToVector2() - tilePos2.ToVector2();
-						float sqrMagnitude = vector.sqrMagnitude;
-						if (!flag || sqrMagnitude < num)
+						Vector2 toTarget = target.ToVector2() - neighbour.ToVector2();
+						float sqrMagnitude = toTarget.sqrMagnitude;
+						if (!found || sqrMagnitude < bestDistanceSq)
 						{
-							num = sqrMagnitude;
-							flag = true;
-							value = tilePos2;
+							bestDistanceSq = sqrMagnitude;
+							found = true;
+							value = neighbour;
 						}
 					}
 				}
 			}
 		}
-		Vector2 vector2 = target.ToVector2() - parent.GetFullTilePositionForCentre();
-		if (flag)
+		Vector2 direction = target.ToVector2() - parent.GetFullTilePositionForCentre();
+		if (found)
 		{
 			// Clamping keeps the neighbour inside the map before its node is looked up.
 			if (value.x < 0)
@@ -319,9 +319,9 @@ public class PatrollerEntityComponent : TileEntityComponent
 				value.y = parent.parentTileMap.size.y - 1;
 			}
 			WalkCostNode nodeAtPosition = parent.parentTileMap.GetNodeAtPosition(value);
-			vector2 = nodeAtPosition.tilePos.ToVector2() + nodeAtPosition.tileOffset - parent.GetFullTilePositionForCentre();
+			direction = nodeAtPosition.tilePos.ToVector2() + nodeAtPosition.tileOffset - parent.GetFullTilePositionForCentre();
 		}
-		Vector2 vector3 = vector2.normalized;
-		parent.velocity = vector3 * speed;
+		Vector2 moveDirection = direction.normalized;
+		parent.velocity = moveDirection * speed;
 	}
 }
