@@ -168,13 +168,13 @@ public class SharedTroopPanel : GameUiPanel
 	private void AddQueableTroops()
 	{
 		UserProfile profile = GameManager.instance.profile;
-		List<string> list = GameManager.instance.gameConfig.FindAllTroopTypes();
-		List<TroopTemplate> list2 = new List<TroopTemplate>();
-		List<TroopTemplate> list3 = new List<TroopTemplate>();
-		foreach (string text in list)
+		List<string> troopTypes = GameManager.instance.gameConfig.FindAllTroopTypes();
+		List<TroopTemplate> troops = new List<TroopTemplate>();
+		List<TroopTemplate> spells = new List<TroopTemplate>();
+		foreach (string troopType in troopTypes)
 		{
-			int troopTypeUpgradeLevel = GameManager.instance.profile.GetTroopTypeUpgradeLevel(text);
-			TroopTemplate troopTemplate = GameManager.instance.gameConfig.FindTroopByTypeAndLevel(text, troopTypeUpgradeLevel);
+			int troopTypeUpgradeLevel = GameManager.instance.profile.GetTroopTypeUpgradeLevel(troopType);
+			TroopTemplate troopTemplate = GameManager.instance.gameConfig.FindTroopByTypeAndLevel(troopType, troopTypeUpgradeLevel);
 			if (troopTemplate != null && troopTemplate.hideInShop == 0)
 			{
 				RequirementResult requirementResult = RequirementChecker.CanQueueTroopProduction(profile, troopTemplate);
@@ -184,21 +184,21 @@ public class SharedTroopPanel : GameUiPanel
 				{
 					if (!TroopTemplate.IsSpellOrFakeSpell(troopTemplate))
 					{
-						list2.Add(troopTemplate);
+						troops.Add(troopTemplate);
 					}
 					else
 					{
-						list3.Add(troopTemplate);
+						spells.Add(troopTemplate);
 					}
 				}
 			}
 		}
-		AddTroopsFromList(list2);
+		AddTroopsFromList(troops);
 		TroopProductionComponent troopProductionComponent = SharedTroopQueueHelper.FindSpellBuilding(profile);
 		// Spell entries are listed only when a spell building exists, after all troop entries.
 		if (troopProductionComponent != null)
 		{
-			AddTroopsFromList(list3);
+			AddTroopsFromList(spells);
 		}
 	}
 
@@ -228,13 +228,13 @@ public class SharedTroopPanel : GameUiPanel
 
 	private int GetCurrentQueue()
 	{
-		int num = 0;
+		int queued = 0;
 		List<TroopProductionComponent> list = GameManager.instance.profile.FindAllDojosNotUnderConstruction(false);
 		foreach (TroopProductionComponent troopProductionComponent in list)
 		{
-			num += troopProductionComponent.TotalQueuedUnitSize();
+			queued += troopProductionComponent.TotalQueuedUnitSize();
 		}
-		return num;
+		return queued;
 	}
 
 	private int GetCurrentTroops()
@@ -252,33 +252,33 @@ public class SharedTroopPanel : GameUiPanel
 		int currentTroopCap = GetCurrentTroopCap();
 		int currentTroops = GetCurrentTroops();
 		int currentQueue = GetCurrentQueue();
-		int num = currentQueue + currentTroops;
-		float num2 = (float)currentTroopCap;
+		int total = currentQueue + currentTroops;
+		float cap = (float)currentTroopCap;
 		if (LabelBarOwned)
 		{
 			// When nothing is queued the total equals the owned count, and the label without a
 			// queued figure is used.
-			string key = (currentTroops != num) ? "SharedTroopReady" : "SharedTroopReadyNoQueue";
+			string key = (currentTroops != total) ? "SharedTroopReady" : "SharedTroopReadyNoQueue";
 			labelBarOwnedDic["owned"] = currentTroops.ToString();
-			labelBarOwnedDic["queued"] = num.ToString();
+			labelBarOwnedDic["queued"] = total.ToString();
 			LabelBarOwned.text = Lang.GetString(key, labelBarOwnedDic, null, true);
 		}
 		// The bar is scaled as a fraction of the width read in Start and capped at full, e.g. 30
 		// of 40 capacity gives 0.75 of it. A capacity of zero gives an infinite ratio, which the
 		// cap turns into a full bar.
-		SetBarWidth(BarOwned.transform, this.barWidth * Mathf.Min((float)currentTroops / num2, 1f));
-		if (currentTroops != num)
+		SetBarWidth(BarOwned.transform, this.barWidth * Mathf.Min((float)currentTroops / cap, 1f));
+		if (currentTroops != total)
 		{
-			SetBarWidth(BarQueued.transform, this.barWidth * Mathf.Min((float)num / num2, 1f));
+			SetBarWidth(BarQueued.transform, this.barWidth * Mathf.Min((float)total / cap, 1f));
 		}
 		else
 		{
 			SetBarWidth(BarQueued.transform, 0f);
 		}
-		if (num > currentTroopCap)
+		if (total > currentTroopCap)
 		{
 			UIUtils.SetActiveIfExists(BarOverCapaciy, true);
-			labelBarOvercapDic["count"] = (num - currentTroopCap).ToString();
+			labelBarOvercapDic["count"] = (total - currentTroopCap).ToString();
 			LabelBarOvercap.text = Lang.GetString("SharedTroopOverCapacity", labelBarOvercapDic, null, true);
 		}
 		else
@@ -304,8 +304,8 @@ public class SharedTroopPanel : GameUiPanel
 			// Resetting to -1 makes the next positive time refresh the labels even if it matches
 			// the last value seen.
 			lastMaxSeconds = -1;
-			bool flag = currentTroops >= currentTroopCap;
-			if (flag)
+			bool full = currentTroops >= currentTroopCap;
+			if (full)
 			{
 				CompleteInLabel.text = Lang.GetString("TroopPanelPracticeYardsFull", null, true);
 				TotalTimeLabel.text = Lang.GetString("TroopPanelTroopsReady", null, true);
@@ -387,12 +387,12 @@ public class SharedTroopPanel : GameUiPanel
 			SkipAllButton.gameObject.SetActive(true);
 			int totalPremiumSkipCost = SharedTroopQueueHelper.GetTotalPremiumSkipCost(GameManager.instance.profile, includeSpell);
 			SkipAllButton.SetCostUnchecked(new Cost(totalPremiumSkipCost, ResourceTypes.Premium));
-			bool flag = totalPremiumSkipCost > 0;
+			bool canSkip = totalPremiumSkipCost > 0;
 			// SetEnabled is called only when the enabled state really changes.
-			bool flag2 = flag != SkipAllButton.Enabled;
-			if (flag2)
+			bool changed = canSkip != SkipAllButton.Enabled;
+			if (changed)
 			{
-				SkipAllButton.SetEnabled(flag);
+				SkipAllButton.SetEnabled(canSkip);
 			}
 		}
 	}
