@@ -44,9 +44,9 @@ public class WallJumperTroopComponent : TileEntityComponent
 					Vector2 a = this.currentTarget.GetFullTilePositionForCentre() - this.parent.GetFullTilePosition();
 					// Range is padded by one tile and compared squared to avoid a square root;
 					// with range 2 the check is distance squared <= 9.
-					float num = this.parent.TroopParameters.attackRangeTiles + 1f;
-					num *= num;
-					if (a.sqrMagnitude <= num)
+					float rangeSq = this.parent.TroopParameters.attackRangeTiles + 1f;
+					rangeSq *= rangeSq;
+					if (a.sqrMagnitude <= rangeSq)
 					{
 						this.DoAttack();
 					}
@@ -74,10 +74,10 @@ public class WallJumperTroopComponent : TileEntityComponent
 	{
 		// The search radius is a random square, 0..19 squared (0..361); a roll of 0 or 1 gives
 		// less than 4, and then nothing is chosen.
-		int num = BattleRandomGenerator.GetInstance().Range(0, 20);
-		int num2 = num * num;
+		int roll = BattleRandomGenerator.GetInstance().Range(0, 20);
+		int radiusSq = roll * roll;
 		TileEntity result = null;
-		float num3 = (float)num2;
+		float bestDistance = (float)radiusSq;
 		List<TileEntity> allOpponentsToEntity = this.parent.parentTileMap.GetAllOpponentsToEntity(this.parent);
 		if (allOpponentsToEntity != null)
 		{
@@ -85,14 +85,14 @@ public class WallJumperTroopComponent : TileEntityComponent
 			{
 				// Once the best distance drops below 4, later opponents are skipped, so any target
 				// that close ends the search early.
-				bool flag = num3 < 4f;
-				if (!flag && tileEntity.IsTargetableEntityType() && tileEntity.entityType == this.targetEntityType)
+				bool closeEnough = bestDistance < 4f;
+				if (!closeEnough && tileEntity.IsTargetableEntityType() && tileEntity.entityType == this.targetEntityType)
 				{
 					float roughDistance = TileMap.GetRoughDistance(this.parent, tileEntity);
-					if (roughDistance < num3)
+					if (roughDistance < bestDistance)
 					{
 						result = tileEntity;
-						num3 = roughDistance;
+						bestDistance = roughDistance;
 					}
 				}
 			}
@@ -100,16 +100,16 @@ public class WallJumperTroopComponent : TileEntityComponent
 			// by the first pass.
 			if (result == null)
 			{
-				foreach (TileEntity tileEntity2 in allOpponentsToEntity)
+				foreach (TileEntity opponent in allOpponentsToEntity)
 				{
-					bool flag2 = num3 < 4f;
-					if (!flag2 && tileEntity2.IsTargetableEntityType() && tileEntity2.entityType != EntityType.EntityType_Wall)
+					bool closeEnough = bestDistance < 4f;
+					if (!closeEnough && opponent.IsTargetableEntityType() && opponent.entityType != EntityType.EntityType_Wall)
 					{
-						float roughDistance2 = TileMap.GetRoughDistance(this.parent, tileEntity2);
-						if (roughDistance2 < num3)
+						float roughDistance = TileMap.GetRoughDistance(this.parent, opponent);
+						if (roughDistance < bestDistance)
 						{
-							result = tileEntity2;
-							num3 = roughDistance2;
+							result = opponent;
+							bestDistance = roughDistance;
 						}
 					}
 				}
@@ -156,8 +156,8 @@ public class WallJumperTroopComponent : TileEntityComponent
 			Vector2 positionForTargetting = this.currentTarget.GetPositionForTargetting();
 			TilePosition tilePos = this.parent.GetTilePos();
 			TilePosition tilePosition = tilePos;
-			bool flag = false;
-			float x = 0f;
+			bool found = false;
+			float bestDistanceSq = 0f;
 			// Scans the 8 neighbours and keeps the one closest to the target, excluding the tile
 			// it just came from so it does not step back and forth.
 			for (int i = -1; i <= 1; i++)
@@ -166,39 +166,39 @@ public class WallJumperTroopComponent : TileEntityComponent
 				{
 					if (j != 0 || i != 0)
 					{
-						TilePosition tilePosition2 = new TilePosition(i, j);
-						tilePosition2 += tilePos;
-						bool flag2 = true;
-						BlockType blockType = this.IsTileValid(tilePosition2);
+						TilePosition neighbour = new TilePosition(i, j);
+						neighbour += tilePos;
+						bool passable = true;
+						BlockType blockType = this.IsTileValid(neighbour);
 						if (blockType == BlockType.blocked)
 						{
-							flag2 = false;
+							passable = false;
 						}
 						else if (blockType == BlockType.wall)
 						{
 							// The landing tile is the tile beyond the wall, one more step
 							// along the same offset.
-							TilePosition tilePosition3 = new TilePosition(i, j);
-							TilePosition tilePosition4 = tilePosition2 + tilePosition3;
-							BlockType blockType2 = this.IsTileValid(tilePosition4);
+							TilePosition step = new TilePosition(i, j);
+							TilePosition landing = neighbour + step;
+							BlockType landingBlock = this.IsTileValid(landing);
 							// A wall counts as passable only when the landing tile is fully
 							// unblocked; a blocked or wall landing rejects it.
-							if (blockType2 != BlockType.not_blocked)
+							if (landingBlock != BlockType.not_blocked)
 							{
-								flag2 = false;
+								passable = false;
 							}
 						}
-						if (flag2)
+						if (passable)
 						{
-							Vector2 vector = positionForTargetting - tilePosition2.ToVector2();
-							float sqrMagnitude = vector.sqrMagnitude;
-							if (!flag || sqrMagnitude < x)
+							Vector2 toTarget = positionForTargetting - neighbour.ToVector2();
+							float sqrMagnitude = toTarget.sqrMagnitude;
+							if (!found || sqrMagnitude < bestDistanceSq)
 							{
-								if (tilePosition2 != this.prevTile)
+								if (neighbour != this.prevTile)
 								{
-									x = sqrMagnitude;
-									flag = true;
-									tilePosition = tilePosition2;
+									bestDistanceSq = sqrMagnitude;
+									found = true;
+									tilePosition = neighbour;
 								}
 							}
 						}
@@ -206,8 +206,8 @@ public class WallJumperTroopComponent : TileEntityComponent
 				}
 			}
 			// Used as-is when no neighbour qualifies: the troop heads straight at the target.
-			Vector2 vector2 = positionForTargetting - this.parent.GetFullTilePositionForCentre();
-			if (flag)
+			Vector2 direction = positionForTargetting - this.parent.GetFullTilePositionForCentre();
+			if (found)
 			{
 				this.prevTile = tilePos;
 				// Clamp to the map so GetNodeAtPosition gets an in-bounds tile.
@@ -229,10 +229,10 @@ public class WallJumperTroopComponent : TileEntityComponent
 				}
 				WalkCostNode nodeAtPosition = this.parent.parentTileMap.GetNodeAtPosition(tilePosition);
 				// Steers toward the node's offset point within the tile rather than its corner.
-				vector2 = nodeAtPosition.tilePos.ToVector2() + nodeAtPosition.tileOffset - this.parent.GetFullTilePositionForCentre();
+				direction = nodeAtPosition.tilePos.ToVector2() + nodeAtPosition.tileOffset - this.parent.GetFullTilePositionForCentre();
 			}
-			Vector2 vector3 = vector2.normalized;
-			this.parent.velocity = vector3 * this.parent.TroopParameters.moveTilePerSec;
+			Vector2 moveDirection = direction.normalized;
+			this.parent.velocity = moveDirection * this.parent.TroopParameters.moveTilePerSec;
 			this.parent.SetState(TileEntityStateType.TileEntityState_Walking);
 		}
 		else
