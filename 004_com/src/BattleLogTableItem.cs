@@ -114,18 +114,18 @@ public class BattleLogTableItem : MonoBehaviour
 		{
 			UIUtils.SetActiveIfExists(WarPointsHolder, false);
 		}
-		// text, flag and text2 hold the loot name, whether loot is shown, and the loot sprite
-		// path; loot counts only when it was stolen and its collectable resolved.
-		string text = string.Empty;
-		bool flag = false;
-		string text2 = string.Empty;
+		// lootName, showLoot and lootSprite hold the loot name, whether loot is shown, and the loot
+		// sprite path; loot counts only when it was stolen and its collectable resolved.
+		string lootName = string.Empty;
+		bool showLoot = false;
+		string lootSprite = string.Empty;
 		if (battle.stolenCollectable != null && battle.stolenCollectable.stolen)
 		{
 			if (battle.stolenCollectable.collectable != null)
 			{
-				flag = true;
-				text = GameConfigHelper.GetLocalName(battle.stolenCollectable.collectable);
-				text2 = battle.stolenCollectable.collectable.sprite;
+				showLoot = true;
+				lootName = GameConfigHelper.GetLocalName(battle.stolenCollectable.collectable);
+				lootSprite = battle.stolenCollectable.collectable.sprite;
 			}
 			else
 			{
@@ -134,29 +134,29 @@ public class BattleLogTableItem : MonoBehaviour
 		}
 		if ((bool)stolenItemLabel)
 		{
-			stolenItemLabel.text = (flag ? text : string.Empty);
+			stolenItemLabel.text = (showLoot ? lootName : string.Empty);
 		}
 		// The loot symbol is only touched while it is already active in the hierarchy; once hidden
 		// here, later calls leave it hidden.
 		if ((bool)lootSymbol && lootSymbol.gameObject.activeInHierarchy)
 		{
-			if (flag)
+			if (showLoot)
 			{
 				lootSymbol.gameObject.SetActive(true);
-				lootSymbol.SetPath(text2);
+				lootSymbol.SetPath(lootSprite);
 			}
 			else
 			{
 				lootSymbol.gameObject.SetActive(false);
 			}
 		}
-		UIUtils.SetActiveIfExists(lootIcon, flag);
+		UIUtils.SetActiveIfExists(lootIcon, showLoot);
 		if (timeLabel != null)
 		{
 			DateTime time = ServerTime.GetInstance().GetCurrentTime();
 			TimeSpan timeSpan = time - DateUtils.UnixTimeStampToDateTime(battle.attackTime);
-			string text3 = DateUtils.CreateShortTimeSpanString(timeSpan);
-			timeLabel.text = text3;
+			string timeAgo = DateUtils.CreateShortTimeSpanString(timeSpan);
+			timeLabel.text = timeAgo;
 		}
 		// The object name combines attacker id and attack time so each row gets a distinct, stable
 		// name.
@@ -245,24 +245,24 @@ public class BattleLogTableItem : MonoBehaviour
 			com.torvinex.panda.proto.HeroTemplate heroTemplate = GameManager.instance.gameConfig.getHeroTemplate(keyValuePair.Key, true);
 			if (heroTemplate != null)
 			{
-				TroopDisplaySymbol nextTroopDisplay2 = GetNextTroopDisplay(i);
-				nextTroopDisplay2.SetHero(heroTemplate);
+				TroopDisplaySymbol heroDisplay = GetNextTroopDisplay(i);
+				heroDisplay.SetHero(heroTemplate);
 			}
 		}
 		// The donated and bonus icons take the next indices after the spent troops, so they are
 		// shown last.
 		if (battle.spentDonatedAttackingTroops)
 		{
-			TroopDisplaySymbol nextTroopDisplay3 = GetNextTroopDisplay(i);
-			nextTroopDisplay3.SetToDonatedTroopIcon();
-			nextTroopDisplay3.gameObject.name = i.ToString("000000");
+			TroopDisplaySymbol donatedDisplay = GetNextTroopDisplay(i);
+			donatedDisplay.SetToDonatedTroopIcon();
+			donatedDisplay.gameObject.name = i.ToString("000000");
 			i++;
 		}
 		if (battle.spentBonusTroops)
 		{
-			TroopDisplaySymbol nextTroopDisplay4 = GetNextTroopDisplay(i);
-			nextTroopDisplay4.SetToBonusTroopIcon();
-			nextTroopDisplay4.gameObject.name = i.ToString("000000");
+			TroopDisplaySymbol bonusDisplay = GetNextTroopDisplay(i);
+			bonusDisplay.SetToBonusTroopIcon();
+			bonusDisplay.gameObject.name = i.ToString("000000");
 			i++;
 		}
 		troopGrid.Reposition();
@@ -296,25 +296,25 @@ public class BattleLogTableItem : MonoBehaviour
 		// other rules could be started.
 		if (battle.clientVersion != "15" || battle.contentVersion != GameManager.instance.gameConfig.globalSettings.battleContentVersion)
 		{
-			bool flag = false;
+			bool shown = false;
 			try
 			{
 				// A replay whose client version parses higher than the running one gets the "new
 				// version" message; lower, equal or unparsable versions fall through to the "old
 				// version" message.
-				int num = int.Parse("15");
-				int num2 = int.Parse(battle.clientVersion);
-				if (num2 > num)
+				int runningVersion = int.Parse("15");
+				int replayVersion = int.Parse(battle.clientVersion);
+				if (replayVersion > runningVersion)
 				{
 					BasicDialog.Show(Lang.GetString("BattleReplayIsNewVersion"));
-					flag = true;
+					shown = true;
 				}
 			}
 			catch (Exception ex)
 			{
 				Logger.Error(ErrorCode.REPLAY_VERSION_ERROR, "Error comparing replay versions: " + ex);
 			}
-			if (!flag)
+			if (!shown)
 			{
 				BasicDialog.Show(Lang.GetString("BattleReplayIsOldVersion"));
 			}
