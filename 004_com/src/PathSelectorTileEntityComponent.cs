@@ -103,7 +103,7 @@ public class PathSelectorTileEntityComponent : TileEntityComponent
 				// runs once this passes.
 				if (directDistanceToTarget <= Math.Ceiling(range))
 				{
-					TileEntity tileEntity2 = null;
+					TileEntity targetInRange = null;
 					UnityEngine.Vector2 fullTilePosition = parent.GetFullTilePosition();
 					TilePosition tileSize = nextTarget.GetTileSize();
 					TilePosition tilePos = nextTarget.GetTilePos();
@@ -113,27 +113,27 @@ public class PathSelectorTileEntityComponent : TileEntityComponent
 					{
 						for (int j = 0; j < tileSize.y; j++)
 						{
-							UnityEngine.Vector2 vector = new UnityEngine.Vector2(tilePos.x + i, tilePos.y + j);
-							float num = (fullTilePosition - vector).SqrMagnitude();
+							UnityEngine.Vector2 tilePosition = new UnityEngine.Vector2(tilePos.x + i, tilePos.y + j);
+							float distanceSq = (fullTilePosition - tilePosition).SqrMagnitude();
 							BuildingTemplate buildingTemplate = nextTarget.template as BuildingTemplate;
 							if (buildingTemplate != null)
 							{
 								// A building's walkable edge size is added to the squared
 								// distance, which moves the attack point further in.
-								num += buildingTemplate.walkableEdgeSize;
+								distanceSq += buildingTemplate.walkableEdgeSize;
 							}
-							if (num < sqrRange)
+							if (distanceSq < sqrRange)
 							{
-								tileEntity2 = nextTarget;
+								targetInRange = nextTarget;
 								// This break only leaves the inner loop; the outer loop keeps
 								// going, but the result stays the same.
 								break;
 							}
 						}
 					}
-					if (tileEntity2 != null)
+					if (targetInRange != null)
 					{
-						parent.HandleMessage(TileEntityMessageType.Attack, tileEntity2);
+						parent.HandleMessage(TileEntityMessageType.Attack, targetInRange);
 					}
 				}
 			}
@@ -163,11 +163,11 @@ public class PathSelectorTileEntityComponent : TileEntityComponent
 		}
 		else if (msg == TileEntityMessageType.ArrivedAtTile)
 		{
-			bool flag = false;
+			bool moveFailed = false;
 			if (payload is TileEntityMoveResult && !((TileEntityMoveResult)payload).success)
 			{
 				TileEntityMoveResult tileEntityMoveResult = (TileEntityMoveResult)payload;
-				flag = true;
+				moveFailed = true;
 				// Ranged units, or units that are stuck, drop their route after a failed move;
 				// short-range units just try the same node again.
 				if (range > 2f || tileEntityMoveResult.stuck)
@@ -177,7 +177,7 @@ public class PathSelectorTileEntityComponent : TileEntityComponent
 					FindNextNode();
 				}
 			}
-			if (!flag)
+			if (!moveFailed)
 			{
 				if (currentTargetNode != null && parent.IsAtNode(currentTargetNode))
 				{
@@ -382,27 +382,27 @@ public class PathSelectorTileEntityComponent : TileEntityComponent
 		{
 			return;
 		}
-		UnityEngine.Vector3 vector = default(UnityEngine.Vector3);
+		UnityEngine.Vector3 previousPoint = default(UnityEngine.Vector3);
 		if (calculatedRoute.Count > 0)
 		{
 			WalkCostNode walkCostNode = calculatedRoute[0];
-			vector = new UnityEngine.Vector3((float)walkCostNode.tilePos.x + walkCostNode.tileOffset.x, 0f, (float)walkCostNode.tilePos.y + walkCostNode.tileOffset.y);
+			previousPoint = new UnityEngine.Vector3((float)walkCostNode.tilePos.x + walkCostNode.tileOffset.x, 0f, (float)walkCostNode.tilePos.y + walkCostNode.tileOffset.y);
 		}
 		for (int i = 1; i < calculatedRoute.Count; i++)
 		{
-			bool flag = false;
-			WalkCostNode walkCostNode2 = calculatedRoute[i];
-			UnityEngine.Vector3 vector2 = new UnityEngine.Vector3((float)walkCostNode2.tilePos.x + walkCostNode2.tileOffset.x, 0f, (float)walkCostNode2.tilePos.y + walkCostNode2.tileOffset.y);
-			if (walkCostNode2.traversalCost > GameManager.instance.gameConfig.globalSettings.emptyTileWalkCost)
+			bool costly = false;
+			WalkCostNode node = calculatedRoute[i];
+			UnityEngine.Vector3 point = new UnityEngine.Vector3((float)node.tilePos.x + node.tileOffset.x, 0f, (float)node.tilePos.y + node.tileOffset.y);
+			if (node.traversalCost > GameManager.instance.gameConfig.globalSettings.emptyTileWalkCost)
 			{
-				flag = true;
+				costly = true;
 			}
 			UnityEngine.Color color = new UnityEngine.Color(0f, 1f, 1f);
-			if (flag)
+			if (costly)
 			{
 				color = UnityEngine.Color.white;
 			}
-			vector = vector2;
+			previousPoint = point;
 		}
 	}
 
