@@ -100,10 +100,10 @@ namespace com.torvinex.network
         private static ClientServerMessageHeader Read(ClientServerMessageHeader instance, ProtoReader source)
         {
             if ((object)instance == null) { instance = new ClientServerMessageHeader(); ProtoReader.NoteObject(instance, source); }
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1: instance.service = source.ReadString(); continue;
                     case 2: instance.tokenid = source.ReadString(); continue;
@@ -147,10 +147,10 @@ namespace com.torvinex.network
         private static ServerClientMessageHeader Read(ServerClientMessageHeader instance, ProtoReader source)
         {
             if ((object)instance == null) { instance = new ServerClientMessageHeader(); ProtoReader.NoteObject(instance, source); }
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1: instance.tokenid = source.ReadString(); continue;
                     case 2: instance.status = (GatewayStatus)source.ReadInt32(); continue;
@@ -187,10 +187,10 @@ namespace com.torvinex.network
         private static SystemMessageTO Read(SystemMessageTO instance, ProtoReader source)
         {
             if ((object)instance == null) { instance = new SystemMessageTO(); ProtoReader.NoteObject(instance, source); }
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1: instance.text = source.ReadString(); continue;
                     case 2: instance.expiry = source.ReadInt64(); continue;
@@ -212,10 +212,10 @@ namespace com.torvinex.network
         private static VersionInfoTO Read(VersionInfoTO instance, ProtoReader source)
         {
             if ((object)instance == null) { instance = new VersionInfoTO(); ProtoReader.NoteObject(instance, source); }
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1: instance.latestVersion = source.ReadString(); continue;
                     case 2: instance.forcedUpgrade = source.ReadBoolean(); continue;
