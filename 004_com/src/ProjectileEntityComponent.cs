@@ -89,12 +89,12 @@ public class ProjectileEntityComponent : TileEntityComponent
 		offset = new Vector2(BattleRandomGenerator.GetInstance().Range(0.1f, 0.4f), BattleRandomGenerator.GetInstance().Range(0.1f, 0.4f));
 		if (currentTarget != null)
 		{
-			Vector2 vector = parent.GetPositionForTargetting() - currentTarget.GetPositionForTargetting();
-			if (vector.x < 0f)
+			Vector2 fromTarget = parent.GetPositionForTargetting() - currentTarget.GetPositionForTargetting();
+			if (fromTarget.x < 0f)
 			{
 				offset.x *= -1f;
 			}
-			if (vector.y < 0f)
+			if (fromTarget.y < 0f)
 			{
 				offset.y *= -1f;
 			}
@@ -116,9 +116,9 @@ public class ProjectileEntityComponent : TileEntityComponent
 			// An instant hit waits one update before it lands.
 			if (!firstUpdate)
 			{
-				Vector2 vector = GetTargetPosition();
-				parent.SetTilePosition(new TilePosition((int)vector.x, (int)vector.y));
-				parent.SetTileOffset(new Vector2(vector.x - (float)(int)vector.x, vector.y - (float)(int)vector.y));
+				Vector2 targetPosition = GetTargetPosition();
+				parent.SetTilePosition(new TilePosition((int)targetPosition.x, (int)targetPosition.y));
+				parent.SetTileOffset(new Vector2(targetPosition.x - (float)(int)targetPosition.x, targetPosition.y - (float)(int)targetPosition.y));
 				if (currentTarget != null && currentTarget.GetEntity() != null)
 				{
 					parent.verticalHeight = currentTarget.GetEntity().template.projectileHeight;
@@ -208,8 +208,8 @@ public class ProjectileEntityComponent : TileEntityComponent
 	protected virtual bool ProgressTowardsTarget(float timeDelta)
 	{
 		bool result = false;
-		Vector2 vector = GetTargetPosition() - parent.GetFullTilePosition();
-		float sqrMagnitude = vector.sqrMagnitude;
+		Vector2 toTarget = GetTargetPosition() - parent.GetFullTilePosition();
+		float sqrMagnitude = toTarget.sqrMagnitude;
 		// Impact happens once the squared distance drops below speed times delta, or grows from
 		// the last frame because the projectile overshot. The threshold compares a squared
 		// distance with a plain one.
@@ -219,7 +219,7 @@ public class ProjectileEntityComponent : TileEntityComponent
 		}
 		else
 		{
-			parent.velocity = vector.normalized * speed;
+			parent.velocity = toTarget.normalized * speed;
 		}
 		lastMag = sqrMagnitude;
 		return result;
