@@ -34,16 +34,16 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 		// case-insensitively.
 		if (propertiesString != null && !string.IsNullOrEmpty(propertiesString))
 		{
-			string[] array = StringUtils.SplitByComma(propertiesString);
-			foreach (string text in array)
+			string[] pairs = StringUtils.SplitByComma(propertiesString);
+			foreach (string pair in pairs)
 			{
-				string[] array3 = StringUtils.SplitByColon(text);
-				if (array3.Length == 2)
+				string[] parts = StringUtils.SplitByColon(pair);
+				if (parts.Length == 2)
 				{
-					string text2 = array3[0].ToLower();
-					string s = array3[1];
+					string name = parts[0].ToLower();
+					string s = parts[1];
 					// These keys are accepted and ignored.
-					if (text2 == "scaleoverattacks" || text2 == "scaleoverseconds")
+					if (name == "scaleoverattacks" || name == "scaleoverseconds")
 					{
 					}
 					else
@@ -53,21 +53,21 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 						{
 							// Unknown names throw and are logged; the property stays None and is
 							// skipped.
-							powerScalingProperty = (TroopPowerScalingParameters.PowerScalingProperty)Enum.Parse(typeof(TroopPowerScalingParameters.PowerScalingProperty), text2, true);
+							powerScalingProperty = (TroopPowerScalingParameters.PowerScalingProperty)Enum.Parse(typeof(TroopPowerScalingParameters.PowerScalingProperty), name, true);
 						}
 						catch (ArgumentException)
 						{
 							Logger.Warn(new object[]
 							{
-								"Failed to parse property '" + text2 + "' as it is not valid."
+								"Failed to parse property '" + name + "' as it is not valid."
 							});
 						}
 						if (powerScalingProperty != TroopPowerScalingParameters.PowerScalingProperty.None)
 						{
-							float num = 1f;
-							if (float.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out num))
+							float value = 1f;
+							if (float.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
 							{
-								TroopPowerScalingParameters.ScalingInfo scalingInfo = new TroopPowerScalingParameters.ScalingInfo(num);
+								TroopPowerScalingParameters.ScalingInfo scalingInfo = new TroopPowerScalingParameters.ScalingInfo(value);
 								if (this.SCALING_PROPERTIES_WHICH_GET_BIGGER.Contains(powerScalingProperty))
 								{
 									scalingInfo.scalesUp = true;
@@ -78,10 +78,10 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 							else
 							{
 								// Unparsable values leave the property unscaled.
-								num = 1f;
+								value = 1f;
 								Logger.Debug(new object[]
 								{
-									"Failed to parse value '" + s + "' for property '" + text2 + "'. Using default."
+									"Failed to parse value '" + s + "' for property '" + name + "'. Using default."
 								});
 							}
 						}
@@ -91,7 +91,7 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 				{
 					Logger.Debug(new object[]
 					{
-						"Power scaling properties didn't have enough parameters / too many parameters for '" + text + "'."
+						"Power scaling properties didn't have enough parameters / too many parameters for '" + pair + "'."
 					});
 				}
 			}
@@ -125,10 +125,10 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 
 	public static float PerformCurvedScaling(float inputValue, float powerPercent, TroopPowerScalingParameters.ScalingInfo scalingInfo)
 	{
-		float num = inputValue;
-		float num2 = scalingInfo.limit;
+		float result = inputValue;
+		float limit = scalingInfo.limit;
 		// At power 1 this is the input value, at 0 it is the limit.
-		num = Mathf.Lerp(num2, inputValue, powerPercent);
+		result = Mathf.Lerp(limit, inputValue, powerPercent);
 		// Proximity rises linearly from 0 at power 0 to 1 at power 2/3, then falls back to 0 at
 		// power 1.
 		float proximityToCurvePoint = TroopPowerScalingParameters.GetProximityToCurvePoint(powerPercent, 0.6666667f);
@@ -137,9 +137,9 @@ public class TroopPowerScalingParameters : TroopEntityParameters
 			// Pulls toward a point one third of the way from limit to input. Example: limit 10,
 			// input 40, power 2/3: Lerp gives 30, proximity 1, result 20; at power 1 the result is
 			// 40.
-			num = Mathf.Lerp(num, num2 + (inputValue - num2) * 0.33333334f, proximityToCurvePoint);
+			result = Mathf.Lerp(result, limit + (inputValue - limit) * 0.33333334f, proximityToCurvePoint);
 		}
-		return num;
+		return result;
 	}
 
 	public static float GetProximityToCurvePoint(float percentage, float curvePoint)
