@@ -97,7 +97,7 @@ public class RenderTexturePool
 		{
 			"Used"
 		});
-		int num = 0;
+		int totalPixels = 0;
 		using (List<RenderTexture>.Enumerator enumerator = RenderTexturePool.UsedTextures.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -114,7 +114,7 @@ public class RenderTexturePool
 						current.name
 					})
 				});
-				num += current.width * current.height;
+				totalPixels += current.width * current.height;
 			}
 		}
 		// Pooled pixels add to the same total, so the byte figure covers used and pooled textures
@@ -123,28 +123,28 @@ public class RenderTexturePool
 		{
 			"Pooled:"
 		});
-		int num2 = 0;
-		using (Dictionary<string, object>.ValueCollection.Enumerator enumerator2 = RenderTexturePool.SizeToTextureMap.Values.GetEnumerator())
+		int pooledCount = 0;
+		using (Dictionary<string, object>.ValueCollection.Enumerator pooledEnumerator = RenderTexturePool.SizeToTextureMap.Values.GetEnumerator())
 		{
-			while (enumerator2.MoveNext())
+			while (pooledEnumerator.MoveNext())
 			{
-				object current2 = enumerator2.Current;
-				List<RenderTexture> list = current2 as List<RenderTexture>;
-				foreach (RenderTexture current3 in list)
+				object entry = pooledEnumerator.Current;
+				List<RenderTexture> list = entry as List<RenderTexture>;
+				foreach (RenderTexture texture in list)
 				{
-					num2++;
+					pooledCount++;
 					Logger.LogCh("asset", new object[]
 					{
 						string.Concat(new object[]
 						{
-							current3.width,
+							texture.width,
 							"x",
-							current3.height,
+							texture.height,
 							"  ",
-							current3.name
+							texture.name
 						})
 					});
-					num += current3.width * current3.height;
+					totalPixels += texture.width * texture.height;
 				}
 			}
 		}
@@ -156,11 +156,11 @@ public class RenderTexturePool
 				"Used: ",
 				RenderTexturePool.UsedTextures.Count,
 				" Pooled: ",
-				num2,
+				pooledCount,
 				" Total pixels = ",
-				num.ToString("#,##0"),
+				totalPixels.ToString("#,##0"),
 				" Total bytes = ",
-				(num * 4).ToString("#,##0")
+				(totalPixels * 4).ToString("#,##0")
 			})
 		});
 	}
