@@ -132,18 +132,18 @@ public class BattleReplayPanel : BaseWorldComponent
 
 	private void SetUpSkipButtons()
 	{
-		bool flag = battleManager.CanSkipReplay();
+		bool canSkip = battleManager.CanSkipReplay();
 		if ((bool)QuitButton)
 		{
-			QuitButton.gameObject.SetActive(flag);
+			QuitButton.gameObject.SetActive(canSkip);
 		}
 		if ((bool)SpeedUpButton)
 		{
-			SpeedUpButton.gameObject.SetActive(flag);
+			SpeedUpButton.gameObject.SetActive(canSkip);
 		}
 		if ((bool)SpeedDownButton)
 		{
-			SpeedDownButton.gameObject.SetActive(flag);
+			SpeedDownButton.gameObject.SetActive(canSkip);
 		}
 	}
 
@@ -200,23 +200,23 @@ public class BattleReplayPanel : BaseWorldComponent
 		// existing symbol by reference, so stats that only change value add no rows.
 		if (battleManager.BattleStats.Count != troopStatSymbols.Count)
 		{
-			List<KeyValuePair<string, EntityStats>> list = new List<KeyValuePair<string, EntityStats>>();
+			List<KeyValuePair<string, EntityStats>> newStats = new List<KeyValuePair<string, EntityStats>>();
 			foreach (KeyValuePair<string, EntityStats> battleStat in battleManager.BattleStats)
 			{
-				bool flag = false;
+				bool hasSymbol = false;
 				foreach (TroopStatSymbol troopStatSymbol in troopStatSymbols)
 				{
 					if (troopStatSymbol.GetStat() == battleStat.Value)
 					{
-						flag = true;
+						hasSymbol = true;
 					}
 				}
-				if (!flag)
+				if (!hasSymbol)
 				{
-					list.Add(battleStat);
+					newStats.Add(battleStat);
 				}
 			}
-			foreach (KeyValuePair<string, EntityStats> item in list)
+			foreach (KeyValuePair<string, EntityStats> item in newStats)
 			{
 				AddEntityStat(item);
 			}
@@ -258,24 +258,24 @@ public class BattleReplayPanel : BaseWorldComponent
 	private void UpdateStolenAmounts()
 	{
 		BattleOutcome outcome = battleManager.GetOutcome();
-		int totalResourceStealable = outcome.GetTotalResourceStealable(ResourceTypes.Liquid);
-		int totalResourceStealable2 = outcome.GetTotalResourceStealable(ResourceTypes.Solid);
-		int totalResourceStolenByType = battleManager.GetTotalResourceStolenByType(ResourceTypes.Liquid);
-		int totalResourceStolenByType2 = battleManager.GetTotalResourceStolenByType(ResourceTypes.Solid);
+		int liquidStealable = outcome.GetTotalResourceStealable(ResourceTypes.Liquid);
+		int solidStealable = outcome.GetTotalResourceStealable(ResourceTypes.Solid);
+		int liquidTaken = battleManager.GetTotalResourceStolenByType(ResourceTypes.Liquid);
+		int solidTaken = battleManager.GetTotalResourceStolenByType(ResourceTypes.Solid);
 		// Shows what is still stealable rather than what was taken: e.g. 5000 stealable and 1200
 		// stolen displays 3800. The symbol is only refreshed when the value changes.
-		int num = totalResourceStealable - totalResourceStolenByType;
-		if (num != liquidStolen)
+		int liquidLeft = liquidStealable - liquidTaken;
+		if (liquidLeft != liquidStolen)
 		{
-			liquidStolen = num;
-			liquid.Amount = num;
+			liquidStolen = liquidLeft;
+			liquid.Amount = liquidLeft;
 			liquid.OnSymbolUpdated();
 		}
-		int num2 = totalResourceStealable2 - totalResourceStolenByType2;
-		if (num2 != solidStolen)
+		int solidLeft = solidStealable - solidTaken;
+		if (solidLeft != solidStolen)
 		{
-			solidStolen = num2;
-			solid.Amount = num2;
+			solidStolen = solidLeft;
+			solid.Amount = solidLeft;
 			solid.OnSymbolUpdated();
 		}
 	}
