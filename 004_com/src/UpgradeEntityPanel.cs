@@ -51,12 +51,12 @@ public class UpgradeEntityPanel : GameUiPanel
 	/// </summary>
 	private static string GetUpgradeDescription(EntityTemplate currentLevel, EntityTemplate nextlevel)
 	{
-		string text = currentLevel.GetLocalDesc();
+		string description = currentLevel.GetLocalDesc();
 		if (nextlevel != null && nextlevel is TroopTemplate)
 		{
-			text = (nextlevel as TroopTemplate).GetLocalUpgradeDesc();
+			description = (nextlevel as TroopTemplate).GetLocalUpgradeDesc();
 		}
-		return text;
+		return description;
 	}
 
 	/// <summary>
@@ -99,36 +99,36 @@ public class UpgradeEntityPanel : GameUiPanel
 	/// </summary>
 	private void UpdateProgressBars(EntityTemplate current, EntityTemplate next, EntityTemplate max)
 	{
-		List<EntityInfoItem> info = InfoDisplayUtil.GenerateInfo(current);
-		List<EntityInfoItem> info2 = InfoDisplayUtil.GenerateInfo(next);
-		List<EntityInfoItem> info3 = InfoDisplayUtil.GenerateInfo(max);
+		List<EntityInfoItem> currentInfo = InfoDisplayUtil.GenerateInfo(current);
+		List<EntityInfoItem> nextInfo = InfoDisplayUtil.GenerateInfo(next);
+		List<EntityInfoItem> maxInfo = InfoDisplayUtil.GenerateInfo(max);
 		// Diffs run from current to max; a stat present only on one side gets no bar, and neither
 		// does one missing at the next level.
-		List<EntityInfoPair> diffs = InfoDisplayUtil.GetDiffs(info, info3, false);
-		int num = 0;
+		List<EntityInfoPair> diffs = InfoDisplayUtil.GetDiffs(currentInfo, maxInfo, false);
+		int barIndex = 0;
 		int count = progressBars.Count;
 		foreach (EntityInfoPair item in diffs)
 		{
 			// Extra stats beyond the available bars are dropped rather than overflowing the list.
-			if (num >= count)
+			if (barIndex >= count)
 			{
 				break;
 			}
 			if (item.BothExists())
 			{
-				EntityInfoItem entityInfoItem = InfoDisplayUtil.Find(info2, item.Lower.Name);
+				EntityInfoItem entityInfoItem = InfoDisplayUtil.Find(nextInfo, item.Lower.Name);
 				if (entityInfoItem != null)
 				{
-					UpdateStat(progressBars[num], item.Lower.Value, entityInfoItem.Value, item.Higher.Value, item.Lower.GetLocalName(null), item.Lower.Icon);
-					num++;
+					UpdateStat(progressBars[barIndex], item.Lower.Value, entityInfoItem.Value, item.Higher.Value, item.Lower.GetLocalName(null), item.Lower.Icon);
+					barIndex++;
 				}
 			}
 		}
 		// Bars left unused are hidden, which AddCustomProgressBar later relies on to find a free
 		// slot.
-		for (; num < progressBars.Count; num++)
+		for (; barIndex < progressBars.Count; barIndex++)
 		{
-			((Component)(object)progressBars[num]).gameObject.SetActive(false);
+			((Component)(object)progressBars[barIndex]).gameObject.SetActive(false);
 		}
 	}
 
