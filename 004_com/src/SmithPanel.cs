@@ -61,28 +61,28 @@ public class SmithPanel : GameUiPanel
         troopItems = new Dictionary<string, TroopDisplaySymbol>();
 
 	    var availableTroops = GameManager.instance.profile.FindAllAvailableOrResearchableTroops();
-	    foreach (var template2 in availableTroops)
+	    foreach (var troopTemplate in availableTroops)
 	    {
-	        if (MatchesSmithType(template2, template))
+	        if (MatchesSmithType(troopTemplate, template))
 	        {
 	            // Only one slot per troop type; further templates of the same type are logged as a
 	            // config error and skipped.
-	            if (!troopItems.ContainsKey(template2.type))
+	            if (!troopItems.ContainsKey(troopTemplate.type))
 	            {
 	                var clone = NGUITools.AddChild(Grid.gameObject, TroopSlotPrefab);
 	                var item = clone.GetComponent<TroopDisplaySymbol>();
 
-	                troopItems.Add(template2.type, item);
+	                troopItems.Add(troopTemplate.type, item);
 
-	                var variationTemplate = GameManager.instance.profile.GetActiveTemplateForTroopByType(template2.type);
+	                var variationTemplate = GameManager.instance.profile.GetActiveTemplateForTroopByType(troopTemplate.type);
 
 	                // Count 0 shows the troop without a stack size.
-	                item.SetTroop(template2, 0);
+	                item.SetTroop(troopTemplate, 0);
 	                item.SetVariation(variationTemplate);
 	                item.OnClicked = OnSlotClicked;
 
 	                // Troops not yet unlocked are still listed but locked.
-	                if (!RequirementChecker.HasUnlockedTroop(GameManager.instance.profile, template2).success)
+	                if (!RequirementChecker.HasUnlockedTroop(GameManager.instance.profile, troopTemplate).success)
 	                {
 	                    item.Lock();
 	                }
@@ -90,7 +90,7 @@ public class SmithPanel : GameUiPanel
 	            else
 	            {
 	                Logger.ErrorCh("config", ErrorCode.SMITH_PANEL_CONTENT_ERROR,
-	                    new object[] {"Trying to add troop template " + template2.id + " to smith panel but troop type " + template2.type + " has already been added"});
+	                    new object[] {"Trying to add troop template " + troopTemplate.id + " to smith panel but troop type " + troopTemplate.type + " has already been added"});
 	            }
 	        }
 	    }
@@ -212,18 +212,18 @@ public class SmithPanel : GameUiPanel
 		{
 			BuildingTemplate template = smithEntity.template as BuildingTemplate;
 			var availableTroops = GameManager.instance.profile.FindAllAvailableOrResearchableTroops();
-			foreach (var template2 in availableTroops)
+			foreach (var troopTemplate in availableTroops)
 			{
-				if (MatchesSmithType(template2, template))
+				if (MatchesSmithType(troopTemplate, template))
 				{
 					// Locked troops keep the state from Populate and are not refreshed here.
-					if (RequirementChecker.HasUnlockedTroop(GameManager.instance.profile, template2).success)
+					if (RequirementChecker.HasUnlockedTroop(GameManager.instance.profile, troopTemplate).success)
 					{
 						TroopDisplaySymbol item = null;
-						if (troopItems.TryGetValue(template2.type, out item))
+						if (troopItems.TryGetValue(troopTemplate.type, out item))
 					    {
-							EntityVariationTemplateWrapper variationTemplate = GameManager.instance.profile.GetActiveTemplateForTroopByType(template2.type);
-							item.SetTroop(template2, 0);
+							EntityVariationTemplateWrapper variationTemplate = GameManager.instance.profile.GetActiveTemplateForTroopByType(troopTemplate.type);
+							item.SetTroop(troopTemplate, 0);
 							item.SetVariation(variationTemplate);
 						}
 					}
