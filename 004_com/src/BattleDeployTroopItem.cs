@@ -192,8 +192,8 @@ public class BattleDeployTroopItem : MonoBehaviour
 			}
 			UIUtils.SetHighlightPath(base.gameObject, "deploy:" + template.type);
 			UpdateBackground();
-			int num = GameManager.instance.profile.PerkApplicator.CountPerksWhichApplyToTroopTemplate(template);
-			if (num > 0)
+			int perkCount = GameManager.instance.profile.PerkApplicator.CountPerksWhichApplyToTroopTemplate(template);
+			if (perkCount > 0)
 			{
 				UIUtils.SetActiveIfExists(perkActiveSprite, true);
 			}
@@ -259,14 +259,14 @@ public class BattleDeployTroopItem : MonoBehaviour
 	{
 		// Free troops get the gift background, unless the node forbids the player's own troops. In
 		// that case every tile uses the normal background.
-		bool flag = spendType == SpendTroopType.Free;
-		bool flag2 = false;
+		bool isFree = spendType == SpendTroopType.Free;
+		bool ownTroopsDisallowed = false;
 		if (battleManager != null && battleManager.GetBattleNode() != null)
 		{
-			flag2 = (battleManager.GetBattleNode().nodeTemplate.disallowOwnTroops == 1);
+			ownTroopsDisallowed = (battleManager.GetBattleNode().nodeTemplate.disallowOwnTroops == 1);
 		}
-		UIUtils.SetActiveIfExists(giftBackgroundGO, flag && !flag2);
-		UIUtils.SetActiveIfExists(normalBackgroundGO, flag2 || !flag);
+		UIUtils.SetActiveIfExists(giftBackgroundGO, isFree && !ownTroopsDisallowed);
+		UIUtils.SetActiveIfExists(normalBackgroundGO, ownTroopsDisallowed || !isFree);
 	}
 
 	/// <summary>
@@ -298,16 +298,16 @@ public class BattleDeployTroopItem : MonoBehaviour
 		// The tile is forced into Bonus mode whatever spendType was set before. This sends Update
 		// to the bonus count branch.
 		spendType = SpendTroopType.Bonus;
-		bool flag = GameManager.instance.gameConfig.FeatureEnabled(FeatureFlags.CampUIChanges);
-		string text = Lang.GetString("BonusTroops");
+		bool campUIChanges = GameManager.instance.gameConfig.FeatureEnabled(FeatureFlags.CampUIChanges);
+		string labelText = Lang.GetString("BonusTroops");
 		if (campTroops != null)
 		{
 			template = GameManager.instance.gameConfig.getTroopTemplate(campTroops.troopId);
 			if (template != null)
 			{
-				text = template.GetLocalName();
+				labelText = template.GetLocalName();
 			}
-			if (flag)
+			if (campUIChanges)
 			{
 				RarityDetails details = RarityEnum.GetDetails(campTroops.rarity);
 				if (details != null)
@@ -323,13 +323,13 @@ public class BattleDeployTroopItem : MonoBehaviour
 				}
 			}
 		}
-		nameLabel.text = text;
+		nameLabel.text = labelText;
 		UIUtils.SetActiveIfExists(nameLabel, true);
 		UIUtils.SetActiveIfExists(countLabel, true);
 		id = "BONUSTROOPS";
 		// The camp look with weapon icons only applies behind the CampUIChanges flag and with a
 		// resolved template. Otherwise the generic camp sprite is used.
-		if (flag && template != null)
+		if (campUIChanges && template != null)
 		{
 			if (weaponIcon1 != null && template.icons.Length > 0)
 			{
