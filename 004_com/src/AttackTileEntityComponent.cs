@@ -128,11 +128,11 @@ using UnityEngine;
 
     private float GetMinimumAttackDuration()
     {
-      float num = 0.0f;
+      float duration = 0.0f;
       TroopTemplate template = this.parent.template as TroopTemplate;
       if (template != null)
-        num = template.MinimumAttackDuration;
-      return num;
+        duration = template.MinimumAttackDuration;
+      return duration;
     }
 
     private void DoCooldown(float time)
@@ -164,20 +164,20 @@ using UnityEngine;
 
     private static bool IsValidDefensiveUnitToAttack(TileEntity target)
     {
-      bool flag = false;
+      bool valid = false;
       if (target != null && target.entityType == EntityType.EntityType_Unit)
-        flag = target.IsAlive();
-      return flag;
+        valid = target.IsAlive();
+      return valid;
     }
 
     private TileEntity FindDefensiveUnitToAttack()
     {
-      TileEntity tileEntity1 = (TileEntity) null;
+      TileEntity chosen = (TileEntity) null;
       List<TileEntity> potentialTargets = this.parent.parentTileMap.GetPotentialTargetsForEntityWithRange(this.parent, 5f);
       if (potentialTargets != null)
       {
-        TileEntity tileEntity2 = (TileEntity) null;
-        TileEntity tileEntity3 = (TileEntity) null;
+        TileEntity firstValid = (TileEntity) null;
+        TileEntity hunted = (TileEntity) null;
         int index = 0;
         for (int count = potentialTargets.Count; index < count; ++index)
         {
@@ -188,25 +188,25 @@ using UnityEngine;
             // stops early only when the unit hunts nothing.
             if (this.parent.IsHuntedTarget(target))
             {
-              tileEntity3 = target;
+              hunted = target;
               break;
             }
-            tileEntity2 = target;
+            firstValid = target;
             if (this.parent.Parameters.HuntTargetsWithHuntTags.Length == 0)
               break;
           }
         }
-        tileEntity1 = tileEntity3;
-        if (tileEntity1 == null)
-          tileEntity1 = tileEntity2;
+        chosen = hunted;
+        if (chosen == null)
+          chosen = firstValid;
       }
-      if (tileEntity1 != null)
+      if (chosen != null)
       {
         this.parent.HandleMessage(TileEntityMessageType.AttackDonePreCooldown, (object) null);
         this.parent.SetState(TileEntityStateType.TileEntityState_AttackCooldown);
-        this.parent.HandleMessage(TileEntityMessageType.AttackDefensiveUnit, (object) tileEntity1);
+        this.parent.HandleMessage(TileEntityMessageType.AttackDefensiveUnit, (object) chosen);
       }
-      return tileEntity1;
+      return chosen;
     }
 
     private void OnTargetDestroyed()
