@@ -85,10 +85,10 @@ public class TroopEntityParameters : EntityParameters
 		{
 			// The variation adds a modifier to the template cap instead of replacing it, unlike
 			// most fields here.
-			int num = this.troopTemplate.allyBuffCap;
+			int cap = this.troopTemplate.allyBuffCap;
 			if (this.variation != null)
 			{
-				num += this.variation.allyBuffCapModifier;
+				cap += this.variation.allyBuffCapModifier;
 			}
 			// The perk field is built on first use and reused, so it reflects the Perks and
 			// repository present at that time.
@@ -98,9 +98,9 @@ public class TroopEntityParameters : EntityParameters
 				{
 					this.allyBuffCapPerkField = new PerkField(this.Perks, PerkProperty.allyBuffCap, this.PerkRepository, this.CreatePerkApplicatorInfo());
 				}
-				num = this.allyBuffCapPerkField.Calculate(num);
+				cap = this.allyBuffCapPerkField.Calculate(cap);
 			}
-			return num;
+			return cap;
 		}
 	}
 
@@ -232,17 +232,17 @@ public class TroopEntityParameters : EntityParameters
 
 	public bool IsImmuneToBuff(string buffId)
 	{
-		bool flag = false;
+		bool immune = false;
 		// Immunity from either the variation or the template is enough.
 		if (this.variation != null)
 		{
-			flag = this.variation.IsImmuneToBuff(buffId);
+			immune = this.variation.IsImmuneToBuff(buffId);
 		}
-		if (!flag)
+		if (!immune)
 		{
-			flag = this.troopTemplate.IsImmuneToBuff(buffId);
+			immune = this.troopTemplate.IsImmuneToBuff(buffId);
 		}
-		return flag;
+		return immune;
 	}
 
 	public int numberOfProjectiles
@@ -255,16 +255,16 @@ public class TroopEntityParameters : EntityParameters
 
 	public override string ToString()
 	{
-		string text = "Troop params";
+		string description = "Troop params";
 		if (this.variation != null)
 		{
-			text = text + " variation: " + this.variation;
+			description = description + " variation: " + this.variation;
 		}
 		if (this.template != null)
 		{
-			text = text + " template: " + this.template;
+			description = description + " template: " + this.template;
 		}
-		return text;
+		return description;
 	}
 
 	protected override PerkApplicatorInfo CreatePerkApplicatorInfo()
@@ -307,16 +307,16 @@ public class TroopEntityParameters : EntityParameters
 	{
 		get
 		{
-			float num = this.troopTemplate.spellEffectDuration;
+			float duration = this.troopTemplate.spellEffectDuration;
 			if (PersonalPerkUtils.IsPerkFieldRequired(this.Perks))
 			{
 				if (this.spellEffectDurationPerkField == null)
 				{
 					this.spellEffectDurationPerkField = new PerkField(this.Perks, PerkProperty.spellEffectDuration, this.PerkRepository, this.CreatePerkApplicatorInfo());
 				}
-				num = this.spellEffectDurationPerkField.Calculate(num);
+				duration = this.spellEffectDurationPerkField.Calculate(duration);
 			}
-			return num;
+			return duration;
 		}
 	}
 
