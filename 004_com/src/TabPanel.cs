@@ -46,13 +46,13 @@ public class TabPanel : MonoBehaviour
 	public void GoToTabByName(string tabButtonName)
 	{
 		// Before Start only the index is stored; Start then opens that tab.
-		int num = Array.FindIndex(tabButtons, (SimpleButtonSymbol tabButton) => tabButton.name == tabButtonName);
-		if (num >= 0)
+		int index = Array.FindIndex(tabButtons, (SimpleButtonSymbol tabButton) => tabButton.name == tabButtonName);
+		if (index >= 0)
 		{
-			selectedTabIndex = num;
+			selectedTabIndex = index;
 			if (started)
 			{
-				OnTabClicked(tabButtons[num].Button.gameObject);
+				OnTabClicked(tabButtons[index].Button.gameObject);
 			}
 		}
 		else
@@ -63,24 +63,24 @@ public class TabPanel : MonoBehaviour
 
 	public void OnTabClicked(GameObject tabButtonObject)
 	{
-		bool flag = false;
+		bool found = false;
 		for (int i = 0; i < tabPanels.Length; i++)
 		{
 			// A match on either the inner button or the symbol's own object selects the tab.
-			bool flag2 = tabButtonObject == tabButtons[i].Button.gameObject || tabButtonObject == tabButtons[i].gameObject;
-			if (flag2)
+			bool selected = tabButtonObject == tabButtons[i].Button.gameObject || tabButtonObject == tabButtons[i].gameObject;
+			if (selected)
 			{
 				selectedTabIndex = i;
-				flag = true;
+				found = true;
 			}
-			tabPanels[i].SetActive(flag2);
+			tabPanels[i].SetActive(selected);
 			UIImageButtonWithDisable component = tabButtons[i].Button.GetComponent<UIImageButtonWithDisable>();
 			// Normal, hover and shown sprite all take the pressed look, so the selected tab stays
 			// pressed on hover.
-			component.normalSprite = (component.hoverSprite = (component.target.spriteName = (flag2 ? tabSpritePressed : tabSpriteNormal)));
+			component.normalSprite = (component.hoverSprite = (component.target.spriteName = (selected ? tabSpritePressed : tabSpriteNormal)));
 			Logger.DebugCh("UI", "Set button " + component.name + " normalSprite to " + component.normalSprite);
 		}
-		if (!flag)
+		if (!found)
 		{
 			Logger.WarnCh("UI", "Failed to find tabButtonObject " + ((tabButtonObject != null) ? tabButtonObject.name : "NULL") + " in tab panel " + base.name + ". Candidates are " + string.Join(", ", Array.ConvertAll(tabButtons, (SimpleButtonSymbol tabButton) => tabButton.name)));
 		}
