@@ -56,14 +56,14 @@ public class SmallLoginPrompt : MonoBehaviour
     // Token: 0x06002F44 RID: 12100 RVA: 0x00165CF0 File Offset: 0x00163EF0
     public static void ShowIfValid()
     {
-        bool flag = SmallLoginPrompt.CanShow();
+        bool canShow = SmallLoginPrompt.CanShow();
         Logger.InfoCh("UI", new object[]
         {
-            "SmallLoginPrompt canShow: " + flag + ". prev instance: " + SmallLoginPrompt.sharedInstance
+            "SmallLoginPrompt canShow: " + canShow + ". prev instance: " + SmallLoginPrompt.sharedInstance
         });
         // At most one prompt exists; the Unity null check also catches an instance that was
         // destroyed elsewhere.
-        if (flag && !SmallLoginPrompt.sharedInstance)
+        if (canShow && !SmallLoginPrompt.sharedInstance)
         {
             SmallLoginPrompt.sharedInstance = RootUI.AddGameObjectToRoot("UI/SmallLoginPrompt").GetComponent<SmallLoginPrompt>();
         }
@@ -72,24 +72,24 @@ public class SmallLoginPrompt : MonoBehaviour
     // Token: 0x06002F45 RID: 12101 RVA: 0x00165D60 File Offset: 0x00163F60
     public static bool CanShow()
     {
-        bool flag = false;
-        bool flag2 = false;
+        bool available = false;
+        bool loggedIn = false;
         // Only the first strategy that exists is asked; when the Google Play one exists, Game
         // Center is never checked.
         if (SmallLoginPrompt.googlePlayLogin != null)
         {
-            flag |= SmallLoginPrompt.googlePlayLogin.isEnabled();
-            flag2 |= SmallLoginPrompt.googlePlayLogin.isLoggedIn();
+            available |= SmallLoginPrompt.googlePlayLogin.isEnabled();
+            loggedIn |= SmallLoginPrompt.googlePlayLogin.isLoggedIn();
         }
         else if (SmallLoginPrompt.gameCenterLogin != null)
         {
-            flag |= SmallLoginPrompt.gameCenterLogin.isEnabled();
-            flag2 |= SmallLoginPrompt.gameCenterLogin.isLoggedIn();
+            available |= SmallLoginPrompt.gameCenterLogin.isEnabled();
+            loggedIn |= SmallLoginPrompt.gameCenterLogin.isLoggedIn();
         }
 
         // The prompt is offered only when sign-in is available and the player is not already
         // signed in.
-        return flag && !flag2;
+        return available && !loggedIn;
     }
 
     // Token: 0x06002F46 RID: 12102 RVA: 0x0002F6DB File Offset: 0x0002D8DB
