@@ -29,8 +29,8 @@ public class NonBattleRandomGenerator
 	/// </summary>
 	public float Range(float min, float max)
 	{
-		float num = max - min;
-		return min + (float)this.random.NextDouble() * num;
+		float span = max - min;
+		return min + (float)this.random.NextDouble() * span;
 	}
 
 	/// <summary>
@@ -56,11 +56,11 @@ public class NonBattleRandomGenerator
 	{
 		if (list != null)
 		{
-			int num = list.Length;
-			if (num > 0)
+			int length = list.Length;
+			if (length > 0)
 			{
-				int num2 = this.Range(0, num);
-				return list[num2];
+				int index = this.Range(0, length);
+				return list[index];
 			}
 		}
 		
