@@ -182,23 +182,23 @@ public class ItemPortraitSymbol : SymbolDefinition
 	public void ApplyBlackAndWhite(PortraitType type)
 	{
 		UIPanel uIPanel = UIPanel.Find(base.transform);
-		string text = (((bool)uIPanel && uIPanel.clipping == UIDrawCall.Clipping.None) ? string.Empty : " (AlphaClip)");
+		string shaderSuffix = (((bool)uIPanel && uIPanel.clipping == UIDrawCall.Clipping.None) ? string.Empty : " (AlphaClip)");
 		if (InternalTexture2d != null && InternalTexture2d.gameObject.activeSelf)
 		{
-			string text2;
+			string shaderName;
 			switch (type)
 			{
 			default:
-				text2 = null;
+				shaderName = null;
 				break;
 			case PortraitType.Texture:
-				text2 = "BWShader";
+				shaderName = "BWShader";
 				break;
 			case PortraitType.Sprite:
-				text2 = "BWUISpriteShader";
+				shaderName = "BWUISpriteShader";
 				break;
 			}
-			InternalTexture2d.shader = Shader.Find(text2 + text);
+			InternalTexture2d.shader = Shader.Find(shaderName + shaderSuffix);
 		}
 		else if ((bool)InternalUISprite && (bool)InternalTexture2d)
 		{
@@ -225,9 +225,9 @@ public class ItemPortraitSymbol : SymbolDefinition
 					// ClipCoord holds x, y, width, height as 0..1 fractions, with y flipped to
 					// start at the bottom: a 256x256 atlas with inner (64, 0, 64, 128) gives
 					// (0.25, 0.5, 0.25, 0.5).
-					Vector4 vector = new Vector4(inner.x / width, 1f - (inner.y + inner.height) / height, inner.width / width, inner.height / height);
-					InternalTexture2d.shader = Shader.Find("BWUISpriteShader" + text);
-					InternalTexture2d.material.SetVector("ClipCoord", vector);
+					Vector4 clipCoord = new Vector4(inner.x / width, 1f - (inner.y + inner.height) / height, inner.width / width, inner.height / height);
+					InternalTexture2d.shader = Shader.Find("BWUISpriteShader" + shaderSuffix);
+					InternalTexture2d.material.SetVector("ClipCoord", clipCoord);
 					InternalTexture2d.gameObject.transform.localScale = InternalUISprite.gameObject.transform.localScale;
 				}
 			}
@@ -322,11 +322,11 @@ public class ItemPortraitSymbol : SymbolDefinition
 	{
 		Gizmos.matrix = base.transform.localToWorldMatrix;
 		Gizmos.color = new Color(0f, 1f, 0f, 0.3f);
-		Vector3 vector = default(Vector3);
-		vector.x = (float)Width / base.transform.localScale.x;
-		vector.y = (float)Height / base.transform.localScale.y;
-		vector.z = 1f;
+		Vector3 size = default(Vector3);
+		size.x = (float)Width / base.transform.localScale.x;
+		size.y = (float)Height / base.transform.localScale.y;
+		size.z = 1f;
 		Vector3 gizmoWireRect_HalfTopLeftOffset = Vector3.zero;
-		Gizmos.DrawCube(gizmoWireRect_HalfTopLeftOffset, vector);
+		Gizmos.DrawCube(gizmoWireRect_HalfTopLeftOffset, size);
 	}
 }
