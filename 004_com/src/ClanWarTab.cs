@@ -136,30 +136,30 @@ public class ClanWarTab : MonoBehaviour, ISideBarTabContents
 
             // Stats show only outside an active war and only once the clan has fought at least one
             // war.
-            bool show = (this.war.Status == ClanWarStatusTO.CLAR_WAR_JUST_ENDED || this.war.Status == ClanWarStatusTO.CLAN_WAR_NO_WAR || this.war.Status == ClanWarStatusTO.CLAN_WAR_ENROLLED) && this.clan.WarsFought > 0;
-            UIUtils.SetActiveIfExists(this.WarStatsHolder, show);
-            bool show2 = GameManager.instance.gameConfig.CheckActiveWarTypeWhenNotInWar() == DeclareTypeTO.DECLARE_TERRITORY_WAR && (this.war.Status == ClanWarStatusTO.CLAR_WAR_JUST_ENDED || this.war.Status == ClanWarStatusTO.CLAN_WAR_NO_WAR);
-            UIUtils.SetActiveIfExists(this.TerritoryWarInfoHolder, show2);
+            bool showStats = (this.war.Status == ClanWarStatusTO.CLAR_WAR_JUST_ENDED || this.war.Status == ClanWarStatusTO.CLAN_WAR_NO_WAR || this.war.Status == ClanWarStatusTO.CLAN_WAR_ENROLLED) && this.clan.WarsFought > 0;
+            UIUtils.SetActiveIfExists(this.WarStatsHolder, showStats);
+            bool showTerritoryInfo = GameManager.instance.gameConfig.CheckActiveWarTypeWhenNotInWar() == DeclareTypeTO.DECLARE_TERRITORY_WAR && (this.war.Status == ClanWarStatusTO.CLAR_WAR_JUST_ENDED || this.war.Status == ClanWarStatusTO.CLAN_WAR_NO_WAR);
+            UIUtils.SetActiveIfExists(this.TerritoryWarInfoHolder, showTerritoryInfo);
 
             UIUtils.SetActiveIfExists(this.LoWGrid, warInfoProvider.ShouldShowRankingButton());
 
             // Lines are appended only for nonzero streaks or conquest wins, so a clan with none
             // shows a single line.
-            string text = Clan.GetWarWinTotalString(clan.WarsWon, clan.WarsFought);
+            string winsText = Clan.GetWarWinTotalString(clan.WarsWon, clan.WarsFought);
             if (this.clan.WarStreak > 0) {
-                text = text + "\n" + Clan.GetWarStreakString(this.clan.WarStreak, this.clan.WarBestStreak);
+                winsText = winsText + "\n" + Clan.GetWarStreakString(this.clan.WarStreak, this.clan.WarBestStreak);
             }
             if (this.clan.ConquestWarsWon > 0)
             {
-                text = text + "\n" + Clan.GetConquestWarWinTotalString(this.clan.ConquestWarsWon, this.clan.ConquestWarsFought);
+                winsText = winsText + "\n" + Clan.GetConquestWarWinTotalString(this.clan.ConquestWarsWon, this.clan.ConquestWarsFought);
             }
             if (this.clan.ConquestWarStreak > 0)
             {
-                text = text+ "\n" + Clan.GetConquestWarStreakString(this.clan.ConquestWarStreak, this.clan.ConquestWarBestStreak);
+                winsText = winsText+ "\n" + Clan.GetConquestWarStreakString(this.clan.ConquestWarStreak, this.clan.ConquestWarBestStreak);
             }
             // This label's text is set only while a war object exists.
             if (this.WarWinsLabel)
-            	this.WarWinsLabel.text = text;
+            	this.WarWinsLabel.text = winsText;
         }
         else
         {
@@ -184,8 +184,8 @@ public class ClanWarTab : MonoBehaviour, ISideBarTabContents
 
         // The declare button shows when there is no war or the last one just ended, matching the
         // states DeclareWar accepts.
-        bool show3 = this.war == null || this.war.Status == ClanWarStatusTO.CLAR_WAR_JUST_ENDED || this.war.Status == ClanWarStatusTO.CLAN_WAR_NO_WAR;
-        UIUtils.SetActiveIfExists(this.DeclareWarButton, show3);
+        bool showDeclareButton = this.war == null || this.war.Status == ClanWarStatusTO.CLAR_WAR_JUST_ENDED || this.war.Status == ClanWarStatusTO.CLAN_WAR_NO_WAR;
+        UIUtils.SetActiveIfExists(this.DeclareWarButton, showDeclareButton);
         // The button text comes from the same provider as the panels, so it matches the war type
         // offered.
         this.DeclareWarButton.SetText(warInfoProvider.NoWarDeclareButtonText, false);
@@ -280,19 +280,19 @@ public class ClanWarTab : MonoBehaviour, ISideBarTabContents
     public void SetHeight(int height)
     {
         // The tab is moved down by the bottom marker offset plus the height; the holder gets the
-        // opposite offset so it stays put. Example: marker y -100 and height 400 give num2 -300.
-        float num = this.bottomMarker.transform.localPosition.y;
-        float num2 = -num - (float)height;
-        base.gameObject.transform.localPosition = new Vector3(0f, num2, 0f);
+        // opposite offset so it stays put. Example: marker y -100 and height 400 give tabY -300.
+        float markerY = this.bottomMarker.transform.localPosition.y;
+        float tabY = -markerY - (float)height;
+        base.gameObject.transform.localPosition = new Vector3(0f, tabY, 0f);
         if (this.ActiveWarTabHolder)
         {
-            this.ActiveWarTabHolder.transform.localPosition = new Vector3(0f, -num2, -2f);
+            this.ActiveWarTabHolder.transform.localPosition = new Vector3(0f, -tabY, -2f);
         }
 
         if (this.TopGrid != null)
         {
             Vector3 localPosition = this.TopGrid.transform.localPosition;
-            localPosition.y = -num2;
+            localPosition.y = -tabY;
             if (UIUtils.GetActiveIfExists(this.TerritoryWarInfoHolder))
             {
                 // The territory info row needs 10 more units of space at the top of the grid.
@@ -304,17 +304,17 @@ public class ClanWarTab : MonoBehaviour, ISideBarTabContents
         }
 
         int heightLeft = height;
-        Vector3 localPosition2 = this.noWarPicture.transform.localPosition;
+        Vector3 picturePosition = this.noWarPicture.transform.localPosition;
         // The picture is centred on the space: height 600 gives 600*0.5-532 = -232.
-        localPosition2.y = (float)heightLeft * 0.5f - 532f;
-        this.noWarPicture.transform.localPosition = localPosition2;
+        picturePosition.y = (float)heightLeft * 0.5f - 532f;
+        this.noWarPicture.transform.localPosition = picturePosition;
         UIPanel component = this.noWarPicture.GetComponent<UIPanel>();
-        Vector4 vector = component.clipRange;
+        Vector4 clipRange = component.clipRange;
         // The clip window starts 4 units lower and is 4 taller than the height, so the bottom edge
         // is not cut off.
-        vector.y = -4f;
-        vector.w = (float)(heightLeft + 4);
-        component.clipRange = vector;
+        clipRange.y = -4f;
+        clipRange.w = (float)(heightLeft + 4);
+        component.clipRange = clipRange;
         if (this.activeWarContent != null)
         {
             this.activeWarContent.SetHeight(height);
