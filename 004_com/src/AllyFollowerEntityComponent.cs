@@ -63,8 +63,8 @@ using UnityEngine;
               this.currentTarget = (ITileEntityTarget) newTarget;
           }
         }
-        Vector2 vector2 = this.currentTarget.GetPositionForTargetting() - this.parent.GetFullTilePosition();
-        if ((double) vector2.SqrMagnitude() <= (double) this.sqrRange)
+        Vector2 toTarget = this.currentTarget.GetPositionForTargetting() - this.parent.GetFullTilePosition();
+        if ((double) toTarget.SqrMagnitude() <= (double) this.sqrRange)
         {
           this.parent.velocity = Vector2.zero;
         }
@@ -72,8 +72,8 @@ using UnityEngine;
         {
           if ((double) this.timeSinceRecalc <= 0.5)
             return;
-          bool flag = false;
-          Vector2 normalized = vector2.normalized;
+          bool detoured = false;
+          Vector2 normalized = toTarget.normalized;
           TilePosition tileChange = this.parent.PredictTileChange(normalized);
           if (tileChange.x != 0 || tileChange.y != 0)
           {
@@ -111,14 +111,14 @@ using UnityEngine;
             // test; only a missing node falls back to the straight heading.
             if (nodeAtPosition != null)
             {
-              Vector2 vector1 = new Vector2((float) nodeAtPosition.tilePos.x + nodeAtPosition.tileOffset.x, (float) nodeAtPosition.tilePos.y + nodeAtPosition.tileOffset.y) - this.parent.GetFullTilePosition();
-              this.parent.velocity = vector1.normalized * this.speed;
-              flag = true;
+              Vector2 toNode = new Vector2((float) nodeAtPosition.tilePos.x + nodeAtPosition.tileOffset.x, (float) nodeAtPosition.tilePos.y + nodeAtPosition.tileOffset.y) - this.parent.GetFullTilePosition();
+              this.parent.velocity = toNode.normalized * this.speed;
+              detoured = true;
             }
           }
           // The timer is not reset after a detour step, so the detour is recalculated again on the
           // next frame.
-          if (flag)
+          if (detoured)
             return;
           this.parent.velocity = normalized * this.speed;
           this.timeSinceRecalc = BattleRandomGenerator.GetInstance().Range(0.0f, 0.5f);
