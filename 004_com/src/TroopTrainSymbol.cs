@@ -92,10 +92,10 @@ public class TroopTrainSymbol : SymbolDefinition
 		// Queue cards skip this per-frame refresh; their state comes from UpdateTroopQueue.
 		if (!isInQueue && production != null)
 		{
-			bool flag = production.CanQueue(template.type);
+			bool canQueue = production.CanQueue(template.type);
 			// A locked card keeps its button enabled so a click still reaches the requirement
 			// dialog, which shows why it is locked.
-			_TrainButton.isEnabled = isLocked || flag;
+			_TrainButton.isEnabled = isLocked || canQueue;
 			if (TroopTemplate.IsSpellOrFakeSpell(template))
 			{
 				int troopTypeCount = profile.GetTroopTypeCount(template.type);
@@ -237,10 +237,10 @@ public class TroopTrainSymbol : SymbolDefinition
 			_ProgressBar.gameObject.SetActive(true);
 			// Fraction done: 30 of 120 seconds left gives 0.75. A zero total gives 0, and a
 			// negative time gives more than 1.
-			float num = (((float)total > 0f) ? (1f - (float)seconds / (float)total) : 0f);
-			if (_ProgressBar.sliderValue != num)
+			float progress = (((float)total > 0f) ? (1f - (float)seconds / (float)total) : 0f);
+			if (_ProgressBar.sliderValue != progress)
 			{
-				_ProgressBar.sliderValue = num;
+				_ProgressBar.sliderValue = progress;
 			}
 		}
 	}
