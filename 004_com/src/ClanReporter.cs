@@ -102,18 +102,18 @@ public class ClanReporter
 
 	public static void CopyClipboard(Clan clan, Format format)
 	{
-		string text = Report(clan, format);
-		Type typeFromHandle = typeof(GUIUtility);
+		string report = Report(clan, format);
+		Type guiUtilityType = typeof(GUIUtility);
 		// Sets GUIUtility.systemCopyBuffer through reflection. If the property is not found,
 		// property is null and SetValue throws.
-		PropertyInfo property = typeFromHandle.GetProperty("systemCopyBuffer", BindingFlags.Static | BindingFlags.Public);
-		property.SetValue(null, text, null);
+		PropertyInfo property = guiUtilityType.GetProperty("systemCopyBuffer", BindingFlags.Static | BindingFlags.Public);
+		property.SetValue(null, report, null);
 	}
 
 	public static void Email(Clan clan, Format format)
 	{
-		string text = Report(clan, format);
-		Application.OpenURL("mailto:?subject=AllianceReport" + URLPart("&body=", text));
+		string report = Report(clan, format);
+		Application.OpenURL("mailto:?subject=AllianceReport" + URLPart("&body=", report));
 	}
 
 	private static void Add(string key, int value)
