@@ -41,25 +41,25 @@ public class BuildingUISwitcher : MonoBehaviour
 		List<TileEntity> list = listProvider();
 		// A current entity not in the list gives IndexOf -1, so Next lands on index 0 and Prev on
 		// index -2, wrapping to the last.
-		int num = (entity != null) ? list.IndexOf(entity) : 0;
-		num++;
+		int index = (entity != null) ? list.IndexOf(entity) : 0;
+		index++;
 		// Wraps past the end, e.g. index 2 of 3 goes back to 0.
-		if (num >= list.Count)
+		if (index >= list.Count)
 		{
-			num = 0;
+			index = 0;
 		}
-		onSwitch(list[num]);
+		onSwitch(list[index]);
 	}
 
 	public void PrevClicked()
 	{
 		List<TileEntity> list = listProvider();
-		int num = (entity != null) ? list.IndexOf(entity) : 0;
-		num--;
-		if (num < 0)
+		int index = (entity != null) ? list.IndexOf(entity) : 0;
+		index--;
+		if (index < 0)
 		{
-			num = list.Count - 1;
+			index = list.Count - 1;
 		}
-		onSwitch(list[num]);
+		onSwitch(list[index]);
 	}
 }
