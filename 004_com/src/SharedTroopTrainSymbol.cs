@@ -232,11 +232,11 @@ public class SharedTroopTrainSymbol : MonoBehaviour
 	{
 		if (RemoveButton != null)
 		{
-			bool flag = status.queued > 0;
+			bool hasQueued = status.queued > 0;
 			// Toggles only on a real change to avoid redundant activation calls every refresh.
-			if (RemoveButton.gameObject.activeSelf != flag)
+			if (RemoveButton.gameObject.activeSelf != hasQueued)
 			{
-				UIUtils.SetActiveIfExists(RemoveButton, flag);
+				UIUtils.SetActiveIfExists(RemoveButton, hasQueued);
 			}
 		}
 	}
