@@ -28,8 +28,8 @@ public class WarRivalSymbol : SymbolDefinition
 		positiveBar.progressBar.ShowCap = false;
 		ProgressBarSymbol progressBarSymbol = null;
 		int cap = plusCap;
-		int num = rival.warPoints;
-		if (num >= 0)
+		int points = rival.warPoints;
+		if (points >= 0)
 		{
 			negativeBar.gameObject.SetActive(false);
 			positiveBar.gameObject.SetActive(true);
@@ -41,9 +41,9 @@ public class WarRivalSymbol : SymbolDefinition
 			positiveBar.gameObject.SetActive(false);
 			progressBarSymbol = negativeBar;
 			cap = negCap;
-			num *= -1;
+			points *= -1;
 		}
-		progressBarSymbol.progressBar.SetValue(num, cap);
+		progressBarSymbol.progressBar.SetValue(points, cap);
 		nameLabel.text = rival.clanName;
 	}
 }
