@@ -41,8 +41,8 @@ public class ResourceBarPlaceholder : UnityEngine.MonoBehaviour
         UnityEngine.Gizmos.color = ResourceTypesUtil.GetColor(this.ResourceType);
         // Outline is 240x50 scaled by lossyScale.x only; with scale 2 it is 480x100, centred (240,
         // -50) from the pivot, so the pivot is its top-left corner.
-        UnityEngine.Vector3 vector = new UnityEngine.Vector3(240f, 50f, 0.1f) * base.transform.lossyScale.x;
-        UnityEngine.Gizmos.DrawWireCube(base.transform.position + new UnityEngine.Vector3(vector.x * 0.5f, -vector.y * 0.5f, 0f), vector);
+        UnityEngine.Vector3 size = new UnityEngine.Vector3(240f, 50f, 0.1f) * base.transform.lossyScale.x;
+        UnityEngine.Gizmos.DrawWireCube(base.transform.position + new UnityEngine.Vector3(size.x * 0.5f, -size.y * 0.5f, 0f), size);
     }
 
     public void RefreshLabel()
