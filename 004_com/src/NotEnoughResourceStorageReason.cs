@@ -34,8 +34,8 @@ internal class NotEnoughResourceStorageReason : RequirementFailedReason
 				int commandCenterLevel = this.profile.GetCommandCenterLevel();
 				// If the command center level meets the next level's requirement the storage is
 				// highlighted for upgrade; otherwise the building shop opens.
-				bool flag = template.buyLevelReq <= commandCenterLevel;
-				if (flag)
+				bool canUpgrade = template.buyLevelReq <= commandCenterLevel;
+				if (canUpgrade)
 				{
 					RequirementsHelper.HightlightStorageBuilding(this.cost.resource, this.profile);
 				}
