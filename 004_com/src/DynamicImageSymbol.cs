@@ -84,12 +84,12 @@ public class DynamicImageSymbol : SymbolDefinition
 	{
 		Gizmos.matrix = base.transform.localToWorldMatrix;
 		Gizmos.color = new Color(0f, 1f, 0f, 0.3f);
-		Vector3 vector = default(Vector3);
-		vector.x = (float)Width / base.transform.localScale.x;
-		vector.y = (float)Height / base.transform.localScale.y;
-		vector.z = 1f;
+		Vector3 size = default(Vector3);
+		size.x = (float)Width / base.transform.localScale.x;
+		size.y = (float)Height / base.transform.localScale.y;
+		size.z = 1f;
 		Vector3 gizmoWireRect_HalfTopLeftOffset = Vector3.zero;
-		Gizmos.DrawCube(gizmoWireRect_HalfTopLeftOffset, vector);
+		Gizmos.DrawCube(gizmoWireRect_HalfTopLeftOffset, size);
 		if (Width > 0 && Height > 0)
 		{
 			// Edit-time preview only: falls back to 64x64 when no positive size is set.
