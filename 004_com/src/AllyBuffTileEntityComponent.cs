@@ -93,13 +93,13 @@ using UnityEngine;
       // cooldown is spent on allies that already have it.
       if (alliesInRadius.Count <= 0)
         return;
-      bool flag = false;
+      bool anyCanTake = false;
       foreach (TileEntity tileEntity in alliesInRadius)
       {
         if (tileEntity.CanApplyBuff(this.buffId))
-          flag = true;
+          anyCanTake = true;
       }
-      if (!flag)
+      if (!anyCanTake)
         return;
       this.StartCasting();
     }
