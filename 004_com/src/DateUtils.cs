@@ -343,33 +343,33 @@ public class DateUtils
         int second = time.Second;
         int minute = time.Minute;
         int hour = time.Hour;
-        int hour2 = time.Hour;
-        bool flag = false;
+        int hour12 = time.Hour;
+        bool isPm = false;
         // Converts to 12-hour form: 0 becomes 12 AM, 12 stays 12 PM, 13 to 23 drop by 12 as PM.
-        if (hour2 > 12)
+        if (hour12 > 12)
         {
-            hour2 -= 12;
-            flag = true;
+            hour12 -= 12;
+            isPm = true;
         }
-        else if (hour2 == 0)
+        else if (hour12 == 0)
         {
-            hour2 = 12;
+            hour12 = 12;
         }
-        else if (hour2 == 12)
+        else if (hour12 == 12)
         {
-            flag = true;
+            isPm = true;
         }
         string key = "amText";
-        if (flag)
+        if (isPm)
         {
             key = "pmText";
         }
-        string key2 = "timeString";
-        string result = Lang.GetString(key2, new Dictionary<string, string>
+        string formatKey = "timeString";
+        string result = Lang.GetString(formatKey, new Dictionary<string, string>
         {
             {
                 "hour12",
-                hour2.ToString("00")
+                hour12.ToString("00")
             },
             {
                 "hour24",
