@@ -23,12 +23,12 @@ internal class CantAffordGasCostReason : RequirementFailedReason
 
 	public override Dictionary<string, string> GetReplacements()
 	{
-		int num = profile.GetResource(cost.resource);
+		int held = profile.GetResource(cost.resource);
 		// Shortfall is the cost minus what is held, e.g. a cost of 500 with 320 held gives 180
 		// needed.
-		int value = cost.amount - num;
+		int value = cost.amount - held;
 		Cost neededCost = new Cost(value, this.cost.resource);
-		Cost cost2 = new Cost(num, this.cost.resource);
+		Cost heldCost = new Cost(held, this.cost.resource);
 		return new Dictionary<string, string>
 		{
 			{
@@ -45,7 +45,7 @@ internal class CantAffordGasCostReason : RequirementFailedReason
 			},
 			{
 				"have",
-				cost2.GetLocalString()
+				heldCost.GetLocalString()
 			}
 		};
 	}

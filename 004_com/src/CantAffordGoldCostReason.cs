@@ -22,11 +22,11 @@ internal class CantAffordGoldCostReason : RequirementFailedReason
 
 	public override Dictionary<string, string> GetReplacements()
 	{
-		int num = profile.GetResource(cost.resource);
+		int held = profile.GetResource(cost.resource);
 		// Shortfall is the cost minus the held amount, e.g. 1000 cost with 250 held gives 750.
-		int value = cost.amount - num;
+		int value = cost.amount - held;
 		Cost neededCost = new Cost(value, this.cost.resource);
-		Cost cost2 = new Cost(num, this.cost.resource);
+		Cost heldCost = new Cost(held, this.cost.resource);
 		return new Dictionary<string, string>
 		{
 			{
@@ -43,7 +43,7 @@ internal class CantAffordGoldCostReason : RequirementFailedReason
 			},
 			{
 				"have",
-				cost2.GetLocalString()
+				heldCost.GetLocalString()
 			}
 		};
 	}

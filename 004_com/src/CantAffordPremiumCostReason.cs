@@ -37,11 +37,11 @@ internal class CantAffordPremiumCostReason : RequirementFailedReason
 
 	public override Dictionary<string, string> GetReplacements()
 	{
-		int num = profile.GetResource(cost.resource);
+		int held = profile.GetResource(cost.resource);
 		// Shortfall is cost minus held amount, e.g. 50 cost with 12 held gives 38.
-		int value = cost.amount - num;
+		int value = cost.amount - held;
 		Cost neededCost = new Cost(value, this.cost.resource);
-		Cost cost2 = new Cost(num, this.cost.resource);
+		Cost heldCost = new Cost(held, this.cost.resource);
 		return new Dictionary<string, string>
 		{
 			{
@@ -58,7 +58,7 @@ internal class CantAffordPremiumCostReason : RequirementFailedReason
 			},
 			{
 				"have",
-				cost2.GetLocalString()
+				heldCost.GetLocalString()
 			}
 		};
 	}

@@ -38,11 +38,11 @@ internal class CantAffordPurchaseableGasCostReason : RequirementFailedReason
 
 	public override Dictionary<string, string> GetReplacements()
 	{
-		int num = profile.GetResource(cost.resource);
+		int held = profile.GetResource(cost.resource);
 		// Shortfall is cost minus held amount, e.g. 300 cost with 100 held gives 200.
-		int value = cost.amount - num;
+		int value = cost.amount - held;
 		Cost neededCost = new Cost(value, this.cost.resource);
-		Cost cost2 = new Cost(num, this.cost.resource);
+		Cost heldCost = new Cost(held, this.cost.resource);
 		return new Dictionary<string, string>
 		{
 			{
@@ -59,7 +59,7 @@ internal class CantAffordPurchaseableGasCostReason : RequirementFailedReason
 			},
 			{
 				"have",
-				cost2.GetLocalString()
+				heldCost.GetLocalString()
 			}
 		};
 	}
