@@ -91,14 +91,14 @@ public class VillageSelectorPaneSymbol : SymbolDefinition
 			component.SetLoginBy(loginBy);
 			// Set after populating so the new pane acts as the confirm dialog.
 			component.isConfirmDialog = true;
-			BasicDialog component2 = gameUiPanel.GetComponent<BasicDialog>();
-			component2.okButton.OnClick += delegate
+			BasicDialog dialog = gameUiPanel.GetComponent<BasicDialog>();
+			dialog.okButton.OnClick += delegate
 			{
 				// The callback from this pane is used, not the dialog copy's, which never gets
 				// one.
 				onSelectionConfirmed(loginBy);
 			};
-			component2.cancelButton.OnClick += component2.Close;
+			dialog.cancelButton.OnClick += dialog.Close;
 		}
 	}
 }
