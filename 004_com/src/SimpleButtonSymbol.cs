@@ -79,16 +79,16 @@ public class SimpleButtonSymbol : SymbolDefinition
 		{
 			SetEnabled(enabled: false);
 			// Sets the button sprite to its pressed image so the disabled button looks held down.
-			UIImageButtonWithDisable componentInChildren = Button.GetComponentInChildren<UIImageButtonWithDisable>();
-			if ((bool)componentInChildren)
+			UIImageButtonWithDisable disableButton = Button.GetComponentInChildren<UIImageButtonWithDisable>();
+			if ((bool)disableButton)
 			{
-				componentInChildren.target.spriteName = componentInChildren.pressedSprite;
+				disableButton.target.spriteName = disableButton.pressedSprite;
 				return;
 			}
-			UIImageButton componentInChildren2 = Button.GetComponentInChildren<UIImageButton>();
-			if ((bool)componentInChildren2)
+			UIImageButton imageButton = Button.GetComponentInChildren<UIImageButton>();
+			if ((bool)imageButton)
 			{
-				componentInChildren2.target.spriteName = componentInChildren2.pressedSprite;
+				imageButton.target.spriteName = imageButton.pressedSprite;
 			}
 		}
 	}
