@@ -45,9 +45,9 @@ public class FlexTable : MonoBehaviour
             {
                 // A proxy hands the cell's bounds on to each of its targets instead of resizing
                 // itself.
-                foreach (UnityEngine.Object obj2 in proxy.target)
+                foreach (UnityEngine.Object target in proxy.target)
                 {
-                    ResizeChild(obj2, cellBounds);
+                    ResizeChild(target, cellBounds);
                 }
                 return;
             }
@@ -68,10 +68,10 @@ public class FlexTable : MonoBehaviour
                 return;
             }
             // otherwise move it to center
-            Bounds rect4 = NGUIMath.CalculateRelativeWidgetBounds(this.transform, child.transform);
+            Bounds childBounds = NGUIMath.CalculateRelativeWidgetBounds(this.transform, child.transform);
             // Content that can't be resized is only moved so its centre matches the cell centre;
             // its size stays as it is.
-            child.transform.localPosition += cellBounds.center - rect4.center;
+            child.transform.localPosition += cellBounds.center - childBounds.center;
         }
         else
         {
