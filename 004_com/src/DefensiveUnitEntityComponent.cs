@@ -124,11 +124,11 @@ public class DefensiveUnitEntityComponent : TileEntityComponent
                 TileEntity entity = opponents[i];
                 if (entity.IsTargetableEntityType() && entity.IsTargetableByDefensiveTroops())
                 {
-                    float rangeSq2 = TileMap.GetRoughDistance(parent, entity);
+                    float distance = TileMap.GetRoughDistance(parent, entity);
 
-                    if (huntForTag && rangeSq2 < minOpponentWithTagRangeSq && parent.IsHuntedTarget(entity))
+                    if (huntForTag && distance < minOpponentWithTagRangeSq && parent.IsHuntedTarget(entity))
                     {
-                        minOpponentWithTagRangeSq = rangeSq2;
+                        minOpponentWithTagRangeSq = distance;
                         closestOpponentWithTag = entity;
                     }
 
@@ -136,9 +136,9 @@ public class DefensiveUnitEntityComponent : TileEntityComponent
                     // retarget.
                     bool outOfAttackRange = minAttackRangeSq < 4;
 
-                    if (outOfAttackRange == false && rangeSq2 < minAttackRangeSq)
+                    if (outOfAttackRange == false && distance < minAttackRangeSq)
                     {
-                        minAttackRangeSq = rangeSq2;
+                        minAttackRangeSq = distance;
                         closestOpponentInAttackRange = entity;
                     }
                 }
