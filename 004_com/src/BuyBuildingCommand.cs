@@ -67,8 +67,8 @@ public class BuyBuildingCommand : AuditChangeCommand
 
         // These balances are read after SpendResource, so they are the balances after the
         // purchase.
-        int resourceAmount = profile.GetResource(ResourceTypes.Liquid);
-        int resourceAmount2 = profile.GetResource(ResourceTypes.Solid);
+        int liquidBalance = profile.GetResource(ResourceTypes.Liquid);
+        int solidBalance = profile.GetResource(ResourceTypes.Solid);
         string eventName = "BuildingStarted";
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         parameters.Add("item_id", template.id);
@@ -76,8 +76,8 @@ public class BuyBuildingCommand : AuditChangeCommand
         parameters.Add("cost", cost.amount);
         parameters.Add("quantity", 1);
         parameters.Add("purchase_category", "BuyBuilding");
-        parameters.Add("ige_essence_balance", resourceAmount);
-        parameters.Add("ige_jade_balance", resourceAmount2);
+        parameters.Add("ige_essence_balance", liquidBalance);
+        parameters.Add("ige_jade_balance", solidBalance);
         parameters.Add("ige_gas_balance", profile.GetResource(ResourceTypes.Gas));
         parameters.Add("ige_gold_balance", profile.GetResource(ResourceTypes.Gold));
 
