@@ -7,10 +7,10 @@ public static class DistanceUtils
     /// </summary>
     public static bool IsInRange(Vector2 centre, float range, Vector2 target)
     {
-        Vector2 vector = (target - centre);
-        float magnitude = vector.sqrMagnitude;
-        float magnitude2 = range*range;
-        return magnitude <= magnitude2;
+        Vector2 offset = (target - centre);
+        float magnitude = offset.sqrMagnitude;
+        float rangeSq = range*range;
+        return magnitude <= rangeSq;
     }
 
     /// <summary>
