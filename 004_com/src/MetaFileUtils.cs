@@ -12,13 +12,13 @@ public static class MetaFileUtils
 	/// </summary>
 	public static string GetGuidFromMetaString(string meta)
 	{
-		string text = null;
-		string[] array = meta.Split(new char[]
+		string guid = null;
+		string[] lines = meta.Split(new char[]
 		{
 			'\n'
 		});
-		text = array[1].Substring(6);
-		return text;
+		guid = lines[1].Substring(6);
+		return guid;
 	}
 
 	public static string GetGuidFromMeta(string metaPath)
