@@ -76,12 +76,12 @@ public class MoreClanInfoButtonSymbol : SymbolDefinition
 		}
 		if (clanLeaderboardTo != null && (GameManager.instance.profile.GetClan() == null || clanLeaderboardTo.id != GameManager.instance.profile.GetClan().clanId))
 		{
-			Vector3 pos2 = base.gameObject.transform.position;
+			Vector3 pos = base.gameObject.transform.position;
 			// Leaderboard rows only carry summary data, so a Clan is looked up or created and
 			// filled from the row before the menu opens.
 			Clan clan = ClanHandler.GetInstance().FindOrCreateClan(clanLeaderboardTo.id, clanLeaderboardTo.name);
 			clan.InitFromLeaderboardTo(clanLeaderboardTo);
-			ClanContextMenu.AddToRootUI(pos2, clan, OnContextMenuClosed, leftAligned, joinType);
+			ClanContextMenu.AddToRootUI(pos, clan, OnContextMenuClosed, leftAligned, joinType);
 		}
 	}
 
