@@ -291,9 +291,9 @@ public class ItemPortraitSymbol : SymbolDefinition
 					Rect inner = atlasSprite.inner;
 					float width = mainTexture.width;
 					float height = mainTexture.height;
-					Vector4 vector = new Vector4(inner.x / width, 1f - (inner.y + inner.height) / height, inner.width / width, inner.height / height);
+					Vector4 clipCoord = new Vector4(inner.x / width, 1f - (inner.y + inner.height) / height, inner.width / width, inner.height / height);
 					InternalTexture2d.shader = Shader.Find(shaderName);
-					InternalTexture2d.material.SetVector("ClipCoord", vector);
+					InternalTexture2d.material.SetVector("ClipCoord", clipCoord);
 					InternalTexture2d.gameObject.transform.localScale = InternalUISprite.gameObject.transform.localScale;
 					InternalUISprite.gameObject.SetActive(false);
 				}
