@@ -43,14 +43,14 @@ public class PatrollerEntityComponent : TileEntityComponent
 	/// </summary>
 	private List<PatrolInstruction> ParseScript(string script)
 	{
-		List<PatrolInstruction> list = new List<PatrolInstruction>();
-		string[] array = StringUtils.SplitByPipe(script);
-		for (int i = 0; i < array.Length; i++)
+		List<PatrolInstruction> instructions = new List<PatrolInstruction>();
+		string[] entries = StringUtils.SplitByPipe(script);
+		for (int i = 0; i < entries.Length; i++)
 		{
-			PatrolInstruction item = ParseInstruction(array[i]);
-			list.Add(item);
+			PatrolInstruction item = ParseInstruction(entries[i]);
+			instructions.Add(item);
 		}
-		return list;
+		return instructions;
 	}
 
 	private PatrolInstruction ParseInstruction(string instruction)
@@ -59,13 +59,13 @@ public class PatrollerEntityComponent : TileEntityComponent
 		// Any malformed entry stays invalid and is still added to the list, so indices line up
 		// with the script. The update loop does nothing for it.
 		result.type = PatrolType.invalid;
-		string[] array = StringUtils.SplitByColon(instruction);
-		if (array.Length == 2)
+		string[] parts = StringUtils.SplitByColon(instruction);
+		if (parts.Length == 2)
 		{
-			string command = array[0];
+			string command = parts[0];
 			if (command.ToLower() == "walk")
 			{
-				List<int> list = StringUtils.SplitToIntByComma(array[1]);
+				List<int> list = StringUtils.SplitToIntByComma(parts[1]);
 				if (list.Count == 2)
 				{
 					result.type = PatrolType.walk;
@@ -74,7 +74,7 @@ public class PatrollerEntityComponent : TileEntityComponent
 			}
 			else if (command.ToLower() == "wait")
 			{
-				List<float> times = StringUtils.SplitToFloatByComma(array[1]);
+				List<float> times = StringUtils.SplitToFloatByComma(parts[1]);
 				if (times.Count == 1)
 				{
 					result.type = PatrolType.wait;
@@ -83,7 +83,7 @@ public class PatrollerEntityComponent : TileEntityComponent
 			}
 			else if (command.ToLower() == "win")
 			{
-				List<float> times = StringUtils.SplitToFloatByComma(array[1]);
+				List<float> times = StringUtils.SplitToFloatByComma(parts[1]);
 				if (times.Count == 1)
 				{
 					result.type = PatrolType.win;
