@@ -329,7 +329,7 @@ public class BattleSimulator2 {
 		// false.
 		recordingAllowed = false;
 
-		int num = 0, total = ret.configs.Count;
+		int runCount = 0, total = ret.configs.Count;
 
 		foreach(var config in ret.configs) {
 			Logger.InfoCh("Trying battle " + config);
@@ -346,10 +346,10 @@ public class BattleSimulator2 {
 			}
 
 			if(progress != null) {
-				// num only advances for tests whose files both exist, so the progress fraction may
-				// not reach 1 when some tests are skipped. Returning true stops the remaining
+				// runCount only advances for tests whose files both exist, so the progress fraction
+				// may not reach 1 when some tests are skipped. Returning true stops the remaining
 				// tests.
-				if(progress.progress(config.GetTestName(), (float)num++/(float)total)) {
+				if(progress.progress(config.GetTestName(), (float)runCount++/(float)total)) {
 					break;
 				}
 			}
