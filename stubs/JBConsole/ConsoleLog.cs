@@ -1,5 +1,5 @@
 // Stand-in for JBConsole, the in-game log console (ConsoleLog): one line of the log. Compiled into Game.csproj,
-// since it names the game's copy of JBConsole's ConsoleLevel (004_com/src/ConsoleDefinitions.cs).
+// since it names the game's copy of JBConsole's ConsoleLevel (src/ConsoleDefinitions.cs).
 using System;
 
 public class ConsoleLog

@@ -1,5 +1,5 @@
 // Stand-in for the Swrve analytics SDK for Unity (SwrveComponent): events are formatted with the SDK's own event
-// templates (004_com/src/Swrve) and kept in memory; nothing is sent or written to disk. Compiled into Game.csproj,
+// templates (src/Swrve) and kept in memory; nothing is sent or written to disk. Compiled into Game.csproj,
 // since it builds on those templates and on Swrve.SwrveAppStore, which sit in the game.
 using System;
 using System.Collections.Generic;
