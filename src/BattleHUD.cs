@@ -453,21 +453,8 @@ public class BattleHUD : BaseWorldComponent {
 
 		if( battleState == BattleState.BattleState_PostBattle )
 		{
-			float battleFinishedDelay = GameManager.instance.gameConfig.globalSettings.postBattleDisplayDelay;
+			float battleFinishedDelay = GetPostBattleDisplayDelay();
 
-			BattleNode battleNode = GetBattleManager().GetBattleNode();
-
-			if 
-			(
-				battleNode != null &&
-				NodeTemplateHelper.HasTag( battleNode.nodeTemplate, "noendwait" )
-			)
-			{
-				// Nodes tagged "noendwait" skip the configured wait and show the results almost at
-				// once.
-				battleFinishedDelay = 0.1f;
-			}
-			
 			// postBattleTime only grows while it is at or below the delay, so DisplayPostBattleHUD
 			// runs exactly once when the delay is first crossed.
 			if (postBattleTime <= battleFinishedDelay)
@@ -502,6 +489,26 @@ public class BattleHUD : BaseWorldComponent {
 	}
 
 	float postBattleTime=0;
+
+	private float GetPostBattleDisplayDelay()
+	{
+		float battleFinishedDelay = GameManager.instance.gameConfig.globalSettings.postBattleDisplayDelay;
+
+		BattleNode battleNode = GetBattleManager().GetBattleNode();
+
+		if 
+		(
+			battleNode != null &&
+			NodeTemplateHelper.HasTag( battleNode.nodeTemplate, "noendwait" )
+		)
+		{
+			// Nodes tagged "noendwait" skip the configured wait and show the results almost at
+			// once.
+			battleFinishedDelay = 0.1f;
+		}
+		return battleFinishedDelay;
+	}
+
 	private void DisplayPostBattleHUD()
 	{
 		WorldView.current.DisableScrolling();
@@ -798,13 +805,7 @@ public class BattleHUD : BaseWorldComponent {
 				// Setting the timer to the node's delay makes the result screen open on the first
 				// PostBattle frame after the retreat, since the next deltaTime pushes it past the
 				// delay.
-				float retreatDelay = GameManager.instance.gameConfig.globalSettings.postBattleDisplayDelay;
-				BattleNode retreatNode = battleManager.GetBattleNode();
-				if (retreatNode != null && NodeTemplateHelper.HasTag( retreatNode.nodeTemplate, "noendwait" ))
-				{
-					retreatDelay = 0.1f;
-				}
-				postBattleTime = retreatDelay;
+				postBattleTime = GetPostBattleDisplayDelay();
 			}
 			retreatDialog = null;
 		}
