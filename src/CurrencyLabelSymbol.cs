@@ -66,7 +66,6 @@ public class CurrencyLabelSymbol : SymbolDefinition
 
 	public float GetTotalWidth()
 	{
-		float iconWidth = _Icon.gameObject.transform.localScale.x + paddingBetweenIconAndText;
 		float textWidth = _CostLabel.relativeSize.x* _CostLabel.gameObject.transform.localScale.x;
 
 		return _CostLabel.gameObject.transform.localPosition.x - _Icon.gameObject.transform.localPosition.x + textWidth;
