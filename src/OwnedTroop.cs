@@ -132,9 +132,6 @@ public class OwnedTroop {
     public bool LevelUpVariationByType(string variationType) {
         bool levelUp = false;
         EntityVariationTemplateWrapper currentVariation = variations.Find(v => v.type == variationType);
-        if(currentVariation != null) {
-            variations.Remove(currentVariation);
-        }
         
         EntityVariationTemplateWrapper newVariation = null;
         //if the troop already has a variant of this type, add the next variant to the list
@@ -146,6 +143,7 @@ public class OwnedTroop {
             newVariation = GameManager.instance.gameConfig.FindTroopVariationByTypeAndLevel(variationType, 1);
         }
         if(newVariation != null) {
+            variations.Remove(currentVariation);
             variations.Add(newVariation);
             levelUp = true;
         }

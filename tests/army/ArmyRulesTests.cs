@@ -64,6 +64,20 @@ namespace Game.Tests.Army
 		}
 
 		[Fact]
+		public void AVariantAtItsLastLevelIsKeptWhenLevelledUpAgain()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				UserProfile profile = GameManager.instance.profile;
+				// The axe has one level only: a second level-up finds no next variant and leaves the one held.
+				profile.UpgradeTroopVariation("swordsman_axe");
+				profile.UpgradeTroopVariation("swordsman_axe");
+				Assert.Equal("VAR_swordsman_axe_1", profile.GetOwnedTroopByType("swordsman").GetVariationOfType("swordsman_axe")?.id);
+			}
+		}
+
+		[Fact]
 		public void AHeroUpgradeCostsTheNextLevelsPriceAndTime_ARechargeTheMissingHealthsTime()
 		{
 			using (PlayerRun run = new PlayerRun())
