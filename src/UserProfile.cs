@@ -1646,7 +1646,12 @@ public class UserProfile
 
         foreach (OwnedTroop ownedTroop in GetOwnedTroops().Values)
         {
-            troopTemplates.Add(ownedTroop.GetTemplate());
+            TroopTemplate template = ownedTroop.GetTemplate();
+
+            if (template != null)
+            {
+                troopTemplates.Add(template);
+            }
         }
 
         foreach (TroopTemplate template in GameManager.instance.gameConfig.troopConfig.Values)
