@@ -127,9 +127,19 @@ public class HeroOverlayProgressUI : MonoBehaviour
 					Slider.sliderValue = 1f - ((float)time.TotalSeconds / totalSeconds);
 				}
 			}
+			else if(!hero.IsFullyCharged())
+			{
+				showUI = true;
+				TimeSpan time = hero.GetTimeUntilRecharge();
+				updateText = Lang.GetString("HeroOverlayHealing", new Dictionary<string, string>{{"time", DateUtils.CreateFriendlyTimeSpanString(time, false)}});
+				if(Slider)
+				{
+					Slider.sliderValue = 1f - ((float)time.TotalSeconds / hero.GetInitialFullRechargeTimeSeconds());
+				}
+			}
 
-			// Only an upgrade keeps the holders shown here, so on the next frame this overrides
-			// the recharge state Populate set.
+			// An upgrade or a recharge keeps the holders shown, as Populate set them; once neither
+			// runs they are hidden.
 			UIUtils.SetActiveIfExists(InProgressHolder, showUI);
 			UIUtils.SetActiveIfExists(BackgroundBox, showUI);
 			UIUtils.SetActiveIfExists(BackgroundArrow, showUI);

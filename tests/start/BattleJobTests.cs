@@ -263,6 +263,25 @@ namespace Game.Tests.Start
 		}
 
 		[Fact]
+		public void ARechargingHeroShowsItsHealingTimeOverTheAltar()
+		{
+			string data = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
+			using (GameServer server = new GameServer(0))
+			{
+				server.Answers.NewPlayersOnboarded = true;
+				server.Start();
+				// The commander back from a battle with 10 minutes of recharge left.
+				string clide = PlayerPastOnboarding(server, data);
+				server.ChangePlayer(clide, s => s.heroes.Add(new HeroTO { type = "commander", level = 1, rechargeFinishTime = DateUtils.DateTimeToUnixMSTimestamp(DateTime.UtcNow) + 600000 }));
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
+				{
+					Assert.True(run.ReachHome());
+					Assert.Contains("Time  \"Healing 9m", run.Lines("wait 1", "screen"));
+				}
+			}
+		}
+
+		[Fact]
 		public void DefenceReplayedAndRevenged()
 		{
 			string dataA = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
