@@ -167,8 +167,11 @@ public class LangFontResolver : MonoBehaviour
 
     private void HandleOnChangeHotSwitchableFontDelegate()
     {
-        // The current key is passed, and ResolveFont returns early when the key is unchanged.
-        ResolveFont(currentLocaleKey);
+        // The cached key is cleared first, so ResolveFont does not return early for the unchanged
+        // locale and applies the registered or removed font.
+        string localeKey = currentLocaleKey;
+        currentLocaleKey = null;
+        ResolveFont(localeKey);
     }
 
     public void Awake()
@@ -182,8 +185,8 @@ public class LangFontResolver : MonoBehaviour
 
     void ResolveFont(string NewLocaleKey)
     {
-        // An unchanged locale returns before any lookup, so a hotswitchable font registered later
-        // for the same locale is not applied.
+        // An unchanged locale returns before any lookup; a hotswitchable font registered later for
+        // the same locale is applied by the hot-switch handler, which clears the key first.
         if (NewLocaleKey == this.currentLocaleKey)
         {
             // No need to update anything.
