@@ -68,8 +68,8 @@ public class SharedTroopTrainSymbol : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Polls every 0.25 s for as long as the component is enabled; Unity stops the coroutine on
-	/// disable and OnEnable starts a new one.
+	/// Polls every 0.25 s for as long as the component is enabled, refreshing the popup and the
+	/// training progress; Unity stops the coroutine on disable and OnEnable starts a new one.
 	/// </summary>
 	public IEnumerator Loop()
 	{
@@ -79,6 +79,7 @@ public class SharedTroopTrainSymbol : MonoBehaviour
 			if ((bool)base.gameObject && base.gameObject.activeSelf)
 			{
 				UpdateTroopTrainSymbol();
+				UpdateProgress();
 			}
 		}
 	}

@@ -69,6 +69,24 @@ namespace Game.Tests.Start
 			}
 		}
 
+		[Fact]
+		public void ASharedTrainingRowCountsATroopInOnceItIsTrained()
+		{
+			using (PlayerRun run = new PlayerRun())
+			{
+				Assert.True(run.ReachHome());
+				int swordsmen = Count(run.ServerState(), "swordsman");
+				string shared = Ui + "SharedTroopPanel(Clone)/";
+				run.Lines("tap " + PlayerRun.Hud + "/NormalContainer/Buttons/MenuButton", "tap " + PlayerRun.Hud + "/MenuBottomSlide/SettingsButton",
+					"tap " + Ui + "settingsPanel(Clone)/AdvancedMode", "tap " + Ui + "BasicDialog(Clone)/OkButton", "tap " + Ui + "settingsPanel(Clone)/OkButton",
+					"tap " + PlayerRun.Hud + "/NormalContainer/Buttons/TroopButton", "tap " + Ui + "TroopCampPanel(Clone)/TrainButton", "tap " + shared + "Troops/01");
+				UILabel count = GameObject.Find(shared + "Troops/01/Count").GetComponent<UILabel>();
+				Assert.Equal(swordsmen + "/" + (swordsmen + 1), count.text);
+				// The swordsman trains in 20 s while the panel stays open, untouched.
+				Assert.True(run.RunUntil(() => count.text == "x" + (swordsmen + 1), 40));
+			}
+		}
+
 		// An object's path as `screen` prints it (Name#k: the k-th active sibling of that name).
 		static string PathOf(Transform t)
 		{
