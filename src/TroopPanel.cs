@@ -427,8 +427,8 @@ public class TroopPanel : GameUiPanel
         swapping = true;
         movingForward = forward;
         nextComp = comp;
-        // A null or unchanged target starts no tween, so swapping stays true and the anchor stays
-        // disabled.
+        // A null or unchanged target starts no tween, so the swap ends at once and the anchor is
+        // enabled again.
         if(nextComp != null && nextComp != component)
         {
             Vector3 offset = new Vector3(1000,0,0);
@@ -442,6 +442,10 @@ public class TroopPanel : GameUiPanel
             parms.Ease(Holoville.HOTween.EaseType.EaseInCirc);
             parms.OnComplete(DoSwapToComponent);
             Holoville.HOTween.HOTween.To(gameObject.transform, 0.2f, parms);
+        }
+        else
+        {
+            FinishSwap();
         }
     }
 
