@@ -152,7 +152,9 @@ public class CollectionsPanel : GameUiPanel {
 			if (addedBuilding != null) {
 				ClaimCollectableGroupRewardCommand combineCommand = new ClaimCollectableGroupRewardCommand(GameManager.instance.profile, group, addedBuilding);
 				combineCommand.execute();
-				WorldView.current.SetSelectionToLastAddedItem();
+				if (WorldView.current) {
+					WorldView.current.SetSelectionToLastAddedItem();
+				}
 			} else {
 				BasicDialog.Show(Lang.GetString("NoSpaceForClaimedReward"));
 			}

@@ -155,9 +155,10 @@ public class GameConfigHelper {
 		}
 
 
-		// The search for a free tile starts from the ground point under the screen centre.
+		// The search for a free tile starts from the ground point under the screen centre, or from
+		// the middle of the canvas when no world view is rendered.
 		Vector3 vec = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0.0f);
-		vec = TileViewUtils.GetWorldGroundPositionFromScreenPoint(vec, WorldView.current.Camera);
+		vec = WorldView.current ? TileViewUtils.GetWorldGroundPositionFromScreenPoint(vec, WorldView.current.Camera) : new Vector3(profile.world.size.x * 0.5f, 0.0f, profile.world.size.y * 0.5f);
 		TilePosition pos = new TilePosition((int)vec.x, (int)vec.z);
 		TilePosition free = EntityPlacementHelper.FindFreeTilePosition(template, pos, profile.world.tilemap, OwnerType.Owner_Defence);
 		// An out-of-bounds result means no free spot was found, and nothing is placed.

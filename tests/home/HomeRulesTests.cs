@@ -154,5 +154,31 @@ namespace Game.Tests.Home
 				GameManager.DestroyForTestsOnly();
 			}
 		}
+
+		// A timed building (a claimed reward) is placed while no village is shown: beside the town hall in the
+		// canvas' middle.
+		[Fact]
+		public void ATimedBuildingIsPlacedWithNoWorldView()
+		{
+			GameManager.DestroyForTestsOnly();
+			Logger.Init(new System.Collections.Generic.List<com.torvinex.logging.Loggable> { new UnityLogger() });
+			GameManager.EnsureInit(new GameConfig(GameData.Config()));
+			PlayerStateTO state = GameData.StartState();
+			UserProfile profile = new UserProfile();
+			profile.PopulateFromTransferObject(state);
+			profile.world = new GameWorld(WorldSetup.FromTransferObject(state));
+			profile.world.PopulateFromTransferObject(state);
+			WorldView._currentTileWorld = null;    // as before the first village is shown
+			try
+			{
+				TileEntity statue = GameConfigHelper.AddTimedBuildingAutoPlace(profile, "BLD_statue_1", 1f);
+				Assert.Same(statue, profile.world.FindTileEntityById(statue.GetId()));
+				Assert.Equal(new TilePosition(22, 23), statue.GetTilePos());
+			}
+			finally
+			{
+				GameManager.DestroyForTestsOnly();
+			}
+		}
 	}
 }
