@@ -197,7 +197,7 @@ public class StructureTileEntityComponent : TileEntityComponent
                 (buildingDestroyTime.CompareTo(ServerTime.GetInstance().GetCurrentTime()) <= 0))
             {
                 // If we are got conversion component and are processing, don't destroy
-                if (!HasConversionComponent() || conversionComponent.GetConversionState() == ConversionState.conversionInProgress)
+                if (!HasConversionComponent() || conversionComponent.GetConversionState() != ConversionState.conversionInProgress)
                 {
                     DestroyBuilding();
                 }

@@ -1,8 +1,10 @@
 // The home village's jobs run as a player runs them: input lines from the home HUD, the result checked in the
 // game's model and in the server stand-in's state.
+using System.IO;
 using System.Linq;
 using com.torvinex.panda.proto;
 using Game.Tests.Start;
+using Server;
 using UnityEngine;
 using Xunit;
 
@@ -136,6 +138,34 @@ namespace Game.Tests.Home
 
 				// The mine built in this run offers its collect icon now that it is built.
 				Assert.True(Object.FindObjectsOfType<GatherableComponent>().Single(g => g.owner.parentEntity == mine).CanGatherNow());
+			}
+		}
+
+		// A converter past its time: kept while it converts, destroyed when idle, by the game and so by the server.
+		[Fact]
+		public void AnExpiredConverterStaysWhileConverting()
+		{
+			string data = Path.Combine(Path.GetTempPath(), "home-" + System.Guid.NewGuid().ToString("N"));
+			using (GameServer server = new GameServer(0))
+			{
+				server.Answers.NewPlayersOnboarded = true;
+				server.Start();
+				string clide = BattleJobTests.PlayerPastOnboarding(server, data);
+				long past = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 10000;
+				server.ChangePlayer(clide, s =>
+				{
+					s.world.buildings.Single(b => b.id == 18).buildingDestroyTime = past;
+					s.world.buildings.Single(b => b.id == 18).conversionFinishTime = past + 70000;
+					s.world.buildings.Add(new BuildingTO { id = 30, refID = "BLD_converter_1", x = 30, y = 30, buildingDestroyTime = past });
+				});
+				using (PlayerRun run = new PlayerRun(port: server.Port, data: data))
+				{
+					Assert.True(run.ReachHome());
+					run.Lines("wait 3");
+					Assert.NotNull(Building(e => e.GetId() == 18));
+					Assert.Null(Building(e => e.GetId() == 30));
+					Assert.Equal(new[] { 18 }, server.PlayerState(clide).world.buildings.Where(b => b.refID == "BLD_converter_1").Select(b => b.id));
+				}
 			}
 		}
 
