@@ -179,10 +179,10 @@ public class DonateWarChestPanel : MonoBehaviour
     {
         if (this != null)
         {
+            SetLoading(false);
+
             if(response != null && response.respDonateWarChest != null)
             {
-                SetLoading(false);
-
                 if (response.respDonateWarChest.result == WarChestDonationResult.NO_CLAN)
                 {
                     BasicDialog.Show(Lang.GetString("WCD_NotInClan"));
