@@ -175,10 +175,10 @@ public class ClanFlagTextureGenerator {
     }
 
     /// <summary>
-    /// Returns true when both flag and flagIcon are empty, i.e. when no flag is set.
+    /// Returns true when flag or flagIcon is set.
     /// </summary>
     public static bool HasFlagSet(ClanFlagSettingTO clanSettings) {
-        return string.IsNullOrEmpty(clanSettings.flag) && string.IsNullOrEmpty(clanSettings.flagIcon);
+        return !string.IsNullOrEmpty(clanSettings.flag) || !string.IsNullOrEmpty(clanSettings.flagIcon);
     }
 
     /// <summary>
