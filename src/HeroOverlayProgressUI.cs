@@ -134,7 +134,7 @@ public class HeroOverlayProgressUI : MonoBehaviour
 				updateText = Lang.GetString("HeroOverlayHealing", new Dictionary<string, string>{{"time", DateUtils.CreateFriendlyTimeSpanString(time, false)}});
 				if(Slider)
 				{
-					Slider.sliderValue = 1f - ((float)time.TotalSeconds / hero.GetInitialFullRechargeTimeSeconds());
+					Slider.sliderValue = HeroRechargeAlgorithm.GetPercentFromSeconds(hero.GetTemplate(), (int)time.TotalSeconds);
 				}
 			}
 
